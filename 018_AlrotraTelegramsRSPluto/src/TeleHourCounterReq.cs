@@ -1,0 +1,11 @@
+using Alrotra.Telegrams.RS.Base;
+
+namespace Alrotra.Telegrams.RS.Pluto
+{
+    public class TeleHourCounterReq : TeleRequest
+    {
+        public TeleHourCounterReq() : base((ushort)eCMD.HOUR_COUNTER_REQ)
+        {
+        }
+    }
+}

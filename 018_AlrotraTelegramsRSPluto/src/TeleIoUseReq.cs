@@ -1,0 +1,11 @@
+using Alrotra.Telegrams.RS.Base;
+
+namespace Alrotra.Telegrams.RS.Pluto
+{
+    public class TeleIoUseReq : TeleRequest
+    {
+        public TeleIoUseReq() : base((ushort)eCMD.IO_USE_REQ)
+        {
+        }
+    }
+}

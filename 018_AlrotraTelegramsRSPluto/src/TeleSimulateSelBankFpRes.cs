@@ -1,0 +1,15 @@
+using Alrotra.Telegrams.RS.Base;
+
+namespace Alrotra.Telegrams.RS.Pluto
+{
+  /// <summary>
+  /// Acknowledgement with no body; only the command code matters.
+  /// </summary>
+  public class TeleSimulateSelBankFpRes : TeleResponse
+  {
+    public TeleSimulateSelBankFpRes()
+      : base((ushort)eTeleCmd.SimulateSelectionRes)
+    {
+    }
+  }
+}

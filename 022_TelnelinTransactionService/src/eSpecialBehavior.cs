@@ -1,0 +1,22 @@
+namespace Telnelin.TransactionService
+{
+    /// <summary>
+    /// The ResultCode property of the transaction response object can produce misleading results for
+    /// the normal completion of the transaction when a response is not received, but a normal timeout
+    /// processing occurs. This property overrides that result code value and simply informs you to ignore the 
+    /// present ResultCode value. Note, that you should at all times want to see if the transaction is successful 
+    /// or no by checking and ensuring that the ExceptionMessage property value contains the string value, "Success".
+    /// </summary>
+    public enum eSpecialBehavior
+    { 
+        /// <summary>
+        /// Nothing special happened. Use the ResultCode.
+        /// </summary>
+        Normal = 0,
+
+        /// <summary>
+        /// A normal receive timeout occurred under normal conditions.
+        /// </summary>
+        SuppressTimeoutMessage = 1
+    }
+}

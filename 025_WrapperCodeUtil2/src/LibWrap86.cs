@@ -1,0 +1,72 @@
+using System;
+using System.Runtime.InteropServices;
+using Wrapper.CodeUtil2.Def;
+
+namespace Wrapper.CodeUtil2
+{
+	/// <summary>
+	/// 32-bit entry points. The relative DLL path is resolved through the normal DLL search order,
+	/// not from this assembly's folder.
+	/// </summary>
+	public class LibWrap86
+	{
+		const string CodeUtil2_Dll = @"Lib\x86\CodeUtil2.dll";
+
+		/// <summary>
+		/// Returns 0 on success; the wrappers treat any other value as a Result code.
+		/// </summary>
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_Init")]
+		public static extern int Init();
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_Init2")]
+		public static extern int Init2(HWChangeCallback callback);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_GetVersionString", CharSet = CharSet.Ansi)]
+		public static extern int GetVersionString(IntPtr version, UIntPtr length);
+
+		/// <summary>
+		/// The return value is a length when positive; zero or less means no device list.
+		/// </summary>
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_DetectDevices")]
+		public static extern int DetectDevices(IntPtr devices, UIntPtr length, DeviceNotificationCallback callback);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_GetDeviceList")]
+		public static extern int GetDeviceList(IntPtr buffer, UIntPtr bufferLength);
+
+		/// <summary>
+		/// Returns IntPtr.Zero when the path is unknown.
+		/// </summary>
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_GetDeviceHandle")]
+		public static extern IntPtr GetDeviceHandle(IntPtr devicePath);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_OpenDevice")]
+		public static extern int OpenDevice(IntPtr handle, ReceiveDataCallback onReceiveData, ImageUploadProgessCallback onImageProgress);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_CloseDevice", CharSet = CharSet.Ansi)]
+		public static extern int CloseDevice(IntPtr handle);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_DestroyDevice", CharSet = CharSet.Ansi)]
+		public static extern int DestroyDevice(IntPtr handle);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_SendCommand", CharSet = CharSet.Ansi)]
+		public static extern int SendCommand(IntPtr handle, IntPtr cmd, UIntPtr cmdSize);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_SwitchHidKeyboardToHidVendor")]
+		public static extern int SwitchHidKeyboardToHidVendor(IntPtr handle);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_DownloadFirmware", CharSet = CharSet.Ansi)]
+		public static extern int DownloadFirmware(IntPtr handle, IntPtr fileName, UIntPtr fileNameLength, DownloadProgessCallback progessCallback);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_DownloadFile", CharSet = CharSet.Ansi)]
+		public static extern int DownloadFile(IntPtr handle, IntPtr fileName, UIntPtr fileNameLength, FileType fileType, DownloadProgessCallback progessCallback);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_SetCommSettings", CharSet = CharSet.Ansi)]
+		public static extern int SetCommSettings(IntPtr handle, IntPtr settings, UIntPtr length);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_GetCommSettings", CharSet = CharSet.Ansi)]
+		public static extern int GetCommSettings(IntPtr handle, IntPtr xmlString, UIntPtr xmlStringLength);
+
+		[DllImport(CodeUtil2_Dll, EntryPoint = "Code_GetReaderInfo", CharSet = CharSet.Ansi)]
+		public static extern int GetReaderInfo(IntPtr handle, IntPtr xmlString, UIntPtr xmlStringLength);
+	}
+}

@@ -1,0 +1,18 @@
+using Alrotra.Telegrams.RS.Base;
+using System.Xml.Serialization;
+
+namespace Alrotra.Telegrams.RS.Common
+{
+    #region Response
+    /// <summary>
+    /// The reply carries only the base fields.
+    /// </summary>
+    public class TeleChangeBySinglePwdRes : TeleResponse
+    {
+        public TeleChangeBySinglePwdRes()
+            : base((ushort)eTeleCmdCommon.ChangeBySinglePwdRes)
+        {
+        }
+    }
+    #endregion
+}

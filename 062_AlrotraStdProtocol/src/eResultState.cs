@@ -1,0 +1,22 @@
+using System.Xml.Serialization;
+
+namespace Alrotra.StdProtocol
+{
+    /// <summary>
+    /// Result state of a connect operation.
+    /// </summary>
+    public enum eResultState
+    {
+        /// <summary>
+        /// Provisional result
+        /// </summary>
+        [XmlEnum]
+        provisional = 0,
+
+        /// <summary>
+        /// Final result
+        /// </summary>
+        [XmlEnum]
+        final = 1,
+    }
+}

@@ -1,0 +1,19 @@
+using System.Xml.Serialization;
+
+namespace Telnelin.RS6045.Telegrams
+{
+    #region Request
+
+    /// <summary>
+    /// Request code 618.
+    /// </summary>
+    public class TeleDiagDataWincheckCalibReq : Alrotra.Telegrams.RS.Base.TeleRequest
+    {
+        public TeleDiagDataWincheckCalibReq()
+            : base(618)
+        {
+        }
+    }
+
+    #endregion
+}

@@ -1,0 +1,14 @@
+using Alrotra.Telegrams.RS.Base;
+
+namespace Telnelin.RS6045.Telegrams
+{
+    /// <summary>
+    /// Request with no payload; only the telegram type is sent.
+    /// </summary>
+    public class TeleExtShockAcknowledgeReq : TeleRequest
+    {
+        public TeleExtShockAcknowledgeReq() : base((ushort)TelegramTypes.ExtShockAcknowledge)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Alrotra.Telegrams.RS.Base;
+namespace Telnelin.RS6045.Telegrams
+{
+    /// <summary>
+    /// Confirmation with no payload beyond the base response.
+    /// </summary>
+    public class TeleFbLedOverWriteRes : TeleResponse
+    {
+        public TeleFbLedOverWriteRes()
+            : base((ushort)TelegramTypes.FbLedOverWriting)
+        {
+        }
+    }
+}

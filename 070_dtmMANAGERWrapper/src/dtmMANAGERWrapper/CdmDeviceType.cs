@@ -1,0 +1,146 @@
+namespace dtmMANAGERWrapper
+{
+	using Jigfdt.fdt100;
+	using System;
+
+public partial class CdmDeviceType : IDisposable
+{
+	/// <summary>
+	/// Set only when this wrapper allocated the native device type itself.
+	/// </summary>
+	private unsafe CDeviceType* m_pMyDeviceType;
+
+	private unsafe CDeviceType* m_pDeviceType;
+
+	public unsafe CdmDeviceType(CDeviceType* pDeviceType)
+	{
+		this.m_pMyDeviceType = null;
+		this.m_pDeviceType = pDeviceType;
+	}
+
+	public unsafe CdmDeviceType()
+	{
+		// Allocates 20 bytes and initializes them; the raw memory is freed only if the initializer
+		// throws.
+		CDeviceType* ptr = (CDeviceType*)Module1.@new(20u);
+		bool flag = false;
+		CDeviceType* pMyDeviceType;
+		try
+		{
+			if (ptr != null)
+			{
+				pMyDeviceType = Module1.bsm(ptr);
+			}
+			else
+			{
+				pMyDeviceType = null;
+			}
+			flag = true;
+		}
+		finally
+		{
+			if (!flag)
+			{
+				Module1.delete(ptr);
+			}
+		}
+		this.m_pDeviceType = pMyDeviceType;
+		this.m_pMyDeviceType = pMyDeviceType;
+	}
+
+	public unsafe CDeviceType* GetUnmanagedCDeviceType()
+	{
+		return this.m_pDeviceType;
+	}
+
+	/// <summary>
+	/// Compares versions part by part, numerically. Missing or non-numeric parts count as 0, so
+	/// "1.2" equals "1.2.0" and "1.10" is greater than "1.9". Returns 1, -1 or 0.
+	/// </summary>
+	public static int CompareVerInfo_Version(string lhs, string rhs)
+	{
+		// A null lhs or rhs throws here.
+		string[] array = lhs.Split(new char[1]
+		{
+			'.'
+		});
+		string[] array2 = rhs.Split(new char[1]
+		{
+			'.'
+		});
+		for (int i = 0; i < Math.Max(array.Length, array2.Length); i++)
+		{
+			int num = 0;
+			int num2 = 0;
+			if (i < array.Length)
+			{
+				int.TryParse(array[i], out num);
+			}
+			if (i < array2.Length)
+			{
+				int.TryParse(array2[i], out num2);
+			}
+			if (num > num2)
+			{
+				return 1;
+			}
+			if (num < num2)
+			{
+				return -1;
+			}
+		}
+		return 0;
+	}
+
+	public string GetOemByManufacturer(uint manufacturerId)
+	{
+		// IsDefined receives a uint, so this works only if OemId's underlying type is uint; any
+		// other underlying type throws ArgumentException.
+		if (Enum.IsDefined(typeof(OemId), manufacturerId))
+		{
+			return Enum.ToObject(typeof(OemId), manufacturerId).ToString();
+		}
+		// Unknown manufacturer ids give an empty string, never null.
+		return "";
+	}
+
+	public void AddBusCategory(string oBusCategory, string oBusCategoryName)
+	{
+		// The shortened overloads default to Communication_Required, an empty name, and Partial
+		// support.
+		this.AddBusCategory(oBusCategory, oBusCategoryName, dmLibConst.CommunicationType.Communication_Required);
+	}
+
+	public void AddBusCategory(string oBusCategory)
+	{
+		this.AddBusCategory(oBusCategory, "", dmLibConst.CommunicationType.Communication_Required);
+	}
+
+	public void AddCurrentDataSetFormat(string oDataSetID)
+	{
+		this.AddCurrentDataSetFormat(oDataSetID, "");
+	}
+
+	public void AddSupportedDataSetFormat(string oDataSetID, dmLibConst.LevelOfSupport eLevel)
+	{
+		this.AddSupportedDataSetFormat(oDataSetID, eLevel, "");
+	}
+
+	public void AddSupportedDataSetFormat(string oDataSetID)
+	{
+		this.AddSupportedDataSetFormat(oDataSetID, dmLibConst.LevelOfSupport.LevelOfSupport_Partial, "");
+	}
+
+	public unsafe void Clear()
+	{
+		Module1.bsg(this.m_pDeviceType);
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+	}
+}
+
+}

@@ -1,0 +1,53 @@
+namespace dtmMANAGERWrapper
+{
+	using System.Runtime.InteropServices;
+
+public class CdmUserInfo
+{
+	private unsafe CUserInfo* m_pUserInfo;
+
+	public unsafe CdmUserInfo(CUserInfo* pUserInfo)
+	{
+		this.m_pUserInfo = pUserInfo;
+	}
+
+	/// <summary>
+	/// Maps the native level onto the library enum and returns its name. Any unmapped value becomes
+	/// "Invalid".
+	/// </summary>
+	public unsafe string GetUserLevel()
+	{
+		dmLibConst.UserLevel userLevel;
+		switch (Module1.cbl(this.m_pUserInfo))
+		{
+		case UserLevel.Operator:
+			userLevel = dmLibConst.UserLevel.Operator;
+			break;
+		case UserLevel.Maintenance:
+			userLevel = dmLibConst.UserLevel.Maintenance;
+			break;
+		case UserLevel.Administrator:
+			userLevel = dmLibConst.UserLevel.Administrator;
+			break;
+		default:
+			userLevel = dmLibConst.UserLevel.Invalid;
+			break;
+		}
+		// Returns the enum member name, not its numeric value.
+		return userLevel.ToString();
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe bool IsAdministrator()
+	{
+		return Module1.cbj(this.m_pUserInfo);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe bool IsOEMService()
+	{
+		return Module1.cbi(this.m_pUserInfo);
+	}
+}
+
+}

@@ -1,0 +1,12 @@
+namespace Telnelin.RS6045.FieldEditor
+{
+    using System;
+
+    public interface IFieldIdent : Telnelin.FieldEditor.IFieldRecordIdent
+    {
+        /// <summary>
+        /// Adds the field type to the record identity.
+        /// </summary>
+        Telnelin.FieldEditor.eFieldType Type { get; }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using Telnelin.Common;
+
+using Telnelin.Geometric;
+using Telnelin.FieldEditor;
+
+namespace Telnelin.RS6045.FieldEditor
+{
+    // Enums
+    [Flags]
+    public enum BeamStates: byte
+    {
+        /// <summary>
+        /// Values combine bitwise. CheckState with a combined value requires every bit to be set.
+        /// </summary>
+        Referenz        = 0x01, 
+        UserDefined     = 0x80,
+    }
+
+    public class BeamValue
+    {
+        public int       Index;       // Index des Strahls
+        public ushort    Radius;      // Radiuswert
+
+        public BeamValue() { ; }
+
+    }    // class BeamValue
+}    // namespace Telnelin.RS6045.FieldEditor

@@ -1,0 +1,12 @@
+namespace Telnelin.RS6045.FieldEditor
+{
+    /// <summary>
+    /// Byte-backed; None is 0, so a default value draws no marks.
+    /// </summary>
+    public enum eMarkDrawMode : byte
+    { 
+        None,
+        UserDefined,
+        All
+    }
+}

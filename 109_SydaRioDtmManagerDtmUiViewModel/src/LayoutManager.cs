@@ -1,0 +1,12 @@
+namespace SydaRio.DtmManager.DtmUi.ViewModel
+{
+    /// <summary>
+    /// Layouts available to arrange controls.
+    /// </summary>
+    public enum LayoutManager
+    {
+        SingleColumnLayout,
+        DoubleColumnLayout,
+        DummyLayout
+    }
+}

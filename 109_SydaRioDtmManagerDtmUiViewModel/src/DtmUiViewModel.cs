@@ -131,7 +131,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
 
             private set
             {
-                SetProperty(referenceField: ref _helpProvider, newValue: value, propertyName: PropertyNames.HelpProvider);
+                SetProperty(backingField: ref _helpProvider, newValue: value, propertyName: PropertyNames.HelpProvider);
             }
         }
 
@@ -144,7 +144,7 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
 
             set
             {
-                SetProperty(referenceField: ref _identificationArea, newValue: value, propertyName: PropertyNames.IdentificationArea);
+                SetProperty(backingField: ref _identificationArea, newValue: value, propertyName: PropertyNames.IdentificationArea);
             }
         }
 

@@ -26,15 +26,15 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
             // fresh, empty manager.
             switch (layoutManager)
             {
-                case ViewModel.LayoutManager.SingleColumn:
+                case ViewModel.LayoutManager.SingleColumnLayout:
                     manager = new LayoutManagerSingleColumn();
                     break;
-                case ViewModel.LayoutManager.DoubleColumn:
+                case ViewModel.LayoutManager.DoubleColumnLayout:
                     // The divider flag is only used by the double column layout and is ignored by
                     // the others.
                     manager = new LayoutManagerDoubleColumn(verticalDivider);
                     break;
-                case ViewModel.LayoutManager.Dummy:
+                case ViewModel.LayoutManager.DummyLayout:
                     manager = new LayoutManagerDummy();
                     break;
                 default:

@@ -18,7 +18,8 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls.IpControl
         private const int FieldCount = 4;
 
         private readonly TextBox[] _fields = new TextBox[FieldCount];
-        private readonly Label[] _dots = new Label[FieldCount - 1];
+        private const int DotWidth = 8;
+
         private bool _readOnly;
 
         /// <summary>
@@ -41,16 +42,6 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls.IpControl
                 field.Leave += HandleFieldLeave;
                 _fields[i] = field;
                 Controls.Add(field);
-
-                if (i < FieldCount - 1)
-                {
-                    Label dot = new Label();
-                    dot.Text = ".";
-                    dot.AutoSize = false;
-                    dot.TextAlign = ContentAlignment.BottomCenter;
-                    _dots[i] = dot;
-                    Controls.Add(dot);
-                }
             }
 
             BackColor = SystemColors.Window;
@@ -150,10 +141,20 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls.IpControl
             {
                 box.BackColor = BackColor;
             }
+        }
 
-            foreach (Label dot in _dots)
+        /// <summary>
+        /// Draws the dots between the fields.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+
+            for (int i = 0; i < FieldCount - 1; i++)
             {
-                dot.BackColor = BackColor;
+                Rectangle gap = new Rectangle(_fields[i].Right, _fields[i].Top, DotWidth, _fields[i].Height);
+                TextRenderer.DrawText(e.Graphics, ".", Font, gap, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.Bottom | TextFormatFlags.NoPadding);
             }
         }
 
@@ -164,6 +165,7 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls.IpControl
         {
             base.OnResize(e);
             LayoutFields();
+            Invalidate();
         }
 
         /// <summary>
@@ -189,8 +191,7 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls.IpControl
         private void LayoutFields()
         {
             Size client = ClientSize;
-            const int dotWidth = 6;
-            int fieldWidth = Math.Max(0, (client.Width - (dotWidth * (FieldCount - 1))) / FieldCount);
+            int fieldWidth = Math.Max(0, (client.Width - (DotWidth * (FieldCount - 1))) / FieldCount);
             int fieldHeight = _fields[0].PreferredHeight;
             int top = Math.Max(0, (client.Height - fieldHeight) / 2);
             int left = 0;
@@ -200,11 +201,7 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls.IpControl
                 _fields[i].SetBounds(left, top, fieldWidth, fieldHeight);
                 left += fieldWidth;
 
-                if (i < FieldCount - 1)
-                {
-                    _dots[i].SetBounds(left, top, dotWidth, fieldHeight);
-                    left += dotWidth;
-                }
+                left += DotWidth;
             }
         }
 

@@ -4,7 +4,6 @@ namespace Telnelin.FDT.Xml.DTMParameter
   using System.Xml;
   using Telnelin.FDT.Xml.FDTDataTypes;
   using Telnelin.FDT.Xml.DTMParameter;
-  using Telnelin.FDT.Xml.DTMCommon;
   using System.Xml.Linq;
   using Telnelin.Xml;
 

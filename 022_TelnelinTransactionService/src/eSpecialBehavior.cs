@@ -14,9 +14,20 @@ namespace Telnelin.TransactionService
         /// </summary>
         Normal = 0,
 
+        // Names the callers use for the same behaviour: an ordinary request.
+        None = Normal,
+        WaitForResponse = Normal,
+
         /// <summary>
         /// A normal receive timeout occurred under normal conditions.
         /// </summary>
-        SuppressTimeoutMessage = 1
+        SuppressTimeoutMessage = 1,
+
+        // Names the callers use for the same behaviour: cyclic polls whose failures are not
+        // shown to the user.
+        OmitUserInformationOnError = SuppressTimeoutMessage,
+        CyclicRequest = SuppressTimeoutMessage,
+        requesterSendsResponse = SuppressTimeoutMessage,
+        eNO_QUEUE = SuppressTimeoutMessage,
     }
 }

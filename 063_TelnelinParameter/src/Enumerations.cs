@@ -51,6 +51,22 @@ namespace Telnelin.Parameter.Serialized
         [XmlEnum (Name = "Matrix")]
         Matrix,
         [XmlEnum (Name = "DateTime")]
-        DateTime
+        DateTime,
+        // Other names callers use for the same classes; not written to or read from files.
+        [XmlIgnore] Enum = Enumeration,
+        [XmlIgnore] String = Data,
+        [XmlIgnore] RangeParameterClass = Range,
+        [XmlIgnore] EnumParameterClass = Enumeration,
+        [XmlIgnore] DataParameterClass = Data,
+        [XmlIgnore] MatrixParameterClass = Matrix,
+        [XmlIgnore] DateTimeParameterClass = DateTime,
+        [XmlIgnore] range = Range,
+        [XmlIgnore] selection = Enumeration,
+        [XmlIgnore] plain = Data,
+        [XmlIgnore] matrix = Matrix,
+        // Classes no layout declares; no parameter reports them.
+        [XmlIgnore] Bool = 100,
+        [XmlIgnore] NoClass = 101,
+        [XmlIgnore] vector = 102
     }
 }

@@ -23,5 +23,7 @@ namespace Telnelin.Parameter
 		void ResetUndoList();
 		void FireParamterValueChanged();
 		Undoing<ParameterUndoItem> Undoing { get; }
+		byte[] EncodedName { get; }
+		bool IsFunctionInactive();
 	}
 }

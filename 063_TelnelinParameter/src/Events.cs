@@ -1,7 +1,6 @@
 using System;
 using Telnelin.Common.Utils;
 using Telnelin.Parameter.Serialized;
-using Telnelin.Parameter.Xml;
 
 namespace Telnelin.Parameter
 {

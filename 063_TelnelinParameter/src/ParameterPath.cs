@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using Telnelin.Common.Utils;
 using Telnelin.Parameter.Instance;
 using Telnelin.Parameter.Serialized;
-using Telnelin.Parameter.Xml;
 using Telnelin.Services;
 
 namespace Telnelin.Parameter

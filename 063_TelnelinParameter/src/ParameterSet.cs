@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Telnelin.Common.Utils;
 using Telnelin.Parameter.Resolver;
 using Telnelin.Parameter.Serialized;
-using Telnelin.Parameter.Xml;
 using Telnelin.Services;
 
 namespace Telnelin.Parameter

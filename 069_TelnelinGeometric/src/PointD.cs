@@ -89,7 +89,7 @@ namespace Telnelin.Geometric {
             return new PointD(m_x, m_y);
         }
 
-        public static explicit operator PointD(Point point)
+        public static implicit operator PointD(Point point)
         {
             return new PointD(point);
         }

@@ -6,6 +6,9 @@ namespace Telnelin.FieldEditor
     public enum eMountingOrientation
     {
         Standard,
-        UpsideDown        
+        UpsideDown,
+
+        // The same two mountings under the names the editors and views use.
+        Top = Standard, Base = Standard, Bottom = UpsideDown, UPSIDE_DOWN = UpsideDown, e_flipped = UpsideDown, Side = UpsideDown, Right = UpsideDown
     }
 }

@@ -7,6 +7,14 @@ namespace Telnelin.FieldEditor
     {
         Inactive,
         Active,
-        OnEdit
+        OnEdit,
+        // The views set this while the device measures its contour cyclically.
+        CylicMeasuringActive,
+
+        // The same states under the names the mouse tools and views use.
+        None = Inactive, idle = Inactive, Up = Inactive, Disable = Inactive, ExpectationOfInput = Inactive,
+        PanAndZoom = Active, MouseHandle = Active, inProgress = Active,
+        Changing = OnEdit, EditWeiters = OnEdit,
+        VMSP = CylicMeasuringActive
     }
 }

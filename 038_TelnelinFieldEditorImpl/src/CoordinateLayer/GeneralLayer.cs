@@ -3,6 +3,7 @@ using System.Drawing.Drawing2D;
 
 using Telnelin.FieldEditor;
 using Telnelin.FieldEditorImpl.CanvasLayer;
+using Telnelin.Geometric;
 
 namespace Telnelin.FieldEditorImpl.CoordinateLayer
 {

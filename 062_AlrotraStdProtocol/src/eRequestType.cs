@@ -24,5 +24,12 @@ namespace Alrotra.StdProtocol
         /// Unsubscribe request
         /// </summary>
         Unsubscribe = 3,
+
+        // Names 080 and 077 use: the same kinds under the names of the connection's jobs.
+        [System.Xml.Serialization.XmlIgnore] SignalRequest = WithoutDeviceResponse,
+        [System.Xml.Serialization.XmlIgnore] SubscribeRequest = Subscribe,
+        [System.Xml.Serialization.XmlIgnore] UnsubscribeRequest = Unsubscribe,
+        Undefined = -1,
+        ConnectionState = 4,
     }
 }

@@ -45,6 +45,14 @@ namespace Alrotra.StdProtocol.BusInformation
 			/// </summary>
 			[XmlEnum(Name = "SerialDCR4x5x")]
 			SerialDCR4x5x,
+            // Other names the callers use: one interface, one value; the aliases stay out of the XML.
+            [XmlIgnore] LAN_Interface = LAN, [XmlIgnore] TCP = LAN, [XmlIgnore] Ethernet = LAN, [XmlIgnore] eEthernet = LAN,
+            [XmlIgnore] BT = Bluetooth, [XmlIgnore] BTM = Bluetooth, [XmlIgnore] BTSPP = Bluetooth, [XmlIgnore] BT_Interface = Bluetooth,
+            [XmlIgnore] RS232 = Serial, [XmlIgnore] eRs232 = Serial, [XmlIgnore] SerialSync = SyncSerial,
+            [XmlEnum(Name = "NONE")] NONE = -1, [XmlEnum(Name = "RS422")] RS422 = 5, [XmlEnum(Name = "USB")] USB = 6,
+            [XmlIgnore] Usb = USB, [XmlIgnore] eUsb = USB, [XmlEnum(Name = "UsbVirtualCom")] UsbVirtualCom = 7,
+            [XmlEnum(Name = "UsbProfibus")] eUsbProfibus = 8, [XmlEnum(Name = "CANLAN")] eCANLAN = 9,
+            [XmlEnum(Name = "Local")] Local = 10, [XmlEnum(Name = "pn_tcip")] pn_tcip = 11,
         }
 
         /// <summary>

@@ -6,6 +6,14 @@ namespace Telnelin.Interop
 	public enum ArrayType
 	{
 		ConstSize,
-		DynamicSize
+		DynamicSize,
+		FixedSize = ConstSize,
+		Static = ConstSize,
+		WordArray = ConstSize,
+		Embedded = ConstSize,
+		BlockArray = DynamicSize,
+		Var = DynamicSize,
+		AutoSize = DynamicSize,
+		FillBuffer = DynamicSize
 	}
 }

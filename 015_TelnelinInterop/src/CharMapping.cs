@@ -4,6 +4,9 @@ namespace Telnelin.Interop {
 	/// </summary>
 	public enum CharMapping {
 		Ansi,
-		Unicode
+		Unicode,
+		Ascii = Ansi,
+		AsciiBuffer = Ansi,
+		FixedSizeAscii = Ansi
 	}
 }

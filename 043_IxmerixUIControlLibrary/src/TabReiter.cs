@@ -3,12 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Ixmerix.UIControlLibrary.Properties;
-using Ixmerix.UIControlLibrary.Controls;
-using Ixmerix.UIControlLibrary.Common;
-using Ixmerix.UIControlLibrary.IService;
-using Ixmerix.UIControlLibrary.View;
-using Ixmerix.UIControlLibrary.ToolStrip;
-using Ixmerix.Services;
 
 namespace Ixmerix.UIControlLibrary
 {

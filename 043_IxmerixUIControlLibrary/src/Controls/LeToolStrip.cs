@@ -7,7 +7,7 @@ using System.Drawing;
 using Ixmerix.UIControlLibrary;
 using Ixmerix.UIControlLibrary.Properties;
 
-namespace Ixmerix.UIControlLibrary.Controls
+namespace Ixmerix.UIControlLibrary
 {
     public class LeToolStripSeparator : ToolStripSeparator
     {

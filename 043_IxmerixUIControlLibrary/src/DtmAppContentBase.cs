@@ -1,0 +1,87 @@
+using System;
+using System.Windows.Forms;
+using Telnelin.Help;
+using Telnelin.Services;
+
+namespace Ixmerix.UIControlLibrary
+{
+    /// <summary>
+    /// Base of every application content (the control shown in the middle of a DTM view for the
+    /// selected tree node). The DTM area assigns the node the content belongs to and sets Active
+    /// while the content is shown; a content reacts in OnActiveStateChanged (for example starts
+    /// and stops cyclic reading).
+    /// </summary>
+    public class DtmAppContentBase : UserControl
+    {
+        private readonly Lookup m_baseLookup;
+        private LeTreeNode m_assignedNode;
+        private bool m_active;
+        private IHelpSupport m_helpSupport;
+
+        /// <summary>Raised after Active changed.</summary>
+        public event EventHandler ActiveStateChanged;
+
+        public DtmAppContentBase()
+        {
+            this.BackColor = Konstanten.colorBackPanel;
+            this.Dock = DockStyle.Fill;
+        }
+
+        public DtmAppContentBase(Lookup lookup)
+            : this()
+        {
+            m_baseLookup = lookup;
+        }
+
+        /// <summary>
+        /// Tree node this content is shown for; set by the DTM area when the node's content is
+        /// first shown.
+        /// </summary>
+        public virtual LeTreeNode AssignedNode
+        {
+            get { return m_assignedNode; }
+            set { m_assignedNode = value; }
+        }
+
+        /// <summary>
+        /// True while the content is shown in the application panel.
+        /// </summary>
+        public bool Active
+        {
+            get { return m_active; }
+            set
+            {
+                if (m_active != value)
+                {
+                    m_active = value;
+                    OnActiveStateChanged(EventArgs.Empty);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Help of the DTM, found through the lookup given to the constructor (null without one).
+        /// </summary>
+        public IHelpSupport HelpSupport
+        {
+            get
+            {
+                if (m_helpSupport == null && m_baseLookup != null)
+                {
+                    m_helpSupport = m_baseLookup.LookFor<IHelpSupport>();
+                }
+                return m_helpSupport;
+            }
+            set { m_helpSupport = value; }
+        }
+
+        protected virtual void OnActiveStateChanged(EventArgs e)
+        {
+            EventHandler handler = ActiveStateChanged;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
+        }
+    }
+}

@@ -58,7 +58,8 @@ namespace Telnelin.Xml
             ResolveIncludes(document.Root, Path.GetDirectoryName(Path.GetFullPath(path)), 0);
 
             object o;
-            using (XmlReader reader = document.CreateReader())
+            // Read back through a text reader: the XDocument reader cannot read hexBinary content.
+            using (XmlReader reader = XmlReader.Create(new StringReader(document.ToString(SaveOptions.DisableFormatting))))
             {
                 o = new XmlSerializer(type).Deserialize(reader);
             }

@@ -1,6 +1,5 @@
 namespace dtmMANAGERWrapper
 {
-	using Jigfdt.fdt100;
 	using System;
 
 public partial class CdmDeviceType : IDisposable

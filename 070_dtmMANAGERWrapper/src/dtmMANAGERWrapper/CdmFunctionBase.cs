@@ -7,7 +7,7 @@ namespace dtmMANAGERWrapper
 /// <summary>
 /// Borrowed native function; disposing it releases nothing.
 /// </summary>
-public class CdmFunctionBase : IdmFunction, IDisposable
+public partial class CdmFunctionBase : IdmFunction, IDisposable
 {
 	private unsafe CFunctionBase* m_pFunctionBase;
 

@@ -3,7 +3,6 @@ namespace dtmMANAGERWrapper
 	using System;
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
-	using Jigfdt.fdt100;
 
 public partial class CdmResponseBuffer : IDisposable
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
-using Jigfdt.fdt100;
 using Telnelin.Interop;
 
 internal unsafe partial class Module1

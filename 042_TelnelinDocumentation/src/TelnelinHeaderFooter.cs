@@ -256,7 +256,7 @@ namespace Telnelin.Documentation
       table2.AddCell(cell2);
 
       // cell2
-      iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(Resources.Logo, ImageFormat.Jpeg);
+      iTextSharp.text.Image logo = PdfImageTool.GetInstance(Resources.Logo, ImageFormat.Jpeg);
       // The logo cell is only added when an image was obtained.
       if (logo != null)
       {

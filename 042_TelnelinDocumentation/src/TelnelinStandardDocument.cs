@@ -12,7 +12,7 @@ using iTextSharp;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
-using Color = iTextSharp.text.Color;
+using Color = iTextSharp.text.BaseColor;
 using Font = iTextSharp.text.Font;
 using Image = System.Drawing.Image;
 
@@ -134,7 +134,7 @@ namespace Telnelin.Documentation
     /// Standard constructor with encryption option
     /// -----------------------------------------------------------------
     public TelnelinStandardDocument(String title, String footerLeft, bool encrypt)
-      : this(title, footerLeft, encrypt, PageSize.A4, Utilities.MillimetersToPoints(25),
+      : this(title, footerLeft, encrypt, iTextSharp.text.PageSize.A4, Utilities.MillimetersToPoints(25),
       Utilities.MillimetersToPoints(15), Utilities.MillimetersToPoints(30),
       Utilities.MillimetersToPoints(39))
     { }
@@ -158,7 +158,7 @@ namespace Telnelin.Documentation
         // Built only once per process, since registering the Windows font directory is slow; later
         // documents reuse this list.
         m_sysFonts = new List<string>();
-        FontFactory.RegisterWindowsFontsDirectory();
+        FontFactory.RegisterDirectories();
         foreach (String name in FontFactory.RegisteredFamilies)
         {
           m_sysFonts.Add(name);
@@ -829,7 +829,7 @@ namespace Telnelin.Documentation
               {
                 Image image = (Image)(dataGridViewCell as DataGridViewImageCell).Value;
                 // Encoded in the image's own RawFormat.
-                cell = new PdfPCell(iTextSharp.text.Image.GetInstance(image, image.RawFormat));
+                cell = new PdfPCell(PdfImageTool.GetInstance(image, image.RawFormat));
                 cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                 cell.VerticalAlignment = PdfPCell.ALIGN_CENTER;
               }
@@ -1085,7 +1085,7 @@ namespace Telnelin.Documentation
 
         // The image is first encoded in imgFormat and then read by iText.
         iTextSharp.text.Image pdfImage =
-          iTextSharp.text.Image.GetInstance(img, imgFormat);
+          PdfImageTool.GetInstance(img, imgFormat);
 
         if (pdfImage != null)
         {

@@ -1,7 +1,7 @@
 // Part of the stand-in for the mDNS client that 004_AlrotraLANDiscovery calls under the Makaretu.Dns
 // names (the served Makaretu packages don't fit its calls). Joins the mDNS group 224.0.0.251:5353
-// on the loopback interface and on every IPv4 interface that is up and multicast-capable, sends
-// queries out of each and reads the messages that arrive (RFC 6762).
+// on the loopback interface only (the device stand-ins answer there; no traffic leaves this machine),
+// sends queries out of it and reads the messages that arrive (RFC 6762).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -83,9 +83,7 @@ namespace Makaretu.Dns
             var addresses = new List<IPAddress>();
             foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces())
             {
-                if (nic.OperationalStatus != OperationalStatus.Up && nic.NetworkInterfaceType != NetworkInterfaceType.Loopback)
-                    continue;
-                if (!nic.SupportsMulticast && nic.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                if (nic.NetworkInterfaceType != NetworkInterfaceType.Loopback)
                     continue;
                 IPInterfaceProperties properties;
                 try

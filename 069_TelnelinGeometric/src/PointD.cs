@@ -84,6 +84,17 @@ namespace Telnelin.Geometric {
             return new PointF((float)m_x, (float)m_y);
         }
 
+        /// <summary>
+        /// True when both points stand at the same place, compared to six decimals so that the
+        /// rounding noise of intersections does not separate them.
+        /// </summary>
+        public bool Is(PointD other)
+        {
+            return other != null
+                && System.Math.Round(m_x, 6) == System.Math.Round(other.m_x, 6)
+                && System.Math.Round(m_y, 6) == System.Math.Round(other.m_y, 6);
+        }
+
         public object Clone()
         {
             return new PointD(m_x, m_y);
@@ -92,6 +103,11 @@ namespace Telnelin.Geometric {
         public static implicit operator PointD(Point point)
         {
             return new PointD(point);
+        }
+
+        public static explicit operator Point(PointD point)
+        {
+            return point.ToPoint();
         }
 
         public static explicit operator PointD(PointF point)

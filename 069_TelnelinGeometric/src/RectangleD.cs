@@ -82,6 +82,25 @@ namespace Telnelin.Geometric {
             get { return m_width == 0 || m_height == 0; }
         }
 
+        /// <summary>
+        /// Grows the rectangle by size on every side (shrinks it for a negative size).
+        /// </summary>
+        public void Inflate(double size)
+        {
+            m_x -= size;
+            m_y -= size;
+            m_width += 2 * size;
+            m_height += 2 * size;
+        }
+
+        /// <summary>
+        /// True when the point lies inside the rectangle or on its border.
+        /// </summary>
+        public bool IsPointInRect(double x, double y)
+        {
+            return x >= MinX && x <= MaxX && y >= MinY && y <= MaxY;
+        }
+
         public object Clone()
         {
             return new RectangleD(m_x, m_y, m_width, m_height);

@@ -252,7 +252,7 @@ namespace Telnelin.RS6045.FieldEditor
         {
             Telnelin.Parameter.Path path = new Telnelin.Parameter.Path();
             path.Append(PathTool.SplitPath(m_id));
-            int instanceIndex = path.GetInstance(fragment);
+            int instanceIndex = (int)path.GetInstance(fragment);
             // Path.GetInstance signals an absent fragment with -1, turned here into an exception.
             if (instanceIndex == -1)
             {

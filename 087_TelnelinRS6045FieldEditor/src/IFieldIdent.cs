@@ -2,7 +2,7 @@ namespace Telnelin.RS6045.FieldEditor
 {
     using System;
 
-    public interface IFieldIdent : Telnelin.FieldEditor.IFieldRecordIdent
+    public interface IFieldIdent : IFieldRecordIdent
     {
         /// <summary>
         /// Adds the field type to the record identity.

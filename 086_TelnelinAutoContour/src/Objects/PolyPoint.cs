@@ -7,8 +7,8 @@ namespace Telnelin.AutoContour.Objects
 {
     public class PolyPoint : Outline
     {
-        public enum ClearanceType { Circles, CirclesAndLines }
-        public enum MergeType { Far, Close }
+        public enum ClearanceType { Circles, CirclesAndLines, TBoundary = CirclesAndLines }
+        public enum MergeType { Far, Close, REPLACE = Close, STAY = Close }
 
         protected List<Geometric.PointD> m_Points = new List<Geometric.PointD>();
 

@@ -8,9 +8,9 @@ namespace Telnelin.AutoContour.Objects
 {
     public class Scanner : Outline
     {
-        public enum DistanceType { Far, Close }
+        public enum DistanceType { Far, Close, FULL = Far, LIMITED = Close }
 
-        public enum EndPointType { Zero, Infinity }
+        public enum EndPointType { Zero, Infinity, PREVIOUS = Infinity, NEXT = Infinity }
 
         public IBeamLayer BeamLayout { get; private set; }
 

@@ -12,7 +12,6 @@ using Telnelin.Services;
 using Telnelin.FieldEditor;
 using Telnelin.FieldEditorImpl.CanvasLayer;
 using Telnelin.RS6045.FieldEditor;
-using Telnelin.RS6045.FieldEditor.NotifyStateMachine;
 using Telnelin.RS6045.FieldEditorImpl.MouseActions;
 using Telnelin.Geometric;
 using Telnelin.Parameter;

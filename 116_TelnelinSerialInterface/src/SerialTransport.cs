@@ -22,6 +22,11 @@ namespace Telnelin.SerialInterface
         protected readonly object m_lock = new object();
         protected ILog m_logger;
         protected SerialPort m_port;
+        /// <summary>
+        /// The port opened as a plain character device, when it refuses the modem-line ioctls that
+        /// SerialPort.Open issues (a pseudo-terminal under Mono); its line settings stay as set.
+        /// </summary>
+        protected FileStream m_device;
         protected uint m_timeout;
         private Thread m_readerThread;
         private volatile bool m_stop;
@@ -43,7 +48,7 @@ namespace Telnelin.SerialInterface
             get
             {
                 SerialPort port = m_port;
-                return port != null && port.IsOpen;
+                return (port != null && port.IsOpen) || m_device != null;
             }
         }
 
@@ -71,9 +76,17 @@ namespace Telnelin.SerialInterface
                 port.Handshake = data.Handshake;
                 port.ReadTimeout = ReadPollTimeout;
                 port.WriteTimeout = timeout > 0 ? (int)timeout * 1000 : SerialPort.InfiniteTimeout;
-                port.Open();
-                port.DiscardInBuffer();
-                m_port = port;
+                try
+                {
+                    port.Open();
+                    port.DiscardInBuffer();
+                    m_port = port;
+                }
+                catch (IOException) when (Environment.OSVersion.Platform == PlatformID.Unix && File.Exists(data.PortName))
+                {
+                    port.Dispose();
+                    m_device = new FileStream(data.PortName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+                }
                 m_stop = false;
                 StartReader();
 
@@ -99,11 +112,20 @@ namespace Telnelin.SerialInterface
             try
             {
                 SerialPort port = m_port;
-                if (port == null || !port.IsOpen)
+                FileStream device = m_device;
+                if (device != null)
+                {
+                    device.Write(data, 0, data.Length);
+                    device.Flush();
+                }
+                else if (port == null || !port.IsOpen)
                 {
                     throw new InvalidOperationException("Serial port is not open.");
                 }
-                port.Write(data, 0, data.Length);
+                else
+                {
+                    port.Write(data, 0, data.Length);
+                }
                 FireOnDataSend(new DataSendEventArgs());
             }
             catch (Exception ex)
@@ -146,7 +168,7 @@ namespace Telnelin.SerialInterface
         {
             m_readerThread = new Thread(ReadLoop);
             m_readerThread.IsBackground = true;
-            m_readerThread.Name = "SerialTransport " + m_port.PortName;
+            m_readerThread.Name = "SerialTransport";
             m_readerThread.Start();
         }
 
@@ -169,7 +191,11 @@ namespace Telnelin.SerialInterface
                 int count;
                 try
                 {
-                    count = m_port.Read(buffer, 0, buffer.Length);
+                    count = m_device != null ? m_device.Read(buffer, 0, buffer.Length) : m_port.Read(buffer, 0, buffer.Length);
+                    if (count == 0 && m_device != null && !m_stop)
+                    {
+                        throw new IOException("End of the device stream.");
+                    }
                 }
                 catch (TimeoutException)
                 {
@@ -204,6 +230,11 @@ namespace Telnelin.SerialInterface
         {
             lock (m_lock)
             {
+                if (m_device != null)
+                {
+                    m_device.Dispose();
+                    m_device = null;
+                }
                 if (m_port != null)
                 {
                     try

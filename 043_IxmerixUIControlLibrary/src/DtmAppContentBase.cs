@@ -18,6 +18,12 @@ namespace Ixmerix.UIControlLibrary
         private bool m_active;
         private IHelpSupport m_helpSupport;
 
+        /// <summary>
+        /// The application panel that shows this content (found when the content is put into
+        /// it), null while the content is elsewhere.
+        /// </summary>
+        protected DtmApplicationPanel m_parentAppPanel;
+
         /// <summary>Raised after Active changed.</summary>
         public event EventHandler ActiveStateChanged;
 
@@ -73,6 +79,17 @@ namespace Ixmerix.UIControlLibrary
                 return m_helpSupport;
             }
             set { m_helpSupport = value; }
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            Control parent = this.Parent;
+            while (parent != null && !(parent is DtmApplicationPanel))
+            {
+                parent = parent.Parent;
+            }
+            m_parentAppPanel = parent as DtmApplicationPanel;
+            base.OnParentChanged(e);
         }
 
         protected virtual void OnActiveStateChanged(EventArgs e)

@@ -10,6 +10,32 @@ namespace Ixmerix.UIControlLibrary
     {
         private readonly DtmApplicationHeader m_captionPanel;
         private readonly DtmActionArea m_actionArea;
+        private readonly DtmTipPanel m_tipPanel;
+
+        /// <summary>
+        /// Hint line above the content (for example "confirm the changed parameters"); hidden
+        /// until ShowTipPanel.
+        /// </summary>
+        public DtmTipPanel TipPanel
+        {
+            get { return m_tipPanel; }
+        }
+
+        public void ShowTipPanel(string text)
+        {
+            m_tipPanel.Text = text ?? string.Empty;
+            m_tipPanel.Show();
+            m_tipPanel.BringToFront();
+            if (m_content != null)
+            {
+                m_content.BringToFront();
+            }
+        }
+
+        public void HideTipPanel()
+        {
+            m_tipPanel.Hide();
+        }
 
         public DtmApplicationHeader CaptionPanel
         {
@@ -43,10 +69,36 @@ namespace Ixmerix.UIControlLibrary
             m_actionArea.Visible = false;
             m_captionPanel = new DtmApplicationHeader();
             m_captionPanel.Name = "CaptionPanel";
+            m_tipPanel = new DtmTipPanel();
+            m_tipPanel.Name = "TipPanel";
+            this.Controls.Add(m_tipPanel);
             this.Controls.Add(m_actionArea);
             this.Controls.Add(m_captionPanel);
             this.ResumeLayout(false);
             this.PerformLayout();
+        }
+    }
+
+    /// <summary>
+    /// Hint line of the application panel: text on the theme's unconfirmed colour, hand cursor
+    /// (a click on it may confirm). ToggleEx records that it shows the display check warning.
+    /// </summary>
+    public class DtmTipPanel : Label
+    {
+        public bool ToggleEx { get; set; }
+
+        public DtmTipPanel()
+        {
+            this.Dock = DockStyle.Top;
+            this.AutoSize = false;
+            this.Height = 26;
+            this.Padding = new Padding(Konstanten.panelDividerWidth, 0, Konstanten.panelDividerWidth, 0);
+            this.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.BackColor = Konstanten.colorUnconfirmedModified;
+            this.ForeColor = Konstanten.colorText;
+            this.Font = Konstanten.basisFont;
+            this.Cursor = Cursors.Hand;
+            this.Visible = false;
         }
     }
 }

@@ -22,6 +22,11 @@ namespace Ixmerix.UIControlLibrary
         /// <summary>Run after the node was selected, after the node's own handling.</summary>
         public Action<TreeViewEventArgs> AfterSelectAction { get; set; }
 
+        /// <summary>
+        /// Run before another node is selected; setting Cancel keeps this node selected.
+        /// </summary>
+        public Action<TreeViewCancelEventArgs> UnselectAction { get; set; }
+
         /// <summary>Only nodes with ShowCheckBox show a checkbox in a LeTreeView with CheckBoxes.</summary>
         public bool ShowCheckBox { get; set; }
 
@@ -49,6 +54,10 @@ namespace Ixmerix.UIControlLibrary
 
         public virtual void OnUnselect(object sender, TreeViewCancelEventArgs e)
         {
+            if (UnselectAction != null)
+            {
+                UnselectAction(e);
+            }
         }
 
         public virtual void OnAfterCheck(object sender, TreeViewEventArgs e)
@@ -60,6 +69,7 @@ namespace Ixmerix.UIControlLibrary
             LeTreeNode node = (LeTreeNode)base.Clone();
             node.m_content = m_content;
             node.AfterSelectAction = AfterSelectAction;
+            node.UnselectAction = UnselectAction;
             node.ShowCheckBox = ShowCheckBox;
             return node;
         }

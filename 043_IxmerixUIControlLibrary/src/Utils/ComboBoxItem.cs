@@ -11,6 +11,9 @@ namespace Ixmerix.UIControlLibrary.Utils
 
         public string DisplayMember { get; private set; }
 
+        /// <summary>Position of the entry in the list order of its source (for example an enumeration).</summary>
+        public int Order { get; set; }
+
         public ComboBoxItem(T content, string displayMember)
         {
             Content = content;

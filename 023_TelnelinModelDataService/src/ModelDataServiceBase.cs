@@ -358,7 +358,7 @@ namespace Telnelin.ModelDataService {
             if( enabled ) {
                 // Maybe initialized as default tab
                 if( paramCtrl.DisplayCtrl != null ) {
-                    paramCtrl.ActivateChangeCtrl( DivParamCtrlBase.eActivation.AUTO );
+                    paramCtrl.ActivateChangeCtrl( DivParamCtrlBase.eActivation.Initial );
                 }
             } else {
                 // Not relevant for actual extension

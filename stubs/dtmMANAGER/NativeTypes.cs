@@ -119,21 +119,21 @@ namespace dtmMANAGERWrapper
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct CallbackHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct ChannelPointer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct CollectionPointer { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct CommunicatingStatus { }
+public enum CommunicatingStatus { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct CommunicationEventsPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct CommunicationPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct ContainerPointer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct ContainerPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct CumChannelCallback { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct CumJobHandlerBase { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct DataSetState { }
+public enum DataSetState { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct DtmPointer { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct DtmStatusHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct ErrorOut { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct EventSink2Ptr { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct EventSinkPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct FdtAccessHandle { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct FdtVersion { }
+public enum FdtVersion { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct GCHandleHolder { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct HINSTANCE__ { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct HKEY__ { }
@@ -143,7 +143,7 @@ namespace dtmMANAGERWrapper
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct IJobHandlerBase { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct IRegistrarBase { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct IStream { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct LibraryNotificationCode { }
+public enum LibraryNotificationCode { }
 public static class MSXMLV3
 {
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct IXMLDOMNode { }
@@ -153,7 +153,10 @@ public static class MSXMLV3
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct NullableHandle { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct OperationPhase { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct PersistenceHandle { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct RequestItem { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct RequestItem
+{
+    public enum RequestType { }
+}
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct ScanEventSinkPtr { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct _CBusInformation { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct _CCommunicationProvider { }
@@ -187,3 +190,11 @@ namespace c
         public enum State { None }
     }
 }
+
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct CCommunicationProvider { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct IPersistence { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct IStateObserver { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct IContainerServices { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct IDTMNotification { }
+/// <summary>The toolkit's user levels (CUserInfo::GetUserLevel).</summary>
+public enum UserLevel { Observer = 0, Operator = 1, Maintenance = 2, Planning = 3, Administrator = 4 }

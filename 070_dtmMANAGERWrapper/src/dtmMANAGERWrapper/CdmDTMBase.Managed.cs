@@ -17,7 +17,14 @@ namespace dtmMANAGERWrapper
             m_gcHandle = GCHandle.Alloc(this, GCHandleType.Normal);
             var state = new dtmMANAGER.DtmToolkitState { Wrapper = this };
             m_pDTMBase = (CDTMBase*)Module1.NewNative(state);
+            state.NativeBlock = m_pDTMBase;
+            // The wrapper's thunks (InitializeDtm, SetDtmLanguage, ...) find this object here.
+            *(int*)((byte*)m_pDTMBase + 36) = (int)GCHandle.ToIntPtr(m_gcHandle);
+            lock (dtmMANAGER.DtmToolkitState.All) dtmMANAGER.DtmToolkitState.All.Add(state);
+            dtmMANAGER.DtmToolkitState.Current = state;
         }
+
+        private System.Reflection.Module m_module;
 
         private unsafe dtmMANAGER.DtmToolkitState Toolkit
         {
@@ -27,7 +34,9 @@ namespace dtmMANAGERWrapper
         /// <summary>Binds the DTM to the coclass that the frame holds; views receive the coclass as IDtm.</summary>
         public void Initialize(System.Reflection.Module module, object coClass)
         {
+            m_module = module;
             Toolkit.CoClass = coClass;
+            dtmMANAGER.DtmToolkitState.Current = Toolkit;
         }
 
         protected virtual void DisposeManaged()
@@ -40,7 +49,7 @@ namespace dtmMANAGERWrapper
         }
 
         // IdmDTMStatus
-        public virtual void SetState(CdmDTMStateMachine.DTMState eNewState, bool bForce, string oCommunicationError)
+        public virtual unsafe void SetState(CdmDTMStateMachine.DTMState eNewState, bool bForce, string oCommunicationError)
         {
             Module1.StateMachineSetState(m_pDTMBase, (int)eNewState, oCommunicationError);
         }
@@ -135,5 +144,192 @@ namespace dtmMANAGERWrapper
         public virtual void OnShutdown() { }
         public virtual string GetDocumentation(string functionCall) { return string.Empty; }
         public virtual unsafe void Callback_AdjustFunctions(NullableHandle* oPtrFunctions, OperationPhase eOperationPhase) { }
+    
+        // ---- the entry points each CdmDTMCore coclass forwards the frame's calls to -------------
+        private unsafe void Enter() { dtmMANAGER.DtmToolkitState.Current = Toolkit; }
+
+        public virtual unsafe bool _Environment(string systemTag, IFdtContainer container)
+        {
+            Enter();
+            VerifyCondition(CdmDTMStateMachine.DTMCondition.IDtm_Environment);
+            Toolkit.SystemTag = systemTag ?? string.Empty;
+            Toolkit.Container = container;
+            if (GetState() == CdmDTMStateMachine.DTMState.ExistingCreated)
+            {
+                if (!Module1.InitializeDtmWithDeviceType(m_pDTMBase, Toolkit.DeviceType)) return false;
+                SetState(CdmDTMStateMachine.DTMState.Running);
+            }
+            else
+            {
+                SetState(CdmDTMStateMachine.DTMState.NewEnabled);
+            }
+            return true;
+        }
+
+        public virtual bool _Environment2(string systemTag, IFdtContainer container, string frameInfo)
+        {
+            Toolkit.FrameInfo = frameInfo ?? string.Empty;
+            return _Environment(systemTag, container);
+        }
+
+        public virtual unsafe bool _InitNew(string deviceType)
+        {
+            Enter();
+            VerifyCondition(CdmDTMStateMachine.DTMCondition.IDtm_InitNew);
+            if (!Module1.InitializeDtmWithDeviceType(m_pDTMBase, deviceType)) return false;
+            Toolkit.Dirty = true;
+            SetState(CdmDTMStateMachine.DTMState.Running);
+            return true;
+        }
+
+        public virtual bool _Config(string userInfo)
+        {
+            Enter();
+            VerifyCondition(CdmDTMStateMachine.DTMCondition.IDtm_Config);
+            Toolkit.UserLevel = userInfo ?? string.Empty;
+            Toolkit.OemService = Toolkit.UserLevel.IndexOf("OEM", StringComparison.OrdinalIgnoreCase) >= 0;
+            if (GetState() == CdmDTMStateMachine.DTMState.Running) SetState(CdmDTMStateMachine.DTMState.Configured);
+            return true;
+        }
+
+        public virtual bool _SetCommunication(IFdtCommunication communication)
+        {
+            Enter();
+            VerifyCondition(CdmDTMStateMachine.DTMCondition.IDtm_SetCommunication);
+            Toolkit.Communication = communication;
+            if (communication != null && !Callback_PrepareCommunication()) { Toolkit.Communication = null; return false; }
+            SetState(communication != null ? CdmDTMStateMachine.DTMState.CommunicationSet : CdmDTMStateMachine.DTMState.Configured);
+            return true;
+        }
+
+        public virtual bool _PrepareToRelease() { Enter(); return Callback_PrepareToRelease(); }
+
+        public virtual bool _PrepareToReleaseCommunication()
+        {
+            Enter();
+            bool asynchronous = false;
+            bool result = Callback_PrepareToReleaseCommunication(ref asynchronous);
+            if (result && !asynchronous) SignalPreparedToReleaseCommunication();
+            return result;
+        }
+
+        public virtual bool _ReleaseCommunication()
+        {
+            Enter();
+            bool result = Callback_ReleaseCommunication();
+            Toolkit.Communication = null;
+            if (CdmDTMStateMachine.IsCommunicationSetOrHigher(GetState())) SetState(CdmDTMStateMachine.DTMState.Configured, true);
+            return result;
+        }
+
+        public virtual bool _PrepareToDelete() { Enter(); return Callback_PrepareToDelete(); }
+
+        public virtual unsafe bool _SetLanguage(int languageId)
+        {
+            Enter();
+            Module1.SetLanguageOf(m_pDTMBase, languageId.ToString());
+            return true;
+        }
+
+        public virtual string _GetFunctions(string operationState)
+        {
+            Enter();
+            bool online = CdmDTMStateMachine.IsCommunicationSetOrHigher(GetState());
+            return GetFunctionManager().GetFunctionsXml(online);
+        }
+
+        public virtual bool _InvokeFunctionRequest(string invokeId, string functionCall)
+        {
+            Enter();
+            bool asynchronous = false;
+            int id = CdmFunctionManager.ParseFunctionCall(functionCall);
+            return Callback_InvokeFunction(id, invokeId, functionCall, ref asynchronous);
+        }
+
+        public virtual bool _PrivateDialogEnabled(bool enabled) { CanOpenPrivateDialog(enabled); return true; }
+
+        public virtual string _GetActiveXGuid(string functionCall) { return string.Empty; }
+
+        /// <summary>The ProgId of the user interface registered for the function the call names.</summary>
+        public virtual string _GetActiveXProgId(string functionCall)
+        {
+            Enter();
+            var f = GetFunctionManager().Find(CdmFunctionManager.ParseFunctionCall(functionCall));
+            return f == null ? string.Empty : f.ProgId;
+        }
+
+        public virtual void _CloseRequest(string invokeId) { CloseActiveXRequest(invokeId); }
+        public virtual string _GetNLSString(string key) { return key; }
+        public virtual bool _LockDataSet() { return GetPersistenceManager().LockDataSet(); }
+        public virtual bool _UnlockDataSet() { GetPersistenceManager().UnlockDataSet(); return true; }
+        public virtual string _GetVersionInfo() { return Callback_GetVersionInfo(); }
+        public virtual string _GetDTMInfo() { return GetDTMInfomation(); }
+        public virtual object _GetItem(string name) { object value = null; Callback_GetItem(name, value); return value; }
+        public virtual bool _SetItem(string name, object value) { return Callback_SetItem(name, value); }
+
+        /// <summary>Registers a view under its invokeId so that updates and closing reach it.</summary>
+        public virtual bool _RegisterActiveXControl(string progId, string invokeId, IDtmActiveXControl activeXControl, bool lockDataSet)
+        {
+            Toolkit.Views[invokeId] = new KeyValuePair<string, IDtmActiveXControl>(progId, activeXControl);
+            if (lockDataSet) GetPersistenceManager().LockDataSet();
+            return true;
+        }
+
+        public virtual bool _UnregisterActiveXControl(string invokeId, bool unlockDataSet)
+        {
+            bool removed = Toolkit.Views.Remove(invokeId);
+            if (unlockDataSet) GetPersistenceManager().UnlockDataSet();
+            return removed;
+        }
+
+        public virtual string _GetInformation() { return GetDTMInfomation(); }
+
+        public virtual string _GetDeviceIdentificationInformation(string request, string protocolId)
+        {
+            using (var type = new CdmDeviceType())
+            {
+                return Callback_GetDeviceIdentificationInformation(type, protocolId);
+            }
+        }
+
+        public virtual string _GetParameters(string parameterPath)
+        {
+            var doc = GetParameterDocument();
+            Callback_GetParameterDocument(doc);
+            return doc.ToString();
+        }
+
+        public virtual bool _SetParameters(string parameterPath, string parameterDocument) { return Callback_SetParameterDocument(GetParameterDocument()); }
+        public virtual void _OnChildParameterChanged(string systemTag) { Callback_OnChildParameterChanged(systemTag); }
+        public virtual void _OnParameterChanged(string systemTag, string parameter) { }
+        public virtual void _OnLockDataSet(string systemTag, string userName) { }
+        public virtual bool _OnUnlockDataSet(string systemTag, string userName) { return true; }
+        public virtual void _SetBusInformation(int deviceIndex, string busInformation) { }
+        public virtual string _GetTag(int deviceIndex) { return GetTag(); }
+        public virtual void _Clear() { }
+        public virtual string _GetBusInformation(int deviceIndex) { return string.Empty; }
+        public virtual void _Refresh(string channelPath, string protocolId) { }
+        public virtual string _GetName(int deviceIndex) { return GetSystemTag(); }
+        public virtual int _GetCount() { return 0; }
+        public virtual IFdtChannelCollection _GetChannels() { return OnCreateChannelCollection(); }
+        public virtual void _GetClassID(Guid classId) { }
+        public virtual void _GetSizeMax(long size) { }
+
+        /// <summary>
+        /// The FDT DTMInformation document of this DTM, built from the coclass (ProgId, Guid),
+        /// its assembly version and the device type it was initialised with.
+        /// </summary>
+        public string GetDTMInfomation()
+        {
+            var coClass = Toolkit.CoClass != null ? Toolkit.CoClass.GetType() : GetType();
+            var progId = (ProgIdAttribute)Attribute.GetCustomAttribute(coClass, typeof(ProgIdAttribute));
+            var guid = (GuidAttribute)Attribute.GetCustomAttribute(coClass, typeof(GuidAttribute));
+            var asm = (m_module != null ? m_module.Assembly : coClass.Assembly).GetName();
+            string name = System.Security.SecurityElement.Escape(progId != null ? progId.Value : coClass.FullName);
+            string deviceType = System.Security.SecurityElement.Escape(Toolkit.DeviceType ?? string.Empty);
+            return "<FDT xmlns=\"x-schema:DTMInformationSchema.xml\"><DtmInfo><VersionInformation name=\"" + name
+                + "\" version=\"" + asm.Version + "\"/><DtmDeviceTypes><DtmDeviceType classId=\"" + (guid != null ? guid.Value : string.Empty)
+                + "\"><VersionInformation name=\"" + deviceType + "\" version=\"" + asm.Version + "\"/></DtmDeviceType></DtmDeviceTypes></DtmInfo></FDT>";
+        }
     }
 }

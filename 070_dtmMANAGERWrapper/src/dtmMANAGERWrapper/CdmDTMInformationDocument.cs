@@ -3,7 +3,7 @@ namespace dtmMANAGERWrapper
 /// <summary>
 /// Holds a borrowed native document pointer and exposes no operations on it.
 /// </summary>
-public class CdmDTMInformationDocument
+public partial class CdmDTMInformationDocument
 {
 	private unsafe CDTMInformationDocument* m_pDTMInformationDocument;
 

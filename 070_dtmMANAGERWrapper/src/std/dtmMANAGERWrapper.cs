@@ -233,6 +233,10 @@ namespace Telnelin.Interop
         {
             return Marshal.PtrToStringBSTR((IntPtr)bstr);
         }
+        public static unsafe string ToManagedString(_bstr_t* bstr)
+        {
+            return Module1.BstrText(bstr);
+        }
         /// <summary>
         /// Only VARIANT_TRUE (-1) maps to true. Any other nonzero value, such as 1, maps to false.
         /// </summary>
@@ -621,6 +625,8 @@ namespace dtmMANAGERWrapper
         /// </summary>
         public enum UserLevel : int
         {
+            Invalid = -1,
+            Administrator = 0x00000004,
             PlanningEngineer = 0x00000003,
             Maintenance = 0x00000002,
             Operator = 0x00000001,

@@ -21,7 +21,7 @@ namespace Telnelin.FDT.DTMCommon
         /// <param name="timeout">timeout for request response</param>
         /// <param name="cbLookup">call back interface lookup for receiver</param>
         /// <returns></returns>
-        public static DTMCommon.Commands.TransactionCommand GenerateCommand(Commands.ICommunicationEnvironment commEnv,
+        public static Commands.TransactionCommand GenerateCommand(Commands.ICommunicationEnvironment commEnv,
             string invokeId, byte[] data, uint timeout, Lookup cbLookup)
         {
             // A plain GenerateCommand marks the request NoResponse, so the command sends once and
@@ -29,7 +29,7 @@ namespace Telnelin.FDT.DTMCommon
             return _GenerateTransactionCommand(commEnv, invokeId, data, timeout, cbLookup, null, eRequestType.NoResponse);
         }
 
-        public static DTMCommon.Commands.TransactionCommand GenerateCommand(Commands.ICommunicationEnvironment commEnv,
+        public static Commands.TransactionCommand GenerateCommand(Commands.ICommunicationEnvironment commEnv,
             string invokeId, byte[] data, uint timeout, Lookup cbLookup, string details)
         {
             return _GenerateTransactionCommand(commEnv, invokeId, data, timeout, cbLookup, null, eRequestType.NoResponse, details);
@@ -45,7 +45,7 @@ namespace Telnelin.FDT.DTMCommon
         /// <param name="cbLookup">call back interface lookup for receiver</param>
         /// <param name="transactionCb">call back for every single transcation telegram</param>
         /// <returns></returns>
-        public static DTMCommon.Commands.TransactionCommand GenerateTransactionCommand(Commands.ICommunicationEnvironment commEnv,
+        public static Commands.TransactionCommand GenerateTransactionCommand(Commands.ICommunicationEnvironment commEnv,
             string invokeId, byte[] data, uint timeout, Lookup cbLookup, TransactionCB transactionCb)
         {
             // Special request type distinguishes this from the NoResponse variant; the command
@@ -53,7 +53,7 @@ namespace Telnelin.FDT.DTMCommon
             return _GenerateTransactionCommand(commEnv, invokeId, data, timeout, cbLookup, transactionCb, eRequestType.Special);
         }
 
-        public static DTMCommon.Commands.TransactionCommand GenerateTransactionCommand(Commands.ICommunicationEnvironment commEnv,
+        public static Commands.TransactionCommand GenerateTransactionCommand(Commands.ICommunicationEnvironment commEnv,
             string invokeId, byte[] data, uint timeout, Lookup cbLookup, TransactionCB transactionCb, string details)
         {
             return _GenerateTransactionCommand(commEnv, invokeId, data, timeout, cbLookup, transactionCb, eRequestType.Special, details);
@@ -66,7 +66,7 @@ namespace Telnelin.FDT.DTMCommon
         /// <param name="cbLookup">lookup for recievers</param>
         /// <param name="transactionCb">direct reciever for response messages</param>
         /// <returns>generated transaction command</returns>
-        public static DTMCommon.Commands.SubscribeCommand GenerateSubscribeCommand(Commands.ICommunicationEnvironment commEnv,
+        public static Commands.SubscribeCommand GenerateSubscribeCommand(Commands.ICommunicationEnvironment commEnv,
                                                                            Lookup cbLookup, TransactionCB transactionCb)
         {
             // establish the transaction request
@@ -84,7 +84,7 @@ namespace Telnelin.FDT.DTMCommon
         /// Shared builder for all transaction variants; details defaults to null so overloads
         /// without it leave the request details unset.
         /// </summary>
-        private static DTMCommon.Commands.TransactionCommand _GenerateTransactionCommand(Commands.ICommunicationEnvironment commEnv,
+        private static Commands.TransactionCommand _GenerateTransactionCommand(Commands.ICommunicationEnvironment commEnv,
              string invokeId, byte[] data, uint timeout, Lookup cbLookup, TransactionCB transactionCb, eRequestType requestType, string details = null)
         {
             // establish the transaction request

@@ -1,5 +1,5 @@
 using dtmMANAGERWrapper;
-using dtmMANAGERWrapper.dmLibConst;
+using static dtmMANAGERWrapper.dmLibConst;
 using log4net;
 
 using Telnelin.LogService;

@@ -546,3 +546,12 @@ internal unsafe partial class Module1
 
     internal static void CopyWideString(std.NativeCopyAdapter* target, std.NativeCopyAdapter* source) { *(int*)target = *(int*)source; }
 }
+
+internal unsafe partial class Module1
+{
+    internal static void RemoveBufferedItems(CResponseBuffer* p, string invokeId)
+    {
+        var buffer = (dtmMANAGER.ResponseBufferState)NativeState(p);
+        lock (buffer.Items) buffer.Items.RemoveAll(r => r.InvokeId == invokeId);
+    }
+}

@@ -125,7 +125,8 @@ public partial class CdmRequestItem : IDisposable
 		Connect = 0,
 		Disconnect = 1,
 		Transaction = 2,
-		Unspecific = RequestType.Disconnect | RequestType.Transaction
+		Unspecific = RequestType.Disconnect | RequestType.Transaction,
+		btSplitted = 4
 	}
 }
 

@@ -123,7 +123,8 @@ public partial class CdmResponseBuffer : IDisposable
 		/// Success is Invalid | OccupiedByAnotherThread, which equals 3, so test it with equality
 		/// rather than with a flag check.
 		/// </summary>
-		Success = WaitResult.Invalid | WaitResult.OccupiedByAnotherThread
+		Success = WaitResult.Invalid | WaitResult.OccupiedByAnotherThread,
+		srSuccess = Success
 	}
 }
 

@@ -115,6 +115,15 @@ namespace dtmMANAGERWrapper
 
         public string GetVerInfo_Name() { return Info.DeviceTypeId; }
         public string GetVerInfo_Version() { return typeof(CdmDeviceType).Assembly.GetName().Version.ToString(); }
+        /// <summary>The FDT DTMProtocols document of the bus categories this device type supports.</summary>
+        public string ExtractSupportedProtocols()
+        {
+            var sb = new StringBuilder("<FDT xmlns=\"x-schema:DTMProtocolsSchema.xml\"><Protocols>");
+            foreach (var c in Info.BusCategories)
+                sb.Append("<Protocol protocolId=\"").Append(System.Security.SecurityElement.Escape(c[0])).Append("\" name=\"").Append(System.Security.SecurityElement.Escape(c[1])).Append("\"/>");
+            return sb.Append("</Protocols></FDT>").ToString();
+        }
+
         public string GetBusCategory() { return Info.BusCategories.Count == 0 ? string.Empty : Info.BusCategories[0][0]; }
 
         /// <summary>The device type as FDT DtmDeviceType XML.</summary>
@@ -209,6 +218,9 @@ namespace dtmMANAGERWrapper
 
     public partial class CdmRequestItem
     {
+        /// <summary>A new item that matches the requests of one invokeId.</summary>
+        public unsafe CdmRequestItem(string oInvokeId) : this() { Module1.RequestState(m_pRequestItem).InvokeId = oInvokeId; }
+
         public unsafe string GetResponseFieldbusFrame() { return Module1.RequestState(m_pRequestItem).Response; }
         public unsafe string GetInvokeId() { return Module1.RequestState(m_pRequestItem).InvokeId; }
         protected virtual void Dispose(bool b) { }
@@ -217,6 +229,21 @@ namespace dtmMANAGERWrapper
     public partial class CdmResponseBuffer
     {
         protected virtual void Dispose(bool b) { }
+
+        /// <summary>Sets the event (a Win32 event handle) when a response for oInvokeId is in the buffer.</summary>
+        public void SignalOnResponse(IntPtr hEvent, string oInvokeId)
+        {
+            var handle = new System.Threading.ManualResetEvent(false) { SafeWaitHandle = new Microsoft.Win32.SafeHandles.SafeWaitHandle(hEvent, false) };
+            m_signals[oInvokeId] = handle;
+        }
+
+        private readonly Dictionary<string, System.Threading.EventWaitHandle> m_signals = new Dictionary<string, System.Threading.EventWaitHandle>();
+
+        public unsafe void DeleteItem(string oInvokeId)
+        {
+            m_signals.Remove(oInvokeId);
+            Module1.RemoveBufferedItems(m_pResponseBuffer, oInvokeId);
+        }
     }
 
     internal partial class StateObserverWrapper
@@ -263,6 +290,11 @@ namespace dtmMANAGERWrapper
         public string GetXML() { return m_template ?? string.Empty; }
     }
 
-    public partial class CdmBusInformation { protected virtual void Dispose(bool b) { } }
+    public partial class CdmBusInformation
+    {
+        /// <summary>A bus information object of the DTM's own (no native object behind it).</summary>
+        public unsafe CdmBusInformation() : this((CBusInformation*)null) { }
+        protected virtual void Dispose(bool b) { }
+    }
     public partial class CdmBusAddressList { protected virtual void Dispose(bool b) { } }
 }

@@ -513,6 +513,7 @@ namespace dtmMANAGERWrapper
             LOG_LEVEL_INFO = 0x00000003,
             LOG_LEVEL_WARNING = 0x00000002,
             LOG_LEVEL_ERROR = 0x00000001,
+            LOG_TRACE = LOG_LEVEL_LIBRARY_TRACE, LOG_DEBUG = LOG_LEVEL_TRACE, LOG_INFO = LOG_LEVEL_INFO, LOG_WARN = LOG_LEVEL_WARNING, LOG_ERROR = LOG_LEVEL_ERROR,
         }
         [Flags]
         public enum LogXmlStyle : int

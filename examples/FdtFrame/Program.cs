@@ -1,0 +1,246 @@
+// The short FDT frame: the host's part of FDT and no more. It finds the DTM classes by [ProgId]
+// (there is no COM registry here), creates the communication DTM and the device DTM, calls what a
+// frame calls (persistence InitNew or Load, Environment, InitNew(deviceType), Config, SetLanguage,
+// SetCommunication with the communication DTM's channel, GetFunctions), and then either prints the
+// functions (--list) or creates the user interface of one function, Init's it and shows it in a
+// Form. On close the DTM's data set is saved to the file given with --save (or --load), so that
+// a configuration made once is there the next time.
+//
+//   FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>]
+//            [--save <file>] [--comm <ProgId>] [--channel <index>] [--dir <folder>]...
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Xml;
+using Jigfdt.COMInterop;
+using Jigfdt.Fdt100;
+
+namespace FdtFrame
+{
+    internal static class Program
+    {
+        [STAThread]
+        private static int Main(string[] args)
+        {
+            var o = new Options(args);
+            if (o.ProgId == null)
+            {
+                Console.Error.WriteLine("usage: FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>] [--save <file>] [--comm <ProgId>] [--channel <index>] [--dir <folder>]");
+                return 2;
+            }
+            var registry = new ProgIdRegistry(o.Dirs);
+            var frame = new Frame(registry);
+
+            object comm = null;
+            IFdtCommunication channel = null;
+            if (o.CommProgId != null && !string.Equals(o.CommProgId, o.ProgId, StringComparison.OrdinalIgnoreCase))
+            {
+                comm = frame.Start(o.CommProgId, "comm", null, null, null);
+                var channels = ((IDtmChannel)comm).GetChannels();
+                if (channels == null || channels.Count <= o.Channel) throw new InvalidOperationException(o.CommProgId + " offers no channel " + o.Channel);
+                channel = channels[o.Channel] as IFdtCommunication;
+            }
+
+            object dtm = frame.Start(o.ProgId, "dtm", o.DeviceType, o.LoadFile, channel);
+            string functions = ((IDtm)dtm).GetFunctions(string.Empty);
+
+            if (o.List)
+            {
+                foreach (var f in Frame.Functions(functions))
+                    Console.WriteLine("{0}\t{1}\t{2}", f.Id, f.Name, f.ProgId);
+                return 0;
+            }
+
+            int functionId = o.FunctionId ?? Frame.DefaultFunction(functions);
+            string call = "<FDT xmlns=\"x-schema:FDTFunctionCallSchema.xml\"><FunctionCall functionId=\"" + functionId + "\"/></FDT>";
+            string controlProgId = ((IDtmActiveXInformation)dtm).GetActiveXProgId(call);
+            var control = (Control)registry.Create(controlProgId);
+            string invokeId = Guid.NewGuid().ToString("D");
+            ((IDtmActiveXControl)control).Init(invokeId, call, (IDtm)dtm);
+
+            var form = new Form { Text = o.ProgId + " - " + controlProgId, Width = 1000, Height = 700 };
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.FormClosing += (s, e) => ((IDtmActiveXControl)control).PrepareToRelease();
+            Application.Run(form);
+
+            string saveFile = o.SaveFile ?? o.LoadFile;
+            if (saveFile != null) frame.Save(dtm, saveFile);
+            return 0;
+        }
+    }
+
+    internal sealed class Options
+    {
+        public string ProgId, DeviceType = string.Empty, LoadFile, SaveFile, CommProgId = "Telnelin.FDT.StdCommDTM";
+        public bool List;
+        public int? FunctionId;
+        public int Channel;
+        public readonly List<string> Dirs = new List<string>();
+
+        public Options(string[] args)
+        {
+            for (int i = 0; i < args.Length; i++)
+            {
+                switch (args[i])
+                {
+                    case "--list": List = true; break;
+                    case "--function": FunctionId = int.Parse(args[++i]); break;
+                    case "--device-type": DeviceType = args[++i]; break;
+                    case "--load": LoadFile = args[++i]; break;
+                    case "--save": SaveFile = args[++i]; break;
+                    case "--comm": CommProgId = args[++i]; break;
+                    case "--channel": Channel = int.Parse(args[++i]); break;
+                    case "--dir": Dirs.Add(args[++i]); break;
+                    default: ProgId = args[i]; break;
+                }
+            }
+            Dirs.Add(AppDomain.CurrentDomain.BaseDirectory);
+        }
+    }
+
+    /// <summary>Finds classes by their [ProgId] in the assemblies of the given folders.</summary>
+    internal sealed class ProgIdRegistry
+    {
+        private readonly Dictionary<string, Type> m_types = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+
+        public ProgIdRegistry(IEnumerable<string> dirs)
+        {
+            foreach (var dir in dirs)
+            {
+                if (!Directory.Exists(dir)) continue;
+                AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+                {
+                    string file = Path.Combine(dir, new AssemblyName(e.Name).Name + ".dll");
+                    return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+                };
+                foreach (var file in Directory.GetFiles(dir, "*.dll"))
+                {
+                    Type[] types;
+                    try { types = Assembly.LoadFrom(file).GetTypes(); }
+                    catch (ReflectionTypeLoadException ex) { types = ex.Types; }
+                    catch (BadImageFormatException) { continue; }
+                    foreach (var t in types)
+                    {
+                        if (t == null) continue;
+                        var attr = (ProgIdAttribute)Attribute.GetCustomAttribute(t, typeof(ProgIdAttribute), false);
+                        if (attr != null && !m_types.ContainsKey(attr.Value)) m_types[attr.Value] = t;
+                    }
+                }
+            }
+        }
+
+        public object Create(string progId)
+        {
+            Type t;
+            if (string.IsNullOrEmpty(progId) || !m_types.TryGetValue(progId, out t))
+                throw new InvalidOperationException("No class with ProgId '" + progId + "' found");
+            return Activator.CreateInstance(t);
+        }
+    }
+
+    internal sealed class FunctionEntry { public int Id; public string Name, ProgId; public bool Default; }
+
+    /// <summary>The frame's side of FDT: container, topology, persistence streams.</summary>
+    internal sealed class Frame : IFdtContainer, IFdtTopology
+    {
+        private readonly ProgIdRegistry m_registry;
+        private readonly Dictionary<string, object> m_dtms = new Dictionary<string, object>();
+
+        public Frame(ProgIdRegistry registry) { m_registry = registry; }
+
+        /// <summary>Creates a DTM and brings it up the way a frame does.</summary>
+        public object Start(string progId, string systemTag, string deviceType, string loadFile, IFdtCommunication communication)
+        {
+            object dtm = m_registry.Create(progId);
+            var persist = (UCOMIPersistStreamInit)dtm;
+            bool loaded = loadFile != null && File.Exists(loadFile);
+            if (loaded) persist.Load(new MemoryComStream(File.ReadAllBytes(loadFile)));
+            else persist.InitNew();
+            var idtm = (IDtm)dtm;
+            Check(idtm.Environment(systemTag, this), "Environment");
+            if (!loaded) Check(idtm.InitNew(deviceType ?? string.Empty), "InitNew");
+            Check(idtm.Config("<FDT><UserInfo userLevel=\"Maintenance\"/></FDT>"), "Config");
+            idtm.SetLanguage(System.Globalization.CultureInfo.CurrentUICulture.LCID);
+            if (communication != null) Check(idtm.SetCommunication(communication), "SetCommunication");
+            m_dtms[systemTag] = dtm;
+            return dtm;
+        }
+
+        public void Save(object dtm, string file)
+        {
+            var stream = new MemoryComStream(new byte[0]);
+            ((UCOMIPersistStreamInit)dtm).Save(stream, true);
+            File.WriteAllBytes(file, stream.ToArray());
+        }
+
+        private static void Check(bool ok, string call) { if (!ok) throw new InvalidOperationException(call + " failed"); }
+
+        public static List<FunctionEntry> Functions(string xml)
+        {
+            var list = new List<FunctionEntry>();
+            var doc = new XmlDocument();
+            doc.LoadXml(xml);
+            foreach (XmlElement e in doc.GetElementsByTagName("Function"))
+                list.Add(new FunctionEntry { Id = int.Parse(e.GetAttribute("functionId")), Name = e.GetAttribute("name"), ProgId = e.GetAttribute("progId"), Default = e.GetAttribute("default") == "true" });
+            return list;
+        }
+
+        public static int DefaultFunction(string xml)
+        {
+            var all = Functions(xml);
+            var d = all.Find(f => f.Default) ?? all.Find(f => f.ProgId.Length > 0);
+            if (d == null) throw new InvalidOperationException("The DTM offers no function with a user interface");
+            return d.Id;
+        }
+
+        // IFdtContainer
+        public bool LockDataSet(string systemTag) { return true; }
+        public bool UnlockDataSet(string systemTag) { return true; }
+        public bool OpenActiveXRequest(string systemTag, string functionCall) { return false; }
+        public bool CloseActiveXRequest(string systemTag, string invokeId) { return true; }
+        public void OnFunctionChanged(string systemTag) { }
+        public string UserDialog(string systemTag, string userMessage) { MessageBox.Show(userMessage, systemTag); return string.Empty; }
+
+        // IFdtTopology
+        public string GetParentNodes(string systemTag) { return string.Empty; }
+        public object GetDtmForSystemTag(string systemTag) { object d; return m_dtms.TryGetValue(systemTag, out d) ? d : null; }
+        public bool ReleaseDtmForSystemTag(string systemTag) { return m_dtms.ContainsKey(systemTag); }
+        public string GetDtmInfoList() { return string.Empty; }
+    }
+
+    /// <summary>An IStream over memory: what the frame hands the DTM's persistence.</summary>
+    internal sealed class MemoryComStream : UCOMIStream
+    {
+        private readonly MemoryStream m_stream;
+        public MemoryComStream(byte[] data) { m_stream = new MemoryStream(); m_stream.Write(data, 0, data.Length); m_stream.Position = 0; }
+        public byte[] ToArray() { return m_stream.ToArray(); }
+
+        public void Read(byte[] pv, int cb, IntPtr pcbRead)
+        {
+            int n = m_stream.Read(pv, 0, cb);
+            if (pcbRead != IntPtr.Zero) Marshal.WriteInt32(pcbRead, n);
+        }
+        public void Write(byte[] pv, int cb, IntPtr pcbWritten)
+        {
+            m_stream.Write(pv, 0, cb);
+            if (pcbWritten != IntPtr.Zero) Marshal.WriteInt32(pcbWritten, cb);
+        }
+        public void Seek(long dlibMove, int dwOrigin, IntPtr plibNewPosition)
+        {
+            long p = m_stream.Seek(dlibMove, (SeekOrigin)dwOrigin);
+            if (plibNewPosition != IntPtr.Zero) Marshal.WriteInt64(plibNewPosition, p);
+        }
+        public void SetSize(long libNewSize) { m_stream.SetLength(libNewSize); }
+        public void CopyTo(UCOMIStream pstm, long cb, IntPtr pcbRead, IntPtr pcbWritten) { throw new NotSupportedException(); }
+        public void Commit(int grfCommitFlags) { }
+        public void Revert() { }
+        public void LockRegion(long libOffset, long cb, int dwLockType) { }
+        public void UnlockRegion(long libOffset, long cb, int dwLockType) { }
+        public void Stat(out System.Runtime.InteropServices.STATSTG pstatstg, int grfStatFlag) { pstatstg = new System.Runtime.InteropServices.STATSTG { cbSize = m_stream.Length, type = 2 }; }
+        public void Clone(out UCOMIStream ppstm) { ppstm = new MemoryComStream(m_stream.ToArray()); }
+    }
+}

@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Alrotra.TelnelinStdCom;
-using Le.UiControlLib.UserControls;
 using Telnelin.Parameter;
 using Telnelin.Services;
 using System.Timers;
 using Telnelin.Common.Collection;
 using Telnelin.Common.Utils;
 using Telnelin.Interop;
-using Telnelin.Parameter.Utils;
 
 namespace Alrotra.MC6040
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Ixmerix.UIControlLibrary.Events;
 
 namespace Alrotra.MC6040
 {

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Runtime.Serialization;
-using Ixmerix.UIControlLibrary.Forms;
 using Ixmerix.UIControlLibrary.Data;
-using Ixmerix.UIControlLibrary.Events;
 
 using Telnelin.Common.Utils;
 

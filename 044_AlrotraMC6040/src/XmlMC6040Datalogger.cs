@@ -3,7 +3,6 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Ixmerix.UIControlLibrary.OS;
 
 namespace Alrotra.MC6040
 {

@@ -36,9 +36,9 @@ namespace Alrotra.CR50.Parameter
         public enum eBool : long
         {
             [XmlEnum(Name="false")]
-            bFalse,
+            False,
             [XmlEnum(Name="true")]
-            bTrue
+            True
         }
     }
 }

@@ -146,5 +146,13 @@ namespace Alrotra.CR50.Parameter {
         {
             return System.Text.Encoding.UTF8.GetBytes(commandString(value));
         }
+
+        /// <summary>
+        /// The string is the item's key as text, as ValidateData(string) and ID2Item(string) read it.
+        /// </summary>
+        public override byte[] serialCommand(string stringValue)
+        {
+            return serialCommand(Convert.ToInt64(stringValue));
+        }
 	}
 }

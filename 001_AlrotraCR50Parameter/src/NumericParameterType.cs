@@ -153,6 +153,14 @@ namespace Alrotra.CR50.Parameter
         }
 
         /// <summary>
+        /// The string is the value as decimal text, as ValidateData(string) reads it.
+        /// </summary>
+        public override byte[] serialCommand(string stringValue)
+        {
+            return serialCommand(Convert.ToInt64(stringValue));
+        }
+
+        /// <summary>
         /// The settings argument is not read; the value comes from DataRegister at ByteOffset,
         /// masked with BitMask and not shifted, so a mask of 0x30 yields 0, 16, 32 or 48.
         /// </summary>

@@ -1,4 +1,3 @@
-using Telnelin.Common.Xml.Attributes;
 using Telnelin.Services;
 using Alrotra.CR50.Parameter.Properties;
 using Alrotra.StdProtocol;

@@ -6,7 +6,6 @@ using Telnelin.LogService;
 using Telnelin.Common.Data;
 using Telnelin.Xml;
 
-using Telnelin.Common.Localization;
 
 namespace Alrotra.CR50.Parameter
 {

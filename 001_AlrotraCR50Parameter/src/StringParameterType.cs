@@ -1,6 +1,5 @@
 using System;
 using Telnelin.Services;
-using Telnelin.Common.Localization;
 using System.Xml.Serialization;
 using System.Text;
 

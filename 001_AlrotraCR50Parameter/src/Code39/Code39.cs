@@ -198,14 +198,14 @@ namespace Alrotra.CR50.Parameter.Code39
 		{
 			commands = new Dictionary<long, string>
 			{
-				{(long) EDataRedundantCheck.noCheckCharacter, "CB00"},
-				{(long) EDataRedundantCheck.confirmationErrorDetection, "CB01"},
-				{(long) EDataRedundantCheck.confirmationAndTruncation, "CB02"},
-				{(long) EDataRedundantCheck.confirmationAndTruncationAndErrorCorrection, "CB03"},
+				{(long) EDataRedundantCheck.off, "CB00"},
+				{(long) EDataRedundantCheck.one, "CB01"},
+				{(long) EDataRedundantCheck.two, "CB02"},
+				{(long) EDataRedundantCheck.three, "CB03"},
 			};
 			// Code 39 and Code 93 pass noCheckCharacter to initData, while 2 of 5 and MSI Plessey
 			// pass confirmationErrorDetection.
-			initData(typeof(EDataRedundantCheck), (long)EDataRedundantCheck.noCheckCharacter);
+			initData(typeof(EDataRedundantCheck), (long)EDataRedundantCheck.off);
 		}
 	}
 	#endregion

@@ -101,13 +101,13 @@ namespace Alrotra.CR50.Parameter.Code93
 		{
 			commands = new Dictionary<long, string>
 			{
-				{(long) EDataRedundantCheck.noCheckCharacter, "CB30"},
-				{(long) EDataRedundantCheck.confirmationErrorDetection, "CB31"},
-				{(long) EDataRedundantCheck.confirmationAndTruncation, "CB32"},
-				{(long) EDataRedundantCheck.confirmationAndTruncationAndErrorCorrection, "CB33"},
+				{(long) EDataRedundantCheck.off, "CB30"},
+				{(long) EDataRedundantCheck.one, "CB31"},
+				{(long) EDataRedundantCheck.two, "CB32"},
+				{(long) EDataRedundantCheck.three, "CB33"},
 			};
 			// Code 93 passes noCheckCharacter to initData, as Code 39 does.
-			initData(typeof(EDataRedundantCheck), (long)EDataRedundantCheck.noCheckCharacter);
+			initData(typeof(EDataRedundantCheck), (long)EDataRedundantCheck.off);
 		}
 	}
 	#endregion

@@ -24,14 +24,14 @@ namespace Alrotra.CR50.Parameter.Itf2of5
 		{
 			commands = new Dictionary<long, string>
 			{
-				{(long) EDataRedundantCheck.noCheckCharacter, "CB80"},
-				{(long) EDataRedundantCheck.confirmationErrorDetection, "CB81"},
-				{(long) EDataRedundantCheck.confirmationAndTruncation, "CB82"},
-				{(long) EDataRedundantCheck.confirmationAndTruncationAndErrorCorrection, "CB83"},
+				{(long) EDataRedundantCheck.off, "CB80"},
+				{(long) EDataRedundantCheck.one, "CB81"},
+				{(long) EDataRedundantCheck.two, "CB82"},
+				{(long) EDataRedundantCheck.three, "CB83"},
 			};
 			// Like the MSI Plessey variant, this passes confirmationErrorDetection to initData.
 			// The Code 39 and Code 93 variants pass noCheckCharacter.
-			initData(typeof(EDataRedundantCheck), (long)EDataRedundantCheck.confirmationErrorDetection);
+			initData(typeof(EDataRedundantCheck), (long)EDataRedundantCheck.one);
 		}
 	}
 	#endregion

@@ -134,12 +134,12 @@ namespace Alrotra.CR50.Parameter.MsiPlessey
 		{
 			commands = new Dictionary<long, string>
 			{
-				{(long) EDataRedundantCheck.noCheckCharacter, "CB70"},
-				{(long) EDataRedundantCheck.confirmationErrorDetection, "CB71"},
-				{(long) EDataRedundantCheck.confirmationAndTruncation, "CB72"},
-				{(long) EDataRedundantCheck.confirmationAndTruncationAndErrorCorrection, "CB73"},
+				{(long) EDataRedundantCheck.off, "CB70"},
+				{(long) EDataRedundantCheck.one, "CB71"},
+				{(long) EDataRedundantCheck.two, "CB72"},
+				{(long) EDataRedundantCheck.three, "CB73"},
 			};
-			initData(typeof(EDataRedundantCheck), (long)EDataRedundantCheck.confirmationErrorDetection);
+			initData(typeof(EDataRedundantCheck), (long)EDataRedundantCheck.one);
 		}
 	}
 	#endregion

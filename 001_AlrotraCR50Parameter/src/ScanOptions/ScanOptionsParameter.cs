@@ -1,5 +1,4 @@
 using System;
-using Telnelin.Common.Localization;
 using Alrotra.CR50.Parameter;
 using Telnelin.Services;
 using System.Collections.Generic;
@@ -25,7 +24,7 @@ namespace Alrotra.CR50.Parameter.ScanOptions
             };
 
             // default ist true
-            this.initData(typeof(eBool), (long)eBool.Enabled);
+            this.initData(typeof(eBool), (long)eBool.True);
         }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using Telnelin.Common.Localization;
 using Alrotra.CR50.Parameter;
 using Telnelin.Services;
 using System.Collections.Generic;
@@ -30,7 +29,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
             };
 
             // default ist false
-            this.initData(typeof(eBool), (long)eBool.Disabled);
+            this.initData(typeof(eBool), (long)eBool.False);
         }
     }
 
@@ -71,7 +70,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
             };
 
             // default ist false
-            this.initData(typeof(eBool), (long)eBool.Disabled);
+            this.initData(typeof(eBool), (long)eBool.False);
         }
     }
 
@@ -109,7 +108,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
             };
 
             // default ist false
-            this.initData(typeof(eBool), (long)eBool.Disabled);
+            this.initData(typeof(eBool), (long)eBool.False);
         }
     }
 
@@ -145,7 +144,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
             };
 
             // default ist false
-            this.initData(typeof(eBool), (long)eBool.Disabled);
+            this.initData(typeof(eBool), (long)eBool.False);
         }
     }
 
@@ -219,7 +218,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
             };
 
             // default ist false
-            this.initData(typeof(eBool), (long)eBool.Disabled);
+            this.initData(typeof(eBool), (long)eBool.False);
         }
     }
 
@@ -256,7 +255,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
             };
 
             // default ist false
-            this.initData(typeof(eBool), (long)eBool.Disabled);
+            this.initData(typeof(eBool), (long)eBool.False);
         }
     }
 
@@ -414,7 +413,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
             };
 
             // default ist true
-            this.initData(typeof(eBool), (long)eBool.Enabled);
+            this.initData(typeof(eBool), (long)eBool.True);
         }
     }
     
@@ -450,7 +449,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
             };
 
             // default ist true
-            this.initData(typeof(eBool), (long)eBool.Enabled);
+            this.initData(typeof(eBool), (long)eBool.True);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Telnelin.Common.Localization;
 using Alrotra.CR50.Parameter;
 using Telnelin.Services;
 using System.Collections.Generic;
@@ -31,7 +30,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
             };
 
             // default ist true
-            this.initData(typeof(eBool), (long)eBool.Enabled);
+            this.initData(typeof(eBool), (long)eBool.True);
         }
     }
     
@@ -59,7 +58,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
             };
 
             // default ist true
-            this.initData(typeof(eBool), (long)eBool.Enabled);
+            this.initData(typeof(eBool), (long)eBool.True);
         }
     }
 
@@ -153,7 +152,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
 			};
 
             // default ist true
-            this.initData(typeof(eBool), (long)eBool.Enabled);
+            this.initData(typeof(eBool), (long)eBool.True);
         }
     }
     
@@ -178,7 +177,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
 			};
 
             // default ist true
-            this.initData(typeof(eBool), (long)eBool.Enabled);
+            this.initData(typeof(eBool), (long)eBool.True);
         }
     }
     
@@ -209,7 +208,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
 			};
 
             // default ist true
-            this.initData(typeof(eBool), (long)eBool.Enabled);
+            this.initData(typeof(eBool), (long)eBool.True);
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Telnelin.Common.Localization;
 using Alrotra.CR50.Parameter;
 using Telnelin.Services;
 using System.Collections.Generic;
@@ -33,7 +32,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
 			};
 
             // default ist true
-            this.initData(typeof(eBool), (long)eBool.Enabled);
+            this.initData(typeof(eBool), (long)eBool.True);
         }
     }
     
@@ -63,7 +62,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
 			};
 
             // default ist true
-            this.initData(typeof(eBool), (long)eBool.Enabled);
+            this.initData(typeof(eBool), (long)eBool.True);
         }
     }
 

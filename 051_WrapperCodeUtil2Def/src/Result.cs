@@ -7,6 +7,7 @@ namespace Wrapper.CodeUtil2.Def
         /// code and breaks matching with numeric codes from the device.
         /// </summary>
         ENOERR         = 0x00, ///< OK (NOT AN ERROR)
+        Code_OK        = ENOERR, ///< name the wrapper uses for ENOERR
         ERR_FLASHPROG, ///< Error programming flash
         ERR_FLASHERASE, ///< Error programming flash
         ERR_RANGE,     ///< Target address outside of valid implemented memory

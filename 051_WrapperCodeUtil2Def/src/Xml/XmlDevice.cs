@@ -18,6 +18,10 @@ namespace Wrapper.CodeUtil2.Def.Xml
         Hid_Keyboard = 4,
         [XmlEnum("Vcom_Port")]
         Vcom_Port = 5,
+        WIRED_SERIAL = 6,
+        BLUETOOTH_SERIAL = 7,
+        NON_BLUETOOTH_USB = 8,
+        BLUETOOTH_USB = 9,
     }
 
 

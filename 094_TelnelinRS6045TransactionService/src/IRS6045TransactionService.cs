@@ -61,7 +61,15 @@ namespace Telnelin.RS6045.TransactionService
     /// <summary>
     /// broadcast to all
     /// </summary>
-    Broadcast = 0xFF
+    Broadcast = 0xFF,
+
+    // Names the telegram sets of other generations use for the values above.
+    /// <summary>the configuring tool itself: local address 0 until the gateway assigns one</summary>
+    HMI = Unspecified, ConfigTool = Unspecified,
+    /// <summary>the safety function CPU behind the gateway</summary>
+    CPU1 = FctCPU1, Im = FctCPU1, HomeRemote = FctCPU1, RemoteSide = FctCPU1,
+    /// <summary>the gateway application (connect, system info, log-in)</summary>
+    DestinationGatewayCC601 = GWApplication, RS_GW = GWApplication, eParameter = GWApplication,
   };
 
 
@@ -169,6 +177,20 @@ namespace Telnelin.RS6045.TransactionService
     /// request for udp services
     /// </summary>
     UdpData = 0xC8,
+
+    // Names the telegram sets of other generations use for the values above.
+    GWTeleConnect = Connect, gw2prot_req__connect = Connect,
+    ConRes = Connected,
+    GWTeleConnectReject = NotConnected, gw2prot_res__connect_required = NotConnected, ErrorRes = NotConnected,
+    GWTeleDisconnect = Disconnect, gw2prot_req__disconnect = Disconnect,
+    GWTeleUserLevelChangeReq = UserLevelChange, gw2prot_req__user_level_change = UserLevelChange, eUlActivReq = UserLevelChange,
+    GWTeleUserLevelChangeRes = Challenge, gw2prot_res__authentication_needed = Challenge, eUlRandomRsp = Challenge,
+    GWTeleAuthenticateReq = Authenticate, gw2prot_req__setup_user_authentication = Authenticate, eUlResponse = Authenticate,
+    eUlSuccessRsp = UserLevelChanged,
+    eUlFailureRsp = UserLevelNotChanged,
+    GWTeleSystemInfoReq = SystemInfoReq, gw2prot_req__get_system_info = SystemInfoReq,
+    /// <summary>RS command telegrams to the function CPU</summary>
+    RS6045 = CmdData, RSCommand = CmdData, TransparentReq = CmdData,
   };
 
   /// <summary>

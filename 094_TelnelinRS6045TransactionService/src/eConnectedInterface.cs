@@ -18,6 +18,14 @@ namespace Telnelin.RS6045.TransactionService
     /// <summary>
     /// the connection type is Bluetooth
     /// </summary>
-    Bluetooth = 2
+    Bluetooth = 2,
+
+    /// <summary>serial line, USB, CAN bus, DTNET</summary>
+    serial = 3, USB = 4, CanBus = 5, DTNET = 6,
+
+    // Names the DTMs of other generations use for the values above.
+    None = Undef,
+    Ethernet = LAN, Tcpip = LAN, TCP = LAN, UDP = LAN, EIP = LAN, Bridge = LAN,
+    RS_USB = USB,
   }
 }

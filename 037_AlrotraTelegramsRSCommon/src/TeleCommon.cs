@@ -141,5 +141,9 @@ namespace Alrotra.Telegrams.RS.Common
         //#################################
         ReadDirReq = 0x0280,
         ReadDirRes = 0x0281,
+
+        // Names other callers use for the values above.
+        FwDownloadReq = FirmwareDownloadReq, FwDownloadRes = FirmwareDownloadRes,
+        RESETDEVICE_RES = ResetDeviceRes, SET_COM_CONFIG_RES = SetComConfigRes,
     }
 }

@@ -18,5 +18,7 @@ namespace Alrotra.StdProtocol
         /// </summary>
         [XmlEnum]
         final = 1,
+        // Other names the callers use for the final result; the aliases stay out of the XML.
+        [XmlIgnore] OK = final, [XmlIgnore] succeeded = final,
     }
 }

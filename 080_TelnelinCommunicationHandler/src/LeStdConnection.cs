@@ -19,6 +19,10 @@ using Alrotra.CodeInterface;
 
 namespace Telnelin.CommunicationHandler
 {
+    // Telnelin.LANInterface etc. are namespaces too; inside Telnelin they hide the bus information types.
+    using LANInterface = Alrotra.StdProtocol.BusInformation.LANInterface;
+    using BTInterface = Alrotra.StdProtocol.BusInformation.BTInterface;
+    using SerialInterface = Alrotra.StdProtocol.BusInformation.SerialInterface;
     //###--------------------------------------------------------------------###
     public class LeStdConnection : IConnection, IDisposable
     {

@@ -14,6 +14,8 @@ namespace wcl
     {
         public string Name;
         public byte Channel;
+        /// <summary>Loopback TCP port that carries the RFCOMM channel (wclClient); 0: none.</summary>
+        public int TcpPort;
         public Guid Uuid;
     }
 
@@ -123,6 +125,7 @@ namespace wcl
                             {
                                 Name = (string)s.Attribute("name") ?? string.Empty,
                                 Channel = (byte)((int?)s.Attribute("channel") ?? 1),
+                                TcpPort = (int?)s.Attribute("tcpPort") ?? 0,
                                 Uuid = string.IsNullOrEmpty(uuid) ? wclUUIDs.SerialPortServiceClass_UUID : new Guid(uuid)
                             });
                         }

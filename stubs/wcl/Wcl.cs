@@ -35,6 +35,9 @@ namespace wcl
         public const int WCL_E_BLUETOOTH_ALREADY_PAIRED = -2147220474;
         /// <summary>The code 059's comments quote for a bad password or an invalid PIN.</summary>
         public const int WCL_E_BLUETOOTH_AUTHENTICATION_FAILED = -2147220469;
+        public const int WCL_E_CONNECTION_ACTIVE = -2147220468;
+        public const int WCL_E_CONNECTION_NOT_ACTIVE = -2147220467;
+        public const int WCL_E_CONNECTION_FAILED = -2147220466;
 
         public static string wclGetErrorMessage(int error)
         {
@@ -49,6 +52,9 @@ namespace wcl
                 case WCL_E_BLUETOOTH_ALREADY_PAIRED: return "The Bluetooth device is already paired.";
                 case WCL_E_BLUETOOTH_AUTHENTICATION_FAILED:
                     return "The authentication process failed because of a bad password or an invalid PIN.";
+                case WCL_E_CONNECTION_ACTIVE: return "The connection is already active.";
+                case WCL_E_CONNECTION_NOT_ACTIVE: return "The connection is not active.";
+                case WCL_E_CONNECTION_FAILED: return "The connection could not be established.";
                 default: return "Unknown error " + error + ".";
             }
         }

@@ -1,0 +1,49 @@
+// Device stand-in (stubs/devices) for the communication DTM's runs: a plain device answering from an
+// in-memory parameter table.
+//   LeStdDevice serial <pty path> [bccMode=1] [prefix=02] [postfix=0D0A]
+//       framing protocol on one end of a socat pty pair (the comm DTM opens the other end)
+//   LeStdDevice lan <port> [name=00A0B1C2]
+//       EmbGW over TCP on 127.0.0.1:<port>, and mDNS answers for _le_std_prot._tcp.local on loopback
+// Runs until Enter is pressed or stdin closes.
+using System;
+using System.Globalization;
+
+namespace LeStdDevice
+{
+    public static class Program
+    {
+        private static byte[] Hex(string text)
+        {
+            byte[] bytes = new byte[text.Length / 2];
+            for (int i = 0; i < bytes.Length; i++)
+                bytes[i] = byte.Parse(text.Substring(2 * i, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+            return bytes;
+        }
+
+        public static int Main(string[] args)
+        {
+            if (args.Length < 2)
+            {
+                Console.Error.WriteLine("usage: LeStdDevice serial <pty> [bccMode] [prefixHex] [postfixHex] | lan <port> [name]");
+                return 2;
+            }
+            ParameterTable table = new ParameterTable();
+            IDisposable device;
+            if (args[0] == "serial")
+            {
+                device = new FramingDevice(args[1], Hex(args.Length > 3 ? args[3] : "02"), Hex(args.Length > 4 ? args[4] : "0D0A"),
+                    args.Length > 2 ? int.Parse(args[2], CultureInfo.InvariantCulture) : 1, table);
+                Console.WriteLine("framing device on " + args[1]);
+            }
+            else
+            {
+                LanDevice lan = new LanDevice(int.Parse(args[1], CultureInfo.InvariantCulture), args.Length > 2 ? args[2] : "00A0B1C2", table);
+                device = lan;
+                Console.WriteLine("LAN device on 127.0.0.1:" + lan.Port);
+            }
+            using (device)
+                Console.In.ReadLine();
+            return 0;
+        }
+    }
+}

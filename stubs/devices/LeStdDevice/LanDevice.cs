@@ -49,7 +49,7 @@ namespace LeStdDevice
             TimeSpan ttl = TimeSpan.FromSeconds(120);
             Message answer = new Message();
             answer.Answers.Add(new PTRRecord { Name = ServiceName, Class = Class.IN, TTL = ttl, DomainName = instance });
-            answer.AdditionalRecords.Add(new TXTRecord { Name = instance, Class = Class.IN, TTL = ttl, Strings = { "name=" + m_name } });
+            answer.AdditionalRecords.Add(new TXTRecord { Name = instance, Class = Class.IN, TTL = ttl, Strings = { "type=LeStdDevice", "serial=" + m_name } });
             answer.AdditionalRecords.Add(new SRVRecord { Name = instance, Class = Class.IN, TTL = ttl, Port = (ushort)Port, Target = m_name + ".local" });
             answer.AdditionalRecords.Add(new ARecord { Name = m_name + ".local", Class = Class.IN, TTL = ttl, Address = IPAddress.Loopback });
             m_mdns.SendAnswer(answer);

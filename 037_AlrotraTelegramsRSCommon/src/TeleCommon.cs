@@ -8,6 +8,9 @@ namespace Alrotra.Telegrams.RS.Common
         Measure = 0,
         Safety = 1,
         SimulateFP = 2,
+
+        // Names other callers use for the values above: simulation on, and back to safe operation.
+        SIM_OPMODE_ACTIVE = SimulateFP, SIM_OPMODE_READY = Safety,
     }
 
     /// <summary>

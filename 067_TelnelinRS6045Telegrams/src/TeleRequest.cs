@@ -29,6 +29,8 @@ namespace Telnelin.RS6045.Telegrams
             : this(eEmbGWAddress.CPU1, eEmbGWTeleType.RS6045, cmd)
         { }
 
+        protected TeleRequest(ushort cmd) : this((eTeleCmd)cmd) { }
+
         protected TeleRequest(eEmbGWAddress header2Dest, eEmbGWTeleType header2Type, eTeleCmd cmd)
             : base(cmd)
         {

@@ -22,6 +22,8 @@ namespace Telnelin.RS6045.Telegrams
         public eTeleCmd CmdExpected { private set; get; }
 
 
+        public TeleResponse(ushort cmdExpected) : this((eTeleCmd)cmdExpected) { }
+
         public TeleResponse(eTeleCmd cmdExpected)
         {
             CmdExpected = cmdExpected;

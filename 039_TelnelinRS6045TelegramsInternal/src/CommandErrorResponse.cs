@@ -67,6 +67,8 @@ namespace Telnelin.RS6045.Telegrams.Internal
     {
         public CommandErrorResponse CommandErrorResponse { get; private set; }
 
+        public ErrorResponseHandler(ushort expectedCommand) : this((eTeleCmd)expectedCommand) { }
+
         public ErrorResponseHandler(eTeleCmd expectedCommand) : base(expectedCommand)
         {
         }

@@ -31,6 +31,8 @@ namespace Telnelin.RS6045.Telegrams.Internal
             set { _Command = (ushort)value; }
         }
 
+        public CommandRequest(ushort command) : this((eTeleCmd)command) { }
+
         public CommandRequest(eTeleCmd command)
         {
             Command = command;

@@ -37,6 +37,8 @@ namespace Telnelin.RS6045.Telegrams.Internal
 
         public CommandResponse CommandResponse { get; private set; }
 
+        public CommandResponseHandler(ushort expectedCommand) : this((eTeleCmd)expectedCommand) { }
+
         public CommandResponseHandler(eTeleCmd expectedCommand)
         {
             ExpectedCommand = expectedCommand;

@@ -130,7 +130,19 @@ namespace Telnelin.RS6045.Telegrams
             /// <summary>
             /// High bit flag, presumably combinable with a base type.
             /// </summary>
-            Extnd = 0x8000
+            Extnd = 0x8000,
+
+            // Names the internal commands use for the types above (the count goes in Size).
+            Byte = Int8, D_U16 = Int16, D_U32 = Int32, OneFourByteValueToHost = Int32,
+            D_String = Str, ASCIIChar = Str,
+        }
+
+        /// <summary>
+        /// The same type/size pair as declared in Alrotra.Telegrams.RS.Base.
+        /// </summary>
+        public static implicit operator DataDescription(Alrotra.Telegrams.RS.Base.DataDescription d)
+        {
+            return d == null ? null : new DataDescription { _DataType = d._DataType, Size = d.Size };
         }
 
         [StructField(Order = 0)]

@@ -54,7 +54,10 @@ namespace Alrotra.Telegrams.RS.Base
             /// <summary>
             /// Extended: the size is defined by the following UInt
             /// </summary>
-            Extnd = 0x8000
+            Extnd = 0x8000,
+
+            // Names the internal commands use for the types above (the count goes in Size).
+            TwoTwoByteValueToHost = Int16, OneFourByteValueToHost = Int32,
         }
     }
 }

@@ -1,0 +1,2 @@
+namespace Alrotra.Telegrams.RS.Core { }
+namespace Alrotra.Pluto.UDP { }

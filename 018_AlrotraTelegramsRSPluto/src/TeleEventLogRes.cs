@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Telnelin.Interop;
 using Alrotra.Telegrams.RS.Common;
 using Alrotra.Telegrams.RS.Base;
-using Alrotra.Telegrams.RS.Core;
 using Alrotra.Pluto.UDP;
 
 
@@ -16,7 +15,7 @@ namespace Alrotra.Telegrams.RS.Pluto
 
 
         public TeleEventLogRes()
-            : base((ushort)eCMD.EVENT_LOG_RES)
+            : base((ushort)eTeleCmd.EventLogRes)
         {
         }
 

@@ -9,7 +9,7 @@ namespace Alrotra.Telegrams.RS.Pluto
         XmlDataContent m_xmlContent;
         
 
-        public TeleFactoryResetReq(CFileTransferElement.eLocation location, string name) : base((ushort)eCMD.FILE_DELETE_REQ)
+        public TeleFactoryResetReq(CFileTransferElement.eLocation location, string name) : base((ushort)eTeleCmdCommon.DeleteFileReq)
         {
             m_xmlContent = new XmlDataContent();
 

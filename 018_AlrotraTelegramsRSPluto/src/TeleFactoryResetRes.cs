@@ -5,7 +5,7 @@ namespace Alrotra.Telegrams.RS.Pluto
     public class TeleFactoryResetRes : TeleResponse
     {
         public TeleFactoryResetRes()
-            : base((ushort)eCMD.FILE_DELETE_RES)
+            : base((ushort)Alrotra.Telegrams.RS.Common.eTeleCmdCommon.DeleteFileRes)
         {}
     }
 }

@@ -4,7 +4,7 @@ namespace Alrotra.Telegrams.RS.Pluto
 {
     public class TeleHourCounterReq : TeleRequest
     {
-        public TeleHourCounterReq() : base((ushort)eCMD.HOUR_COUNTER_REQ)
+        public TeleHourCounterReq() : base((ushort)eTeleCmd.HourCounterReq)
         {
         }
     }

@@ -10,7 +10,7 @@ namespace Alrotra.Telegrams.RS.Pluto
         XmlDataContent m_xmlContent;
 
         public TeleHourCounterRes()
-            : base((ushort)eCMD.HOUR_COUNTER_RES)
+            : base((ushort)eTeleCmd.HourCounterRes)
         {}
 
         #region ACCESSORS

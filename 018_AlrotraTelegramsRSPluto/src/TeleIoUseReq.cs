@@ -4,7 +4,7 @@ namespace Alrotra.Telegrams.RS.Pluto
 {
     public class TeleIoUseReq : TeleRequest
     {
-        public TeleIoUseReq() : base((ushort)eCMD.IO_USE_REQ)
+        public TeleIoUseReq() : base((ushort)eTeleCmd.IoUseReq)
         {
         }
     }

@@ -9,7 +9,7 @@ namespace Alrotra.Telegrams.RS.Pluto
         XmlDataContent m_xmlContent;
 
         public TeleIoUseRes()
-            : base((ushort)eCMD.IO_USE_RES)
+            : base((ushort)eTeleCmd.IoUseRes)
         {}
 
         #region ACCESSORS

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Alrotra.Telegrams.RS.Base;
 using Alrotra.Telegrams.RS.Common;
-using Alrotra.Telegrams.RS.Core;
 using Telnelin.Interop;
 using Alrotra.Pluto.UDP;
 
@@ -13,7 +12,7 @@ namespace Alrotra.Telegrams.RS.Pluto
         DataContent m_Content;
 
 
-        public TeleMeaOnlyRes() : base((ushort)eCMD.MEA_ONLY_RES)
+        public TeleMeaOnlyRes() : base((ushort)eTeleCmd.MeaOnlyRes)
         {
             m_Content = new DataContent();	
         }

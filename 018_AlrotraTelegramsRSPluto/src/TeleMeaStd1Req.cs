@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Alrotra.Telegrams.RS.Base;
-using Alrotra.Telegrams.RS.Core;
 using Alrotra.Telegrams.RS.Pluto;
 
 namespace Alrotra.Telegrams.RS.Pluto
@@ -11,13 +10,13 @@ namespace Alrotra.Telegrams.RS.Pluto
         DataContent m_content;
 
         public TeleMeaStd1Req()
-            : base((ushort)eCMD.MEA_STD_1_REQ)
+            : base((ushort)eTeleCmd.MeaStd1Req)
         {
             m_content = new DataContent();
         }
 
         public TeleMeaStd1Req(UInt16 start, UInt16 stop, UInt16 resolution)
-            : base((ushort)eCMD.MEA_STD_1_REQ)
+            : base((ushort)eTeleCmd.MeaStd1Req)
         {
             m_content = new DataContent();
 

@@ -10,7 +10,7 @@ namespace Alrotra.Telegrams.RS.Pluto
         DataContent m_content;
 
         public TeleMonitoredFieldRecordReq()
-            : base((ushort)eCMD.MONITORED_FIELDPAIR_REQ)
+            : base((ushort)eTeleCmd.MonitoredFieldRecReq)
         {
             m_content = new DataContent();
 
@@ -20,7 +20,7 @@ namespace Alrotra.Telegrams.RS.Pluto
         }
 
         public TeleMonitoredFieldRecordReq(UInt16 start, UInt16 stop, UInt16 resolution)
-            : base((ushort)eCMD.MONITORED_FIELDPAIR_REQ)
+            : base((ushort)eTeleCmd.MonitoredFieldRecReq)
         {
             m_content = new DataContent();
 

@@ -10,7 +10,7 @@ namespace Alrotra.Telegrams.RS.Pluto
         DataContent m_Content;
 
 
-        public TeleMonitoredFieldRecordRes() : base((ushort)eCMD.MONITORED_FIELDPAIR_RES)
+        public TeleMonitoredFieldRecordRes() : base((ushort)eTeleCmd.MonitoredFieldRecRes)
         {
             m_Content = new DataContent();	
         }

@@ -4,7 +4,7 @@ namespace Alrotra.Telegrams.RS.Pluto
 {
     public class TeleOperatingParameterReq : TeleRequest
     {
-        public TeleOperatingParameterReq() : base((ushort)eCMD.OP_PARAM_REQ)
+        public TeleOperatingParameterReq() : base((ushort)eTeleCmd.OperatingParamsReq)
         {
         }
     }

@@ -1,2 +1,0 @@
-namespace Alrotra.Telegrams.RS.Core { }
-namespace Alrotra.Pluto.UDP { }

@@ -233,6 +233,10 @@ namespace Telnelin.Interop
         {
             return Marshal.PtrToStringBSTR((IntPtr)bstr);
         }
+        public static unsafe string ToManagedString(_bstr_t* bstr)
+        {
+            return Module1.BstrText(bstr);
+        }
         /// <summary>
         /// Only VARIANT_TRUE (-1) maps to true. Any other nonzero value, such as 1, maps to false.
         /// </summary>
@@ -509,6 +513,7 @@ namespace dtmMANAGERWrapper
             LOG_LEVEL_INFO = 0x00000003,
             LOG_LEVEL_WARNING = 0x00000002,
             LOG_LEVEL_ERROR = 0x00000001,
+            LOG_TRACE = LOG_LEVEL_LIBRARY_TRACE, LOG_DEBUG = LOG_LEVEL_TRACE, LOG_INFO = LOG_LEVEL_INFO, LOG_WARN = LOG_LEVEL_WARNING, LOG_ERROR = LOG_LEVEL_ERROR,
         }
         [Flags]
         public enum LogXmlStyle : int
@@ -621,6 +626,8 @@ namespace dtmMANAGERWrapper
         /// </summary>
         public enum UserLevel : int
         {
+            Invalid = -1,
+            Administrator = 0x00000004,
             PlanningEngineer = 0x00000003,
             Maintenance = 0x00000002,
             Operator = 0x00000001,

@@ -269,9 +269,8 @@ namespace Telnelin.FDT.CommunicationHandler
           m_logger.WarnFormat("Abort received. FieldbusFrame: {0}", fieldbusFrame);
         }
 
-        // Unlike the other requests, the frame goes through the constructor instead of
-        // Deserialize.
-        DisconnectRequest disconnReq = new DisconnectRequest(fieldbusFrame);
+        // Like the other requests, the frame is deserialized to find the communication reference.
+        DisconnectRequest disconnReq = DisconnectRequest.Deserialize(fieldbusFrame);
         IConnection conn = m_connList.FindConnection(disconnReq.CommunicationReference);
 
         if (conn == null)

@@ -118,7 +118,10 @@ namespace Telnelin.FDT.CommunicationHandler
           || b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.RS232
           || b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.USB
           || b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.Ethernet
-          || b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.TCP )
+          || b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.TCP
+          || b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.BTSPP
+          || b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.SerialSync
+          || b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.SerialDCR4x5x )
         {
           connection = new LeStdConnection(this, new CFdtCommunicationEventsWrapper(callBack, m_lookup),
                                            protocolId, b, m_lookup);

@@ -30,6 +30,7 @@ using dtmMANAGERWrapper;
 
 namespace Telnelin.FDT.CommunicationHandler
 {
+  using FDT = Telnelin.FDT.Xml.DTMScanIdent.FDT;
   /// <summary>
   /// Runs a device scan from the options dialog, building the scan response from a template and
   /// reporting progress through the DTM notification.

@@ -8,6 +8,9 @@ namespace Alrotra.Telegrams.RS.Common
         Measure = 0,
         Safety = 1,
         SimulateFP = 2,
+
+        // Names other callers use for the values above: simulation on, and back to safe operation.
+        SIM_OPMODE_ACTIVE = SimulateFP, SIM_OPMODE_READY = Safety,
     }
 
     /// <summary>
@@ -141,5 +144,9 @@ namespace Alrotra.Telegrams.RS.Common
         //#################################
         ReadDirReq = 0x0280,
         ReadDirRes = 0x0281,
+
+        // Names other callers use for the values above.
+        FwDownloadReq = FirmwareDownloadReq, FwDownloadRes = FirmwareDownloadRes,
+        RESETDEVICE_RES = ResetDeviceRes, SET_COM_CONFIG_RES = SetComConfigRes,
     }
 }

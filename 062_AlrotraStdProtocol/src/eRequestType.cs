@@ -29,6 +29,7 @@ namespace Alrotra.StdProtocol
         [System.Xml.Serialization.XmlIgnore] SignalRequest = WithoutDeviceResponse,
         [System.Xml.Serialization.XmlIgnore] SubscribeRequest = Subscribe,
         [System.Xml.Serialization.XmlIgnore] UnsubscribeRequest = Unsubscribe,
+        [System.Xml.Serialization.XmlIgnore] NoResponse = WithoutDeviceResponse, [System.Xml.Serialization.XmlIgnore] Special = Default, [System.Xml.Serialization.XmlIgnore] CloseChannel = Unsubscribe, // names 095 uses
         Undefined = -1,
         ConnectionState = 4,
     }

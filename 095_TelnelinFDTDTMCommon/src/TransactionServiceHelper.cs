@@ -76,7 +76,7 @@ namespace Telnelin.FDT.DTMCommon
             transRequest.RequestType = eRequestType.Subscribe;
 
             // Erstelle die DTM Subscribe Command
-            return new DTMCommon.Commands.SubscribeCommand(commEnv, Guid.NewGuid().ToString("D"),
+            return new Commands.SubscribeCommand(commEnv, Guid.NewGuid().ToString("D"),
                                                   transRequest, cbLookup, transactionCb);
         }
 

@@ -45,7 +45,7 @@ namespace Telnelin.FDT.DTMCommon.Commands
             if (!communicationProvider.Initialized() ||
                 !communicationProvider.IsConnected() ||
                 string.IsNullOrEmpty(communicationReference))
-                throw new Exception(DTMCommon.Properties.Resources.ResourceManager.GetString("MsgWrongDtmState", language));
+                throw new Exception(Properties.Resources.ResourceManager.GetString("MsgWrongDtmState", language));
 
             return communicationReference;
         }

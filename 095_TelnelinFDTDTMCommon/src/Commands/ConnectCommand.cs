@@ -79,7 +79,7 @@ namespace Telnelin.FDT.DTMCommon.Commands
 
                 // check result
                 if (!requestItem.IsValid() || waitResult != dtmMANAGERWrapper.CdmResponseBuffer.WaitResult.srSuccess)
-                    throw new Exception(string.Format(DTMCommon.Properties.Resources.ResourceManager.GetString("MsgRequestTimeout", m_commEnvironment.Language), waitResult));
+                    throw new Exception(string.Format(Properties.Resources.ResourceManager.GetString("MsgRequestTimeout", m_commEnvironment.Language), waitResult));
 
                 // deserialize response
                 m_connectResponse = ConnectResponse.Deserialize(requestItem.GetResponseFieldbusFrame());

@@ -101,6 +101,18 @@ namespace Telnelin.FDT.DTMCommon
         // standard ctor
         public UILookupHandler() { }
 
+        /// <summary>
+        /// Update reasons the model data service sends (010): a parameter value, the checksum of a
+        /// model, the configuration of a parameter container changed. 089 takes 1 and 23 without
+        /// acting on them.
+        /// </summary>
+        public enum UILookupCmd
+        {
+            UpdateLivestate = 1,
+            DTMSolutionChanged = 22,
+            DttAssignmentChanged = 23,
+        }
+
         // call update for every registered user interface instance
         public void UpdateUI(int updateReason, object details)
         {

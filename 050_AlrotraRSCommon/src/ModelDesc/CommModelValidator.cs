@@ -10,7 +10,6 @@ namespace Alrotra.RS.Common.ModelDesc
 
     using Telnelin.Common.Utils;
     using Telnelin.FieldEditor;
-    using Telnelin.Parameter.Extensions;
     using Telnelin.RS6045.FieldEditor;
 
     using Alrotra.RS.Common.Parameter;

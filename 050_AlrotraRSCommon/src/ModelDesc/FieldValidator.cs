@@ -6,7 +6,6 @@ namespace Alrotra.RS.Common.ModelDesc
     using Telnelin.I18N;
     using Telnelin.ModelDataService;
     using Telnelin.Parameter;
-    using Telnelin.Parameter.Extensions;
     using Telnelin.RS6045.FieldEditor;
 
     using Alrotra.RS.Common.Properties;

@@ -8,7 +8,6 @@ namespace Alrotra.RS.Common.Parameter
 {
     using System;
 
-    using Telnelin.Parameter.Extensions;
 
     using Alrotra.RS.Common.Serialized;
 

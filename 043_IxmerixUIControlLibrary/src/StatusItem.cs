@@ -50,6 +50,7 @@ namespace Ixmerix.UIControlLibrary
       {
          Inactive,
          Active,
+         connected = Active, disconnected = Inactive, //TMP
       }
 
       public enum eDirectMode

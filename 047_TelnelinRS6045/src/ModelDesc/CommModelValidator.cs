@@ -5,7 +5,6 @@ using System.Text;
 using Telnelin.I18N;
 using Telnelin.ModelDataService;
 using Telnelin.Parameter;
-using File = Telnelin.Parameter.File;
 using System.Net;
 using Telnelin.Common.Utils;
 

@@ -4,7 +4,6 @@ using Telnelin.Common.Utils;
 using Telnelin.FieldEditor;
 using Telnelin.I18N;
 using Telnelin.Parameter;
-using Telnelin.Services.Lookup;
 using Telnelin.ModelDataService;
 using TELNELIN6045 = Telnelin.RS6045.Properties.Resources;
 using Alrotra.RS.Common.ModelDesc;

@@ -50,7 +50,6 @@ namespace Ixmerix.UIControlLibrary
       {
          Inactive,
          Active,
-         connected = Active, disconnected = Inactive, //TMP
       }
 
       public enum eDirectMode

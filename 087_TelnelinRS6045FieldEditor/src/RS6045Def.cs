@@ -15,7 +15,6 @@ namespace Telnelin.RS6045.FieldEditor
         /// </summary>
         Referenz        = 0x01, 
         UserDefined     = 0x80,
-        IS_SET = 0x40, //TMP
     }
 
     public class BeamValue

@@ -9,7 +9,11 @@ public class TeleMeasurementDefs
 	public enum eProtSetIdent : ushort
 	{
 		ProtSetA = 'A',
-		ProtSetB = 'B'    
+		ProtSetB = 'B',
+
+		// Names other callers use for the values above.
+		PROTSET_A = ProtSetA, eProtA = ProtSetA,
+		PROG_VECTORS_FP_BANK1_ONLY = ProtSetA, PROG_VECTORS_FP_BANK2_ONLY = ProtSetB,
 	}
 	public TeleMeasurementDefs ()
 	{

@@ -11,8 +11,10 @@ namespace Telnelin.RS6045.Telegrams
     /// <summary>
     /// Base for outgoing telegrams: command, two reserved bytes, optional payload.
     /// </summary>
-    public abstract class TeleRequest: TeleBase
+    public abstract class TeleRequest: TeleBase, Alrotra.Telegrams.RS.Base.ITeleRequest
     {
+        ushort Alrotra.Telegrams.RS.Base.ITeleRequest.Cmd { get { return (ushort)Cmd; } }
+
         public static readonly ushort ResSize = 2;
 
         public eEmbGWTeleType Header2Type { protected set; get; }

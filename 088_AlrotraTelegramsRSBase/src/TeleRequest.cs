@@ -12,7 +12,7 @@ namespace Alrotra.Telegrams.RS.Base
     /// <summary>
     /// Telegram for request
     /// </summary>
-    public abstract class TeleRequest : TeleBase
+    public abstract class TeleRequest : TeleBase, ITeleRequest
     {
         /// <summary>
         /// length of the residual data of this subclass

@@ -21,7 +21,7 @@ namespace Alrotra.Telegrams.RS.Base
         /// <param name="callbackFunc">Callback function</param>
         /// <param name="lookup">Logistics lookup</param>
         /// <param name="timeout">Timeout</param>
-        public static void SyncTransact(this IRS6045TransactionService transactionService, TeleRequest request, TransactionCB callbackFunc, Lookup lookup, int timeout)
+        public static void SyncTransact(this IRS6045TransactionService transactionService, ITeleRequest request, TransactionCB callbackFunc, Lookup lookup, int timeout)
         {
             // The event is set in the callback's finally block, so the waiter wakes even when the
             // callback throws.
@@ -68,7 +68,7 @@ namespace Alrotra.Telegrams.RS.Base
         /// <param name="request">Teleregram requested</param>
         /// <param name="lookup">Logistics lookup</param>
         /// <param name="timeout">Timeout</param>
-        public static T SyncTransact<T>(this IRS6045TransactionService transactionService, TeleRequest request, Lookup lookup, int timeout) where T : TeleResponse, new()
+        public static T SyncTransact<T>(this IRS6045TransactionService transactionService, ITeleRequest request, Lookup lookup, int timeout) where T : TeleResponse, new()
         {
             // The reply is parsed inside the callback. A parse exception is stored there and
             // thrown again on the calling thread after the wait.

@@ -19,6 +19,7 @@ namespace Telnelin.RS6045
     {
         public Action ResetDisplay;
         protected Lookup m_lookup = null;
+        protected Telnelin.FieldEditor.FieldAccessProfile m_fieldAccessProfile = null;
         protected IRS6045TransactionService m_transService = null;
         protected ILogService m_logService = null;
         protected log4net.ILog m_logger = null;
@@ -48,6 +49,7 @@ namespace Telnelin.RS6045
                 m_logService = m_lookup.LookFor<ILogService>();
                 m_eventClient = m_lookup.LookFor<EventClient>();
                 m_statusArea = m_lookup.LookFor<StatusArea>();
+                m_fieldAccessProfile = m_lookup.LookFor<Telnelin.FieldEditor.FieldAccessProfile>();
             }
 
             m_updateTimer.Enabled = false;

@@ -15,7 +15,7 @@ namespace Telnelin.RS6045.ModelDesc {
         IModelDataService m_configService = null;
         CultureSwitcher m_cultureSwitcher;
         EASignalValidator m_eaSignalValidator;
-        FieldValidator m_fieldValidator;
+        Alrotra.RS.Common.ModelDesc.FieldValidator m_fieldValidator;
         IParameter[] m_sigSrcUsingEA;
 
         FieldAccessProfile m_fieldAccessProfile;
@@ -47,7 +47,7 @@ namespace Telnelin.RS6045.ModelDesc {
                 (m_configService.ParamContainer.GetRootParameterSet() != null)) {
 
                 if (m_fieldValidator == null) {
-                    m_fieldValidator = new FieldValidator(m_configService, m_cultureSwitcher, m_fieldAccessProfile);
+                    m_fieldValidator = new Alrotra.RS.Common.ModelDesc.FieldValidator(m_configService, m_cultureSwitcher, m_fieldAccessProfile);
                 }
 
                 if (m_eaSignalValidator == null) {
@@ -122,7 +122,7 @@ namespace Telnelin.RS6045.ModelDesc {
                         // The maximum radius is read for the field's parent set, while the minimum
                         // protective radius comes from the field access profile.
                         ushort pfRadius = FieldValidator.ReadFieldRadiusMax(m_configService, param.ID.Path.GetParentPath().ToString());
-                        ushort protFieldRadius = FieldValidator.ReadProtFieldRadiusMin(m_configService, m_fieldAccessProfile);
+                        ushort protFieldRadius = Alrotra.RS.Common.ModelDesc.FieldValidator.ReadProtFieldRadiusMin(m_configService, m_fieldAccessProfile);
                         string pfViolation = m_fieldValidator.CheckFieldBounds(param, pfRadius, protFieldRadius);
                         if (!string.IsNullOrEmpty(pfViolation)) {
                             m_result.Add(pfViolation);
@@ -133,9 +133,9 @@ namespace Telnelin.RS6045.ModelDesc {
                     if (m_fieldValidator != null) {
                         // A warning field used as a protective field is bounded like a protective
                         // field. Otherwise it gets the separate warning field bounds check.
-                        if (FieldValidator.IsWarnAsProtfield(m_configService, param.ID.Path.GetParentPath().ToString(), m_parameterAccessProfile)) {
-                            ushort wFieldMaxRadius = FieldValidator.ReadWarnFieldRadiusMax(m_configService, param.ID.Path.GetParentPath().ToString(), m_parameterAccessProfile);
-                            ushort protFieldRadius = FieldValidator.ReadProtFieldRadiusMin(m_configService, m_fieldAccessProfile);
+                        if (Alrotra.RS.Common.ModelDesc.FieldValidator.IsWarnAsProtfield(m_configService, param.ID.Path.GetParentPath().ToString(), m_parameterAccessProfile)) {
+                            ushort wFieldMaxRadius = Alrotra.RS.Common.ModelDesc.FieldValidator.ReadWarnFieldRadiusMax(m_configService, param.ID.Path.GetParentPath().ToString(), m_parameterAccessProfile);
+                            ushort protFieldRadius = Alrotra.RS.Common.ModelDesc.FieldValidator.ReadProtFieldRadiusMin(m_configService, m_fieldAccessProfile);
                             string protWarnViolation = m_fieldValidator.CheckFieldBounds(param, wFieldMaxRadius, protFieldRadius);
                             if (!string.IsNullOrEmpty(protWarnViolation)) {
                                 m_result.Add(protWarnViolation);

@@ -24,6 +24,12 @@ namespace Ixmerix.UIControlLibrary
         }
 
         /// <summary>
+        /// Set by the DCR40 view designers. A GroupBox does not scroll, so the value is only kept
+        /// for them to read back; their group boxes are sized to hold all of their controls.
+        /// </summary>
+        public bool AutoScroll { get; set; }
+
+        /// <summary>
         /// Height of the caption strip: one line of the caption font plus a small gap.
         /// </summary>
         protected int CaptionHeight

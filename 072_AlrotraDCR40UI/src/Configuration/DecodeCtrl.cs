@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Ixmerix.UIControlLibrary.Controls.Configuration;
 using Telnelin.Services;
 using System.ComponentModel;
 

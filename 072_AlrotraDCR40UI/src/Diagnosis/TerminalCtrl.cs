@@ -240,7 +240,7 @@ namespace Alrotra.DCR40UI.Diagnosis
                 {
                     // Only replies whose source is Data are logged. Replies from any other source
                     // are dropped silently.
-                    if (args.ReveiveData.ResponseSource == ResponseSource.Data)
+                    if (args.ReveiveData.ResponseSource == ResponseSource.ReceiveData)
                     {
                         WriteTerminal(CallbackType.Response, args.ReveiveData.Data);
                     }
@@ -249,7 +249,7 @@ namespace Alrotra.DCR40UI.Diagnosis
             }
             else
             {
-                if (args.ReveiveData.ResponseSource == ResponseSource.Data)
+                if (args.ReveiveData.ResponseSource == ResponseSource.ReceiveData)
                 {
                     WriteTerminal(CallbackType.Response, args.ReveiveData.Data);
                 }
@@ -263,7 +263,7 @@ namespace Alrotra.DCR40UI.Diagnosis
             {
                 rtb_terminal.BeginInvoke(new Action(()=>
                 {
-                    if (args.ReveiveData.ResponseSource == ResponseSource.Data)
+                    if (args.ReveiveData.ResponseSource == ResponseSource.ReceiveData)
                     {
                         WriteTerminal(CallbackType.Process, args.ReveiveData.Data);
                     }
@@ -271,7 +271,7 @@ namespace Alrotra.DCR40UI.Diagnosis
             }
             else
             {
-                if (args.ReveiveData.ResponseSource == ResponseSource.Data)
+                if (args.ReveiveData.ResponseSource == ResponseSource.ReceiveData)
                 {
                     WriteTerminal(CallbackType.Process, args.ReveiveData.Data);
                 }

@@ -149,6 +149,12 @@ namespace Alrotra.CR100.FirmwareReload
 	//     Load boot loader.
 	BOOT_START_BOOT_BUFFER = 77,
 	// Summary:
+	//     Progress of loading the application file into the reload buffer (done/total).
+	APPLICATION_START_RELOAD = 78,
+	// Summary:
+	//     Progress of writing the application to flash (done/total), with the device reply.
+	APPLICATION_START_INFO = 79,
+	// Summary:
 	//     Verification of flash application.
 	VERITFY_APPLICATION_START = 80,
 	// Summary:

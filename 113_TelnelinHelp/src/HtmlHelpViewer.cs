@@ -66,6 +66,12 @@ namespace Telnelin.Help
             ShowPage(page != null ? new Uri(page) : HelpTool.BuildUri(m_helpNamespace, quickHelpId));
         }
 
+        /// <summary>Shows a quick help page that has no full page behind it.</summary>
+        public void ShowHelp(string quickHelpId)
+        {
+            ShowHelp(quickHelpId, null);
+        }
+
         private void ShowPage(Uri url)
         {
             m_url = url;

@@ -89,6 +89,22 @@ namespace Ixmerix.UIControlLibrary.Data
             }
         }
 
+        /// <summary>
+        /// The columns a grid shows (ColumnsExt Visible), in column order.
+        /// </summary>
+        public DataColumn[] GetVisibleColumns()
+        {
+            List<DataColumn> visible = new List<DataColumn>();
+            foreach (DataColumn column in Columns)
+            {
+                if (m_columnsExt[column.ColumnName].Visible)
+                {
+                    visible.Add(column);
+                }
+            }
+            return visible.ToArray();
+        }
+
         private void Init(CultureInfo cultureInfo)
         {
             CultureInfo = cultureInfo ?? CultureInfo.CurrentUICulture;

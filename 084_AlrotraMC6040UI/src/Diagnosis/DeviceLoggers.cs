@@ -5,7 +5,7 @@ using Telnelin.UIControlLibrary;
 using Telnelin.Services;
 using Alrotra.MC6040;
 using Telnelin.I18N;
-using Le.Serial.TransactionService;
+using Alrotra.Serial.TransactionService;
 using log4net;
 using Telnelin.LogService;
 using Ixmerix.UIControlLibrary;

@@ -7,15 +7,12 @@ using Telnelin.Services;
 using Telnelin.UIControlLibrary;
 using Telnelin.TransactionService;
 using Telnelin.Parameter;
-using Telnelin.Gui.ParameterEditControl;
 using Telnelin.ModelDataService;
 using Telnelin.I18N;
 using Telnelin.Help;
-using Telnelin.UIControlLibrary.Services;
 using Telnelin.LogService;
 using log4net;
-using Telnelin.TransactionService.Stream;
-using Le.Serial.TransactionService;
+using Alrotra.Serial.TransactionService;
 
 namespace Alrotra.MC6040UI.Diagnosis
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Alrotra.PT.TransactionService;
 using Alrotra.DCR80UI.Properties;
 using Telnelin.Services;
 

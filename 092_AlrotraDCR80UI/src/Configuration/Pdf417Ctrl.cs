@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Ixmerix.UIControlLibrary;
-using Telnelin.DeviceUIBase;
-using Telnelin.ErrorManagement;
 using Telnelin.I18N;
 
 using Telnelin.LogService;
@@ -13,7 +11,6 @@ using Telnelin.Services;
 
 using Telnelin.Common;
 
-using Alrotra.DCR80UI.Help;
 
 using log4net;
 using Telnelin.UIControlLibrary;

@@ -8,7 +8,6 @@ using Telnelin.LogService;
 using Telnelin.Services;
 using Telnelin.UIControlLibrary;
 using Alrotra.PT.Parameter;
-using Alrotra.PT.Parameter.ParameterControlService;
 using Ixmerix.UIControlLibrary;
 using Ixmerix.UIControlLibrary.Properties;
 

@@ -9,7 +9,7 @@ using Telnelin.LogService;
 using Telnelin.Services;
 using Telnelin.TransactionService;
 using Telnelin.UIControlLibrary;
-using Le.Serial.TransactionService;
+using Alrotra.Serial.TransactionService;
 using Alrotra.StdProtocol;
 using Ixmerix.UIControlLibrary;
 using dtmMANAGERWrapper;
@@ -296,7 +296,7 @@ namespace Alrotra.DCR80UI.Diagnosis
 					m_lookup,
 					OnTransactionCb,
 					10,
-					eRequestType.REQTYPE_DATA,
+					eRequestType.Subscribe,
 					OnSendCb);
 			}
 		}
@@ -392,7 +392,7 @@ namespace Alrotra.DCR80UI.Diagnosis
 						m_lookup,
 						null,
 						10,
-						eRequestType.REQTYPE_CMD);
+						eRequestType.Default);
 				}
 			}
 		}
@@ -410,7 +410,7 @@ namespace Alrotra.DCR80UI.Diagnosis
 					m_lookup,
 					null,
 					10,
-					eRequestType.REQTYPE_CMD);
+					eRequestType.Default);
 			}
 		}
 
@@ -806,7 +806,7 @@ namespace Alrotra.DCR80UI.Diagnosis
             this.bothFieldRadioButton = new System.Windows.Forms.RadioButton();
             this.userCommandPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.defaultCmdPanel = new System.Windows.Forms.FlowLayoutPanel();
-            this.leTerminalPrintDocument = new Alrotra.DCR80UI.Diagnosis.LeTerminalPrintDocument();
+            this.leTerminalPrintDocument = new LeTerminalPrintDocument();
             this.terminalOutputContextMenu.SuspendLayout();
             this.fieldChoiceGroupBox.SuspendLayout();
             this.defaultCmdPanel.SuspendLayout();

@@ -6,12 +6,9 @@ using System.Windows.Forms;
 using Ixmerix.UIControlLibrary;
 using Telnelin.Common;
 using Telnelin.Services;
-using Telnelin.Services.ParameterConsole;
 using Telnelin.UIControlLibrary;
-using Alrotra.PT.HAL.ParameterTransactionHandler;
 using Alrotra.PT.Parameter;
 using Alrotra.PT.Parameter.DataModel;
-using Alrotra.StdProtocol.Enums;
 
 namespace Alrotra.BCL148UI.Configuration
 {

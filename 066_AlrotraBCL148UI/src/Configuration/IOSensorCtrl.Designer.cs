@@ -1,3 +1,4 @@
+using Telnelin.SplitButton;
 namespace Alrotra.BCL148UI.Configuration
 {
     partial class IOSensorCtrl

@@ -1,8 +1,8 @@
 using Ixmerix.UIControlLibrary;
 using Telnelin.I18N;
 using Telnelin.LogService;
-using Alrotra.StdProtocol.ASCII;
 using Telnelin.Services;
+using Telnelin.SplitButton;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

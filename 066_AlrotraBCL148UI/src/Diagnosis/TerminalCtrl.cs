@@ -9,12 +9,11 @@ using Telnelin.Services;
 using log4net;
 using System.IO;
 using Ixmerix.UIControlLibrary;
-using Le.Serial.TransactionService;
+using Alrotra.Serial.TransactionService;
 using System.Threading;
 using System.Text.RegularExpressions;
 using System.ComponentModel;
 using dtmMANAGERWrapper;
-using Alrotra.StdProtocol.DeviceProtocol;
 
 namespace Alrotra.BCL148UI.Diagnosis
 {
@@ -535,7 +534,7 @@ namespace Alrotra.BCL148UI.Diagnosis
                 lookup,
                 null,
                 10,
-                Alrotra.StdProtocol.eRequestType.ResponseReceivedComplete);
+                Alrotra.StdProtocol.eRequestType.Default);
 
             // History keeps the command decoded as text. Recalling and resending it goes through
             // the ASCII path, and every byte here is below 0x80, so the same bytes are sent again.
@@ -562,7 +561,7 @@ namespace Alrotra.BCL148UI.Diagnosis
                 lookup,
                 null,
                 10,
-                Alrotra.StdProtocol.eRequestType.ResponseReceivedComplete);
+                Alrotra.StdProtocol.eRequestType.Default);
 
             AddCmdHistory(Encoding.UTF8.GetString(cmd, 0, cmd.Length));
         }
@@ -591,7 +590,7 @@ namespace Alrotra.BCL148UI.Diagnosis
                     lookup,
                     null,
                     10,
-                    Alrotra.StdProtocol.eRequestType.ResponseReceivedComplete);
+                    Alrotra.StdProtocol.eRequestType.Default);
                 AddCmdHistory(cmdText);
             }
         }
@@ -615,7 +614,7 @@ namespace Alrotra.BCL148UI.Diagnosis
                     lookup,
                     null,
                     10,
-                    Alrotra.StdProtocol.eRequestType.ResponseReceivedComplete);
+                    Alrotra.StdProtocol.eRequestType.Default);
                 AddCmdHistory(cmdText);
 
             }
@@ -967,7 +966,7 @@ namespace Alrotra.BCL148UI.Diagnosis
             this.label1 = new System.Windows.Forms.Label();
             this.focusInput = new System.Windows.Forms.NumericUpDown();
             this.sendCmdFileDialog = new System.Windows.Forms.OpenFileDialog();
-            this.leTerminalPrintDocument = new Alrotra.BCL148UI.Diagnosis.LeTerminalPrintDocument();
+            this.leTerminalPrintDocument = new LeTerminalPrintDocument();
             this.terminalOutputContextMenu.SuspendLayout();
             this.focusGropBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.focusInput)).BeginInit();

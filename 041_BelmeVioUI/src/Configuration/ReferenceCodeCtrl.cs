@@ -558,7 +558,7 @@ namespace BelmeVioUI.Configuration
 			compareMode1GroupBox.SuspendLayout();
 			switchPanelGroupBox.SuspendLayout();
 			staticCanvas.SuspendLayout();
-			propertyStatusPicture.BeginInit();
+			((System.ComponentModel.ISupportInitialize)propertyStatusPicture).BeginInit();
 			outputLogicModule.SuspendLayout();
 			SuspendLayout();
 			referenceCode1GroupBox.Controls.Add(referenceCode1LengthCtrl);
@@ -849,7 +849,7 @@ namespace BelmeVioUI.Configuration
 			switchPanelGroupBox.ResumeLayout(false);
 			switchPanelGroupBox.PerformLayout();
 			staticCanvas.ResumeLayout(false);
-			propertyStatusPicture.EndInit();
+			((System.ComponentModel.ISupportInitialize)propertyStatusPicture).EndInit();
 			outputLogicModule.ResumeLayout(false);
 			ResumeLayout(false);
 		}

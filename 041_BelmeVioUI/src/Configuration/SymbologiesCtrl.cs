@@ -132,7 +132,7 @@ namespace BelmeVioUI.Configuration
                 _dataService = _lookup.LookFor<IParameterDataService>();
                 var device = _lookup.LookFor<dtmMANAGERWrapper.CdmDTMBase>();
 
-                dtmMANAGERWrapper.DeviceType tmpDeviceInfo = device.GetDeviceType();
+                dtmMANAGERWrapper.CdmDeviceType tmpDeviceInfo = device.GetDeviceType();
                 string tmpDeviceName = tmpDeviceInfo.GetVerInfo_Name();
 
                 // There is no length check on the split result, so a version string with fewer

@@ -14,6 +14,7 @@ namespace Telnelin.RS6045.FieldEditor
         /// Values combine bitwise. CheckState with a combined value requires every bit to be set.
         /// </summary>
         Referenz        = 0x01, 
+        IS_SET          = Referenz,
         UserDefined     = 0x80,
     }
 

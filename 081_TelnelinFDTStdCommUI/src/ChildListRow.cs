@@ -4,6 +4,7 @@ using Alrotra.StdProtocol.BusInformation;
 
 namespace Telnelin.FDT.StdCommUI
 {
+	using FDT = Telnelin.FDT.Xml.DTMParameter.FDT;
 	public class ChildListRow : DataGridViewRow
 	{
 		#region Constructors

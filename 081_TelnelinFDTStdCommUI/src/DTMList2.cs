@@ -67,7 +67,8 @@ namespace Telnelin.FDT.StdCommUI
                 _childHandler = _lookup.LookFor<ChildDtmHandler>();
                 _logger = _lookup.LookFor<ILogService>().GetLogger(GetType().Name);
                 _codeService = _lookup.LookFor<CodeService>();
-                ((CodeDeviceFactory)_codeService).OnDeviceNotification += _codeService_OnDeviceNotification;
+                if (_codeService != null) // absent when the native CodeUtil2 library failed to load
+                    ((CodeDeviceFactory)_codeService).OnDeviceNotification += _codeService_OnDeviceNotification;
             }
         }
 

@@ -5,7 +5,6 @@ namespace Telnelin.RS6045.FieldEditorImpl
     using System.Drawing;
     using System.Linq;
     using Telnelin.AutoContour.Objects;
-    using Telnelin.Core;
     using Telnelin.FieldEditor;
     using Telnelin.FieldEditor.Utils;
     using Telnelin.Geometric;

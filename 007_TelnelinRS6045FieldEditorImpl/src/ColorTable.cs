@@ -7,7 +7,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
     /// Table of named drawing colours for the field editor; each key constant below is registered
     /// with a colour in Initialize.
     /// </summary>
-    public class ColorTable : FieldEditor.ColorTableBase
+    public class ColorTable : Telnelin.FieldEditor.ColorTableBase
     {
         #region 0 => Settings
         public const string Change = "Change";

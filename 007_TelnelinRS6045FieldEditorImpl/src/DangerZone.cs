@@ -6,7 +6,6 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Telnelin.Common.Collection;
-using Telnelin.Common.Components;
 using Telnelin.Common.Utils;
 using Telnelin.FieldEditor;
 using Telnelin.FieldEditor.Utils;

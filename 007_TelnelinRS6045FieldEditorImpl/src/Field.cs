@@ -6,6 +6,8 @@ using Telnelin.Geometric;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
+    using eFieldType = Telnelin.RS6045.FieldEditor.eFieldType;
+    using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
     /// <summary>
     /// Represents a field with a thickness (e.g. box shaped).
     /// This class encapsulates the interaction with a field editor.

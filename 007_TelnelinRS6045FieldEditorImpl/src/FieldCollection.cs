@@ -12,6 +12,8 @@ using Telnelin.LogService;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
+    using eFieldType = Telnelin.RS6045.FieldEditor.eFieldType;
+    using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
     /// <summary>
     /// <para>This class encapsulates managing field editing for a given IFieldRecordIdent.</para>
     /// Actually it is a view for a subcollection (multiple records e.g. muting records) of IFieldRecordIdent who have a FieldRecord to be shown.

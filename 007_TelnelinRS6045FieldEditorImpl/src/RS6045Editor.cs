@@ -26,6 +26,9 @@ using Alrotra.Telegrams.RS.Common.Ident;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
+    using eFieldType = Telnelin.RS6045.FieldEditor.eFieldType;
+    using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
+    using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
     /// <summary>
     /// Layer für eine Feldeditor.
     /// Der Dialog ist aufgeteilt in :
@@ -46,7 +49,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
     /// Klasse für globale Farbtabelle
     /// Klasse für benutzerdefinierte Anzeigeeinstellungen und Schlüssel zum Laden und Speichern
     /// </summary>
-    public class RS6045Editor : CFieldEditor, Telnelin.RS6045.FieldEditor.IRS6045Editor, Telnelin.FieldEditor.IDrawHandler, Telnelin.RS6045.FieldEditor.IChangeHandler
+    public class RS6045Editor : CFieldEditor, Telnelin.RS6045.FieldEditor.IRS6045Editor, Telnelin.FieldEditor.IDrawHandler, IChangeHandler
     {
         private const string ClipboardFieldFormatUuid = "3448DE7C-A594-4483-B86B-D7FF1B3E50E0";  // UUID for field format
         

@@ -12,6 +12,7 @@ using Ixmerix.UIControlLibrary;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
+    using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
   /// <summary>
   /// Drives undo and redo for the field editor from Ctrl+Z, Ctrl+Y and a toolbar split button. It
   /// routes to the danger zone history while a contour mouse mode is active, otherwise to the

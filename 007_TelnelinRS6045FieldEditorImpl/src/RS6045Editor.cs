@@ -11,6 +11,7 @@ using Telnelin.ModelDataService;
 using Telnelin.Services;
 using Telnelin.FieldEditor;
 using Telnelin.FieldEditorImpl.CanvasLayer;
+using Telnelin.FieldEditorImpl.MouseActions;
 using Telnelin.RS6045.FieldEditor;
 using Telnelin.RS6045.FieldEditorImpl.MouseActions;
 using Telnelin.Geometric;
@@ -741,7 +742,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
         {
 
             int maxRadius = FieldValidator.ReadConstFieldRadiusMax(m_configService, "ProtFieldRadiusMax");
-            return Field.GetExtensionFromRadius(maxRadius, m_beamLayer);
+            return Field.GetExtensionFromRadius((ushort)maxRadius, m_beamLayer);
         }
 
         public void FitZoom2Rect(RectangleD rect)
@@ -776,7 +777,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
                 int ident = 0;
                 int index = 0;
 
-                if (m_beamLayer.GetEnclosingBeamsFromXY(m_canvas.TransformVP2E(e.Location), out ident, out index))
+                if (m_beamLayer.GetEnclosingBeamsFromXY(m_canvas.TransformVP2E(e.Location), ref ident, ref index))
                 {
                     message = m_fieldCollection.IndicateField(m_canvas, e.Location, ident, index);
                 }
@@ -943,7 +944,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
             string path = m_configService.CreateRawPath(recordIdent.Id, this.ParameterAccessProfile.ParameterFRModA, 1);
             // The array length comes from the access profile's field pattern. Every slot is
             // filled, even if loading fails.
-            WarningField[] warningFields = new WarningField[this.FieldAccessProfile.FieldPattern[eFieldType.WarningField]];
+            WarningField[] warningFields = new WarningField[this.FieldAccessProfile.FieldPattern[(Telnelin.FieldEditor.eFieldType)eFieldType.WarningField]];
             for (int i = 0; i < warningFields.Length; i++)
             {
                 string fieldPath = path;
@@ -968,7 +969,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
             fieldRecordTypes.Add(eFieldType.WarningField, warningFields);
 
             // Protective Fields          
-            ProtectionField[] protFields = new ProtectionField[this.FieldAccessProfile.FieldPattern[eFieldType.PrimaryFlexibleField]];
+            ProtectionField[] protFields = new ProtectionField[this.FieldAccessProfile.FieldPattern[(Telnelin.FieldEditor.eFieldType)eFieldType.PrimaryFlexibleField]];
             for (int i = 0; i < protFields.Length; i++)
             {
                 string fieldPath = path;

@@ -8,7 +8,7 @@ namespace Telnelin.FieldEditor
     /// </summary>
     public class HandleMouseAction
     {
-        private eMouseState m_mouseState;
+        protected eMouseState m_mouseState;
         /// <summary>
         /// Setting the state also pushes it to the canvas, so the canvas always shows the same
         /// state as the active tool.

@@ -16,6 +16,10 @@ namespace Telnelin.RS6045.FieldEditor
         Referenz        = 0x01, 
         IS_SET          = Referenz,
         UserDefined     = 0x80,
+        // Names the callers use for the user-defined point (mark) and the reference-contour flag.
+        Point = UserDefined, Event = UserDefined, SwitchOnOff = UserDefined, IsDefiningOutline = UserDefined, LastBeamEndStateChanged = UserDefined,
+        Included = UserDefined, Modified = UserDefined, BSTATE_DELETED_WEEK = UserDefined,
+        Mcd = Referenz, Active = Referenz,
     }
 
     public class BeamValue

@@ -8,7 +8,7 @@ namespace Telnelin.RS6045.FieldEditor
         Warning = 0x57,
         Protection = 0x50,
         // Names the callers use for the same two types.
-        WarningField = Warning, sichtfeld = Warning,
-        PreFieldContour = Protection, PrimaryFlexibleField = Protection, vfh = Protection
+        WarningField = Warning,
+        PreFieldContour = Protection, PrimaryFlexibleField = Protection
     }
 }

@@ -7,6 +7,7 @@ namespace Telnelin.RS6045.FieldEditor
     { 
         None,
         UserDefined,
-        All
+        All,
+        StartStop = UserDefined // the callers' name: only the user-defined points get marks
     }
 }

@@ -20,6 +20,13 @@ namespace Telnelin.RS6045.FieldEditor
         DZMovePolygon,
         DZRemovePolygon,
 
-        DZInsertMark
+        DZInsertMark,
+
+        // Names the callers use for the same modes.
+        Move = MoveVP, ZoomIn = ZoomVP, MarkInsert = InsertMark, MarkMove = MoveMark, MarkRemove = RemoveMark,
+        FieldPolygon = DrawPolygon, FieldEllipse = DrawEllipse, FieldRectangle = DrawRectangle, FieldRemoveSegment = RemoveSegment,
+        RefContourAdd = AddRefKontur, RefContourReduce = ReduceRefKontur,
+        DangerZonePolygon = DZDrawPolygon, DangerZoneMove = DZMovePolygon, DangerZoneDelete = DZRemovePolygon, DangerZoneInsert = DZInsertMark,
+        DrawDZContour = DZDrawPolygon, MoveDZContour = DZMovePolygon, DeleteContour = DZRemovePolygon, DrawContour = DZInsertMark
     }
 }

@@ -17,11 +17,13 @@ namespace Telnelin.RS6045.ModelDesc
     {
         IModelDataService m_configService;
         CultureSwitcher m_cultureSwitcher;
+        Telnelin.FieldEditor.FieldAccessProfile m_fieldAccessProfile;
 
-        public FieldValidator(IModelDataService configService, CultureSwitcher cultureSwitcher)
+        public FieldValidator(IModelDataService configService, CultureSwitcher cultureSwitcher, Telnelin.FieldEditor.FieldAccessProfile fieldAccessProfile = null)
         {
             m_configService = configService;
             m_cultureSwitcher = cultureSwitcher;
+            m_fieldAccessProfile = fieldAccessProfile;
         }
 
         /// <summary>
@@ -96,7 +98,7 @@ namespace Telnelin.RS6045.ModelDesc
 
             if ((bytes != null) && (bytes.Length > 0))
             {
-                result = new FieldBeams(bytes);
+                result = new FieldBeams(bytes, m_fieldAccessProfile);
             }
             return result;
         }

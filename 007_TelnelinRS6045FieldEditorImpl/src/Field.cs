@@ -6,7 +6,6 @@ using Telnelin.Geometric;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
-    using eFieldType = Telnelin.RS6045.FieldEditor.eFieldType;
     using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
     /// <summary>
     /// Represents a field with a thickness (e.g. box shaped).

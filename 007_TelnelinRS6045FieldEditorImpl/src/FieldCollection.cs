@@ -12,7 +12,6 @@ using Telnelin.LogService;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
-    using eFieldType = Telnelin.RS6045.FieldEditor.eFieldType;
     using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
     /// <summary>
     /// <para>This class encapsulates managing field editing for a given IFieldRecordIdent.</para>

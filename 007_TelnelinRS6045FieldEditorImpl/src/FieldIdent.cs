@@ -5,7 +5,6 @@ using Telnelin.RS6045.FieldEditor;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
-    using eFieldType = Telnelin.RS6045.FieldEditor.eFieldType;
     /// <summary>
     /// Identifies one field contour of a record, either the pre-field or the warning-field contour,
     /// plus its index inside a field set.
@@ -17,7 +16,6 @@ namespace Telnelin.RS6045.FieldEditorImpl
             get;
             set;
         }
-        Telnelin.FieldEditor.eFieldType IFieldIdent.Type { get { return (Telnelin.FieldEditor.eFieldType)Type; } }
 
         public int FieldIndex
         {

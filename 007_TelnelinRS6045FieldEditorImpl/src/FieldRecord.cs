@@ -7,7 +7,6 @@ using Telnelin.RS6045.FieldEditor;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
-    using eFieldType = Telnelin.RS6045.FieldEditor.eFieldType;
     using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
     /// <summary>
     /// Represents a set of warn and protection fields.

@@ -27,7 +27,6 @@ using Alrotra.Telegrams.RS.Common.Ident;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
-    using eFieldType = Telnelin.RS6045.FieldEditor.eFieldType;
     using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
     using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
     /// <summary>
@@ -944,7 +943,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
             string path = m_configService.CreateRawPath(recordIdent.Id, this.ParameterAccessProfile.ParameterFRModA, 1);
             // The array length comes from the access profile's field pattern. Every slot is
             // filled, even if loading fails.
-            WarningField[] warningFields = new WarningField[this.FieldAccessProfile.FieldPattern[(Telnelin.FieldEditor.eFieldType)eFieldType.WarningField]];
+            WarningField[] warningFields = new WarningField[this.FieldAccessProfile.FieldPattern[eFieldType.WarningField]];
             for (int i = 0; i < warningFields.Length; i++)
             {
                 string fieldPath = path;
@@ -969,7 +968,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
             fieldRecordTypes.Add(eFieldType.WarningField, warningFields);
 
             // Protective Fields          
-            ProtectionField[] protFields = new ProtectionField[this.FieldAccessProfile.FieldPattern[(Telnelin.FieldEditor.eFieldType)eFieldType.PrimaryFlexibleField]];
+            ProtectionField[] protFields = new ProtectionField[this.FieldAccessProfile.FieldPattern[eFieldType.PrimaryFlexibleField]];
             for (int i = 0; i < protFields.Length; i++)
             {
                 string fieldPath = path;

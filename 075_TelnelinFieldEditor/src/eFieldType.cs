@@ -6,6 +6,9 @@ namespace Telnelin.FieldEditor
     public enum eFieldType : ushort
     {
         Warning = 'W',
-        Protection = 'P'
+        Protection = 'P',
+        // Names the callers use for the same two types.
+        WarningField = Warning, WF_PROTSET_A = Warning,
+        PreFieldContour = Protection, PrimaryFlexibleField = Protection, PF_PROTSET_A = Protection
     }
 }

@@ -19,7 +19,7 @@ namespace Telnelin.RS6045.FieldEditor
         // Names the callers use for the user-defined point (mark) and the reference-contour flag.
         Point = UserDefined, Event = UserDefined, SwitchOnOff = UserDefined, IsDefiningOutline = UserDefined, LastBeamEndStateChanged = UserDefined,
         Included = UserDefined, Modified = UserDefined, BSTATE_DELETED_WEEK = UserDefined,
-        Mcd = Referenz, Active = Referenz,
+        Mcd = Referenz, Active = Referenz, BS_REFERENCE = Referenz, MARKED = UserDefined,
     }
 
     public class BeamValue

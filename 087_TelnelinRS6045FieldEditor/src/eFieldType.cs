@@ -6,9 +6,6 @@ namespace Telnelin.RS6045.FieldEditor
     public enum eFieldType : ushort
     { 
         Warning = 0x57,
-        Protection = 0x50,
-        // Names the callers use for the same two types.
-        WarningField = Warning,
-        PreFieldContour = Protection, PrimaryFlexibleField = Protection
+        Protection = 0x50
     }
 }

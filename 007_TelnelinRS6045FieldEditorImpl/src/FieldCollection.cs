@@ -12,6 +12,7 @@ using Telnelin.LogService;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
+    using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
     /// <summary>
     /// <para>This class encapsulates managing field editing for a given IFieldRecordIdent.</para>
     /// Actually it is a view for a subcollection (multiple records e.g. muting records) of IFieldRecordIdent who have a FieldRecord to be shown.

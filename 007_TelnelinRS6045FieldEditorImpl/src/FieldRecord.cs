@@ -7,6 +7,7 @@ using Telnelin.RS6045.FieldEditor;
 
 namespace Telnelin.RS6045.FieldEditorImpl
 {
+    using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
     /// <summary>
     /// Represents a set of warn and protection fields.
     /// </summary>

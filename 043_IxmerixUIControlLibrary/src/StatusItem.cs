@@ -50,6 +50,8 @@ namespace Ixmerix.UIControlLibrary
       {
          Inactive,
          Active,
+         // The views' own state names: each is a StateMap key of its own (State takes ToString()).
+         connected, disconnected, Online, Offline, Opened, Closed, Idle, ServiceIdle, Enabled, Disabled, OK, notOK, noState,
       }
 
       public enum eDirectMode

@@ -1,6 +1,8 @@
 using Telnelin.FieldEditor;
 using Telnelin.I18N;
 using Telnelin.RS6045.FieldEditor;
+// The file sees 075's and 087's eFieldType; the field pattern and the monitored record are keyed by 075's (as in 047).
+using eFieldType = Telnelin.FieldEditor.eFieldType;
 using Telnelin.Services;
 using Telnelin.TransactionService;
 using Alrotra.RS.Common;

@@ -299,10 +299,10 @@ namespace Alrotra.Pluto
                     // A reply without field values leaves the editor display unchanged.
                     if (req.Content.FrValues != null && m_sFEditor != null)
                     {
-                        int wfBeamsCount = m_fieldAccessProfile.FieldPattern[eFieldType.WF];
-                        int pfBeamsCount = m_fieldAccessProfile.FieldPattern[eFieldType.PF];
+                        int wfBeamsCount = m_fieldAccessProfile.FieldPattern[Telnelin.FieldEditor.eFieldType.Warning];
+                        int pfBeamsCount = m_fieldAccessProfile.FieldPattern[Telnelin.FieldEditor.eFieldType.Protection];
 
-                        var fieldBeams = new Dictionary<eFieldType, FieldBeams[]>();
+                        var fieldBeams = new Dictionary<Telnelin.RS6045.FieldEditor.eFieldType, FieldBeams[]>();
 
                         FieldBeams[] wfBeamArray = new FieldBeams[wfBeamsCount];
                         FieldBeams[] pfBeamArray = new FieldBeams[pfBeamsCount];
@@ -344,7 +344,7 @@ namespace Alrotra.Pluto
                                     wfBeamArray[0][fr.Index].Radius = fr.DistWf1;
                                     if (fr.IsWfRefCon)
                                     {
-                                        wfBeamArray[0][fr.Index].SetState(BeamStates.RefCon, true);
+                                        wfBeamArray[0][fr.Index].SetState(BeamStates.Referenz, true);
                                     }
                                 }
                                 
@@ -353,7 +353,7 @@ namespace Alrotra.Pluto
                                     wfBeamArray[1][fr.Index].Radius = fr.DistWf2;
                                     if (fr.IsWfRefCon)
                                     {
-                                        wfBeamArray[1][fr.Index].SetState(BeamStates.RefCon, true);
+                                        wfBeamArray[1][fr.Index].SetState(BeamStates.Referenz, true);
                                     }
                                 }
 
@@ -364,7 +364,7 @@ namespace Alrotra.Pluto
                                     pfBeam[fr.Index].Radius = fr.DistPf;
                                     if (fr.IsPfRefCon)
                                     {
-                                        pfBeam[fr.Index].SetState(BeamStates.RefCon, true);
+                                        pfBeam[fr.Index].SetState(BeamStates.Referenz, true);
                                     }
                                 }
                             }
@@ -385,8 +385,8 @@ namespace Alrotra.Pluto
                             { "Number", new Fragment("Number", (byte)record_fp1, fp) },
                         });
 
-                        fieldBeams.Add(eFieldType.WF, wfBeamArray);
-                        fieldBeams.Add(eFieldType.PF, pfBeamArray);
+                        fieldBeams.Add(Telnelin.RS6045.FieldEditor.eFieldType.Warning, wfBeamArray);
+                        fieldBeams.Add(Telnelin.RS6045.FieldEditor.eFieldType.Protection, pfBeamArray);
 
                         bool showEffectiveLoop = false;
 

@@ -365,7 +365,7 @@ namespace Telnelin.DevelopmentElsw.PlutoUI
                     s.UseZip64 = UseZip64.Off;
 
                     // set password
-                    byte[] pwdArray = XmlEntries.ConvertToByteArray("UExBQ0VIT0xERVI=", XmlEntryType.BASE64);
+                    byte[] pwdArray = XmlEntries.ConvertToByteArray("UExBQ0VIT0xERVI=", XmlEntryType.Base64);
                     // The password is not a literal in the code; it is produced at run time from
                     // the embedded Base64 bytes through the XorDeEncoder step and then read as
                     // UTF-8.

@@ -44,6 +44,15 @@ namespace Telnelin.Services
 		/// </returns>
 		public abstract TService LookFor<TService>();
 		/// <summary>
+		/// Look for a service given by its type object (callers that cast the result).
+		/// </summary>
+		/// <param name="serviceType">The type of the service to lookup.</param>
+		/// <returns>Null if the service type is not found.</returns>
+		public object LookFor(Type serviceType)
+		{
+			return typeof(Lookup).GetMethod("LookFor", Type.EmptyTypes).MakeGenericMethod(serviceType).Invoke(this, null);
+		}
+		/// <summary>
 		/// Look for all the services.
 		/// </summary>
 		/// <typeparam name="TService">THe type of the service to lookup.</typeparam>

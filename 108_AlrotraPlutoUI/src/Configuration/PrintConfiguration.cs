@@ -45,6 +45,7 @@ using Documentation = Telnelin.Documentation;
 
 namespace Alrotra.PlutoUI.Configuration
 {
+    using Math = System.Math;
     public class PrintConfiguration
     {
         #region private members

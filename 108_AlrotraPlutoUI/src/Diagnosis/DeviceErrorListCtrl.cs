@@ -12,6 +12,7 @@ using System.Diagnostics;
 
 namespace Alrotra.PlutoUI.Diagnosis
 {
+    using Math = System.Math;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -173,7 +174,7 @@ namespace Alrotra.PlutoUI.Diagnosis
                 }
                 
                 ProgressDlg.SynchronizedClose();
-                Process.Start(fileName);
+                System.Diagnostics.Process.Start(fileName);
             }
             catch (Exception ex)
             {

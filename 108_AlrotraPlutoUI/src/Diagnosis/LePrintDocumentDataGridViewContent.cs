@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 namespace Alrotra.PlutoUI.Diagnosis
 {
+    using Math = System.Math;
     /// <summary>
     /// Prints a DataGridView as a table, resuming on following pages at the row where the previous
     /// page stopped.

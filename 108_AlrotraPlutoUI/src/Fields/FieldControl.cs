@@ -8,12 +8,9 @@ using Telnelin.Compress;
 using Telnelin.Documentation;
 using Telnelin.FieldEditor;
 using Telnelin.FieldEditorImpl.CanvasLayer;
-using Telnelin.FileSystem;
 using Telnelin.Geometric;
 using Telnelin.Help;
 using Telnelin.I18N;
-using Telnelin.Login;
-using Telnelin.I18N.Utils;
 using Telnelin.ModelDataService;
 using Telnelin.Parameter;
 using Telnelin.Services;
@@ -26,7 +23,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Telnelin.Common.Utils;
-using Alrotra.RS.Common.Xml;
 
 namespace Alrotra.PlutoUI.Fields
 {

@@ -11,6 +11,7 @@ using Telnelin.FieldEditor;
 
 namespace Alrotra.PlutoUI.Fields
 {
+    using Math = System.Math;
   /// <summary>
   /// Überschreibendes Bildfenster zur Feldbearbeitung
   /// </summary>

@@ -13,6 +13,7 @@ using Ixmerix.UIControlLibrary;
 
 namespace Alrotra.PlutoUI.Fields
 {
+    using Math = System.Math;
 	internal class RotateFields : NumChangeField
 	{
 		private RS6045Editor m_sFEditor;

@@ -11,6 +11,7 @@ using Telnelin.Common.Data;
 
 namespace Alrotra.PlutoUI.Fields
 {
+    using Math = System.Math;
     /// <summary>
     /// Anzeige-Element für den Feld-Editor.
     /// </summary>

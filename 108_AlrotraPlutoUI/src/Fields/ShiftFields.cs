@@ -9,7 +9,6 @@ using Telnelin.Geometric;
 using Alrotra.PlutoUI.Properties;
 using Telnelin.FieldEditor;
 using Telnelin.FieldEditor.Utils;
-using Telnelin.FieldEditorImpl.DataStructures;
 using Telnelin.RS6045.FieldEditor;
 using Alrotra.Pluto;
 using Alrotra.Telegrams.RS.Base;
@@ -17,10 +16,10 @@ using Alrotra.Telegrams.RS.Pluto;
 using Telnelin.RS6045.FieldEditorImpl;
 using Ixmerix.UIControlLibrary;
 using Telnelin.Services;
-using Telnelin.FieldEditorImpl.Graphics;
 
 namespace Alrotra.PlutoUI.Fields
 {
+    using Math = System.Math;
     /// <summary>
     /// Implements the dialog for shifting fields.
     /// </summary>

@@ -78,7 +78,7 @@ namespace Alrotra.PlutoUI.Identification
             try
             {
                 urlLinkLabel.LinkVisited = true;
-                Process.Start(urlLinkLabel.Text);
+                System.Diagnostics.Process.Start(urlLinkLabel.Text);
             }
             catch (Exception)
             {

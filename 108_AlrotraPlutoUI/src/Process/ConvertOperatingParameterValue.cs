@@ -7,6 +7,7 @@ using Alrotra.Telegrams.RS.Pluto;
 
 namespace Alrotra.PlutoUI.Process
 {
+    using Alrotra.Ui.Technical.Led;
     // Konvertiert die Byte-Werte in Werte für die Belegung der GUI-Elemente
     public class ConvertOperatingParameterValue
     {
@@ -153,12 +154,12 @@ namespace Alrotra.PlutoUI.Process
             // DetermineBlinkInterval. Unknown codes are shown as off.
             switch (ledState)
             {
-                case TeleOperatingParameterRes.CLed.eLedState.off: return LedCtrl.eLedState.Off;
-                case TeleOperatingParameterRes.CLed.eLedState.on: return LedCtrl.eLedState.On;
-                case TeleOperatingParameterRes.CLed.eLedState.time0:
-                case TeleOperatingParameterRes.CLed.eLedState.time1:
-                case TeleOperatingParameterRes.CLed.eLedState.time2:
-                case TeleOperatingParameterRes.CLed.eLedState.time3: return LedCtrl.eLedState.Blinking;
+                case TeleOperatingParameterRes.CLed.eLedState.Off: return LedCtrl.eLedState.Off;
+                case TeleOperatingParameterRes.CLed.eLedState.On: return LedCtrl.eLedState.On;
+                case TeleOperatingParameterRes.CLed.eLedState.BlinkPeriod0:
+                case TeleOperatingParameterRes.CLed.eLedState.BlinkPeriod1:
+                case TeleOperatingParameterRes.CLed.eLedState.BlinkPeriod2:
+                case TeleOperatingParameterRes.CLed.eLedState.BlinkPeriod3: return LedCtrl.eLedState.Blinking;
                 default: return LedCtrl.eLedState.Off;
             }
         }
@@ -177,10 +178,10 @@ namespace Alrotra.PlutoUI.Process
                 // Half of the matching cycle time gives one on or off phase. For example, a cycle
                 // time of 1000 gives an interval of 500. The cast truncates, so a cycle of 1
                 // yields 0.
-                case TeleOperatingParameterRes.CLed.eLedState.time0: return (int)(tele.Content.LedCycleTime0 / 2);
-                case TeleOperatingParameterRes.CLed.eLedState.time1: return (int)(tele.Content.LedCycleTime1 / 2);
-                case TeleOperatingParameterRes.CLed.eLedState.time2: return (int)(tele.Content.LedCycleTime2 / 2);
-                case TeleOperatingParameterRes.CLed.eLedState.time3: return (int)(tele.Content.LedCycleTime3 / 2);
+                case TeleOperatingParameterRes.CLed.eLedState.BlinkPeriod0: return (int)(tele.Content.LedCycleTime0 / 2);
+                case TeleOperatingParameterRes.CLed.eLedState.BlinkPeriod1: return (int)(tele.Content.LedCycleTime1 / 2);
+                case TeleOperatingParameterRes.CLed.eLedState.BlinkPeriod2: return (int)(tele.Content.LedCycleTime2 / 2);
+                case TeleOperatingParameterRes.CLed.eLedState.BlinkPeriod3: return (int)(tele.Content.LedCycleTime3 / 2);
                 // Steady states return 0, meaning no blink interval.
                 default: return 0;
             }

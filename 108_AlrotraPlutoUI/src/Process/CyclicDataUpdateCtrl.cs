@@ -6,15 +6,11 @@ using System.Timers;
 using ICSharpCode.SharpZipLib.Zip;
 
 using Ixmerix.UIControlLibrary;
-using Ixmerix.UIControlLibrary.UserDialogs;
-using Ixmerix.UIControlLibrary.UserDialogs.UserMessageBox;
 
 using Telnelin.I18N;
-using Telnelin.MsgLog;
 using Telnelin.LogService;
 using Telnelin.Services;
 using Telnelin.Common;
-using Telnelin.Common.Model;
 using Telnelin.Documentation;
 using Telnelin.UIControlLibrary;
 using Telnelin.ModelDataService;
@@ -23,7 +19,6 @@ using Telnelin.TransactionService;
 using Telnelin.RS6045.TransactionService;
 using Telnelin.RS6045.FieldEditor;
 using Alrotra.RS.Common;
-using Alrotra.RS.Common.Model;
 
 
 namespace Alrotra.PlutoUI.Process

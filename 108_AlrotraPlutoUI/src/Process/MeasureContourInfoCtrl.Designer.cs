@@ -1,5 +1,6 @@
 namespace Alrotra.PlutoUI.Process
 {
+    using Alrotra.Ui.Technical.Led;
     partial class MeasureContourInfoCtrl
     {
         private System.ComponentModel.IContainer components = null;

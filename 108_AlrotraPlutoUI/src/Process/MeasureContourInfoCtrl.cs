@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 namespace Alrotra.PlutoUI.Process
 {
+    using Alrotra.Ui.Technical.Led;
     public partial class MeasureContourInfoCtrl : ProcessInfoBaseCtrl, IProcessInfoBaseCtrl
     {
         private Int32 m_defaultCtrlWidth;

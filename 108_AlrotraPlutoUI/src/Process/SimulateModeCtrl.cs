@@ -28,7 +28,6 @@ using Alrotra.Telegrams.RS.Pluto;
 using Alrotra.Telegrams.RS.Base;
 using Alrotra.Telegrams.RS.Common.Ident;
 
-using Telnelin.Geometric.RasterBitmapCalculation;
 using Alrotra.PlutoUI.Properties;
 using Telnelin.Help;
 

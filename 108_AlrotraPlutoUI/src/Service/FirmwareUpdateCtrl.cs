@@ -440,7 +440,7 @@ namespace Alrotra.PlutoUI.Service
 
                 using (ZipInputStream zipInputStream = new ZipInputStream(File.OpenRead(m_tbFwFile.Text)))
                 {
-                    byte[] content = Telnelin.DevicePool.XmlEntries.ConvertToByteArray("YmlPRHNuSlM=", Telnelin.DevicePool.XmlEntryType.XorDeEncoder);
+                    byte[] content = Telnelin.DevicePool.XmlEntries.ConvertToByteArray("YmlPRHNuSlM=", Telnelin.DevicePool.XmlEntryType.Base64);
                     Telnelin.Common.Crypt.CryptTool.DecodeBuffer(content, new Telnelin.Common.Crypt.XorDeEncoder((byte)1));
                     String password = Encoding.UTF8.GetString(content);
 

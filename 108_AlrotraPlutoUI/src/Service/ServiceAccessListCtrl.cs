@@ -24,6 +24,7 @@ using System.Windows.Forms;
 
 namespace Alrotra.PlutoUI.Service
 {
+    using Math = System.Math;
     /// <summary>
     /// Shows the device access log in one of two modes. With data null it is live: it adds a
     /// refresh button and requests the hour counter and the log from the connected device. With

@@ -1,7 +1,7 @@
 using Telnelin.FieldEditor;
 using Telnelin.I18N;
 using Telnelin.RS6045.FieldEditor;
-// The file sees 075's and 087's eFieldType; the field pattern and the monitored record are keyed by 075's (as in 047).
+// The field pattern and the monitored record are keyed by 075's eFieldType (as in 047).
 using eFieldType = Telnelin.FieldEditor.eFieldType;
 using Telnelin.Services;
 using Telnelin.TransactionService;
@@ -304,7 +304,7 @@ namespace Alrotra.Pluto
                         int wfBeamsCount = m_fieldAccessProfile.FieldPattern[Telnelin.FieldEditor.eFieldType.Warning];
                         int pfBeamsCount = m_fieldAccessProfile.FieldPattern[Telnelin.FieldEditor.eFieldType.Protection];
 
-                        var fieldBeams = new Dictionary<Telnelin.RS6045.FieldEditor.eFieldType, FieldBeams[]>();
+                        var fieldBeams = new Dictionary<eFieldType, FieldBeams[]>();
 
                         FieldBeams[] wfBeamArray = new FieldBeams[wfBeamsCount];
                         FieldBeams[] pfBeamArray = new FieldBeams[pfBeamsCount];
@@ -387,8 +387,8 @@ namespace Alrotra.Pluto
                             { "Number", new Fragment("Number", (byte)record_fp1, fp) },
                         });
 
-                        fieldBeams.Add(Telnelin.RS6045.FieldEditor.eFieldType.Warning, wfBeamArray);
-                        fieldBeams.Add(Telnelin.RS6045.FieldEditor.eFieldType.Protection, pfBeamArray);
+                        fieldBeams.Add(eFieldType.Warning, wfBeamArray);
+                        fieldBeams.Add(eFieldType.Protection, pfBeamArray);
 
                         bool showEffectiveLoop = false;
 

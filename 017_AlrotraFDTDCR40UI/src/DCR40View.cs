@@ -28,6 +28,7 @@ using Identification = Alrotra.DCR40UI.Identification;
 using Configuration = Alrotra.DCR40UI.Configuration;
 using Diagnosis = Alrotra.DCR40UI.Diagnosis;
 using Debug = Alrotra.DCR40UI.Debug;
+using FdtActiveX = Telnelin.FDT.RS6045UI.FdtActiveX;
 
 #pragma warning disable 1591
 namespace Alrotra.FDT.DCR40UI

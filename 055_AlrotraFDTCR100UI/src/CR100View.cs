@@ -23,7 +23,7 @@ using Telnelin.Help;
 using Jigfdt.Fdt100;
 using Telnelin.AuthenticationService;
 using Telnelin.Common.Utils;
-using Alrotra.FDT.CR100UI.FdtActiveX;
+using Telnelin.FDT.RS6045UI.FdtActiveX;
 using Telnelin.Xml;
 using Telnelin.TransactionService;
 using Telnelin.UIControlLibrary;

@@ -25,7 +25,7 @@ using Alrotra.CR50UI.Maintenance;
 using Alrotra.CR50UI.Process;
 using Alrotra.CR50UI.Configuration;
 using Alrotra.CR50UI.DomainObjects;
-using Alrotra.FDT.CR50UI.FdtActiveX;
+using Telnelin.FDT.RS6045UI.FdtActiveX;
 using dtmMANAGERWrapper;
 using log4net;
 using Telnelin.FDT.Xml;

@@ -14,7 +14,7 @@ using Telnelin.Common.Utils;
 using Telnelin.FDT.DTMCommon;
 using Telnelin.FDT.DTMCommon.Data;
 using Telnelin.FDT.StdCommInterfaceBLUI;
-using Telnelin.FDT.StdCommUI.FdtActiveX;
+using Telnelin.FDT.RS6045UI.FdtActiveX;
 using Telnelin.Help;
 using Telnelin.I18N;
 using Telnelin.LogService;

@@ -28,7 +28,7 @@ using BelmeVioUI.Configuration;
 using BelmeVioUI.Diagnosis;
 using BelmeVioUI.Identification;
 using BelmeVioUI.Maintenance;
-using Alrotra.FDT.CR1xxUI.FdtActiveX;
+using Telnelin.FDT.RS6045UI.FdtActiveX;
 using Ixmerix.ELC.AuthenticationService;
 using Ixmerix.UIControlLibrary;
 using Ixmerix.UIControlLibrary.Properties;

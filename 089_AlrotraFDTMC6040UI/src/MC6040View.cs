@@ -19,7 +19,7 @@ using Telnelin.I18N;
 using Telnelin.Services;
 using Telnelin.TransactionService;
 using Telnelin.Xml;
-using Alrotra.FDT.MC6040UI.FdtActiveX;
+using Telnelin.FDT.RS6045UI.FdtActiveX;
 using Alrotra.MC6040;
 using Alrotra.MC6040UI;
 using Alrotra.MC6040UI.Development;

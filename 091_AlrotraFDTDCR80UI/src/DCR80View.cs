@@ -18,7 +18,7 @@ using Interop.dtmMANAGERSatellite_01;
 using Alrotra.DCR80UI.Identification;
 using Alrotra.DCR80UI.Diagnosis;
 using Alrotra.DCR80UI.Configuration;
-using Alrotra.FDT.DCR80UI.FdtActiveX;
+using Telnelin.FDT.RS6045UI.FdtActiveX;
 
 using Telnelin.AuthenticationService;
 using Telnelin.Common.Data;

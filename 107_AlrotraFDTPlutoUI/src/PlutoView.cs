@@ -8,7 +8,7 @@ using Telnelin.DevicePool.UI;
 using Telnelin.DevelopmentElsw.PlutoUI;
 using Telnelin.FDT.DTMCommon;
 using Telnelin.FDT.DTMCommon.Data;
-using Alrotra.FDT.PlutoUI.FdtActiveX;
+using Telnelin.FDT.RS6045UI.FdtActiveX;
 using Telnelin.FDT.Xml.DTMInformation;
 using Telnelin.FieldEditor;
 using Telnelin.Help;

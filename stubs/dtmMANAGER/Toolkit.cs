@@ -42,8 +42,16 @@ namespace dtmMANAGER
     internal sealed class DeviceTypeState
     {
         public string DeviceTypeId = string.Empty;
+        public uint ManufacturerId;
         public readonly List<string[]> BusCategories = new List<string[]>();
         public readonly List<string[]> DataSetFormats = new List<string[]>();
+    }
+
+    /// <summary>The DTM's parameter document: its tag and the bus information it carries.</summary>
+    internal sealed class ParameterDocumentState
+    {
+        public string Tag = string.Empty;
+        public string BusInformationXml;
     }
 
     internal sealed class RequestItemState
@@ -172,7 +180,7 @@ public unsafe partial struct CDTMBase
     private dtmMANAGER.DtmToolkitState State { get { fixed (CDTMBase* p = &this) return Module1.DtmState(p); } }
     public CUIManager* GetUIManager() { var st = State; return (CUIManager*)st.Block("ui", () => new dtmMANAGER.UiState { Dtm = st }); }
     public CFunctionManager* GetFunctionManager() { var st = State; return (CFunctionManager*)st.Block("functions", () => st.Functions); }
-    public CDTMParameterDocument* GetParameterDocument() { return (CDTMParameterDocument*)State.Block("parameters", () => new StringBuilder()); }
+    public CDTMParameterDocument* GetParameterDocument() { return (CDTMParameterDocument*)State.Block("parameters", () => new ParameterDocumentState()); }
     public CPersistenceManager* GetPersistenceManager() { var st = State; return (CPersistenceManager*)st.Block("persistence", () => st.Persistence); }
     public CDTMStateMachine* GetStateMachine() { var st = State; return (CDTMStateMachine*)st.Block("statemachine", () => st.StateMachine); }
     public CDeviceType* GetDeviceType() { var st = State; return (CDeviceType*)st.Block("devicetype", () => st.DeviceTypeInfo); }
@@ -232,6 +240,7 @@ internal unsafe partial class Module1
         if (from == newState) return;
         s.State = newState;
         DtmState(dtm).State = newState;
+        dtmMANAGERWrapper.CdmGlobal.Log(dtmMANAGERWrapper.dmLibConst.LogLevel.LOG_LEVEL_INFO, "StateMachine", "state " + from + " -> " + newState);
         _bstr_t* error = NewBstr(communicationError ?? string.Empty);
         try
         {

@@ -37,11 +37,12 @@ namespace dtmMANAGERWrapper
 
         public abstract void Callback_SetLanguage(string oDecimalLanguageId);
         public abstract bool Callback_VerifyDeviceType(CdmDeviceType oSelectedDeviceType);
-        public abstract void Callback_GetDTMInformation(CdmDTMInformationDocument oInformation);
+        public virtual void Callback_GetDTMInformation(CdmDTMInformationDocument oInformation) { } // only 090 overrides it
         public abstract Guid Callback_GetClassId();
         public abstract void Callback_Initialize(CdmDeviceType oDeviceType);
         public abstract string Callback_GetTag();
-        public abstract bool Callback_PrepareCommunication();
+        public virtual bool Callback_PrepareCommunication() { return true; } // only 090 overrides it
+        public virtual void OnStateTransition(CdmDTMStateMachine.DTMState eFrom, CdmDTMStateMachine.DTMState eTo, String oCommunicationError) { } // IdmStateObserver for the Impls that declare it without the member
         public abstract bool Callback_PrepareToReleaseCommunication(ref bool bExecuteAsynchronous);
         public abstract bool Callback_ReleaseCommunication();
 

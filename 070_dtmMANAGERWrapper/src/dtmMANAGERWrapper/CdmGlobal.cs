@@ -7,7 +7,7 @@ namespace dtmMANAGERWrapper
     /// <summary>
     /// Holds no state; Dispose only suppresses finalization.
     /// </summary>
-    public class CdmGlobal : IDisposable
+    public partial class CdmGlobal : IDisposable
     {
         public CdmGlobal()
         {

@@ -17,7 +17,8 @@ public class CdmPersistenceItem
 		[XmlEnum(Name = "Ask")]
 		Ask = 1,
 		[XmlEnum(Name = "Ignore")]
-		Ignore = 0
+		Ignore = 0,
+	    [XmlIgnore] Imported = Always, [XmlIgnore] Readable = Always, [XmlIgnore] Required = Always, [XmlIgnore] eImportState_Save_Restore = Always, [XmlIgnore] LoadedAndChanged = Always, [XmlIgnore] ImportStateUnknown = Ask, [XmlIgnore] DoNotImport = Ignore, [XmlIgnore] NotImportable = Ignore, // the DTMs' names
 	}
 
 	public enum eOnlineParameterState
@@ -25,7 +26,8 @@ public class CdmPersistenceItem
 		[XmlEnum(Name = "Ask")]
 		Ask = 1,
 		[XmlEnum(Name = "Ignore")]
-		Ignore = 0
+		Ignore = 0,
+	    [XmlIgnore] OPSReadable = Ask, [XmlIgnore] eOP_ENABLE = Ask, [XmlIgnore] Configuration = Ask, [XmlIgnore] OPSUndefined = Ignore, [XmlIgnore] NoChange = Ignore, [XmlIgnore] NotReloadable = Ignore, [XmlIgnore] NotAvailableOnline = Ignore, [XmlIgnore] eOnlineParameterState_None = Ignore, // the DTMs' names
 	}
 
 	private string m_tag;

@@ -13,7 +13,8 @@ public interface IdmFunction
 	{
             Online = 0,
             Offline = 0x1,
-            Ignore = 0x2
+            Ignore = 0x2,
+        ACCEPTED_IN_ONLINE_MODE = Online, Pending = Online, AcceptedOffline = Offline, ACCEPTED_IN_OFFLINE_MODE_ALSO = Ignore, Always = Ignore, Disabled = Ignore, NotAccepted = Ignore, Multiple = Ignore, eAccepted = Ignore, // the DTMs' names
     }
 
   // GetABC functionality

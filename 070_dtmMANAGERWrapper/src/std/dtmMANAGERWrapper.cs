@@ -309,6 +309,7 @@ namespace dtmMANAGERWrapper
             AppId_fdtAssetManagement = 0x00000002,
             AppId_fdtAdjustSetValue = 0x00000001,
             AppId_notSupported = 0,
+            // The DTMs' own names (issue 6): the configuration view, the main operation view, identification, observation, diagnosis, management, help (no FDT application: 0). fdtConfiguration = AppId_fdtConfiguration, Configuration = AppId_fdtConfiguration, ExtendedInterface = AppId_fdtConfiguration, dmApplicationId_UnsignedCommunicationTest = AppId_fdtConfiguration, PlutoDtm = AppId_fdtConfiguration, OEMSoftware = AppId_fdtConfiguration, APPLICATION_ID_FDT_CONFIGURE_DEV_PARAM_GRAPHICAL = AppId_fdtConfiguration, fdtMainOperation = AppId_fdtMainOperation, MainOperation = AppId_fdtMainOperation, ExternalUI = AppId_fdtMainOperation, dmApplicationId_Operate = AppId_fdtMainOperation, Service = AppId_fdtMainOperation, APPLICATION_ID_FDT_OPERATE_DEV_PARAM_GRAPHICAL = AppId_fdtMainOperation, APPLICATION_ID_FDT_ACTIVATE_REFERENCE_PARAM_GRAPHICAL = AppId_fdtOfflineParameterize, APPLICATION_ID_FDT_IDENT_MANAGER_DEVICE = AppId_fdtIdentify, BusMonitor = AppId_fdtObserve, BurntableMemory = AppId_fdtDiagnosis, LeApplet = AppId_fdtManagement, Info = AppId_notSupported, APPLICATION_ID_FDT_LOCAL_ONLINE_HELP = AppId_notSupported,
         }
         [Flags]
         public enum ChannelMode : int
@@ -316,6 +317,7 @@ namespace dtmMANAGERWrapper
             Channel_ProcessValue = 0x00000004,
             Channel_ModuleSlot = 0x00000002,
             Channel_Communication = 0x00000001,
+            CM_PACKET_CHANNEL = Channel_Communication, // 090's name
         }
         [Flags]
         public enum CommunicatingStatus : int
@@ -323,6 +325,7 @@ namespace dtmMANAGERWrapper
             CommunicatingUpdate = 0x00000003,
             CommunicatingActive = 0x00000002,
             NotCommunicating = 0x00000001,
+            Idle = NotCommunicating, CommunicatingNone = NotCommunicating, IsNotCommunicating = NotCommunicating, eNotCommunicating = NotCommunicating, Busy = CommunicatingActive, Communicating = CommunicatingActive, CommunicatingInProgress = CommunicatingActive, IsCommunicating = CommunicatingActive, eDevice = CommunicatingActive, // the DTMs' names
         }
         [Flags]
         public enum CommunicationType : int
@@ -619,6 +622,7 @@ namespace dtmMANAGERWrapper
         {
             Transient = 0x00000001,
             Persistent = 0,
+            Saved = Persistent, CopyOfCentral = Persistent, KeinZustand = Persistent, NoData = Persistent, STORAGE_UNLOCKED = Persistent, StorageIsNotLocked = Persistent, eNone = Persistent, // the DTMs' names for the saved state
         }
         /// <summary>
         /// This is the only enum here without [Flags]. Its values rise with user level, from
@@ -717,7 +721,7 @@ namespace dtmMANAGERWrapper
     /// This wrapper stores a native pointer it does not own. The native document must outlive this
     /// object, and nothing here frees it.
     /// </summary>
-    public unsafe class CdmDTMParameterDocument
+    public unsafe partial class CdmDTMParameterDocument
     {
         private CDTMParameterDocument*      m_pDTMParameterDocument;
         public unsafe CdmDTMParameterDocument(CDTMParameterDocument* pDTMParameterDocument)
@@ -729,7 +733,7 @@ namespace dtmMANAGERWrapper
             return m_pDTMParameterDocument;
         }
     }
-    public unsafe class CdmDTMProxy
+    public unsafe partial class CdmDTMProxy
     {
         private CDTMProxy*      m_pDTMProxy;
         public unsafe CdmDTMProxy(CDTMProxy* pProxy)
@@ -822,7 +826,7 @@ namespace dtmMANAGERWrapper
             GC.SuppressFinalize(this);
         }
     }
-    public unsafe class CdmDTMDevice
+    public unsafe partial class CdmDTMDevice
     {
         private CDtmDevice*      m_pDTMDevice;
         public unsafe CdmDTMDevice(CDtmDevice* pDTMDevice)
@@ -1011,6 +1015,7 @@ namespace dtmMANAGERWrapper
             NewEnabled = 0x00000002,
             NewCreated = 0x00000001,
             Up = 0,
+            STATE_ONLINE_ACTIVE = Online, STATE_PREPARE_TO_RELEASE_COMMUNICATION = GoingOffline, STATE_WAIT_FOR_ANSWER = GoingOnline, DTM_ONLINE_COMMEND_INACTIVE = CommunicationSet, DTM_ONLINE_COMMEND_NO_DEVICE_COMM = Online, PREPARE_TO_COMM_RELEASE_IS_RUNNING = GoingOffline, DTM_RELEASE_COMM_TERMINATED = Configured, // 085's and 090's names
         }
     }
     public unsafe class CdmLibraryNotificationCode

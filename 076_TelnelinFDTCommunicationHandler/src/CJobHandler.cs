@@ -13,7 +13,6 @@ using Telnelin.LogService;
 using Telnelin.Services;
 using Telnelin.Common.Data;
 
-using Telnelin.FDT.Common;
 
 using dtmMANAGERWrapper;
 

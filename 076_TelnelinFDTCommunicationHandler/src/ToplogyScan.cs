@@ -234,7 +234,7 @@ namespace Telnelin.FDT.CommunicationHandler
           // Built from the template, so fields not set here keep the template values.
           ScanIdentification scanIdent = new ScanIdentification(m_scanIdentTemplate);
 
-          scanIdent.ConfiguredState = EnumConfiguredState.NotConfigured;
+          scanIdent.ConfiguredState = EnumConfiguredState.AvailableButNotConfigured;
           scanIdent.IdManufacturer.Value = "Ixmerix electronic";
           scanIdent.IdTypeID.Value = e.DeviceItem.DevFamily;
           scanIdent.IdBusProtocol.Value = "LeStdProtocol";
@@ -250,7 +250,7 @@ namespace Telnelin.FDT.CommunicationHandler
           };
           m_scanResponse.ScanIdentifications.AddScanIdentification(scanIdent);
           // Stays partial until OnDiscoveryComplete marks the result complete.
-          m_scanResponse.ScanIdentifications.ResultState = EnumResultState.ResultPartial;
+          m_scanResponse.ScanIdentifications.ResultState = EnumResultState.Provisional;
         }
         scanResponse = XmlEntitySerializer.SerializeToXml<FDT>(m_scanResponse);
 
@@ -269,7 +269,7 @@ namespace Telnelin.FDT.CommunicationHandler
     {
       // Stops the progress timer so no further ticks run after the final response.
       m_timer.Enabled = false;
-      m_scanResponse.ScanIdentifications.ResultState = EnumResultState.ResultComplete;
+      m_scanResponse.ScanIdentifications.ResultState = EnumResultState.Final;
       string scanResponse = XmlEntitySerializer.SerializeToXml<FDT>(m_scanResponse);
 
       m_dtmNotification.SignalScanResponse(m_invokeId, scanResponse);

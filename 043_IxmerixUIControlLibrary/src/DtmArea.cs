@@ -13,7 +13,7 @@ namespace Ixmerix.UIControlLibrary
     /// contents (application content, information content, whole-area content) and puts its
     /// tool strip items into the tool strip; the nodes' own handlers are called from the tree.
     /// </summary>
-    public class DtmArea : UserControl, IDtmArea, Lookup.IProvider
+    public partial class DtmArea : UserControl, IDtmArea, Lookup.IProvider
     {
         protected HeadArea m_HeadArea;
         protected LeToolStrip m_ToolStrip;

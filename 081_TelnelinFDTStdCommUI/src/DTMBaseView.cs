@@ -352,7 +352,7 @@ namespace Telnelin.FDT.StdCommUI
         public void ConfigureHeadArea()
         {
             //IdentPanel with labels
-            HeadAreaIdentPanelLabelGroup labelGroup = m_DtmArea.HeadArea.IdentPanel.LabelGroup;
+            IdentLabelGroup labelGroup = m_DtmArea.HeadArea.IdentPanel.LabelGroup;
 
             labelGroup.DeviceName = Properties.Resources.IdentPanelDeviceName;
             labelGroup.DeviceDesc = Properties.Resources.IdentPanelDeviceDesc;
@@ -870,13 +870,13 @@ namespace Telnelin.FDT.StdCommUI
                 Enum.Parse(typeof(dtmMANAGERWrapper.CdmDTMStateMachine.DTMState), strState);
             StatusItem protocolState = m_DtmArea.StatusArea[eStatusAreaItems.ProtocolState];
             // Every state other than ONLINE is shown as OFFLINE.
-            if (state == dtmMANAGERWrapper.CdmDTMStateMachine.DTMState.ONLINE)
+            if (state == dtmMANAGERWrapper.CdmDTMStateMachine.DTMState.Online)
             {
-                protocolState.State = StatusItem.eConnectionState.ONLINE.ToString();
+                protocolState.State = StatusItem.eConnectionState.Connected.ToString();
             }
             else
             {
-                protocolState.State = StatusItem.eConnectionState.OFFLINE.ToString();
+                protocolState.State = StatusItem.eConnectionState.Disconnected.ToString();
             }
         }
 

@@ -17,6 +17,8 @@ using Wrapper.CodeUtil2;
 
 namespace Telnelin.FDT.StdCommUI
 {
+    using LANInterface = Alrotra.StdProtocol.BusInformation.LANInterface;
+    using BTInterface = Alrotra.StdProtocol.BusInformation.BTInterface;
     using FDT = Telnelin.FDT.Xml.DTMParameter.FDT;
     using SerialInterface = Alrotra.StdProtocol.BusInformation.SerialInterface;
 

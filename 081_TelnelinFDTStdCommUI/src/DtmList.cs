@@ -27,6 +27,9 @@ using log4net;
 
 namespace Telnelin.FDT.StdCommUI
 {
+    using LANInterface = Alrotra.StdProtocol.BusInformation.LANInterface;
+    using BTInterface = Alrotra.StdProtocol.BusInformation.BTInterface;
+    using SerialInterface = Alrotra.StdProtocol.BusInformation.SerialInterface;
     //******************************************************************************
     // Die Klasse DTMList, definiert Aufbau und Funktion der Listansicht.
     // Die Listansicht ist eine NON-VIRTUAL-Datagridview,

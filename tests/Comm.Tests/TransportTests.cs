@@ -9,6 +9,7 @@ using System.Threading;
 using Alrotra.ProtocolInterface;
 using Alrotra.StdProtocol;
 using log4net;
+using Telnelin.BTInterface;
 using Telnelin.DriverInterface;
 using Telnelin.LANInterface;
 using Telnelin.SerialInterface;
@@ -162,6 +163,41 @@ namespace Comm.Tests
                     protocol, new TransactionRequest(new byte[] { 0x01, 0x02 }));
                 Assert.Equal(new byte[] { 0x02, 0x01 }, response.Data);
                 Assert.True(lost.WaitOne(5000), "closing by the device is not reported");
+            }
+        }
+    
+
+        /// <remarks>The wcl stand-in carries the RFCOMM channel of a paired device over the
+        /// 127.0.0.1 port its settings file names; the LAN device stand-in answers behind it.</remarks>
+        [Fact]
+        public void BTTransport_OverWclChannel_EmbGWTransaction()
+        {
+            using (LeStdDevice.LanDevice device = new LeStdDevice.LanDevice(0, "00A0B1C3", new LeStdDevice.ParameterTable()))
+            {
+                string settings = Path.Combine(Path.GetTempPath(), "wcl-" + Guid.NewGuid().ToString("N") + ".xml");
+                File.WriteAllText(settings, string.Format(
+                    "<wcl><radio address=\"00:1A:7D:DA:71:13\" name=\"radio\" />"
+                    + "<device address=\"00:80:25:4C:11:01\" name=\"dev\" paired=\"true\" pin=\"0000\">"
+                    + "<service name=\"SPP Dev\" channel=\"3\" tcpPort=\"{0}\" /></device></wcl>", device.Port));
+                Environment.SetEnvironmentVariable("WCL_SETTINGS", settings);
+                try
+                {
+                    IProtocol protocol = ProtocolFactory.CreateInstance("Alrotra.EmbGWProtocol", Log);
+                    using (BTTransport transport = new BTTransport(null))
+                    {
+                        TransactionResponse response = Transact(transport,
+                            new BTConnectData { Address = "00:80:25:4C:11:01", SppChannel = 3 },
+                            protocol, new TransactionRequest(System.Text.Encoding.ASCII.GetBytes("GName")));
+                        Assert.Equal("LeStdDevice", System.Text.Encoding.ASCII.GetString(response.Data));
+                        transport.Disconnect();
+                        Assert.False(transport.Connected);
+                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("WCL_SETTINGS", null);
+                    File.Delete(settings);
+                }
             }
         }
     }

@@ -184,10 +184,10 @@ namespace Telnelin.FDT.StdCommDTM
         {
             // When a help file is found for neither culture, "Dtm.Help" keeps its earlier value,
             // which is the empty default on the first call.
-            var dtmDocument = dtmDeviceType.GetDocument(Telnelin.FDT.Xml.FDTDataTypes.EnumDocumentClassification.help, language);
+            var dtmDocument = dtmDeviceType.GetDocument(Telnelin.FDT.Xml.FDTDataTypes.EnumDocumentClassification.Help, language);
             if (dtmDocument == null)
             {
-                dtmDocument = dtmDeviceType.GetDocument(Telnelin.FDT.Xml.FDTDataTypes.EnumDocumentClassification.help, CultureInfo.GetCultureInfo("en-US"));
+                dtmDocument = dtmDeviceType.GetDocument(Telnelin.FDT.Xml.FDTDataTypes.EnumDocumentClassification.Help, CultureInfo.GetCultureInfo("en-US"));
             }
             if (dtmDocument != null)
             {

@@ -327,9 +327,10 @@ namespace dtmMANAGERWrapper
             var asm = (m_module != null ? m_module.Assembly : coClass.Assembly).GetName();
             string name = System.Security.SecurityElement.Escape(progId != null ? progId.Value : coClass.FullName);
             string deviceType = System.Security.SecurityElement.Escape(Toolkit.DeviceType ?? string.Empty);
-            return "<FDT xmlns=\"x-schema:DTMInformationSchema.xml\"><DtmInfo><VersionInformation name=\"" + name
-                + "\" version=\"" + asm.Version + "\"/><DtmDeviceTypes><DtmDeviceType classId=\"" + (guid != null ? guid.Value : string.Empty)
-                + "\"><VersionInformation name=\"" + deviceType + "\" version=\"" + asm.Version + "\"/></DtmDeviceType></DtmDeviceTypes></DtmInfo></FDT>";
+            // VersionInformation and DtmDeviceType belong to the FDT data types schema (031 reads them there).
+            return "<FDT xmlns=\"x-schema:DTMInformationSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><DtmInfo><fdt:VersionInformation name=\"" + name
+                + "\" version=\"" + asm.Version + "\"/><DtmDeviceTypes><fdt:DtmDeviceType classId=\"" + (guid != null ? guid.Value : string.Empty)
+                + "\"><fdt:VersionInformation name=\"" + deviceType + "\" version=\"" + asm.Version + "\"/></fdt:DtmDeviceType></DtmDeviceTypes></DtmInfo></FDT>";
         }
     }
 }

@@ -134,6 +134,16 @@ namespace Ixmerix.UIControlLibrary
 
             Items.Add(new StatusStripSeparator());
 
+            // The protocol (channel) state a communication DTM shows; shown like the connection state.
+            item = new StatusItem();
+            item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+            item.Name = eStatusAreaItems.ProtocolState.ToString();
+            item.MinWidth = MIN_WIDTH_BOTH;
+            InitializeConnectionState(item);
+            Items.Add(item);
+
+            Items.Add(new StatusStripSeparator());
+
             item = new StatusItem();
             item.DisplayStyle = ToolStripItemDisplayStyle.Text;
             item.Name = eStatusAreaItems.User.ToString();

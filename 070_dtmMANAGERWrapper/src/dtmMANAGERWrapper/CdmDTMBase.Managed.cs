@@ -263,7 +263,8 @@ namespace dtmMANAGERWrapper
         public virtual bool _LockDataSet() { return GetPersistenceManager().LockDataSet(); }
         public virtual bool _UnlockDataSet() { GetPersistenceManager().UnlockDataSet(); return true; }
         public virtual string _GetVersionInfo() { return Callback_GetVersionInfo(); }
-        public virtual string _GetDTMInfo() { return GetDTMInfomation(); }
+        /// <summary>The DTM's status as the views read it (031 Telnelin.FDT.Xml.DtmInfo): name and state.</summary>
+        public virtual string _GetDTMInfo() { return "<DTMInfo name=\"" + System.Security.SecurityElement.Escape(GetSystemTag() ?? string.Empty) + "\" state=\"" + GetState() + "\"/>"; }
         public virtual object _GetItem(string name) { object value = null; Callback_GetItem(name, value); return value; }
         public virtual bool _SetItem(string name, object value) { return Callback_SetItem(name, value); }
 

@@ -181,7 +181,7 @@ namespace dtmMANAGERWrapper
         /// <summary>The FDT functionCall document that names one function.</summary>
         internal static string FunctionCallXml(dtmMANAGER.ToolkitFunction f)
         {
-            return "<FDT xmlns=\"x-schema:FDTFunctionCallSchema.xml\"><FunctionCall functionId=\"" + f.Id + "\"/></FDT>";
+            return "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\"><FunctionCall functionId=\"" + f.Id + "\"/></FDT>";
         }
 
         /// <summary>The FDT Functions document (GetFunctions): the functions visible in the state asked for.</summary>

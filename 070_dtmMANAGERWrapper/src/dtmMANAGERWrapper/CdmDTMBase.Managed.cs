@@ -263,7 +263,8 @@ namespace dtmMANAGERWrapper
         public virtual bool _LockDataSet() { return GetPersistenceManager().LockDataSet(); }
         public virtual bool _UnlockDataSet() { GetPersistenceManager().UnlockDataSet(); return true; }
         public virtual string _GetVersionInfo() { return Callback_GetVersionInfo(); }
-        public virtual string _GetDTMInfo() { return GetDTMInfomation(); }
+        /// <summary>The DTM's status as the views read it (031 Telnelin.FDT.Xml.DtmInfo): name and state.</summary>
+        public virtual string _GetDTMInfo() { return "<DTMInfo name=\"" + System.Security.SecurityElement.Escape(GetSystemTag() ?? string.Empty) + "\" state=\"" + GetState() + "\"/>"; }
         public virtual object _GetItem(string name) { object value = null; Callback_GetItem(name, value); return value; }
         public virtual bool _SetItem(string name, object value) { return Callback_SetItem(name, value); }
 
@@ -327,9 +328,10 @@ namespace dtmMANAGERWrapper
             var asm = (m_module != null ? m_module.Assembly : coClass.Assembly).GetName();
             string name = System.Security.SecurityElement.Escape(progId != null ? progId.Value : coClass.FullName);
             string deviceType = System.Security.SecurityElement.Escape(Toolkit.DeviceType ?? string.Empty);
-            return "<FDT xmlns=\"x-schema:DTMInformationSchema.xml\"><DtmInfo><VersionInformation name=\"" + name
-                + "\" version=\"" + asm.Version + "\"/><DtmDeviceTypes><DtmDeviceType classId=\"" + (guid != null ? guid.Value : string.Empty)
-                + "\"><VersionInformation name=\"" + deviceType + "\" version=\"" + asm.Version + "\"/></DtmDeviceType></DtmDeviceTypes></DtmInfo></FDT>";
+            // VersionInformation and DtmDeviceType belong to the FDT data types schema (031 reads them there).
+            return "<FDT xmlns=\"x-schema:DTMInformationSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><DtmInfo><fdt:VersionInformation name=\"" + name
+                + "\" version=\"" + asm.Version + "\"/><DtmDeviceTypes><fdt:DtmDeviceType classId=\"" + (guid != null ? guid.Value : string.Empty)
+                + "\"><fdt:VersionInformation name=\"" + deviceType + "\" version=\"" + asm.Version + "\"/></fdt:DtmDeviceType></DtmDeviceTypes></DtmInfo></FDT>";
         }
     }
 }

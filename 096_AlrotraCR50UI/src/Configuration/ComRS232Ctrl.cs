@@ -1,4 +1,3 @@
-using Telnelin.FDT.DTMCommon.Common;
 using Telnelin.I18N;
 using Telnelin.LogService;
 using Telnelin.Services;

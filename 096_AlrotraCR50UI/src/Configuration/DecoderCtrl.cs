@@ -8,13 +8,11 @@ using log4net;
 using Ixmerix.UIControlLibrary;
 
 using Telnelin.Common.Data;
-using Telnelin.Common.FileTransfer;
 using Telnelin.I18N;
 using Telnelin.LogService;
 using Telnelin.Services;
 
 using Alrotra.CR50.Parameter;
-using Alrotra.CR50.Parameter.Values;
 
 
 namespace Alrotra.CR50UI.Configuration

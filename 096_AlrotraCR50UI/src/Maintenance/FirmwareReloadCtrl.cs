@@ -11,7 +11,6 @@ using Telnelin.Services;
 using Telnelin.I18N;
 using Telnelin.LogService;
 using Telnelin.TransactionService;
-using Telnelin.UIControlLibrary.DeviceDTM;
 
 using Alrotra.CR50.FirmwareReload;
 using Alrotra.FDT.CR50DTM;

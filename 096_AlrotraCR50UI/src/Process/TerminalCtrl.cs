@@ -12,7 +12,6 @@ using Telnelin.TransactionService;
 using Telnelin.I18N;
 using System.Diagnostics;
 using System.Drawing;
-using DevCommonDTM;
 using dtmMANAGERWrapper;
 using System.Drawing.Printing;
 using Alrotra.StdProtocol;

@@ -8,7 +8,6 @@ using Telnelin.Services;
 using Telnelin.I18N;
 using dtmMANAGERWrapper;
 using Telnelin.TransactionService;
-using Ixmerix.FDT.CR50DTM;
 using Telnelin.Common;
 using Telnelin.LogService;
 using Telnelin.UIControlLibrary;

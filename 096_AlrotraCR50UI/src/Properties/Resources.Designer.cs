@@ -1,0 +1,82 @@
+namespace Alrotra.CR50UI.Properties {
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal Resources() {
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("Alrotra.CR50UI.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap (blank placeholder picture).
+        /// </summary>
+        internal static System.Drawing.Bitmap CR55_large {
+            get {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("CR55_large", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap (blank placeholder picture).
+        /// </summary>
+        internal static System.Drawing.Bitmap eraser {
+            get {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("eraser", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap (blank placeholder picture).
+        /// </summary>
+        internal static System.Drawing.Bitmap readingCurves {
+            get {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("readingCurves", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap (blank placeholder picture).
+        /// </summary>
+        internal static System.Drawing.Bitmap readingCurves_CR55 {
+            get {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("readingCurves_CR55", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap (blank placeholder picture).
+        /// </summary>
+        internal static System.Drawing.Bitmap settings {
+            get {
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("settings", resourceCulture);
+            }
+        }
+    }
+}

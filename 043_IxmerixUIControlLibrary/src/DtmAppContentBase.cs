@@ -81,6 +81,18 @@ namespace Ixmerix.UIControlLibrary
             set { m_helpSupport = value; }
         }
 
+        /// <summary>
+        /// Shows the quick help of a parameter control (the controls call it when they get the
+        /// focus; 096 hands it to each of its parameter controls).
+        /// </summary>
+        public void DisplayHelp(Control control)
+        {
+            if (HelpSupport != null && control != null)
+            {
+                HelpSupport.ShowQuickHelp(Telnelin.Help.HelpID.CreateQuickHtmlID(control.Name));
+            }
+        }
+
         protected override void OnParentChanged(EventArgs e)
         {
             Control parent = this.Parent;

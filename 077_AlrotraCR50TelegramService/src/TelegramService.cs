@@ -28,7 +28,13 @@ namespace Alrotra.CR50TelegramService
         {
             WakeUp = 0x00,
             Enable = 0x0E,
-            Disable = 0x0F
+            Disable = 0x0F,
+            // Boot commands of the test panel (096 TestDataCtrl, called by nothing): numbered as
+            // 026's boot status (1 boot loader, 2 application), 3 normal boot; the device bytes
+            // are not known from the code.
+            BOOT_BB_BOOTLOADER = 0x01,
+            BOOT_BB_APPLICATION = 0x02,
+            BOOT_BB_NORM_BOOT = 0x03
         }
 
         public const byte NULL = 0x00;

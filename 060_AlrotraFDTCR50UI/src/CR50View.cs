@@ -24,7 +24,6 @@ using Alrotra.CR50UI.Identification;
 using Alrotra.CR50UI.Maintenance;
 using Alrotra.CR50UI.Process;
 using Alrotra.CR50UI.Configuration;
-using Alrotra.CR50UI.DomainObjects;
 using Telnelin.FDT.RS6045UI.FdtActiveX;
 using dtmMANAGERWrapper;
 using log4net;
@@ -58,6 +57,7 @@ namespace Alrotra.FDT.CR50UI
 
         // list with child tool strip items
         protected LeToolStripItemCollection m_ToolStripItemCollection = null;
+        private ToolStripItemList m_toolStripItems = new ToolStripItemList(10);
 
         // Tab-Section
         protected PermissionTabReiter<eUserLevel> m_tabIdent = null;
@@ -358,7 +358,7 @@ namespace Alrotra.FDT.CR50UI
                 StatusArea[eStatusAreaItems.DeviceConnection].State = StatusItem.eConnectionState.Disconnected.ToString();
             }
 
-            StatusArea[eStatusAreaItems.IONetworkCommunication].State = StatusItem.eCommunicationState.Closed.ToString();
+            StatusArea[eStatusAreaItems.IONetworkCommunication].State = StatusItem.eCommunicationState.Inactive.ToString();
             StatusArea.SetItemVisibility(eStatusAreaItems.IOLSoftwareFlow, false);
 
             if (m_authService != null && m_authService.UserLevelTxt != null)
@@ -928,7 +928,7 @@ namespace Alrotra.FDT.CR50UI
 
         private void UpdateSumParamState()
         {
-            StatusArea[eStatusAreaItems.ErrorTrace].State = StatusItem.eSumParamState.Downloaded.ToString();
+            StatusArea[eStatusAreaItems.ErrorTrace].State = StatusItem.eSumParamState.Normal.ToString();
         }
 
         private void OnParameterValueChanged()
@@ -1003,9 +1003,9 @@ namespace Alrotra.FDT.CR50UI
                         m_eventClient.FireChannelSubscriptionChanged(subscriptionToggle);
                     }
                     if(subscriptionToggle)
-                        this.StatusArea[eStatusAreaItems.IONetworkCommunication].State = Ixmerix.UIControlLibrary.StatusItem.eCommunicationState.Opened.ToString();
+                        this.StatusArea[eStatusAreaItems.IONetworkCommunication].State = Ixmerix.UIControlLibrary.StatusItem.eCommunicationState.Active.ToString();
                     else
-                        this.StatusArea[eStatusAreaItems.IONetworkCommunication].State = Ixmerix.UIControlLibrary.StatusItem.eCommunicationState.Closed.ToString();
+                        this.StatusArea[eStatusAreaItems.IONetworkCommunication].State = Ixmerix.UIControlLibrary.StatusItem.eCommunicationState.Inactive.ToString();
                     break;
            
                 // These two reasons are known and deliberately ignored; only reasons not listed in

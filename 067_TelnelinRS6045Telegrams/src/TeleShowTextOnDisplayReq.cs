@@ -9,7 +9,7 @@ namespace Telnelin.RS6045.Telegrams
     /// Requests the device to show text on its display, with the sequence count, timings and
     /// alignment sent as XML.
     /// </summary>
-    public class TeleShowTextOnDisplayReq : TeleRequest
+    public partial class TeleShowTextOnDisplayReq : TeleRequest
     {
         /// <summary>
         /// The blind-off value is stored as BlinkOffTime; all times go out unchanged, and their

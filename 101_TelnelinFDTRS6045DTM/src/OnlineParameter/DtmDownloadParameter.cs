@@ -25,9 +25,18 @@ using Telnelin.Parameter;
 using Alrotra.StdProtocol.BusInformation;
 using Telnelin.ModelDataService;
 using Telnelin.UIControlLibrary.Dialog;
-using Telnelin.RS6045.TransactionService.TransactionCommand;
 using Telnelin.TransactionService;
 
+// Both telegram sets are imported here; the download and upload use the RS6045 set (it alone has the Profinet telegrams).
+using TeleSetSignSafetyConfigReq = Telnelin.RS6045.Telegrams.TeleSetSignSafetyConfigReq;
+using TeleSetSignSafetyConfigRes = Telnelin.RS6045.Telegrams.TeleSetSignSafetyConfigRes;
+using TeleSetSafetyConfigReq = Telnelin.RS6045.Telegrams.TeleSetSafetyConfigReq;
+using TeleSetSafetyConfigRes = Telnelin.RS6045.Telegrams.TeleSetSafetyConfigRes;
+using TeleSetMiscConfigReq = Telnelin.RS6045.Telegrams.TeleSetMiscConfigReq;
+using TeleSetMiscConfigRes = Telnelin.RS6045.Telegrams.TeleSetMiscConfigRes;
+using TeleSetComConfigReq = Telnelin.RS6045.Telegrams.TeleSetComConfigReq;
+using TeleSetComConfigRes = Telnelin.RS6045.Telegrams.TeleSetComConfigRes;
+using TeleRequest = Telnelin.RS6045.Telegrams.TeleRequest;
 namespace Telnelin.FDT.RS6045DTM.OnlineParameter
 {
     /// <summary>

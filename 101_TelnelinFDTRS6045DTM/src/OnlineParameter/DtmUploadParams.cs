@@ -13,6 +13,13 @@ using Telnelin.UIControlLibrary.MessageExtras;
 using Alrotra.Telegrams.RS.Common;
 using Alrotra.Telegrams.RS.Common.Ident;
 
+// Both telegram sets are imported here; the download and upload use the RS6045 set (it alone has the Profinet telegrams).
+using TeleGetSafetyConfigReq = Telnelin.RS6045.Telegrams.TeleGetSafetyConfigReq;
+using TeleGetSafetyConfigRes = Telnelin.RS6045.Telegrams.TeleGetSafetyConfigRes;
+using TeleGetMiscConfigReq = Telnelin.RS6045.Telegrams.TeleGetMiscConfigReq;
+using TeleGetMiscConfigRes = Telnelin.RS6045.Telegrams.TeleGetMiscConfigRes;
+using TeleGetComConfigReq = Telnelin.RS6045.Telegrams.TeleGetComConfigReq;
+using TeleGetComConfigRes = Telnelin.RS6045.Telegrams.TeleGetComConfigRes;
 namespace Telnelin.FDT.RS6045DTM.OnlineParameter
 {
     /// <summary>

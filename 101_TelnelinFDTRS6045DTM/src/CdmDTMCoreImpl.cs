@@ -248,6 +248,8 @@ namespace Telnelin.FDT.RS6045DTM
         #region Dtm(FDT)-Interface
         public override void _InitNew()
         {
+            // The frame's persistence InitNew comes before any toolkit callback: the services exist from here on.
+            GetLookup();
             m_busInfoService.Load(Path.Combine(m_DtmUserConfig.Get<string>("Dtm.Dir"), "Xml\\ComConfig.RSL400.Templ.xml"));
             base._InitNew();
         }

@@ -30,6 +30,7 @@ namespace Alrotra.StdProtocol
         [System.Xml.Serialization.XmlIgnore] SubscribeRequest = Subscribe,
         [System.Xml.Serialization.XmlIgnore] UnsubscribeRequest = Unsubscribe,
         [System.Xml.Serialization.XmlIgnore] NoResponse = WithoutDeviceResponse, [System.Xml.Serialization.XmlIgnore] Special = Default, [System.Xml.Serialization.XmlIgnore] CloseChannel = Unsubscribe, // names 095 uses
+        [System.Xml.Serialization.XmlIgnore] NG = Default, // 065's name
         Undefined = -1,
         ConnectionState = 4,
         [System.Xml.Serialization.XmlIgnore] None = Default, [System.Xml.Serialization.XmlIgnore] Normal = Default, [System.Xml.Serialization.XmlIgnore] ST_OpSend = Default, [System.Xml.Serialization.XmlIgnore] ST_Subscribe = Subscribe, [System.Xml.Serialization.XmlIgnore] ST_DeSubscribe = Unsubscribe, // 028's, 065's and 106's names

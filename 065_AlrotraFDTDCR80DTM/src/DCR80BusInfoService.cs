@@ -2,7 +2,6 @@ using Telnelin.FDT.DTMCommon;
 using Telnelin.Services;
 using Alrotra.StdProtocol.BusInformation;
 using dtmMANAGERWrapper;
-using Jigfdt.fdt100;
 using Telnelin.Common.Utils;
 using Telnelin.Common;
 using System;

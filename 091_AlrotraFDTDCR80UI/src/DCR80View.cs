@@ -118,6 +118,11 @@ namespace Alrotra.FDT.DCR80UI
         private LeToolStripItemCollection toolStripItemCollection;
 
         /// <summary>
+        /// The items ConfigureToolBar puts on the tool strip, in their order.
+        /// </summary>
+        private ToolStripItemList m_toolStripItems = new ToolStripItemList(10);
+
+        /// <summary>
         /// Menu item for all areas
         /// </summary>
         private LeToolStripAreaVisibilityMenuItem allAreasMenuItem = null;
@@ -784,11 +789,11 @@ namespace Alrotra.FDT.DCR80UI
             var transactionService = GetLookup().LookFor<ITransactionService>();
             if (transactionService != null && transactionService.Connected)
             {
-                this.StatusArea[eStatusAreaItems.Connection].State = StatusItem.eConnectionState.Online.ToString();
+                this.StatusArea[eStatusAreaItems.Connection].State = StatusItem.eConnectionState.Connected.ToString();
             }
             else
             {
-                this.StatusArea[eStatusAreaItems.Connection].State = StatusItem.eConnectionState.Offline.ToString();
+                this.StatusArea[eStatusAreaItems.Connection].State = StatusItem.eConnectionState.Disconnected.ToString();
             }
 
             // Communicating
@@ -997,13 +1002,13 @@ namespace Alrotra.FDT.DCR80UI
         private void UpdateSumParamState()
         {
             // Sum Parameter up to date
-            this.StatusArea[eStatusAreaItems.SumParam].State = StatusItem.eSumParamState.UpToDate.ToString();
+            this.StatusArea[eStatusAreaItems.SumParam].State = StatusItem.eSumParamState.Normal.ToString();
         }
 
         private void OnParameterValueChanged()
         {
             // Sum Parameter value changed on device
-            this.StatusArea[eStatusAreaItems.SumParam].State = StatusItem.eSumParamState.ValueChanged.ToString();
+            this.StatusArea[eStatusAreaItems.SumParam].State = StatusItem.eSumParamState.Modified.ToString();
         }
 
         private void SynchronizedUpdateUi(object args)

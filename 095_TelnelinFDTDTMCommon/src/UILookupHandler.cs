@@ -88,7 +88,7 @@ namespace Telnelin.FDT.DTMCommon
     /// Keeps one lookup per registered user interface instance, keyed by UILookupIdent, and pushes
     /// update notifications to each of them.
     /// </summary>
-    public class UILookupHandler
+    public partial class UILookupHandler
     {
         /// <summary>
         /// The custom comparer makes the invoke id the key identity for Add, TryGetValue and

@@ -1,0 +1,66 @@
+using System;
+using System.Windows.Forms;
+using Telnelin.Services;
+
+namespace Alrotra.DCR80UI.Configuration
+{
+    /// <summary>
+    /// The "Control" page (091 asks for it, the first commit holds none): the reading regions of
+    /// the high-density and the wide-angle field, each in a <see cref="ROISettingsCtrl"/>.
+    /// </summary>
+    public class ControlCtrl : ConfigBaseCtrl
+    {
+        private ROISettingsCtrl highDensityRoiCtrl;
+        private ROISettingsCtrl wideAngleRoiCtrl;
+
+        public ControlCtrl(Lookup lookup)
+            : base(lookup)
+        {
+            InitializeComponent();
+
+            highDensityRoiCtrl.InitControl(lookup);
+            highDensityRoiCtrl.InitGroupBox(ROISettingsCtrl.ROIType.HighDensityField);
+            wideAngleRoiCtrl.InitControl(lookup);
+            wideAngleRoiCtrl.InitGroupBox(ROISettingsCtrl.ROIType.WideAngleField);
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            if (Parent != null)
+            {
+                EventClient.OnAfterSave += OnAfterSave;
+                EventClient.OnParameterValueChanged += OnParmeterValueChanged;
+                ParameterControlService.ResetAllModifiedStates();
+            }
+            else
+            {
+                EventClient.OnAfterSave -= OnAfterSave;
+                EventClient.OnParameterValueChanged -= OnParmeterValueChanged;
+            }
+
+            highDensityRoiCtrl.ProcessParentChanged(Parent);
+            wideAngleRoiCtrl.ProcessParentChanged(Parent);
+
+            base.OnParentChanged(e);
+        }
+
+        private void InitializeComponent()
+        {
+            this.highDensityRoiCtrl = new ROISettingsCtrl();
+            this.wideAngleRoiCtrl = new ROISettingsCtrl();
+            this.SuspendLayout();
+            this.highDensityRoiCtrl.Location = new System.Drawing.Point(10, 10);
+            this.highDensityRoiCtrl.Name = "highDensityRoiCtrl";
+            this.highDensityRoiCtrl.TabIndex = 0;
+            this.wideAngleRoiCtrl.Location = new System.Drawing.Point(10, 10 + this.highDensityRoiCtrl.Height + 6);
+            this.wideAngleRoiCtrl.Name = "wideAngleRoiCtrl";
+            this.wideAngleRoiCtrl.TabIndex = 1;
+            this.AutoScroll = true;
+            this.Controls.Add(this.highDensityRoiCtrl);
+            this.Controls.Add(this.wideAngleRoiCtrl);
+            this.Name = "ControlCtrl";
+            this.Size = new System.Drawing.Size(700, 472);
+            this.ResumeLayout(false);
+        }
+    }
+}

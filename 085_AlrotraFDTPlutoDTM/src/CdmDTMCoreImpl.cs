@@ -32,10 +32,11 @@ using Telnelin.UIControlLibrary;
 using Telnelin.UIControlLibrary.MessageExtras;
 using Telnelin.Parameter;
 using Telnelin.Threading;
-using Alrotra.FDT.PlutoDTM.Authentication;
+using Telnelin.FDT.RS6045DTM;
+using Telnelin.FDT.RS6045DTM.Authentication;
+using Telnelin.FDT.RS6045DTM.OnlineParameter;
 using Alrotra.FDT.PlutoDTM.OnlineParameter;
 using Alrotra.FDT.PlutoDTM.Properties;
-using Alrotra.PlutoUI.Fields;
 using Alrotra.Pluto.ModelDesc;
 using Alrotra.RS.Common.ModelDesc;
 using Alrotra.StdProtocol;
@@ -57,6 +58,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Dmw = dtmMANAGERWrapper;
 using DTMState = dtmMANAGERWrapper.CdmDTMStateMachine.DTMState;
+using DtmDownloadParameter = Alrotra.FDT.PlutoDTM.OnlineParameter.DtmDownloadParameter;
 
 namespace Alrotra.FDT.PlutoDTM
 {

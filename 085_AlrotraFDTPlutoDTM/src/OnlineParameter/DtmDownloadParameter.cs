@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using log4net;
 
 using Alrotra.FDT.PlutoDTM.Properties;
+using Telnelin.FDT.RS6045DTM.OnlineParameter;
 using Telnelin.FDT.DTMCommon;
 using Telnelin.Services;
 using Telnelin.ModelDataService;

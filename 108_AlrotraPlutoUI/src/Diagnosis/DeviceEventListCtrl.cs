@@ -9,6 +9,7 @@ using Alrotra.Pluto.UDP;
 using Ixmerix.UIControlLibrary;
 using Telnelin.Common.Utils;
 using Aga.Controls.Tree;
+using TeleEventLogReq = Telnelin.RS6045.Telegrams.TeleEventLogReq;
 
 namespace Alrotra.PlutoUI.Diagnosis
 {

@@ -19,6 +19,7 @@ using System.Xml.Linq;
 using Alrotra.Telegrams.RS.Base;
 using System.Linq;
 using Telnelin.Compress;
+using TeleEventLogReq = Telnelin.RS6045.Telegrams.TeleEventLogReq;
 
 namespace Alrotra.PlutoUI.Diagnosis
 {

@@ -637,7 +637,7 @@ namespace Alrotra.PlutoUI.Fields
         /// <param name="e"></param>
         public void DisplayNumEditFieldDlg_Click(object sender, EventArgs e)
         {
-            NumEditField2 dlg = new NumEditField2(m_lookup, m_sFEditor);
+            NumEditField dlg = new NumEditField(m_lookup, m_sFEditor);
             dlg.ShowDialog(Parent);
             // Resets the highlighted point once the dialog closes.
             m_sFEditor.SetHighlightedPoint(new PointD());

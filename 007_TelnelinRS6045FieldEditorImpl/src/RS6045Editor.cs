@@ -144,6 +144,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
         /// Vorgeschlagene EllipseLine, die der Anwender mit der Maus anpassen kann
         /// </summary>
         public DivFieldLineCustom[] ProposedFields { get; set; }
+        public eDisplayMode DisplayMode { get; set; }
 
         /// <summary>
         /// Umschalten der Markierungsdarstellung

@@ -9,6 +9,7 @@ namespace Telnelin.FieldEditor
         Protection = 'P',
         // Names the callers use for the same two types.
         WarningField = Warning, WF_PROTSET_A = Warning,
-        PreFieldContour = Protection, PrimaryFlexibleField = Protection, PF_PROTSET_A = Protection
+        PreFieldContour = Protection, PrimaryFlexibleField = Protection, PF_PROTSET_A = Protection,
+        Warnfield = Warning, WARNING = Warning, PROTECTION = Protection, OSSD = Protection
     }
 }

@@ -20,7 +20,11 @@ namespace Telnelin.RS6045.FieldEditor
         Point = UserDefined, Event = UserDefined, SwitchOnOff = UserDefined, IsDefiningOutline = UserDefined, LastBeamEndStateChanged = UserDefined,
         Included = UserDefined, Modified = UserDefined, BSTATE_DELETED_WEEK = UserDefined,
         Mcd = Referenz, Active = Referenz, BS_REFERENCE = Referenz, MARKED = UserDefined,
+        Marked = UserDefined, isEndPoint = UserDefined, Configured = Referenz, CheckedOK = Referenz,
     }
+
+    /// <summary>What the editor shows: the fields, or the proposed fields of a dialog.</summary>
+    public enum eDisplayMode { Normal, ProposedFields, NORMAL = Normal, PROPOSED_CUSTOM = ProposedFields }
 
     public class BeamValue
     {

@@ -9,6 +9,7 @@ using Telnelin.UIControlLibrary;
 
 namespace Alrotra.PlutoUI.Configuration
 {
+    using XmlParameterClassType = Telnelin.Parameter.Serialized.XmlParameterClassType;
     /// <summary>
     /// A parameter panel that shows the parameters of configuration sets one below the other,
     /// each bound to the configuration (selection or numeric), and can describe itself. Base of

@@ -45,6 +45,7 @@ using Documentation = Telnelin.Documentation;
 
 namespace Alrotra.PlutoUI.Configuration
 {
+    using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
     using Math = System.Math;
     public class PrintConfiguration
     {
@@ -538,7 +539,7 @@ namespace Alrotra.PlutoUI.Configuration
 
             
             string fRSetRawPath = PathTool.CreateRawPath(m_configService.ParamContainer,
-                path.RawPath, m_parameterAccessProfile.ParameterFRModA);
+                path.RawPath, m_parameterAccessProfile.ParameterFRModA, 1);
 
             string parameterIdFrSeqMod = PathTool.JoinPath(fRSetRawPath, m_parameterAccessProfile.ParameterFRSeqMod);
             Parameter_ToPdf(pdfDoc, parameterIdFrSeqMod);
@@ -551,7 +552,7 @@ namespace Alrotra.PlutoUI.Configuration
             {
 
                 string seqModASet = PathTool.CreateRawPath(m_configService.ParamContainer,
-                    fRSetRawPath, m_parameterAccessProfile.ParameterFRSeqModAset);
+                    fRSetRawPath, m_parameterAccessProfile.ParameterFRSeqModAset, 1);
 
                 string parameterIdFollowers = PathTool.JoinPath(seqModASet, m_parameterAccessProfile.ParameterFRFollowers);
                 IParameter parameterFollowers = m_configService.GetParameterById(parameterIdFollowers);

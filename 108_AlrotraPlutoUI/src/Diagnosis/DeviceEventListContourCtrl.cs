@@ -17,6 +17,7 @@ using System.Windows.Forms;
 
 namespace Alrotra.PlutoUI.Diagnosis
 {
+    using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
     /// <summary>
     /// Device event list control.
     /// </summary>

@@ -26,6 +26,10 @@ using Telnelin.Common.Utils;
 
 namespace Alrotra.PlutoUI.Fields
 {
+    using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
+    using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
+    using Path = Telnelin.Parameter.Path;
+    using PolyLineD = Telnelin.FieldEditor.Utils.PolyLineD;
     public partial class FieldControl : IFieldControl
     {
         #region Members

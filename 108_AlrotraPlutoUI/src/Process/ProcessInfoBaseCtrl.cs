@@ -5,6 +5,7 @@ using Alrotra.Pluto.UDP;
 
 namespace Alrotra.PlutoUI.Process
 {
+    using DeviceErrorListResources = Alrotra.PlutoUI.Diagnosis.DeviceErrorListResources;
     /// <summary>
     /// Base for process info panels. It fills its parent and turns a device state image into
     /// display-ready texts and colors.

@@ -26,6 +26,10 @@ using Telnelin.Common.Utils;
 
 namespace Alrotra.PlutoUI.Fields
 {
+    using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
+    using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
+    using Path = Telnelin.Parameter.Path;
+    using PolyLineD = Telnelin.FieldEditor.Utils.PolyLineD;
     public partial class FieldControl : IFieldControl
     {
         #region Members
@@ -637,7 +641,7 @@ namespace Alrotra.PlutoUI.Fields
         /// <param name="e"></param>
         public void DisplayNumEditFieldDlg_Click(object sender, EventArgs e)
         {
-            NumEditField2 dlg = new NumEditField2(m_lookup, m_sFEditor);
+            NumEditField dlg = new NumEditField(m_lookup, m_sFEditor);
             dlg.ShowDialog(Parent);
             // Resets the highlighted point once the dialog closes.
             m_sFEditor.SetHighlightedPoint(new PointD());

@@ -6,6 +6,8 @@ namespace Alrotra.Com.DCR40
     public enum ResponseSource
     {
         ReceiveData = 0,
+        /// <summary>097's name for the answers the device sends (ReceiveData).</summary>
+        Device = ReceiveData,
         ImageUpload,
         DownloadProgress,
         DeviceNotification

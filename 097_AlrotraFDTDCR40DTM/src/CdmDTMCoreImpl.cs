@@ -485,7 +485,7 @@ namespace Alrotra.FDT.DCR40DTM
             if (m_busInfoService.IsDirty)
             {
                 bIsDirty = true;
-                m_uiLookupHandler.UpdateUI(UILookupActions.UpdateWindowCaption);
+                m_uiLookupHandler.UpdateUI(UILookupActions.UpdateWindowCaption, null);
             }
 
             string tag = oParameterDocument.GetTag();
@@ -664,7 +664,7 @@ namespace Alrotra.FDT.DCR40DTM
                 // Setting the flag after the unlock lets the following view update and save see
                 // the uploaded parameters as unsaved changes.
                 parameterService.IsDirty = true;
-                m_uiLookupHandler.UpdateUI(UILookupActions.UpdateView);
+                m_uiLookupHandler.UpdateUI(UILookupActions.UpdateView, null);
                 SetIsCommunicating(dmLibConst.CommunicatingStatus.IsNotCommunicating);
 
                 lastUpload.ShowMessage(null);
@@ -923,7 +923,7 @@ namespace Alrotra.FDT.DCR40DTM
         }
         public override void OnAfterSave()
         {
-            m_uiLookupHandler.UpdateUI(UILookupActions.UpdateContainerCaption);
+            m_uiLookupHandler.UpdateUI(UILookupActions.UpdateContainerCaption, null);
         }
         #endregion
 
@@ -1175,7 +1175,7 @@ namespace Alrotra.FDT.DCR40DTM
                     return;
                 }
 
-                ITransactionCommand command = TransactionServiceHelper.GenerateTransactionCommand(this,
+                TransactionCommand command = TransactionServiceHelper.GenerateTransactionCommand(this,
                                                                                                  invokeId,
                                                                                                  sendData,
                                                                                                  timeout,

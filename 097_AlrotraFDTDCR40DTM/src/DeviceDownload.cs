@@ -192,7 +192,7 @@ namespace Alrotra.FDT.DCR40DTM
                             if (int.TryParse(registerValue, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out regAddress))
                             {
                                 string commandString = idString + regAddress.ToString();
-                                ResponseData response = handler._transactionService.SyncCommand(commandString);
+                                ResponseData response = handler._transactionService.SyncCommand(commandString, null);
                                 if (response == null)
                                 {
                                     handler.State = TransferPorcessState.Error;

@@ -160,7 +160,7 @@ namespace Alrotra.FDT.DCR40DTM
                 // upload data
                 foreach (var commandString in handler._uploadCommandStrings)
                 {
-                    ResponseData response = _transactionService.SyncCommand(commandString);
+                    ResponseData response = _transactionService.SyncCommand(commandString, null);
                     if (response != null)
                     {
                         // Parameters are updated from the worker thread while the transfer is

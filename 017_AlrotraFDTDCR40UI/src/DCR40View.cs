@@ -60,6 +60,7 @@ namespace Alrotra.FDT.DCR40UI
         private PermissionTabReiter<eUserLevel> _mainTabDiagnosis;
 
         private readonly LeToolStripItemCollection _toolStripItemCollection;
+        private readonly ToolStripItemList m_toolStripItems = new ToolStripItemList(10);
 
         private LeToolStripAreaVisibilityMenuItem _allAreasMenuItem;
 
@@ -848,12 +849,12 @@ namespace Alrotra.FDT.DCR40UI
 
         private void UpdateSumParamState()
         {
-            StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.InSync.ToString();
+            StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.Normal.ToString();
         }
 
         private void OnParameterValueChanged()
         {
-            StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.SensorChanged.ToString();
+            StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.Modified.ToString();
         }
 
         private void SynchronizedUpdateUi(object args)

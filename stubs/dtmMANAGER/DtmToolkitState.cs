@@ -23,6 +23,7 @@ namespace dtmMANAGER
         public string Tag = string.Empty;
         public string LanguageId = "1033";
         public string DeviceType = string.Empty;
+        public bool LoggingInitialized;
         public string UserLevel = string.Empty;
         public bool OemService;
         public string FrameInfo = string.Empty;

@@ -263,11 +263,24 @@ internal unsafe partial class Module1
         st.DeviceType = deviceType ?? string.Empty;
         CDeviceType* type = (CDeviceType*)st.Block("devicetype", () => st.DeviceTypeInfo);
         if (!string.IsNullOrEmpty(deviceType) && !VerifyDeviceType((dtmMANAGERWrapper._CDTMBase*)dtm, type)) return false;
-        InitializeLogging((dtmMANAGERWrapper._CDTMBase*)dtm);
+        InitializeLoggingOnce(dtm);
         InitializeDtm((dtmMANAGERWrapper._CDTMBase*)dtm, type);
         st.Initialized = true;
         if (st.Loaded != null) ReadItems(dtm, st.Loaded);
         return true;
+    }
+
+    /// <summary>
+    /// The toolkit initializes the DTM's logging once, when the DTM object is set up (CdmDTMBase.Initialize),
+    /// before the frame's first call: the device DTMs' persistence InitNew relies on what their
+    /// Callback_InitializeLogging builds (GetLookup and the bus information service).
+    /// </summary>
+    internal static void InitializeLoggingOnce(CDTMBase* dtm)
+    {
+        var st = DtmState(dtm);
+        if (st.LoggingInitialized) return;
+        st.LoggingInitialized = true;
+        InitializeLogging((dtmMANAGERWrapper._CDTMBase*)dtm);
     }
 
     internal static void SetLanguageOf(CDTMBase* dtm, string languageId)

@@ -37,6 +37,7 @@ namespace dtmMANAGERWrapper
             m_module = module;
             Toolkit.CoClass = coClass;
             dtmMANAGER.DtmToolkitState.Current = Toolkit;
+            unsafe { Module1.InitializeLoggingOnce(m_pDTMBase); }
         }
 
         protected virtual void DisposeManaged()

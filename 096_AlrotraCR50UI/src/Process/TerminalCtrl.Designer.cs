@@ -51,7 +51,7 @@ namespace Alrotra.CR50UI.Process
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
             this.btnSend = new System.Windows.Forms.Button();
             this.userCommandPanel = new System.Windows.Forms.Panel();
-            this.leTerminalPrintDocument1 = new Alrotra.CR50UI.Process.LeTerminalPrintDocument();
+            this.leTerminalPrintDocument1 = new Ixmerix.UIControlLibrary.LeTerminalPrintDocument();
             this.btnPlus = new System.Windows.Forms.Button();
             this.btnMinus = new System.Windows.Forms.Button();
             this.terminalOutputContextMenu.SuspendLayout();
@@ -391,7 +391,7 @@ namespace Alrotra.CR50UI.Process
         private System.Windows.Forms.Button btnEnable;
         private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem wordWrapToolStripMenuItem;
-        private LeTerminalPrintDocument leTerminalPrintDocument1;
+        private Ixmerix.UIControlLibrary.LeTerminalPrintDocument leTerminalPrintDocument1;
         private System.Windows.Forms.ToolStripMenuItem saveToFileToolStripMenuItem;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.Button btnSend;

@@ -8,6 +8,7 @@ namespace Telnelin.RS6045.FieldEditor
         None,
         UserDefined,
         All,
-        StartStop = UserDefined // the callers' name: only the user-defined points get marks
+        StartStop = UserDefined, // the callers' name: only the user-defined points get marks
+        Line = UserDefined, LEGACY = UserDefined, Pixel = All // 108's names: line points only (also its print default), every beam point
     }
 }

@@ -27,6 +27,7 @@ namespace Telnelin.RS6045.FieldEditor
         FieldPolygon = DrawPolygon, FieldEllipse = DrawEllipse, FieldRectangle = DrawRectangle, FieldRemoveSegment = RemoveSegment,
         RefContourAdd = AddRefKontur, RefContourReduce = ReduceRefKontur,
         DangerZonePolygon = DZDrawPolygon, DangerZoneMove = DZMovePolygon, DangerZoneDelete = DZRemovePolygon, DangerZoneInsert = DZInsertMark,
-        DrawDZContour = DZDrawPolygon, MoveDZContour = DZMovePolygon, DeleteContour = DZRemovePolygon, DrawContour = DZInsertMark
+        DrawDZContour = DZDrawPolygon, MoveDZContour = DZMovePolygon, DeleteContour = DZRemovePolygon, DrawContour = DZInsertMark,
+        SelectField = MoveVP // 108's fallback: the editor's default mode, in which a click selects a field
     }
 }

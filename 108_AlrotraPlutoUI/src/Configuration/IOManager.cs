@@ -26,7 +26,25 @@ namespace Alrotra.PlutoUI.Configuration
             {
                 m_configService = ModelServiceSelector.LookFor(lookup, "Config");
                 m_parameterAccessProfile = lookup.LookFor<ParameterAccessProfile>();
+                m_identityService = lookup.LookFor<Telnelin.RS6045.DeviceIdentityService.IDeviceIdentityService<Alrotra.Telegrams.RS.Common.Ident.IdentParamsRsl200>>();
             }
+        }
+
+        private readonly Telnelin.RS6045.DeviceIdentityService.IDeviceIdentityService<Alrotra.Telegrams.RS.Common.Ident.IdentParamsRsl200> m_identityService;
+
+        /// <summary>
+        /// The hardware variant letter of the connected device ('A': 4 inputs / 8 user pins,
+        /// 'B': 8 inputs / 12 user pins), the first letter of its identification's HwVariant;
+        /// 'A' while the device is not identified.
+        /// </summary>
+        public char GetDeviceVariant()
+        {
+            string hwVariant = null;
+            if (m_identityService != null && m_identityService.DeviceIdentData != null && m_identityService.DeviceIdentData.IdentParams != null)
+            {
+                hwVariant = (m_identityService.DeviceIdentData.IdentParams.HwVariant ?? string.Empty).Trim();
+            }
+            return string.IsNullOrEmpty(hwVariant) ? 'A' : char.ToUpperInvariant(hwVariant[0]);
         }
 
         /// <summary>

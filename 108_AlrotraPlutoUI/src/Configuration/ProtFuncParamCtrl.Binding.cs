@@ -26,5 +26,16 @@ namespace Alrotra.PlutoUI.Configuration
             ((Telnelin.ModelDataService.ModelDataServiceBase)m_configService).BindParamCtrl(m_divNumFRSwitchTim);
             BindParamCtrl(m_divNumFRSwitchTim);
         }
+
+        /// <summary>
+        /// Shows the quick help page with the given quick help id.
+        /// </summary>
+        private void DisplayHelp(string quickHtmlId)
+        {
+            if (HelpSupport != null)
+            {
+                HelpSupport.ShowQuickHelp(quickHtmlId);
+            }
+        }
     }
 }

@@ -24,7 +24,7 @@ namespace Alrotra.PlutoUI.Configuration
 	/// <summary>
 	/// Parameter-Panel für die Reflexionselement-Parameter aus dem Gesamtauftrag.
 	/// </summary>
-	public class ReflAreaParamCtrl : DivParamPanelBase
+	public partial class ReflAreaParamCtrl : DivParamPanelBase
 	{
 		#region Fields
 

@@ -16,7 +16,7 @@ namespace Alrotra.PlutoUI.Configuration
     /// <summary>
     /// Parameter-Panel für die Parameter aus dem Gesamtauftrag.
     /// </summary>
-    public class ReflModParamCtrl : DivParamPanelBase
+    public partial class ReflModParamCtrl : DivParamPanelBase
     {
         #region Fields
 

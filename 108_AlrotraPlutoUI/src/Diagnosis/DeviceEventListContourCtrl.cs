@@ -21,7 +21,7 @@ namespace Alrotra.PlutoUI.Diagnosis
     /// <summary>
     /// Device event list control.
     /// </summary>
-    public class DeviceEventListContourCtrl : Telnelin.UIControlLibrary.DtmAppContent
+    public partial class DeviceEventListContourCtrl : Telnelin.UIControlLibrary.DtmAppContent
     {
         private Lookup m_lookup;
         private ToolStripItemList m_toolStripItems;
@@ -213,7 +213,7 @@ namespace Alrotra.PlutoUI.Diagnosis
             {
                 // tsmi.Tag must hold an eMouseModes value. Any other non-null object makes this
                 // unboxing cast throw.
-                m_sFEditor.MouseMode = (Telnelin.FieldEditor.eMouseModes)tsmi.Tag;
+                m_sFEditor.MouseMode = (eMouseModes)tsmi.Tag;
             }
         }
 

@@ -13,7 +13,7 @@ using Telnelin.FieldEditor.Utils;
 
 namespace Alrotra.PlutoUI.Fields
 {
-    public class FieldTreeNode : LeTreeNode, IComparable
+    public partial class FieldTreeNode : LeTreeNode, IComparable
     {
         public FieldRecordIdent FieldRecordIdent
         {

@@ -412,7 +412,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI {
                // The password is kept encoded in the resource entry and decoded in place before
                // use. It must be assigned before the first PutNextEntry, because SharpZipLib
                // decides per entry at PutNextEntry whether to encrypt it.
-               byte[] buffer = XmlEntries.ConvertToByteArray("ZIP_PASSWORD_PLACEHOLDER", XmlEntryType.File);
+               byte[] buffer = XmlEntries.ConvertToByteArray("ZIP_PASSWORD_PLACEHOLDER", XmlEntryType.Base64);
                CryptTool.DecodeBuffer( buffer, new XorDeEncoder((byte)0x01));
                string sPassword = System.Text.Encoding.UTF8.GetString(buffer);
 

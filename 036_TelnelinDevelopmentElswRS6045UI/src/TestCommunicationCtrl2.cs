@@ -14,9 +14,6 @@ using Aga.Controls.Tree.NodeControls;
 
 using Telnelin.Services;
 using Telnelin.Common;
-using Telnelin.Common.ServiceVars;
-using Telnelin.Common.GUI;
-using Telnelin.Common.Configuration;
 using Telnelin.TransactionService;
 using Telnelin.RS6045.TransactionService;
 
@@ -26,6 +23,19 @@ using Alrotra.Telegrams.RS.Common.Ident;
 
 using Telnelin.RS6045.Telegrams;
 using Telnelin.RS6045.Telegrams.Internal.Commands;
+// Both telegram sets are imported (CS0104): the older RS6045 set answers the names by default;
+// the newer set (088/037) is named where a command uses it (generic, identification, reset, com config).
+using TeleBase = Telnelin.RS6045.Telegrams.TeleBase;
+using TeleRequest = Telnelin.RS6045.Telegrams.TeleRequest;
+using TeleResponse = Telnelin.RS6045.Telegrams.TeleResponse;
+using ResponseNegativeException = Telnelin.RS6045.Telegrams.ResponseNegativeException;
+using ResponseUnexpectedCommandException = Telnelin.RS6045.Telegrams.ResponseUnexpectedCommandException;
+using ResponseIncompleteException = Telnelin.RS6045.Telegrams.ResponseIncompleteException;
+using ResponseInconsistentNumberMeaValuesException = Telnelin.RS6045.Telegrams.ResponseInconsistentNumberMeaValuesException;
+using TeleIdentParameterReq = Alrotra.Telegrams.RS.Common.TeleIdentParameterReq;
+using TeleResetDeviceReq = Alrotra.Telegrams.RS.Common.TeleResetDeviceReq;
+using TeleResetDeviceRes = Alrotra.Telegrams.RS.Common.TeleResetDeviceRes;
+using TeleSetComConfigRes = Alrotra.Telegrams.RS.Common.TeleSetComConfigRes;
 
 namespace Telnelin.DevelopmentElsw.RS6045UI
 {
@@ -34,7 +44,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 	/// headers, payload, decoded content, and timing. Each list entry builds one request and names
 	/// the callback that decodes its response.
 	/// </summary>
-	public class TestCommunicationCtrl2 : System.Windows.Forms.UserControl
+	public partial class TestCommunicationCtrl2 : System.Windows.Forms.UserControl
 	{
 		#region Konstruktoren etc.
 		private	Lookup							m_lookup = null;
@@ -227,7 +237,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 				return;
 			}
 
-			TeleRequest				request				= null;
+			ITeleRequest				request				= null;
 			// Each click gets a new transaction ID in the 36-character hyphenated GUID form.
 			String					transactionID		= Guid.NewGuid().ToString("D");
 			byte[]					data				= null;
@@ -430,7 +440,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 		}
 
 		// Reqest-Daten zur Anzeige aufbereiten
-		public void RequestDatenAnzeigen(TeleRequest teleRequ, byte[] data)
+		public void RequestDatenAnzeigen(ITeleRequest teleRequ, byte[] data)
 		{
 			// Nothing is displayed for a missing request or empty data, so the request fields stay
 			// as cleared by resetParams.
@@ -518,7 +528,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 				return;
 			}
 
-			TeleResponse teleRes = null;
+			Alrotra.Telegrams.RS.Base.TeleResponse teleRes = null;
 			try
 			{
 				ushort	reqCmd = 0;
@@ -533,15 +543,15 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
                 teleRes = res;
 			    res.Deserialize(command.RecvData);
             }
-            catch (ResponseNegativeException ex)
+            catch (Alrotra.Telegrams.RS.Base.ResponseNegativeException ex)
 			{
 				ResponseNegativeExAnzeigen(ex);
 			}
-            catch (ResponseUnexpectedCommandException ex)
+            catch (Alrotra.Telegrams.RS.Base.ResponseUnexpectedCommandException ex)
 			{
 				System.Windows.Forms.MessageBox.Show(ex.FormattedMessage);
 			}
-            catch (ResponseIncompleteException ex)
+            catch (Alrotra.Telegrams.RS.Base.ResponseIncompleteException ex)
 			{
 				ResponseIncompleteExAnzeigen(ex);
 				// An incomplete response skips the header and payload display, since its fields
@@ -609,7 +619,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 				return;
 			}
 
-			TeleResponse teleRes = null;
+			Alrotra.Telegrams.RS.Base.TeleResponse teleRes = null;
 			{
 				try
 				{
@@ -631,15 +641,15 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 									  + cr + "Features SimMod:" +  res.Content. Features.SimMod.ToString()
 									  + cr;
 				}
-				catch (ResponseNegativeException ex)
+				catch (Alrotra.Telegrams.RS.Base.ResponseNegativeException ex)
 				{
 					ResponseNegativeExAnzeigen(ex);
 				}
-				catch (ResponseUnexpectedCommandException ex)
+				catch (Alrotra.Telegrams.RS.Base.ResponseUnexpectedCommandException ex)
 				{
 					System.Windows.Forms.MessageBox.Show(ex.FormattedMessage);
 				}
-				catch (ResponseIncompleteException ex)
+				catch (Alrotra.Telegrams.RS.Base.ResponseIncompleteException ex)
 				{
 					ResponseIncompleteExAnzeigen(ex);
 					return;
@@ -1065,7 +1075,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 				return;
 			}
 
-			TeleResponse teleRes = null;
+			Alrotra.Telegrams.RS.Base.TeleResponse teleRes = null;
 			{
 				try
 				{
@@ -1081,9 +1091,9 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 					receivedData.Text += "Orientation:    " + res.Content.Orientation.View + cr;
 					receivedData.Text += "UseAcc/UseAxis: " + res.Content.SafeUseAcc + cr;
 				}
-				catch (ResponseNegativeException ex)					{ ResponseNegativeExAnzeigen(ex);	}
-				catch (ResponseUnexpectedCommandException ex)			{ System.Windows.Forms.MessageBox.Show(ex.FormattedMessage); }
-				catch (ResponseIncompleteException ex)					{ ResponseIncompleteExAnzeigen(ex); return;    }
+				catch (Alrotra.Telegrams.RS.Base.ResponseNegativeException ex)					{ ResponseNegativeExAnzeigen(ex);	}
+				catch (Alrotra.Telegrams.RS.Base.ResponseUnexpectedCommandException ex)			{ System.Windows.Forms.MessageBox.Show(ex.FormattedMessage); }
+				catch (Alrotra.Telegrams.RS.Base.ResponseIncompleteException ex)					{ ResponseIncompleteExAnzeigen(ex); return;    }
 				catch (Exception ex)									{ System.Windows.Forms.MessageBox.Show(ex.StackTrace, ex.Message);}
 			}
 			ResponseDatenAnzeigen(command, teleRes);
@@ -1174,7 +1184,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 				return;
 			}
 
-			TeleResponse teleRes = null;
+			Alrotra.Telegrams.RS.Base.TeleResponse teleRes = null;
 				try
 				{
 					// The response type is chosen by what the sender announced in
@@ -1192,15 +1202,15 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 					teleRes.Deserialize(command.RecvData);
 					receivedData.Text = "korrekten Response erhalten";
 				}
-				catch (ResponseNegativeException ex)
+				catch (Alrotra.Telegrams.RS.Base.ResponseNegativeException ex)
 				{
 					ResponseNegativeExAnzeigen(ex);
 				}
-				catch (ResponseUnexpectedCommandException ex)
+				catch (Alrotra.Telegrams.RS.Base.ResponseUnexpectedCommandException ex)
 				{
 					System.Windows.Forms.MessageBox.Show(ex.FormattedMessage);
 				}
-				catch (ResponseIncompleteException ex)
+				catch (Alrotra.Telegrams.RS.Base.ResponseIncompleteException ex)
 				{
 					ResponseIncompleteExAnzeigen(ex);
 					return;
@@ -1214,7 +1224,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 		}
 
 // Response-Daten ermitteln und anzeigen
-		public void ResponseDatenAnzeigen(ITransactionCommand command, TeleResponse teleRes)
+		public void ResponseDatenAnzeigen(ITransactionCommand command, dynamic teleRes)
 		{
 
 			// The follow flag from the first header is shown as 0 or 1.

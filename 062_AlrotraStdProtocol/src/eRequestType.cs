@@ -33,5 +33,6 @@ namespace Alrotra.StdProtocol
         Undefined = -1,
         ConnectionState = 4,
         [System.Xml.Serialization.XmlIgnore] None = Default, [System.Xml.Serialization.XmlIgnore] Normal = Default, [System.Xml.Serialization.XmlIgnore] ST_OpSend = Default, [System.Xml.Serialization.XmlIgnore] ST_Subscribe = Subscribe, [System.Xml.Serialization.XmlIgnore] ST_DeSubscribe = Unsubscribe, // 028's, 065's and 106's names
+        [System.Xml.Serialization.XmlIgnore] Queued = Default, [System.Xml.Serialization.XmlIgnore] StartStream = Subscribe, [System.Xml.Serialization.XmlIgnore] Close = Unsubscribe, // 105's names
     }
 }

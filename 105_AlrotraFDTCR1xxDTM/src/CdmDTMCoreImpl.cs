@@ -31,11 +31,10 @@ namespace Alrotra.FDT.CR1xxDTM
     using Telnelin.TransactionService;
     using Telnelin.Xml;
     using BelmeVio.Parameter;
-    using BelmeVio.Communication.UI;
     using Alrotra.FDT.CR1xxDTM.Authentication;
     using Alrotra.FDT.CR1xxDTM.VersionSelection;
     using Alrotra.FramingSettings;
-    using Le.Serial.TransactionService;
+    using Alrotra.Serial.TransactionService;
     using Alrotra.StdProtocol;
     using SystemGuiLabelFdt = Telnelin.FDT.Xml.DTMSystemGuiLabel.FDT;
     using SystemTagListFdt = Telnelin.FDT.Xml.DTMSystemTagList.FDT;
@@ -143,7 +142,7 @@ namespace Alrotra.FDT.CR1xxDTM
 
         private TransactionCB subscribedTransactionCallback;
 
-        private Le.Serial.TransactionService.SendCallback subscribedSendCallback;
+        private Alrotra.Serial.TransactionService.SendCallback subscribedSendCallback;
 
         #endregion
 
@@ -439,14 +438,14 @@ namespace Alrotra.FDT.CR1xxDTM
             functionManager.CreateFunction(
                 (int)FunctionID.Configuration,
                 dtmMANAGERWrapper.dmLibConst.ApplicationId.compositeApplication_32,
-                "Le.FDT.CR1xxUI.CR1xxView",
+                "Alrotra.FDT.CR1xxUI.CR1xxView",
                 dtmMANAGERWrapper.IdmFunction.AcceptedState.compositeApplicationAccepted,
                 false);
 
             functionManager.CreateFunction(
                 (int)FunctionID.MainOperation,
                 dtmMANAGERWrapper.dmLibConst.ApplicationId.customComponent,
-                "Le.FDT.CR1xxUI.CR1xxView",
+                "Alrotra.FDT.CR1xxUI.CR1xxView",
                 dtmMANAGERWrapper.IdmFunction.AcceptedState.compositeApplicationAccepted,
                 false);
 
@@ -1358,7 +1357,7 @@ namespace Alrotra.FDT.CR1xxDTM
             TransactionRequest(invokeId, sendData, cbLookup, onTransactionCB, timeout, requestType, null);
         }
 
-        public void TransactionRequest(string invokeId, byte[] sendData, Lookup cbLookup, TransactionCB onTransactionCB, uint timeout, eRequestType requestType, global::Le.Serial.TransactionService.SendCallback onSendCB)
+        public void TransactionRequest(string invokeId, byte[] sendData, Lookup cbLookup, TransactionCB onTransactionCB, uint timeout, eRequestType requestType, global::Alrotra.Serial.TransactionService.SendCallback onSendCB)
         {
             try
             {

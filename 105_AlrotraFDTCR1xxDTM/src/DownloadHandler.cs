@@ -10,10 +10,9 @@ using Telnelin.Services;
 using Telnelin.Threading;
 using BelmeVio.Parameter;
 using Alrotra.FDT.CR1xxDTM.Properties;
-using Le.Serial.TransactionService;
+using Alrotra.Serial.TransactionService;
 using Alrotra.StdProtocol;
 using TransactionCB = Telnelin.TransactionService.TransactionCB;
-using Utils = Telnelin.Xml.Utils;
 
 namespace Alrotra.FDT.CR1xxDTM
 {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Telnelin.Services;
 using BelmeVio.Parameter;
 using Alrotra.FDT.CR1xxDTM.Properties;
-using Le.Serial.TransactionService;
+using Alrotra.Serial.TransactionService;
 using TransactionCB = Telnelin.TransactionService.TransactionCB;
 
 namespace Alrotra.FDT.CR1xxDTM

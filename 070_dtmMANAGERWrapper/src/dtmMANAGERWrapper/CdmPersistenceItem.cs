@@ -19,6 +19,7 @@ public class CdmPersistenceItem
 		[XmlEnum(Name = "Ignore")]
 		Ignore = 0,
 	    [XmlIgnore] Imported = Always, [XmlIgnore] Readable = Always, [XmlIgnore] Required = Always, [XmlIgnore] eImportState_Save_Restore = Always, [XmlIgnore] LoadedAndChanged = Always, [XmlIgnore] ImportStateUnknown = Ask, [XmlIgnore] DoNotImport = Ignore, [XmlIgnore] NotImportable = Ignore, // the DTMs' names
+	    [XmlIgnore] notImportable = Ignore, // 105's name
 	}
 
 	public enum eOnlineParameterState
@@ -28,6 +29,7 @@ public class CdmPersistenceItem
 		[XmlEnum(Name = "Ignore")]
 		Ignore = 0,
 	    [XmlIgnore] OPSReadable = Ask, [XmlIgnore] eOP_ENABLE = Ask, [XmlIgnore] Configuration = Ask, [XmlIgnore] OPSUndefined = Ignore, [XmlIgnore] NoChange = Ignore, [XmlIgnore] NotReloadable = Ignore, [XmlIgnore] NotAvailableOnline = Ignore, [XmlIgnore] eOnlineParameterState_None = Ignore, // the DTMs' names
+	    [XmlIgnore] nonOnlineRelevantParameters = Ignore, // 105's name
 	}
 
 	private string m_tag;

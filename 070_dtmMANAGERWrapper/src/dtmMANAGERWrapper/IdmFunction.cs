@@ -15,6 +15,7 @@ public interface IdmFunction
             Offline = 0x1,
             Ignore = 0x2,
         ACCEPTED_IN_ONLINE_MODE = Online, Pending = Online, AcceptedOffline = Offline, ACCEPTED_IN_OFFLINE_MODE_ALSO = Ignore, Always = Ignore, Disabled = Ignore, NotAccepted = Ignore, Multiple = Ignore, eAccepted = Ignore, // the DTMs' names
+        compositeApplicationAccepted = Ignore, // 105's name
     }
 
   // GetABC functionality

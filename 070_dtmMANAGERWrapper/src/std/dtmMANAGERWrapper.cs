@@ -311,6 +311,7 @@ namespace dtmMANAGERWrapper
             AppId_notSupported = 0,
             // The DTMs' own names (issue 6): the configuration view, the main operation view, identification, observation, diagnosis, management, help (no FDT application: 0).
             fdtConfiguration = AppId_fdtConfiguration, Configuration = AppId_fdtConfiguration, ExtendedInterface = AppId_fdtConfiguration, dmApplicationId_UnsignedCommunicationTest = AppId_fdtConfiguration, PlutoDtm = AppId_fdtConfiguration, OEMSoftware = AppId_fdtConfiguration, APPLICATION_ID_FDT_CONFIGURE_DEV_PARAM_GRAPHICAL = AppId_fdtConfiguration, fdtMainOperation = AppId_fdtMainOperation, MainOperation = AppId_fdtMainOperation, ExternalUI = AppId_fdtMainOperation, dmApplicationId_Operate = AppId_fdtMainOperation, Service = AppId_fdtMainOperation, APPLICATION_ID_FDT_OPERATE_DEV_PARAM_GRAPHICAL = AppId_fdtMainOperation, APPLICATION_ID_FDT_ACTIVATE_REFERENCE_PARAM_GRAPHICAL = AppId_fdtOfflineParameterize, APPLICATION_ID_FDT_IDENT_MANAGER_DEVICE = AppId_fdtIdentify, BusMonitor = AppId_fdtObserve, BurntableMemory = AppId_fdtDiagnosis, LeApplet = AppId_fdtManagement, Info = AppId_notSupported, APPLICATION_ID_FDT_LOCAL_ONLINE_HELP = AppId_notSupported,
+            compositeApplication_32 = AppId_fdtConfiguration, customComponent = AppId_fdtMainOperation, // 105's names
         }
         [Flags]
         public enum ChannelMode : int
@@ -327,6 +328,7 @@ namespace dtmMANAGERWrapper
             CommunicatingActive = 0x00000002,
             NotCommunicating = 0x00000001,
             Idle = NotCommunicating, CommunicatingNone = NotCommunicating, IsNotCommunicating = NotCommunicating, eNotCommunicating = NotCommunicating, Busy = CommunicatingActive, Communicating = CommunicatingActive, CommunicatingInProgress = CommunicatingActive, IsCommunicating = CommunicatingActive, eDevice = CommunicatingActive, // the DTMs' names
+            isNotCommunicating = NotCommunicating, isCommunicatingSync = CommunicatingActive, // 105's names
         }
         [Flags]
         public enum CommunicationType : int
@@ -624,6 +626,7 @@ namespace dtmMANAGERWrapper
             Transient = 0x00000001,
             Persistent = 0,
             Saved = Persistent, CopyOfCentral = Persistent, KeinZustand = Persistent, NoData = Persistent, STORAGE_UNLOCKED = Persistent, StorageIsNotLocked = Persistent, eNone = Persistent, // the DTMs' names for the saved state
+            dmStorageStatePublished = Persistent, // 105's name
         }
         /// <summary>
         /// This is the only enum here without [Flags]. Its values rise with user level, from

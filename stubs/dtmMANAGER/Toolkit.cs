@@ -42,6 +42,7 @@ namespace dtmMANAGER
     internal sealed class DeviceTypeState
     {
         public string DeviceTypeId = string.Empty;
+        public string Version;
         public uint ManufacturerId;
         public readonly List<string[]> BusCategories = new List<string[]>();
         public readonly List<string[]> DataSetFormats = new List<string[]>();
@@ -259,6 +260,16 @@ internal unsafe partial class Module1
     internal static bool InitializeDtmWithDeviceType(CDTMBase* dtm, string deviceType)
     {
         var st = DtmState(dtm);
+        // The frame hands either the device type's name or its DtmDeviceType XML (name and bus categories).
+        if (deviceType != null && deviceType.TrimStart().StartsWith("<"))
+        {
+            var x = new XmlDocument(); x.LoadXml(deviceType);
+            deviceType = x.DocumentElement.GetAttribute("deviceTypeInformation");
+            var v = x.GetElementsByTagName("VersionInformation", x.DocumentElement.NamespaceURI);
+            if (v.Count > 0) st.DeviceTypeInfo.Version = ((XmlElement)v[0]).GetAttribute("version");
+            foreach (XmlElement c in x.GetElementsByTagName("BusCategory", x.DocumentElement.NamespaceURI))
+                st.DeviceTypeInfo.BusCategories.Add(new[] { c.GetAttribute("busCategory"), c.GetAttribute("busCategoryName"), "1" });
+        }
         st.DeviceTypeInfo.DeviceTypeId = deviceType ?? string.Empty;
         st.DeviceType = deviceType ?? string.Empty;
         CDeviceType* type = (CDeviceType*)st.Block("devicetype", () => st.DeviceTypeInfo);

@@ -37,6 +37,7 @@ namespace dtmMANAGERWrapper
             m_module = module;
             Toolkit.CoClass = coClass;
             dtmMANAGER.DtmToolkitState.Current = Toolkit;
+            Callback_InitializeLogging(); // the toolkit attaches the DTM's logger when the DTM is created: the persistence InitNew/Load that the frame calls first use the DTM's services
         }
 
         protected virtual void DisposeManaged()

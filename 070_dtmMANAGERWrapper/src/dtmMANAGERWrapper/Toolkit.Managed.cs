@@ -114,7 +114,7 @@ namespace dtmMANAGERWrapper
         }
 
         public string GetVerInfo_Name() { return Info.DeviceTypeId; }
-        public string GetVerInfo_Version() { return typeof(CdmDeviceType).Assembly.GetName().Version.ToString(); }
+        public string GetVerInfo_Version() { return string.IsNullOrEmpty(Info.Version) ? typeof(CdmDeviceType).Assembly.GetName().Version.ToString() : Info.Version; }
         /// <summary>The FDT DTMProtocols document of the bus categories this device type supports.</summary>
         public string ExtractSupportedProtocols()
         {
@@ -130,10 +130,11 @@ namespace dtmMANAGERWrapper
         public string GetXML()
         {
             var sb = new StringBuilder();
-            sb.Append("<DtmDeviceType name=\"").Append(System.Security.SecurityElement.Escape(Info.DeviceTypeId)).Append("\">");
+            // In the FDT data types namespace with the attribute names that 031's DtmDeviceType reads.
+            sb.Append("<DtmDeviceType xmlns=\"x-schema:FDTDataTypesSchema.xml\" name=\"").Append(System.Security.SecurityElement.Escape(Info.DeviceTypeId)).Append("\" deviceTypeInformation=\"").Append(System.Security.SecurityElement.Escape(Info.DeviceTypeId)).Append("\"><BusCategories>");
             foreach (var c in Info.BusCategories)
-                sb.Append("<BusCategory busCategory=\"").Append(System.Security.SecurityElement.Escape(c[0])).Append("\" name=\"").Append(System.Security.SecurityElement.Escape(c[1])).Append("\"/>");
-            sb.Append("</DtmDeviceType>");
+                sb.Append("<BusCategory busCategory=\"").Append(System.Security.SecurityElement.Escape(c[0])).Append("\" busCategoryName=\"").Append(System.Security.SecurityElement.Escape(c[1])).Append("\"/>");
+            sb.Append("</BusCategories></DtmDeviceType>");
             return sb.ToString();
         }
 

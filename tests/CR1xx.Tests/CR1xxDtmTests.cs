@@ -1,0 +1,34 @@
+using System.Linq;
+using System.Xml.Linq;
+using Alrotra.FDT.CR1xxDTM;
+using Jigfdt.Fdt100;
+using Xunit;
+
+namespace CR1xx.Tests
+{
+    public class CR1xxDtmTests
+    {
+        private const string DeviceType =
+            "<DtmDeviceType xmlns=\"x-schema:FDTDataTypesSchema.xml\" deviceTypeInformation=\"CR110\"><VersionInformation version=\"1.0.0.0\"/>"
+            + "<BusCategories><BusCategory busCategory=\"B2AB08D9-54E9-4c38-960B-3B446DCBAA5C\" busCategoryName=\"LeStdProtocol\"/></BusCategories></DtmDeviceType>";
+
+        [Fact]
+        public void GetFunctionsListsTheFunctionsCallbackInitializeRegistered()
+        {
+            // As the frame calls it: persistence InitNew, Environment, InitNew(device type), Config.
+            var dtm = new CdmDTMCore();
+            dtm.InitNew();
+            Assert.True(dtm.Environment("cr110", null));
+            Assert.True(dtm.InitNew(DeviceType));
+            dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
+
+            var functions = XDocument.Parse(dtm.GetFunctions(string.Empty)).Descendants()
+                .Where(e => e.Attribute("functionId") != null)
+                .ToDictionary(e => (string)e.Attribute("functionId"), e => dtm.GetActiveXProgId(
+                    "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\"><FunctionCall functionId=\"" + (string)e.Attribute("functionId") + "\"/></FDT>"));
+
+            Assert.Equal(new[] { "1", "6" }, functions.Keys.OrderBy(k => k).ToArray());
+            Assert.All(functions.Values, p => Assert.Equal("Alrotra.FDT.CR1xxUI.CR1xxView", p));
+        }
+    }
+}

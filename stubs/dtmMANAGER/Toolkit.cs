@@ -45,6 +45,31 @@ namespace dtmMANAGER
         public uint ManufacturerId;
         public readonly List<string[]> BusCategories = new List<string[]>();
         public readonly List<string[]> DataSetFormats = new List<string[]>();
+        /// <summary>The DtmDeviceType element of the DTM's information that was selected, or null.</summary>
+        public string Xml;
+
+        /// <summary>
+        /// Selects the device type named by deviceType (its deviceTypeInformation or its VersionInformation
+        /// name) from the DTM information document and takes its bus categories.
+        /// </summary>
+        public void SelectFrom(string dtmInformation, string deviceType)
+        {
+            Xml = null;
+            BusCategories.Clear();
+            if (string.IsNullOrEmpty(dtmInformation) || string.IsNullOrEmpty(deviceType)) return;
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml(dtmInformation);
+            const string fdt = "x-schema:FDTDataTypesSchema.xml";
+            foreach (System.Xml.XmlElement type in doc.GetElementsByTagName("DtmDeviceType", fdt))
+            {
+                var version = type["VersionInformation", fdt];
+                if (type.GetAttribute("deviceTypeInformation") != deviceType && (version == null || version.GetAttribute("name") != deviceType)) continue;
+                Xml = type.OuterXml;
+                foreach (System.Xml.XmlElement c in type.GetElementsByTagName("BusCategory", fdt))
+                    BusCategories.Add(new[] { c.GetAttribute("busCategory"), c.GetAttribute("busCategoryName"), "1" });
+                return;
+            }
+        }
     }
 
     /// <summary>The DTM's parameter document: its tag and the bus information it carries.</summary>
@@ -552,7 +577,7 @@ internal unsafe partial class Module1
 
     internal static DeviceTypeState DeviceTypeOf(CDeviceType* p) { return (DeviceTypeState)NativeState(p); }
     internal static CDeviceType* bsm(CDeviceType* p) { SetState(p, new DeviceTypeState()); return p; }
-    internal static void bsg(CDeviceType* p) { var d = DeviceTypeOf(p); d.BusCategories.Clear(); d.DataSetFormats.Clear(); d.DeviceTypeId = string.Empty; }
+    internal static void bsg(CDeviceType* p) { var d = DeviceTypeOf(p); d.Xml = null; d.BusCategories.Clear(); d.DataSetFormats.Clear(); d.DeviceTypeId = string.Empty; }
 
     // ---- proxies, bus addresses, device lists (the frame hands out none here) -------------------
     internal static void DtmProxyGetBusInformation(CDTMProxy* p, CBusInformation* info) { }

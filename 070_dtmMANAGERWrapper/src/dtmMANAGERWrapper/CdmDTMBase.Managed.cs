@@ -177,6 +177,7 @@ namespace dtmMANAGERWrapper
         {
             Enter();
             VerifyCondition(CdmDTMStateMachine.DTMCondition.IDtm_InitNew);
+            Module1.DeviceTypeOf(m_pDTMBase->GetDeviceType()).SelectFrom(GetDTMInfomation(), deviceType);
             if (!Module1.InitializeDtmWithDeviceType(m_pDTMBase, deviceType)) return false;
             Toolkit.Dirty = true;
             SetState(CdmDTMStateMachine.DTMState.Running);
@@ -327,12 +328,22 @@ namespace dtmMANAGERWrapper
             var progId = (ProgIdAttribute)Attribute.GetCustomAttribute(coClass, typeof(ProgIdAttribute));
             var guid = (GuidAttribute)Attribute.GetCustomAttribute(coClass, typeof(GuidAttribute));
             var asm = (m_module != null ? m_module.Assembly : coClass.Assembly).GetName();
+            // The information the DTM registers (its device types with their bus categories), shipped beside it.
+            string registered = RegisteredInformationFile(coClass, progId);
+            if (System.IO.File.Exists(registered)) return System.IO.File.ReadAllText(registered);
             string name = System.Security.SecurityElement.Escape(progId != null ? progId.Value : coClass.FullName);
             string deviceType = System.Security.SecurityElement.Escape(Toolkit.DeviceType ?? string.Empty);
             // VersionInformation and DtmDeviceType belong to the FDT data types schema (031 reads them there).
             return "<FDT xmlns=\"x-schema:DTMInformationSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><DtmInfo><fdt:VersionInformation name=\"" + name
                 + "\" version=\"" + asm.Version + "\"/><DtmDeviceTypes><fdt:DtmDeviceType classId=\"" + (guid != null ? guid.Value : string.Empty)
                 + "\"><fdt:VersionInformation name=\"" + deviceType + "\" version=\"" + asm.Version + "\"/></fdt:DtmDeviceType></DtmDeviceTypes></DtmInfo></FDT>";
+        }
+
+        /// <summary>Xml\DTMInformation.&lt;ProgId&gt;.xml beside the DTM's assembly.</summary>
+        private string RegisteredInformationFile(Type coClass, ProgIdAttribute progId)
+        {
+            string dir = System.IO.Path.GetDirectoryName((m_module != null ? m_module.Assembly : coClass.Assembly).Location);
+            return System.IO.Path.Combine(System.IO.Path.Combine(dir, "Xml"), "DTMInformation." + (progId != null ? progId.Value : coClass.FullName) + ".xml");
         }
     }
 }

@@ -118,22 +118,25 @@ namespace dtmMANAGERWrapper
         /// <summary>The FDT DTMProtocols document of the bus categories this device type supports.</summary>
         public string ExtractSupportedProtocols()
         {
-            var sb = new StringBuilder("<FDT xmlns=\"x-schema:DTMProtocolsSchema.xml\"><Protocols>");
+            var sb = new StringBuilder("<FDT xmlns=\"x-schema:DTMProtocolsSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><fdt:BusCategories>");
             foreach (var c in Info.BusCategories)
-                sb.Append("<Protocol protocolId=\"").Append(System.Security.SecurityElement.Escape(c[0])).Append("\" name=\"").Append(System.Security.SecurityElement.Escape(c[1])).Append("\"/>");
-            return sb.Append("</Protocols></FDT>").ToString();
+                sb.Append("<fdt:BusCategory busCategory=\"").Append(System.Security.SecurityElement.Escape(c[0])).Append("\" busCategoryName=\"").Append(System.Security.SecurityElement.Escape(c[1])).Append("\"/>");
+            return sb.Append("</fdt:BusCategories></FDT>").ToString();
         }
 
         public string GetBusCategory() { return Info.BusCategories.Count == 0 ? string.Empty : Info.BusCategories[0][0]; }
 
-        /// <summary>The device type as FDT DtmDeviceType XML.</summary>
+        /// <summary>The device type as FDT DtmDeviceType XML: the DTM information's element when one was selected.</summary>
         public string GetXML()
         {
+            if (Info.Xml != null) return Info.Xml;
+            string name = System.Security.SecurityElement.Escape(Info.DeviceTypeId);
             var sb = new StringBuilder();
-            sb.Append("<DtmDeviceType name=\"").Append(System.Security.SecurityElement.Escape(Info.DeviceTypeId)).Append("\">");
+            sb.Append("<DtmDeviceType xmlns=\"x-schema:FDTDataTypesSchema.xml\" deviceTypeInformation=\"").Append(name).Append("\">");
+            sb.Append("<VersionInformation name=\"").Append(name).Append("\" version=\"").Append(GetVerInfo_Version()).Append("\"/><BusCategories>");
             foreach (var c in Info.BusCategories)
-                sb.Append("<BusCategory busCategory=\"").Append(System.Security.SecurityElement.Escape(c[0])).Append("\" name=\"").Append(System.Security.SecurityElement.Escape(c[1])).Append("\"/>");
-            sb.Append("</DtmDeviceType>");
+                sb.Append("<BusCategory busCategory=\"").Append(System.Security.SecurityElement.Escape(c[0])).Append("\" busCategoryName=\"").Append(System.Security.SecurityElement.Escape(c[1])).Append("\"/>");
+            sb.Append("</BusCategories></DtmDeviceType>");
             return sb.ToString();
         }
 
@@ -156,7 +159,18 @@ namespace dtmMANAGERWrapper
 
         public CdmFunctionBase CreateFunction(int nFunctionID, dmLibConst.ApplicationId appID, string progID, IdmFunction.AcceptedState eAcceptedState, bool bHidden)
         {
-            return Create(nFunctionID, (int)appID, appID.ToString(), progID, eAcceptedState, bHidden);
+            return Create(nFunctionID, (int)appID, ApplicationName(appID), progID, eAcceptedState, bHidden);
+        }
+
+        /// <summary>
+        /// The FDT name of an application id (the AppId_ member without its prefix, e.g. "fdtConfiguration"):
+        /// the DTMs' own names share these values, so Enum.ToString would give any of them.
+        /// </summary>
+        internal static string ApplicationName(dmLibConst.ApplicationId appID)
+        {
+            foreach (var field in typeof(dmLibConst.ApplicationId).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                if (field.Name.StartsWith("AppId_") && (int)field.GetValue(null) == (int)appID) return field.Name.Substring(6);
+            return ((int)appID).ToString();
         }
 
         private unsafe CdmFunctionBase Create(int id, int appId, string label, string progId, IdmFunction.AcceptedState accepted, bool hidden)
@@ -194,7 +208,7 @@ namespace dtmMANAGERWrapper
                 bool accepted = f.AcceptedState == (int)IdmFunction.AcceptedState.Ignore
                     || (f.AcceptedState == (int)IdmFunction.AcceptedState.Online) == online;
                 sb.AppendFormat("<Function functionId=\"{0}\" applicationId=\"{1}\" name=\"{2}\" progId=\"{3}\" enabled=\"{4}\" checked=\"{5}\" default=\"{6}\"/>",
-                    f.Id, f.ApplicationId, System.Security.SecurityElement.Escape(f.Name), System.Security.SecurityElement.Escape(f.ProgId),
+                    f.Id, ApplicationName((dmLibConst.ApplicationId)f.ApplicationId), System.Security.SecurityElement.Escape(f.Name), System.Security.SecurityElement.Escape(f.ProgId),
                     (f.Enabled && accepted) ? "true" : "false", f.Checked ? "true" : "false", f.Id == List.DefaultFunctionId ? "true" : "false");
             }
             return sb.Append("</Functions></FDT>").ToString();

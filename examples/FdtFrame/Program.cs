@@ -7,7 +7,7 @@
 // a configuration made once is there the next time.
 //
 //   FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>]
-//            [--save <file>] [--comm <ProgId>] [--channel <index>] [--dir <folder>]...
+//            [--save <file>] [--comm <ProgId>] [--comm-device-type <name>] [--channel <index>] [--dir <folder>]...
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,7 +28,7 @@ namespace FdtFrame
             var o = new Options(args);
             if (o.ProgId == null)
             {
-                Console.Error.WriteLine("usage: FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>] [--save <file>] [--comm <ProgId>] [--channel <index>] [--dir <folder>]");
+                Console.Error.WriteLine("usage: FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>] [--save <file>] [--comm <ProgId>] [--comm-device-type <name>] [--channel <index>] [--dir <folder>]");
                 return 2;
             }
             var registry = new ProgIdRegistry(o.Dirs);
@@ -38,7 +38,7 @@ namespace FdtFrame
             IFdtCommunication channel = null;
             if (o.CommProgId != null && !string.Equals(o.CommProgId, o.ProgId, StringComparison.OrdinalIgnoreCase))
             {
-                comm = frame.Start(o.CommProgId, "comm", null, null, null);
+                comm = frame.Start(o.CommProgId, "comm", o.CommDeviceType, null, null);
                 var channels = ((IDtmChannel)comm).GetChannels();
                 if (channels == null || channels.Count <= o.Channel) throw new InvalidOperationException(o.CommProgId + " offers no channel " + o.Channel);
                 channel = channels[o.Channel] as IFdtCommunication;
@@ -75,7 +75,7 @@ namespace FdtFrame
 
     internal sealed class Options
     {
-        public string ProgId, DeviceType = string.Empty, LoadFile, SaveFile, CommProgId = "Telnelin.FDT.StdCommDTM";
+        public string ProgId, DeviceType = string.Empty, LoadFile, SaveFile, CommProgId = "Telnelin.FDT.StdCommDTM", CommDeviceType = "LeCommInterface";
         public bool List;
         public int? FunctionId;
         public int Channel;
@@ -93,6 +93,7 @@ namespace FdtFrame
                     case "--load": LoadFile = args[++i]; break;
                     case "--save": SaveFile = args[++i]; break;
                     case "--comm": CommProgId = args[++i]; break;
+                    case "--comm-device-type": CommDeviceType = args[++i]; break;
                     case "--channel": Channel = int.Parse(args[++i]); break;
                     case "--dir": Dirs.Add(args[++i]); break;
                     default: ProgId = args[i]; break;

@@ -6,20 +6,21 @@ namespace Telnelin.Common.Utils
     public static class CloneTool
     {
         /// <summary>
-        /// Deep copy through DataContractSerializer (plain public types and [Serializable] types
-        /// both work). Null gives default(T).
+        /// Deep copy of a [Serializable] object graph through BinaryFormatter (keeps the runtime
+        /// types of members declared by a base type, e.g. LeStdComConfig's interface list). Null
+        /// gives default(T).
         /// </summary>
         public static T Clone<T>(T source)
         {
             if (source == null)
                 return default(T);
 
-            DataContractSerializer serializer = new DataContractSerializer(source.GetType());
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             using (MemoryStream stream = new MemoryStream())
             {
-                serializer.WriteObject(stream, source);
+                formatter.Serialize(stream, source);
                 stream.Position = 0;
-                return (T)serializer.ReadObject(stream);
+                return (T)formatter.Deserialize(stream);
             }
         }
     }

@@ -157,6 +157,7 @@ namespace dtmMANAGERWrapper
             Toolkit.Container = container;
             if (GetState() == CdmDTMStateMachine.DTMState.ExistingCreated)
             {
+                Module1.DeviceTypeOf(m_pDTMBase->GetDeviceType()).SelectFrom(GetDTMInfomation(), Toolkit.DeviceType);
                 if (!Module1.InitializeDtmWithDeviceType(m_pDTMBase, Toolkit.DeviceType)) return false;
                 SetState(CdmDTMStateMachine.DTMState.Running);
             }

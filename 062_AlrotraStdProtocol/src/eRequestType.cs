@@ -35,5 +35,6 @@ namespace Alrotra.StdProtocol
         ConnectionState = 4,
         [System.Xml.Serialization.XmlIgnore] None = Default, [System.Xml.Serialization.XmlIgnore] Normal = Default, [System.Xml.Serialization.XmlIgnore] ST_OpSend = Default, [System.Xml.Serialization.XmlIgnore] ST_Subscribe = Subscribe, [System.Xml.Serialization.XmlIgnore] ST_DeSubscribe = Unsubscribe, // 028's, 065's and 106's names
         [System.Xml.Serialization.XmlIgnore] UDP = Subscribe, [System.Xml.Serialization.XmlIgnore] SubscribeChannel = Subscribe, // 096's names (subscribe to the device's unsolicited data)
+        [System.Xml.Serialization.XmlIgnore] InstantResponse = Default, [System.Xml.Serialization.XmlIgnore] MSG_RETURN_VOID = Default, // 100's names (a request the device answers; its download evaluates each answer)
     }
 }

@@ -7,15 +7,11 @@ using Jigfdt.COMInterop;
 using Interop.dtmMANAGERSatellite_01;
 using Telnelin.AuthenticationService;
 using Telnelin.Interop;
-using Telnelin.Log;
 using Telnelin.FDT.DTMCommon;
 using Alrotra.StdProtocol.BusInformation;
-using Telnelin.Common.TransactionService;
 using dtmMANAGERWrapper;
 using Alrotra.PT.Parameter;
-using Alrotra.ParameterLib;
 using Alrotra.FramingSettings;
-using Telnelin.Common.SerialService;
 using Alrotra.Serial.TransactionService;
 using Telnelin.Services;
 

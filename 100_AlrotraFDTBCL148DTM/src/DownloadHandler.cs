@@ -2,7 +2,7 @@ using os = System.IO.Ports;
 using wf = System.Windows.Forms;
 
 using Telnelin.Services;
-using Le.Serial.TransactionService;
+using Alrotra.Serial.TransactionService;
 using Telnelin.TransactionService;
 using Alrotra.PT.Parameter;
 using Alrotra.StdProtocol;

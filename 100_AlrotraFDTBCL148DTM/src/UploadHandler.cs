@@ -1,7 +1,7 @@
 using wf = System.Windows.Forms;
 
 using Telnelin.Services;
-using Le.Serial.TransactionService;
+using Alrotra.Serial.TransactionService;
 using Telnelin.TransactionService;
 using Alrotra.PT.Parameter;
 using Alrotra.StdProtocol;

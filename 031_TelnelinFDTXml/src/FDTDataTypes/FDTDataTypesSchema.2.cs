@@ -429,6 +429,7 @@ namespace Telnelin.FDT.Xml.FDTDataTypes
         [System.Xml.Serialization.XmlEnumAttribute("miscellaneous")]
         Miscellaneous,
         [System.Xml.Serialization.XmlIgnore] help = Help, [System.Xml.Serialization.XmlIgnore] DtmHelp = Help, [System.Xml.Serialization.XmlIgnore] HelpFile = Help, [System.Xml.Serialization.XmlIgnore] DeviceType = Help, [System.Xml.Serialization.XmlIgnore] DtmIntroduction = Miscellaneous, [System.Xml.Serialization.XmlIgnore] UserDocumentation = Miscellaneous, [System.Xml.Serialization.XmlIgnore] Information = Miscellaneous, [System.Xml.Serialization.XmlIgnore] Other = Miscellaneous, // the DTMs' names
+        [System.Xml.Serialization.XmlIgnore] HELP = Help, [System.Xml.Serialization.XmlIgnore] INTRODUCTION = Miscellaneous, // 100's names
     }
 
     /// <summary>

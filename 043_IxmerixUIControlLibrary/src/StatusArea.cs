@@ -44,15 +44,41 @@ namespace Ixmerix.UIControlLibrary
         #endregion
 
         /// <summary>
-        /// Returns null when no item carries the key's name or the item found is not a StatusItem,
-        /// so callers must check for null.
+        /// An item the area does not hold yet is created on first access (see AddItem); null only
+        /// when an item carries the key's name but is not a StatusItem.
         /// </summary>
         public StatusItem this[eStatusAreaItems key]
         {
             get 
             {
+                if (!Items.ContainsKey(key.ToString()))
+                    return AddItem(key);
                 return Items[key.ToString()] as StatusItem;
             }
+        }
+
+        /// <summary>
+        /// Adds an item for a name the views use beyond the fixed ones, with its separator, in front
+        /// of the message item. Its state map holds the connection, communication and sum-parameter
+        /// states (their names do not overlap), so any of these states can be shown in it.
+        /// </summary>
+        private StatusItem AddItem(eStatusAreaItems key)
+        {
+            StatusItem item = new StatusItem();
+            item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+            item.Name = key.ToString();
+            item.MinWidth = MIN_WIDTH_BOTH;
+            InitializeConnectionState(item);
+            InitializeCommunicationState(item);
+            InitializeSumParamState(item);
+            SetItemLanguage(m_cultureInfo, item);
+
+            int index = Items.IndexOfKey(eStatusAreaItems.Message.ToString());
+            if (index < 0)
+                index = Items.Count;
+            Items.Insert(index, new StatusStripSeparator());
+            Items.Insert(index, item);
+            return item;
         }
 
         public MsgStatusItem MessageItem 
@@ -174,7 +200,7 @@ namespace Ixmerix.UIControlLibrary
             // instead of failing.
             foreach (eStatusAreaItems key in Enum.GetValues(typeof(eStatusAreaItems)))
             {
-                item = this[key];
+                item = Items[key.ToString()] as StatusItem;
                 if (item == null)
                     continue;
                 SetItemLanguage(m_cultureInfo, item);

@@ -30,7 +30,6 @@ using Ixmerix.UIControlLibrary;
 using ILog = log4net.ILog;
 using Telnelin.LogService;
 using Telnelin.UIControlLibrary;
-using Alrotra.MC6040.PGM;
 
 #endregion
 

@@ -481,8 +481,8 @@ namespace Alrotra.FDT.MC6040DTM
 
             // ...create functions...
             var funcMgr = this.GetFunctionManager();
-            funcMgr.CreateFunction(1, dmLibConst.ApplicationId.Configuration, "Alrotra.FDT.MC6040UI.MC6040View", IdmFunction.AcceptedState.Multiple, false);
-            funcMgr.CreateFunction(6, dmLibConst.ApplicationId.MainOperation, "Alrotra.FDT.MC6040UI.MC6040View", IdmFunction.AcceptedState.Multiple, false);
+            funcMgr.CreateFunction(1, dmLibConst.ApplicationId.Configuration, "Le.FDT.MC6040UI.MC6040View", IdmFunction.AcceptedState.Multiple, false);
+            funcMgr.CreateFunction(6, dmLibConst.ApplicationId.MainOperation, "Le.FDT.MC6040UI.MC6040View", IdmFunction.AcceptedState.Multiple, false);
             // Must match the ID passed to CreateFunction for the main operation (6).
             funcMgr.SetDefaultFunctionId((int)FunctionID.MainOperation);
         }

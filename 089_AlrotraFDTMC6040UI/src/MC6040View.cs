@@ -1163,6 +1163,7 @@ namespace Alrotra.FDT.MC6040UI
         private MC6040DataAdapter m_Mc6040Adapter;
         private string m_SummaryPath;
         private LeToolStripItemCollection m_ToolStripItemCollection;
+        private ToolStripItemList m_toolStripItems = new ToolStripItemList();
         private ITransactionService m_TransactionService;
 
         private System.Resources.ResourceManager m_res_Le_MC6040UI;

@@ -263,7 +263,6 @@ internal unsafe partial class Module1
         st.DeviceType = deviceType ?? string.Empty;
         CDeviceType* type = (CDeviceType*)st.Block("devicetype", () => st.DeviceTypeInfo);
         if (!string.IsNullOrEmpty(deviceType) && !VerifyDeviceType((dtmMANAGERWrapper._CDTMBase*)dtm, type)) return false;
-        InitializeLogging((dtmMANAGERWrapper._CDTMBase*)dtm);
         InitializeDtm((dtmMANAGERWrapper._CDTMBase*)dtm, type);
         st.Initialized = true;
         if (st.Loaded != null) ReadItems(dtm, st.Loaded);

@@ -37,6 +37,9 @@ namespace dtmMANAGERWrapper
             m_module = module;
             Toolkit.CoClass = coClass;
             dtmMANAGER.DtmToolkitState.Current = Toolkit;
+            // The toolkit sets up the DTM's logging as soon as the DTM is initialised, before the
+            // frame's persistence calls: the DTMs' _InitNew/_Load need what it builds (GetLookup).
+            Callback_InitializeLogging();
         }
 
         protected virtual void DisposeManaged()

@@ -130,10 +130,11 @@ namespace dtmMANAGERWrapper
         public string GetXML()
         {
             var sb = new StringBuilder();
-            sb.Append("<DtmDeviceType name=\"").Append(System.Security.SecurityElement.Escape(Info.DeviceTypeId)).Append("\">");
+            // The FDT data types form that the DTMs deserialize (031's DtmDeviceType).
+            sb.Append("<DtmDeviceType xmlns=\"x-schema:FDTDataTypesSchema.xml\" name=\"").Append(System.Security.SecurityElement.Escape(Info.DeviceTypeId)).Append("\" deviceTypeInformation=\"").Append(System.Security.SecurityElement.Escape(Info.DeviceTypeId)).Append("\"><BusCategories>");
             foreach (var c in Info.BusCategories)
-                sb.Append("<BusCategory busCategory=\"").Append(System.Security.SecurityElement.Escape(c[0])).Append("\" name=\"").Append(System.Security.SecurityElement.Escape(c[1])).Append("\"/>");
-            sb.Append("</DtmDeviceType>");
+                sb.Append("<BusCategory busCategory=\"").Append(System.Security.SecurityElement.Escape(c[0])).Append("\" name=\"").Append(System.Security.SecurityElement.Escape(c[1])).Append("\" busCategoryName=\"").Append(System.Security.SecurityElement.Escape(c[1])).Append("\"/>");
+            sb.Append("</BusCategories></DtmDeviceType>");
             return sb.ToString();
         }
 

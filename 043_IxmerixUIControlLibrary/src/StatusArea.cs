@@ -160,6 +160,23 @@ namespace Ixmerix.UIControlLibrary
 
             Items.Add(new StatusStripSeparator());
 
+            // The user's permission and the transaction log text the MC6040 view (089) writes.
+            item = new StatusItem();
+            item.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            item.MinWidth = MIN_WIDTH_TXT;
+            item.Name = eStatusAreaItems.UserPermission.ToString();
+            Items.Add(item);
+
+            Items.Add(new StatusStripSeparator());
+
+            item = new StatusItem();
+            item.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            item.MinWidth = MIN_WIDTH_TXT;
+            item.Name = eStatusAreaItems.LogTransaction.ToString();
+            Items.Add(item);
+
+            Items.Add(new StatusStripSeparator());
+
             MsgStatusItem msgItem = new MsgStatusItem();            
             msgItem.Name = eStatusAreaItems.Message.ToString();
             InitializeMessageItem(msgItem);

@@ -55,7 +55,7 @@ namespace FdtFrame
             }
 
             int functionId = o.FunctionId ?? Frame.DefaultFunction(functions);
-            string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\"><FunctionCall functionId=\"" + functionId + "\"/></FDT>";
+            string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"" + functionId + "\"/></FDT>";
             string controlProgId = ((IDtmActiveXInformation)dtm).GetActiveXProgId(call);
             var control = (Control)registry.Create(controlProgId);
             string invokeId = Guid.NewGuid().ToString("D");

@@ -182,7 +182,8 @@ namespace dtmMANAGERWrapper
         /// <summary>The FDT functionCall document that names one function.</summary>
         internal static string FunctionCallXml(dtmMANAGER.ToolkitFunction f)
         {
-            return "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\"><FunctionCall functionId=\"" + f.Id + "\"/></FDT>";
+            // The form the views read: FDTFunctionCall with functionId in the functions schema namespace.
+            return "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"" + f.Id + "\"/></FDT>";
         }
 
         /// <summary>The FDT Functions document (GetFunctions): the functions visible in the state asked for.</summary>
@@ -208,7 +209,7 @@ namespace dtmMANAGERWrapper
             doc.LoadXml(functionCall);
             foreach (XmlNode n in doc.SelectNodes("//*"))
             {
-                var a = n.Attributes == null ? null : n.Attributes["functionId"];
+                var a = n.Attributes == null ? null : n.Attributes["functionId"] ?? n.Attributes["functionId", "x-schema:DTMFunctionsSchema.xml"];
                 if (a != null) return int.Parse(a.Value);
             }
             return -1;

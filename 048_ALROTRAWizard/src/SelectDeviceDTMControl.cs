@@ -5,6 +5,7 @@ using Ade.Fdt.Container;
 using Ade.Fdt.Container.XmlWrapper;
 using Ade.Components;
 using System.Collections.Generic;
+using UIControlLibrary = Ixmerix.UIControlLibrary;
 
 namespace ALROTRA.Wizard
 {

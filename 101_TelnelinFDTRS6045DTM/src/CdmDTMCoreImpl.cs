@@ -57,6 +57,8 @@ namespace Telnelin.FDT.RS6045DTM
         public const int ServiceFunctionId = 4;
         public const int HelpFunctionId = 5;
         public const int IdentifyDevice = 6;
+        public const int TCIStartC2 = 7;
+        public const int TCIStartC2_2 = 8;
     }
 
     [ComVisible(false)]

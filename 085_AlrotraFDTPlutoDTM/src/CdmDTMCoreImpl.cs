@@ -37,6 +37,7 @@ using Telnelin.FDT.RS6045DTM.Authentication;
 using Telnelin.FDT.RS6045DTM.OnlineParameter;
 using Alrotra.FDT.PlutoDTM.OnlineParameter;
 using Alrotra.FDT.PlutoDTM.Properties;
+using Alrotra.PlutoUI.Fields;
 using Alrotra.Pluto.ModelDesc;
 using Alrotra.RS.Common.ModelDesc;
 using Alrotra.StdProtocol;
@@ -59,6 +60,8 @@ using System.Xml.Linq;
 using Dmw = dtmMANAGERWrapper;
 using DTMState = dtmMANAGERWrapper.CdmDTMStateMachine.DTMState;
 using DtmDownloadParameter = Alrotra.FDT.PlutoDTM.OnlineParameter.DtmDownloadParameter;
+using Path = System.IO.Path;
+using OemId = Telnelin.Common.Oem.OemId;
 
 namespace Alrotra.FDT.PlutoDTM
 {
@@ -495,7 +498,7 @@ namespace Alrotra.FDT.PlutoDTM
 
                 // Tells the reader to take the default for this value and keep reading instead of
                 // failing the whole load.
-                args.Handled = MissingConfigurationValueAction.HandleAndContinueRead;
+                args.Handled = MissingConfigurationValueAction.UseDefaultValue;
 
                 Logger.WarnFormat( "Missing config values for 'Communication' (using defaults): {0}",
                                     args.Parameter.ID.ToString() );

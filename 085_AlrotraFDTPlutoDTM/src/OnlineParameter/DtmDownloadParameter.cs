@@ -133,7 +133,7 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
                             {
                                 string componentName = Telnelin.UIControlLibrary.Properties.Resources.ResourceManager.GetString("Comp" + checkedItem, m_cultureSwitcher.Language);
 
-                                meList.Add(new MessageEntry(componentName + ":", MessageEntry.eEntryType.Head));
+                                meList.Add(new MessageEntry(componentName + ":", MessageEntry.eEntryType.Headline));
                                 foreach (string paramName in errorParamNames)
                                 {
                                     meList.Add(new MessageEntry(paramName, MessageEntry.eEntryType.Standard));

@@ -30,6 +30,12 @@ namespace Ixmerix.UIControlLibrary
         /// <summary>Only nodes with ShowCheckBox show a checkbox in a LeTreeView with CheckBoxes.</summary>
         public bool ShowCheckBox { get; set; }
 
+        /// <summary>
+        /// The node's name as the configuration encodes it (IParameterSet.EncodedName), for nodes of
+        /// safety parameter sets (PlutoView's field record and reflector area nodes, FieldTreeNode).
+        /// </summary>
+        public byte[] EncodedName { get; set; }
+
         public LeTreeNode() : base() { }
 
         public LeTreeNode(string text) : base(text) { }

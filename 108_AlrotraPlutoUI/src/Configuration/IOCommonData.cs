@@ -5,7 +5,7 @@ namespace Alrotra.PlutoUI.Configuration
     /// <summary>
     /// Data about the device's input pins shared by the configuration and the process views.
     /// </summary>
-    public static class IOCommonData
+    public static partial class IOCommonData
     {
         /// <summary>
         /// The number of input pins a field record input mode uses: the number its value names

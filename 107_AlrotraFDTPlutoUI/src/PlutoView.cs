@@ -24,6 +24,8 @@ using Telnelin.TransactionService;
 using Telnelin.UIControlLibrary;
 using Telnelin.UIControlLibrary.Authentication;
 using Telnelin.UIControlLibrary.File;
+using DtmExport2File = Telnelin.UIControlLibrary.File.Export2File;
+using DtmImportFromFile = Telnelin.UIControlLibrary.File.ImportFromFile;
 using Alrotra.PlutoUI.Configuration;
 using Alrotra.PlutoUI.Fields;
 using Alrotra.PlutoUI.Identification;
@@ -266,11 +268,11 @@ namespace Alrotra.FDT.PlutoUI
             // Only the config, comm and misc models count toward this state.
             if (m_configService.IsDirty || m_commService.IsDirty || m_miscService.IsDirty)
             {
-                this.StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.DataSetDirty.ToString();
+                this.StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.Modified.ToString();
             }
             else
             {
-                this.StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.DataSetUnaltered.ToString();
+                this.StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.Normal.ToString();
             }
         }
 
@@ -294,18 +296,18 @@ namespace Alrotra.FDT.PlutoUI
                     !string.IsNullOrEmpty(this.m_deviceIdentityService.NoticedDeviceChecksumPnIm) &&
                     !this.m_deviceIdentityService.NoticedDeviceChecksumPnIm.Equals(this.m_pnImService.ParamContainer.ConfigurationChecksum))
                 {
-                    this.StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.Different.ToString();
+                    this.StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.Modified.ToString();
                 }
                 else
                 {
-                    this.StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.Identical.ToString();
+                    this.StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.None.ToString();
                 }
             }
             catch (Exception)
             {
                 // Any exception here, such as a service or container not yet set, reports
                 // Identical rather than keeping the previous state.
-                this.StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.Identical.ToString();
+                this.StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.None.ToString();
             }
         }
 

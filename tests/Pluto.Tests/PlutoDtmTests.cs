@@ -1,6 +1,11 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Xml.Linq;
 using Alrotra.FDT.PlutoDTM;
+using Jigfdt.COMInterop;
 using Xunit;
 
 namespace Pluto.Tests
@@ -11,8 +16,23 @@ namespace Pluto.Tests
             "<DtmDeviceType xmlns=\"x-schema:FDTDataTypesSchema.xml\" deviceTypeInformation=\"RSL 200\"><VersionInformation version=\"1.0.0.0\"/>"
             + "<BusCategories><BusCategory busCategory=\"B2AB08D9-54E9-4c38-960B-3B446DCBAA5C\" busCategoryName=\"LeStdProtocol\"/></BusCategories></DtmDeviceType>";
 
-        [Fact]
-        public void GetFunctionsListsTheFunctionsCallbackInitializeRegistered()
+        private sealed class Stream : UCOMIStream
+        {
+            public readonly MemoryStream Data = new MemoryStream();
+            public void Read(byte[] pv, int cb, IntPtr pcbRead) { int n = Data.Read(pv, 0, cb); if (pcbRead != IntPtr.Zero) Marshal.WriteInt32(pcbRead, n); }
+            public void Write(byte[] pv, int cb, IntPtr pcbWritten) { Data.Write(pv, 0, cb); if (pcbWritten != IntPtr.Zero) Marshal.WriteInt32(pcbWritten, cb); }
+            public void Seek(long dlibMove, int dwOrigin, IntPtr plibNewPosition) { long p = Data.Seek(dlibMove, (SeekOrigin)dwOrigin); if (plibNewPosition != IntPtr.Zero) Marshal.WriteInt64(plibNewPosition, p); }
+            public void SetSize(long libNewSize) { Data.SetLength(libNewSize); }
+            public void CopyTo(UCOMIStream pstm, long cb, IntPtr pcbRead, IntPtr pcbWritten) { throw new NotSupportedException(); }
+            public void Commit(int grfCommitFlags) { }
+            public void Revert() { }
+            public void LockRegion(long libOffset, long cb, int dwLockType) { }
+            public void UnlockRegion(long libOffset, long cb, int dwLockType) { }
+            public void Stat(out STATSTG pstatstg, int grfStatFlag) { pstatstg = new STATSTG { cbSize = Data.Length, type = 2 }; }
+            public void Clone(out UCOMIStream ppstm) { throw new NotSupportedException(); }
+        }
+
+        private static CdmDTMCore StartNew()
         {
             // As the frame calls it: persistence InitNew, Environment, InitNew(device type), Config.
             var dtm = new CdmDTMCore();
@@ -20,6 +40,13 @@ namespace Pluto.Tests
             Assert.True(dtm.Environment("pluto", null));
             Assert.True(dtm.InitNew(DeviceType));
             dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
+            return dtm;
+        }
+
+        [Fact]
+        public void GetFunctionsListsTheFunctionsCallbackInitializeRegistered()
+        {
+            var dtm = StartNew();
 
             var functions = XDocument.Parse(dtm.GetFunctions(string.Empty)).Descendants()
                 .Where(e => e.Attribute("functionId") != null)
@@ -31,6 +58,26 @@ namespace Pluto.Tests
             Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, functions.Keys.OrderBy(k => k).ToArray());
             Assert.All(Enumerable.Range(1, 5), id => Assert.Equal("Le.FDT.PlutoUI.PlutoView", functions[id.ToString()]));
             Assert.True(string.IsNullOrEmpty(functions["6"]));
+        }
+    
+        [Fact]
+        public void TheProjectSavedIsLoadedIntoANewInstance()
+        {
+            var saved = new Stream();
+            ((UCOMIPersistStreamInit)StartNew()).Save(saved, true);
+
+            var second = new CdmDTMCore();
+            saved.Data.Position = 0;
+            ((UCOMIPersistStreamInit)second).Load(saved);
+            Assert.True(second.Environment("pluto", null));
+            var again = new Stream();
+            ((UCOMIPersistStreamInit)second).Save(again, true);
+
+            // The bus information of the new device (its LAN address and port from the template
+            // InitNew loaded) is part of the data set; the loaded instance, which never ran
+            // InitNew, saves it again from what Load brought back.
+            string savedAgain = Encoding.UTF8.GetString(again.Data.ToArray());
+            Assert.Contains("&lt;StaticIPAddress&gt;127.0.0.1&lt;/StaticIPAddress&gt;&lt;Port&gt;9990&lt;/Port&gt;", savedAgain);
         }
     }
 }

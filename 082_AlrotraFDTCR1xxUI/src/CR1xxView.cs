@@ -38,7 +38,7 @@ using dtmMANAGERWrapper;
 namespace Alrotra.FDT.CR1xxUI
 {
     [ComVisible(true), ProgId(MyProgId), Guid(MyGuid)]
-    public class CR1xxView : FdtActiveX.FdtActiveXImpl, IUpdateUI, Lookup.IProvider, IAssociatableLookup
+    public partial class CR1xxView : FdtActiveXImpl, IUpdateUI, Lookup.IProvider, IAssociatableLookup
     {
         // ReSharper disable InconsistentNaming
 
@@ -892,12 +892,12 @@ namespace Alrotra.FDT.CR1xxUI
         private void UpdateSumParamState()
         {
             // Update SUM Parameter State  first of all
-            StatusArea[eStatusAreaItems.SUMParamStatus].State = Ixmerix.UIControlLibrary.StatusItem.eSumParamState.SameParameters.ToString();
+            StatusArea[eStatusAreaItems.SUMParamStatus].State = Ixmerix.UIControlLibrary.StatusItem.eSumParamState.Normal.ToString();
         }
 
         private void OnParameterValueChanged()
         {
-            StatusArea[eStatusAreaItems.SUMParamStatus].State = Ixmerix.UIControlLibrary.StatusItem.eSumParamState.DifferentParameters.ToString();
+            StatusArea[eStatusAreaItems.SUMParamStatus].State = Ixmerix.UIControlLibrary.StatusItem.eSumParamState.Modified.ToString();
         }
 
         /// <summary>

@@ -66,6 +66,7 @@ namespace dtmMANAGER
                 var version = type["VersionInformation", fdt];
                 if (type.GetAttribute("deviceTypeInformation") != deviceType && (version == null || version.GetAttribute("name") != deviceType)) continue;
                 Xml = type.OuterXml;
+                if (version != null) Version = version.GetAttribute("version");
                 foreach (System.Xml.XmlElement c in type.GetElementsByTagName("BusCategory", fdt))
                     BusCategories.Add(new[] { c.GetAttribute("busCategory"), c.GetAttribute("busCategoryName"), "1" });
                 return;

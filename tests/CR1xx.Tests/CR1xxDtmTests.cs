@@ -30,5 +30,18 @@ namespace CR1xx.Tests
             Assert.Equal(new[] { "1", "6" }, functions.Keys.OrderBy(k => k).ToArray());
             Assert.All(functions.Values, p => Assert.Equal("Alrotra.FDT.CR1xxUI.CR1xxView", p));
         }
+
+        [Fact]
+        public void InitNewByDeviceTypeNameLoadsTheLayoutOfThatTypesVersion()
+        {
+            // The frame names the device type only; its version (1.0 → CR110V0100.cfg/.std) comes from the
+            // DTM information. A layout not found stops InitNew at a modal message, so it runs with a timeout.
+            var dtm = new CdmDTMCore();
+            dtm.InitNew();
+            Assert.True(dtm.Environment("cr110", null));
+            var initNew = System.Threading.Tasks.Task.Run(() => dtm.InitNew("CR110"));
+            Assert.True(initNew.Wait(30000), "InitNew did not return (layout message?)");
+            Assert.True(initNew.Result);
+        }
     }
 }

@@ -40,6 +40,8 @@ namespace dtmMANAGER
         public IFdtContainer Container;
         public IFdtCommunication Communication;
         public readonly List<KeyValuePair<string, IFdtChannel>> Channels = new List<KeyValuePair<string, IFdtChannel>>();
+        /// <summary>The system tags of the children the frame added below each channel (IFdtChannelSubTopology.OnAddChild).</summary>
+        public readonly Dictionary<string, List<string>> Children = new Dictionary<string, List<string>>();
         public readonly Dictionary<string, KeyValuePair<string, IDtmActiveXControl>> Views = new Dictionary<string, KeyValuePair<string, IDtmActiveXControl>>();
         public readonly List<string> Errors = new List<string>();
         public readonly HashSet<int> Notifications = new HashSet<int>();

@@ -78,6 +78,8 @@ namespace dtmMANAGER
     {
         public string Tag = string.Empty;
         public string BusInformationXml;
+        /// <summary>The whole document the frame sets, while the DTM reads it (SetParameters).</summary>
+        public string Document;
     }
 
     internal sealed class RequestItemState
@@ -590,7 +592,9 @@ internal unsafe partial class Module1
     internal static CDeviceType* bsm(CDeviceType* p) { SetState(p, new DeviceTypeState()); return p; }
     internal static void bsg(CDeviceType* p) { var d = DeviceTypeOf(p); d.Xml = null; d.BusCategories.Clear(); d.DataSetFormats.Clear(); d.DeviceTypeId = string.Empty; }
 
-    // ---- proxies, bus addresses, device lists (the frame hands out none here) -------------------
+    // ---- proxies, bus addresses, device lists (a device list comes from the frame's SetChildrenAddresses:
+    //      each device block's state is its system tag, its addresses are kept beside it) ---------
+    internal static readonly Dictionary<IntPtr, List<string>> DeviceAddresses = new Dictionary<IntPtr, List<string>>();
     internal static void DtmProxyGetBusInformation(CDTMProxy* p, CBusInformation* info) { }
     internal static void DtmProxySetBusInformation(CDTMProxy* p, CBusInformation* info) { }
     internal static void DtmProxyGetParameterDocument(CDTMProxy* p, CDTMParameterDocument* doc) { }
@@ -598,9 +602,9 @@ internal unsafe partial class Module1
     internal static void DtmProxyReleaseDtm(CDTMProxy* p) { }
     internal static CBusAddressList* BusAddressListConstruct(CBusAddressList* p) { SetState(p, new List<string>()); return p; }
     internal static uint BusAddressListGetCount(CBusAddressList* p) { var l = NativeState(p) as List<string>; return l == null ? 0u : (uint)l.Count; }
-    internal static void DtmDeviceGetBusAddressList(CDtmDevice* p, CBusAddressList* list) { }
-    internal static int DtmDeviceListGetCount(CDtmDeviceList* p) { return 0; }
-    internal static CDtmDevice* DtmDeviceListGetDeviceByIndex(CDtmDeviceList* p, uint index) { return null; }
+    internal static void DtmDeviceGetBusAddressList(CDtmDevice* p, CBusAddressList* list) { List<string> a; if (DeviceAddresses.TryGetValue((IntPtr)p, out a)) ((List<string>)NativeState(list)).AddRange(a); }
+    internal static int DtmDeviceListGetCount(CDtmDeviceList* p) { var l = NativeState(p) as List<IntPtr>; return l == null ? 0 : l.Count; }
+    internal static CDtmDevice* DtmDeviceListGetDeviceByIndex(CDtmDeviceList* p, uint index) { var l = NativeState(p) as List<IntPtr>; return l == null || index >= l.Count ? null : (CDtmDevice*)l[(int)index]; }
 
     internal static void CopyWideString(std.NativeCopyAdapter* target, std.NativeCopyAdapter* source) { *(int*)target = *(int*)source; }
 }

@@ -8,7 +8,7 @@ using Interop.dtmMANAGERSatellite_01;
 
 namespace dtmMANAGER
 {
-    internal sealed class ToolkitChannel : IFdtChannel, IFdtCommunication, IChannelConfiguration
+    internal sealed unsafe class ToolkitChannel : IFdtChannel, IFdtCommunication, IChannelConfiguration, IFdtChannelSubTopology, IFdtChannelSubTopology2
     {
         private readonly dtmMANAGERWrapper.CdmDTMBase m_owner;
         private readonly dtmMANAGERWrapper.IdmJobHandlerBase m_jobHandler;
@@ -67,6 +67,46 @@ namespace dtmMANAGER
         public void Abort(string fieldbusFrame)
         {
             m_jobHandler._Abort(fieldbusFrame);
+        }
+
+        // IFdtChannelSubTopology: the toolkit asks the DTM to accept the child, keeps it in the
+        // channel's child list (GetChildren) and tells the DTM that its topology changed.
+        public bool OnAddChild(string childSystemTag)
+        {
+            var proxy = new dtmMANAGERWrapper.CdmDTMProxy((CDTMProxy*)Module1.NewNative(childSystemTag));
+            if (m_callback != null && !m_callback.Callback_ValidateChild(ChannelId, proxy, true)) return false;
+            var state = DtmToolkitState.All.Find(s => s.Wrapper == m_owner);
+            List<string> children;
+            if (!state.Children.TryGetValue(ChannelId, out children)) state.Children[ChannelId] = children = new List<string>();
+            if (!children.Contains(childSystemTag)) children.Add(childSystemTag);
+            if (m_callback != null) m_callback.Callback_TopologyChanged(ChannelId, proxy, true);
+            return true;
+        }
+
+        public bool ScanRequest(string invokeId, string protocolId)
+        {
+            bool result = false;
+            m_jobHandler._ScanRequest(invokeId, ref result, m_attachment);
+            return result;
+        }
+
+        // IFdtChannelSubTopology2: the frame's device list (DtmDevice elements with a systemTag, each
+        // with its chosen address attributes) becomes the toolkit's device list for the DTM.
+        public string SetChildrenAddresses(string dtmDeviceList)
+        {
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml(dtmDeviceList);
+            var devices = new List<IntPtr>();
+            foreach (System.Xml.XmlElement device in doc.SelectNodes("//*[@systemTag]"))
+            {
+                var block = (IntPtr)Module1.NewNative(device.GetAttribute("systemTag"));
+                var addresses = new List<string>();
+                foreach (System.Xml.XmlElement a in device.SelectNodes(".//*[@address]")) addresses.Add(a.GetAttribute("address"));
+                Module1.DeviceAddresses[block] = addresses;
+                devices.Add(block);
+            }
+            if (m_callback != null) m_callback.Callback_SetChildrenAddresses(ChannelId, new dtmMANAGERWrapper.CdmDTMDeviceList((CDtmDeviceList*)Module1.NewNative(devices)));
+            return dtmDeviceList;
         }
 
         public string GetSupportedProtocols()

@@ -91,7 +91,7 @@ namespace dtmMANAGERWrapper
         public void SignalFunctionFinished(string oInvokeId, bool bResult) { }
         public void SignalApplicationClosed(string oInvokeId) { _UnregisterActiveXControl(oInvokeId, false); }
         public void SignalPreparedToRelease() { }
-        public void SignalScanResponse(string oInvokeId, string oResult) { }
+        public void SignalScanResponse(string oInvokeId, string oResult) { var e = Toolkit.Container as IDtmScanEvents; if (e != null) e.OnScanResponse(oInvokeId, oResult); }
         public void SignalError(string oMessage) { Toolkit.Errors.Add(oMessage); }
         public void SignalOnlineStateChanged(bool bOnlineState) { SetIsCommunicating(bOnlineState); }
         public void SignalPreparedToReleaseCommunication() { }
@@ -118,7 +118,7 @@ namespace dtmMANAGERWrapper
         public string UserDialog(string oUserMessage) { return Toolkit.Container == null ? string.Empty : Toolkit.Container.UserDialog(GetSystemTag(), oUserMessage); }
         public IFdtContainer GetIFdtContainer() { return Toolkit.Container; }
         public IFdtBulkData GetIFdtBulkData() { return Toolkit.Container as IFdtBulkData; }
-        public void GetChildren(string channelName, List<string> oChildSystemTags) { }
+        public void GetChildren(string channelName, List<string> oChildSystemTags) { List<string> c; if (Toolkit.Children.TryGetValue(channelName, out c)) oChildSystemTags.AddRange(c); }
         public void DeleteChild(string channelName, string childSystemTag) { }
         public string CreateChild(string channelName, string deviceType) { return string.Empty; }
 
@@ -303,7 +303,14 @@ namespace dtmMANAGERWrapper
             return doc.ToString();
         }
 
-        public virtual bool _SetParameters(string parameterPath, string parameterDocument) { return Callback_SetParameterDocument(GetParameterDocument()); }
+        public virtual bool _SetParameters(string parameterPath, string parameterDocument)
+        {
+            var doc = GetParameterDocument();
+            doc.SetDocument(parameterDocument);
+            bool changed = Callback_SetParameterDocument(doc);
+            doc.SetDocument(null);
+            return changed;
+        }
         public virtual void _OnChildParameterChanged(string systemTag) { Callback_OnChildParameterChanged(systemTag); }
         public virtual void _OnParameterChanged(string systemTag, string parameter) { }
         public virtual void _OnLockDataSet(string systemTag, string userName) { }

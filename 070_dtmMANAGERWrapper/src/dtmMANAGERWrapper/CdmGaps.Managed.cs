@@ -35,21 +35,27 @@ namespace dtmMANAGERWrapper
         public void SetTag(string oTag) { Doc.Tag = oTag ?? string.Empty; }
         public string GetTag() { return Doc.Tag; }
 
-        /// <summary>Takes the bus information of the DTM into the document (its XML, where it persists itself).</summary>
+        /// <summary>Takes the bus information section of the DTM (its GetXML) into the document.</summary>
         public void SetBusInformation(CdmBusInformation oBusInformation)
         {
-            IdmPersistence persistence = oBusInformation as IdmPersistence;
-            Doc.BusInformationXml = persistence != null ? persistence.WriteToXML() : null;
+            Doc.BusInformationXml = oBusInformation.GetXML();
         }
 
-        /// <summary>Hands the bus information the document holds back to the DTM's object.</summary>
+        /// <summary>Lets the DTM's bus information parse the document the frame set (SetParameters).</summary>
         public void GetBusInformation(CdmBusInformation oBusInformation)
         {
-            IdmPersistence persistence = oBusInformation as IdmPersistence;
-            string xml = Doc.BusInformationXml;
-            if (persistence != null && !string.IsNullOrEmpty(xml))
-                persistence.ReadFromXML(xml);
+            if (!string.IsNullOrEmpty(Doc.Document))
+                oBusInformation.Parse(Doc.Document);
         }
+
+        /// <summary>The DTM parameter document (DTMParameterSchema) the frame gets from GetParameters.</summary>
+        public override string ToString()
+        {
+            return "<FDT xmlns=\"x-schema:DTMParameterSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><DtmDevice fdt:tag=\""
+                + System.Security.SecurityElement.Escape(Doc.Tag) + "\">" + Doc.BusInformationXml + "</DtmDevice></FDT>";
+        }
+
+        internal void SetDocument(string parameterDocument) { Doc.Document = parameterDocument; }
     }
 
     public partial class CdmDeviceType

@@ -8,6 +8,11 @@
 //
 //   FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>]
 //            [--save <file>] [--comm <ProgId>] [--comm-device-type <name>] [--channel <index>] [--dir <folder>]...
+//            [--comm-view] [--scan]
+// The device DTM is added below the communication DTM's channel (OnAddChild). --comm-view shows the
+// communication DTM's function instead of the device DTM's (--save/--load stay with the device DTM);
+// --scan asks the channel for a topology scan, prints each scan response and hands the first address
+// found to the channel as the device DTM's address (SetChildrenAddresses).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -45,7 +50,10 @@ namespace FdtFrame
             }
 
             object dtm = frame.Start(o.ProgId, "dtm", o.DeviceType, o.LoadFile, channel);
-            string functions = ((IDtm)dtm).GetFunctions(string.Empty);
+            if (channel is IFdtChannelSubTopology) Check(((IFdtChannelSubTopology)channel).OnAddChild("dtm"), "OnAddChild");
+            if (o.Scan) return frame.Scan(channel, o.SaveFile ?? o.LoadFile, dtm);
+            object shown = o.CommView && comm != null ? comm : dtm;
+            string functions = ((IDtm)shown).GetFunctions(string.Empty);
 
             if (o.List)
             {
@@ -56,10 +64,10 @@ namespace FdtFrame
 
             int functionId = o.FunctionId ?? Frame.DefaultFunction(functions);
             string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"" + functionId + "\"/></FDT>";
-            string controlProgId = ((IDtmActiveXInformation)dtm).GetActiveXProgId(call);
+            string controlProgId = ((IDtmActiveXInformation)shown).GetActiveXProgId(call);
             var control = (Control)registry.Create(controlProgId);
             string invokeId = Guid.NewGuid().ToString("D");
-            ((IDtmActiveXControl)control).Init(invokeId, call, (IDtm)dtm);
+            ((IDtmActiveXControl)control).Init(invokeId, call, (IDtm)shown);
 
             var form = new Form { Text = o.ProgId + " - " + controlProgId, Width = 1000, Height = 700 };
             control.Dock = DockStyle.Fill;
@@ -71,12 +79,14 @@ namespace FdtFrame
             if (saveFile != null) frame.Save(dtm, saveFile);
             return 0;
         }
+
+        private static void Check(bool ok, string call) { if (!ok) throw new InvalidOperationException(call + " failed"); }
     }
 
     internal sealed class Options
     {
         public string ProgId, DeviceType = string.Empty, LoadFile, SaveFile, CommProgId = "Telnelin.FDT.StdCommDTM", CommDeviceType = "LeCommInterface";
-        public bool List;
+        public bool List, CommView, Scan;
         public int? FunctionId;
         public int Channel;
         public readonly List<string> Dirs = new List<string>();
@@ -88,6 +98,8 @@ namespace FdtFrame
                 switch (args[i])
                 {
                     case "--list": List = true; break;
+                    case "--comm-view": CommView = true; break;
+                    case "--scan": Scan = true; break;
                     case "--function": FunctionId = int.Parse(args[++i]); break;
                     case "--device-type": DeviceType = args[++i]; break;
                     case "--load": LoadFile = args[++i]; break;
@@ -146,7 +158,7 @@ namespace FdtFrame
     internal sealed class FunctionEntry { public int Id; public string Name, ProgId; public bool Default; }
 
     /// <summary>The frame's side of FDT: container, topology, persistence streams.</summary>
-    internal sealed class Frame : IFdtContainer, IFdtTopology
+    internal sealed class Frame : IFdtContainer, IFdtTopology, IDtmScanEvents
     {
         private readonly ProgIdRegistry m_registry;
         private readonly Dictionary<string, object> m_dtms = new Dictionary<string, object>();
@@ -170,6 +182,29 @@ namespace FdtFrame
             m_dtms[systemTag] = dtm;
             return dtm;
         }
+
+        private string m_scanResponse;
+
+        /// <summary>Topology scan through the channel; the first address found becomes the device DTM's address.</summary>
+        public int Scan(IFdtCommunication channel, string saveFile, object dtm)
+        {
+            string invokeId = Guid.NewGuid().ToString("D");
+            if (!((IFdtChannelSubTopology)channel).ScanRequest(invokeId, string.Empty)) { Console.Error.WriteLine("scan not started"); return 1; }
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while ((m_scanResponse == null || !m_scanResponse.Contains("Final")) && watch.Elapsed.TotalSeconds < 120) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            if (m_scanResponse == null) { Console.Error.WriteLine("no scan response"); return 1; }
+            var doc = new XmlDocument();
+            doc.LoadXml(m_scanResponse);
+            var address = doc.SelectSingleNode("//*[local-name()='IdAddress']/@value");
+            if (address == null) return 1;
+            string list = "<FDT><DtmDeviceList><DtmDevice systemTag=\"dtm\"><BusAddress address=\"" + System.Security.SecurityElement.Escape(address.Value) + "\"/></DtmDevice></DtmDeviceList></FDT>";
+            Console.WriteLine(((IFdtChannelSubTopology2)channel).SetChildrenAddresses(list));
+            if (saveFile != null) Save(dtm, saveFile);
+            return 0;
+        }
+
+        // IDtmScanEvents
+        public void OnScanResponse(string invokeId, string response) { m_scanResponse = response; Console.WriteLine(response); }
 
         public void Save(object dtm, string file)
         {

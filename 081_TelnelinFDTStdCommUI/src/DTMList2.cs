@@ -13,7 +13,7 @@ using Wrapper.CodeUtil2;
 
 namespace Telnelin.FDT.StdCommUI
 {
-    public class DTMList2 : DataGridView
+    public partial class DTMList2 : DataGridView
     {
         private Lookup _lookup;
         private CultureSwitcher _cultureSwitcher;
@@ -94,6 +94,7 @@ namespace Telnelin.FDT.StdCommUI
             MyInitializeComponent();
 
             DataSource = _bindingAdapter;
+            DataBindingComplete += DTMList2_DataBindingComplete;
         }
 
         public void ShowScanDeviceDialog(DtmAdapter adapter)

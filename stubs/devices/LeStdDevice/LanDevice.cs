@@ -2,7 +2,8 @@
 // is a setting) and speaks the EmbGW protocol (056: 8-byte header with length, header size, flags and
 // request id; the answer echoes the request id), answering from the parameter table. It also answers
 // the mDNS PTR query for "_le_std_prot._tcp.local" on the loopback interface with its name (TXT),
-// its port (SRV) and 127.0.0.1 (A), as 004's IpTable expects.
+// its port (SRV) and 127.0.0.1 (A), as 004's IpTable expects; with a family set, the TXT record names it
+// (a scan for a child DTM counts only devices of the child's family as hits).
 using System;
 using System.IO;
 using System.Linq;
@@ -21,11 +22,13 @@ namespace LeStdDevice
         private readonly MulticastService m_mdns;
         private readonly ParameterTable m_table;
         private readonly string m_name;
+        private readonly string m_family;
 
-        public LanDevice(int port, string name, ParameterTable table)
+        public LanDevice(int port, string name, ParameterTable table, string family = null)
         {
             m_table = table;
             m_name = name;
+            m_family = family;
             m_listener = new TcpListener(IPAddress.Loopback, port);
             m_listener.Start();
             new Thread(Accept) { IsBackground = true, Name = "LanDevice" }.Start();
@@ -49,7 +52,10 @@ namespace LeStdDevice
             TimeSpan ttl = TimeSpan.FromSeconds(120);
             Message answer = new Message();
             answer.Answers.Add(new PTRRecord { Name = ServiceName, Class = Class.IN, TTL = ttl, DomainName = instance });
-            answer.AdditionalRecords.Add(new TXTRecord { Name = instance, Class = Class.IN, TTL = ttl, Strings = { "type=LeStdDevice", "serial=" + m_name } });
+            TXTRecord txt = new TXTRecord { Name = instance, Class = Class.IN, TTL = ttl, Strings = { "type=LeStdDevice", "serial=" + m_name } };
+            if (m_family != null)
+                txt.Strings.Add("family=" + m_family);
+            answer.AdditionalRecords.Add(txt);
             answer.AdditionalRecords.Add(new SRVRecord { Name = instance, Class = Class.IN, TTL = ttl, Port = (ushort)Port, Target = m_name + ".local" });
             answer.AdditionalRecords.Add(new ARecord { Name = m_name + ".local", Class = Class.IN, TTL = ttl, Address = IPAddress.Loopback });
             m_mdns.SendAnswer(answer);

@@ -33,9 +33,11 @@ namespace FdtFrame
             var o = new Options(args);
             if (o.ProgId == null)
             {
-                Console.Error.WriteLine("usage: FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>] [--save <file>] [--comm <ProgId>] [--comm-device-type <name>] [--channel <index>] [--dir <folder>]");
+                Console.Error.WriteLine("usage: FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>] [--save <file>] [--comm <ProgId>] [--comm-device-type <name>] [--channel <index>] [--dir <folder>] [--comm-view] [--scan]");
                 return 2;
             }
+            // The frame's UI thread, as a frame's main window gives it: DTMs take it to post back to.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var registry = new ProgIdRegistry(o.Dirs);
             var frame = new Frame(registry);
 
@@ -191,11 +193,11 @@ namespace FdtFrame
             string invokeId = Guid.NewGuid().ToString("D");
             if (!((IFdtChannelSubTopology)channel).ScanRequest(invokeId, string.Empty)) { Console.Error.WriteLine("scan not started"); return 1; }
             var watch = System.Diagnostics.Stopwatch.StartNew();
-            while ((m_scanResponse == null || !m_scanResponse.Contains("Final")) && watch.Elapsed.TotalSeconds < 120) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            while ((m_scanResponse == null || !m_scanResponse.Contains("resultState=\"final\"")) && watch.Elapsed.TotalSeconds < 120) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             if (m_scanResponse == null) { Console.Error.WriteLine("no scan response"); return 1; }
             var doc = new XmlDocument();
             doc.LoadXml(m_scanResponse);
-            var address = doc.SelectSingleNode("//*[local-name()='IdAddress']/@value");
+            var address = doc.SelectSingleNode("//*[local-name()='IdAddress']/@*[local-name()='value']");
             if (address == null) return 1;
             string list = "<FDT><DtmDeviceList><DtmDevice systemTag=\"dtm\"><BusAddress address=\"" + System.Security.SecurityElement.Escape(address.Value) + "\"/></DtmDevice></DtmDeviceList></FDT>";
             Console.WriteLine(((IFdtChannelSubTopology2)channel).SetChildrenAddresses(list));

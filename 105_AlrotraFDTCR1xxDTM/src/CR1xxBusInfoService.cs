@@ -6,15 +6,12 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Jigfdt.Fdt100;
-using Jigfdt.COMInterop;
 using Telnelin.FDT.DTMCommon;
 using Telnelin.Services;
 using Telnelin.Common.Utils;
 using Alrotra.StdProtocol;
 using Alrotra.StdProtocol.BusInformation;
 using dtmMANAGERWrapper;
-using Interop.dtmMANAGERSatellite_01;
 
 namespace Alrotra.FDT.CR1xxDTM
 {

@@ -23,8 +23,6 @@ using Ixmerix.UIControlLibrary;
 using System.Diagnostics;
 using Telnelin.RS6045.ModelDesc;
 using Telnelin.UIControlLibrary;
-using Telnelin.RS6045UI.SpecialFunction;
-using Telnelin.RS6045.UI;
 using Telnelin.RS6045.FieldEditorImpl;
 using Telnelin.Geometric;
 using System.Threading;

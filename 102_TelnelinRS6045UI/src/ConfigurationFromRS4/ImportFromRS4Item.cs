@@ -1,14 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Le.RS4.Config;
-using Alrotra.StdProtocol.Parameter;
-using Alrotra.StdProtocol.Parameter.Collections;
-using Alrotra.StdProtocol.Monitoring;
-using Alrotra.StdProtocol.Monitoring.Fields;
-using Alrotra.StdProtocol.Monitoring.Defs;
-using Alrotra.StdProtocol.Hosting.Ident;
-using Alrotra.StdProtocol.Common.Prot.Telegrams;
 using Telnelin.Compress;
 using Telnelin.Parameter;
 
@@ -27,10 +19,7 @@ using Alrotra.Telegrams.RS.Common.Ident;
 using Alrotra.Telegrams.RS.GW;
 using Alrotra.StdProtocol;
 using Ixmerix.UIControlLibrary;
-using Telnelin.RS6045UI.Controls;
 using Telnelin.I18N;
-using Alrotra.StdProtocol.Parameter.Collections.Maps;
-using Alrotra.StdProtocol.Parameter.Collections.Bounds;
 using Telnelin.RS6045.FieldEditor;
 using Telnelin.FieldEditor;
 using Telnelin.RS6045.FieldEditorImpl;

@@ -13,11 +13,9 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Telnelin.RS6045.Telegrams.StateImageType3;
+using static Telnelin.RS6045.Telegrams.StateImageType3;
 using Telnelin.RS6045.FieldEditor;
 using Telnelin.FieldEditor.Utils;
-using Telnelin.RS6045UI.I18N;
-using Ixmerix.UIControlLibrary.FieldEditor;
 
 namespace Telnelin.RS6045UI.Diagnosis
 {

@@ -2,11 +2,9 @@ using System;
 using Telnelin.RS6045.Telegrams;
 using Telnelin.RS6045.Telegrams.Internal;
 using Telnelin.RS6045.DeviceIdentityService;
-using Telnelin.RS6045.DeviceIdentityService.Implementations;
 using System.Windows.Forms;
 using Telnelin.Common;
 using Alrotra.RS.Common;
-using Telnelin.RS6045.Telegrams.Helpers;
 
 namespace Telnelin.RS6045UI.Diagnosis
 {

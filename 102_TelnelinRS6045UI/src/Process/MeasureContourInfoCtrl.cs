@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Telnelin.RS6045.Telegrams;
-using Telnelin.RS6045.Telegrams.TeleMeasurementDefs;
+using static Telnelin.RS6045.Telegrams.TeleMeasurementDefs;
 using Telnelin.Services;
 using Telnelin.UIControlLibrary;
 using Ixmerix.UIControlLibrary;

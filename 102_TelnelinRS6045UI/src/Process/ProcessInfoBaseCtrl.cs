@@ -3,7 +3,6 @@
 using System.Linq;
 using System.Windows.Forms;
 using Ixmerix.UIControlLibrary;
-using Ixmerix.UIControlLibrary.GraphComponents;
 using Telnelin.RS6045.Telegrams;
 using Telnelin.Services;
 using Telnelin.Parameter;

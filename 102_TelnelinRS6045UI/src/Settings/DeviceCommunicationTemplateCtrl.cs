@@ -11,7 +11,6 @@ using Telnelin.Services;
 using Telnelin.ModelDataService;
 using Telnelin.TransactionService;
 using Telnelin.UIControlLibrary;
-using Telnelin.UIControlLibrary.App;
 using Alrotra.RS.Common;
 
 using Telnelin.I18N;

@@ -14,6 +14,7 @@ using Telnelin.UIControlLibrary;
 using Ixmerix.UIControlLibrary;
 using Ixmerix.UIControlLibrary.Utils;
 using Alrotra.RS.Common;
+using EventClient = Alrotra.RS.Common.EventClient;
 
 namespace Telnelin.RS6045UI.Configuration
 {

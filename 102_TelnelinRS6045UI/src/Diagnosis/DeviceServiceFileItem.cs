@@ -21,6 +21,8 @@ using Telnelin.RS6045.Telegrams.Internal.Commands;
 using Telnelin.LogService;
 using log4net;
 using Telnelin.Common.Data;
+using TeleDiagDataReq = Alrotra.Telegrams.RS.Common.TeleDiagDataReq;
+using TeleDiagDataRes = Alrotra.Telegrams.RS.Common.TeleDiagDataRes;
 
 namespace Telnelin.RS6045UI.Diagnosis
 {

@@ -15,6 +15,7 @@ using Telnelin.Geometric;
 using Telnelin.I18N;
 using Telnelin.RS6045.Telegrams;
 using Telnelin.RS6045;
+using EventClient = Alrotra.RS.Common.EventClient;
 
 namespace Telnelin.RS6045UI.Process
 {

@@ -10,6 +10,7 @@ using Telnelin.UIControlLibrary.Progress;
 using Alrotra.Telegrams.RS.Common;
 using Alrotra.Telegrams.RS.Base;
 using log4net;
+using CFileTransferElement = Telnelin.RS6045.Telegrams.CFileTransferElement;
 
 namespace Telnelin.RS6045UI.Service
 {

@@ -26,7 +26,13 @@ namespace Telnelin.RS6045.Telegrams
       /// For Xml Serialization.
       /// </summary>
       [XmlEnum(Name = "rotor")]
-      locationRotor
+      locationRotor,
+      // The locations 102's factory reset deletes from; no source gives their values or wire
+      // names: PLACEHOLDER values and names.
+      [XmlEnum(Name = "devIntConfig")]
+      DevIntConfig = 0xFF00,
+      [XmlEnum(Name = "devTraffic")]
+      DevTraiffic = 0xFF01
     }
 
     /// <summary>

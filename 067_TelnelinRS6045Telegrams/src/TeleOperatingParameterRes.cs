@@ -184,7 +184,9 @@ namespace Telnelin.RS6045.Telegrams
 				[XmlEnum("undef")]			Undef = 0,
 				[XmlEnum("clean")]			Clean,
 				[XmlEnum("dirty1")]			Dirty1,
-				[XmlEnum("dirty2")]			Dirty2
+				[XmlEnum("dirty2")]			Dirty2,
+				// Names 102 (RS6045UI) uses for the same states.
+				CoverClean = Clean, CoverDirty1 = Dirty1, CoverDirty2 = Dirty2
 			}
 		}
 
@@ -204,7 +206,9 @@ namespace Telnelin.RS6045.Telegrams
 				[XmlEnum("led_blink_period_0")]	BlinkPeriod0,
 				[XmlEnum("led_blink_period_1")]	BlinkPeriod1,
 				[XmlEnum("led_blink_period_2")]	BlinkPeriod2,
-				[XmlEnum("led_blink_period_3")]	BlinkPeriod3
+				[XmlEnum("led_blink_period_3")]	BlinkPeriod3,
+				// Names 102 (RS6045UI) uses for the same states.
+				BlinkCycle0T = BlinkPeriod0, BlinkCycle1T = BlinkPeriod1, BlinkCycle2T = BlinkPeriod2, BlinkCycle3T = BlinkPeriod3
 			}
 
 			eLedState		m_ledState;

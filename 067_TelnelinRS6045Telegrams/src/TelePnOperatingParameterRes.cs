@@ -154,7 +154,15 @@ namespace Telnelin.RS6045.Telegrams
 				[XmlEnum("led_blink_period_0")]	BlinkPeriod0,
 				[XmlEnum("led_blink_period_1")]	BlinkPeriod1,
 				[XmlEnum("led_blink_period_2")]	BlinkPeriod2,
-				[XmlEnum("led_blink_period_3")]	BlinkPeriod3
+				[XmlEnum("led_blink_period_3")]	BlinkPeriod3,
+				// Names 102 (RS6045UI) uses for the same states.
+				BlinkCycle0T = BlinkPeriod0, BlinkCycle1T = BlinkPeriod1, BlinkCycle2T = BlinkPeriod2, BlinkCycle3T = BlinkPeriod3,
+				// Colour states 102's PnDisplayAndInfoCtrl compares LED1..LED3 of group 1 with; no
+				// source gives their values or XML names: PLACEHOLDER values and names.
+				[XmlEnum("orange")]				ORANGE = 0x100,
+				[XmlEnum("orange_blinking")]	ORANGE_BLINKING = 0x101,
+				[XmlEnum("yellow")]				YELLOW = 0x102,
+				[XmlEnum("red")]				RED = 0x103
 			}
 
 			/// <summary>

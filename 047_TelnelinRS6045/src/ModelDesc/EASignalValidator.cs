@@ -37,7 +37,9 @@ namespace Telnelin.RS6045.ModelDesc
             SFVA1,
             SFVA2,
             FPA1,
-            FPA2
+            FPA2,
+            // The name 102's EAParamCtrl uses for the shutdown (OSSD) output of the function.
+            ABSCHALT = OSSDA
         };
 
         public enum eProtFuncB
@@ -54,7 +56,9 @@ namespace Telnelin.RS6045.ModelDesc
             SFVB1,
             SFVB2,
             FPB1,
-            FPB2
+            FPB2,
+            // The name 102's EAParamCtrl uses for the shutdown (OSSD) output of the function.
+            ABSCHALT = OSSDB
         };
         #endregion
 

@@ -26,6 +26,8 @@ using Telnelin.UIControlLibrary;
 using Telnelin.RS6045.FieldEditorImpl;
 using Telnelin.Geometric;
 using System.Threading;
+using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
+using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
 
 namespace Telnelin.RS6045UI.Configuration
 {

@@ -23,6 +23,15 @@ using log4net;
 using Telnelin.Common.Data;
 using TeleDiagDataReq = Alrotra.Telegrams.RS.Common.TeleDiagDataReq;
 using TeleDiagDataRes = Alrotra.Telegrams.RS.Common.TeleDiagDataRes;
+using TeleAccessLogReq = Telnelin.RS6045.Telegrams.TeleAccessLogReq;
+using TeleErrorLogReq = Telnelin.RS6045.Telegrams.TeleErrorLogReq;
+using TeleGetComConfigReq = Telnelin.RS6045.Telegrams.TeleGetComConfigReq;
+using TeleGetComConfigRes = Telnelin.RS6045.Telegrams.TeleGetComConfigRes;
+using TeleGetMiscConfigReq = Telnelin.RS6045.Telegrams.TeleGetMiscConfigReq;
+using TeleGetMiscConfigRes = Telnelin.RS6045.Telegrams.TeleGetMiscConfigRes;
+using TeleGetSafetyConfigReq = Telnelin.RS6045.Telegrams.TeleGetSafetyConfigReq;
+using TeleGetSafetyConfigRes = Telnelin.RS6045.Telegrams.TeleGetSafetyConfigRes;
+using TeleIdentParameterReq = Telnelin.RS6045.Telegrams.TeleIdentParameterReq;
 
 namespace Telnelin.RS6045UI.Diagnosis
 {

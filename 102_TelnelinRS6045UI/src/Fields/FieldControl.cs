@@ -15,6 +15,8 @@ using Telnelin.ModelDataService;
 using Alrotra.RS.Common;
 using Alrotra.RS.Common.ModelDesc;
 using Telnelin.UIControlLibrary;
+using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
+using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
 
 namespace Telnelin.RS6045UI.Fields
 {

@@ -16,6 +16,8 @@ using Telnelin.I18N;
 using Telnelin.RS6045.Telegrams;
 using Telnelin.RS6045;
 using EventClient = Alrotra.RS.Common.EventClient;
+using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
+using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
 
 namespace Telnelin.RS6045UI.Process
 {

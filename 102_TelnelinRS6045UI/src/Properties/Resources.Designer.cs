@@ -30,6 +30,82 @@ namespace Telnelin.RS6045UI.Properties {
                 resourceCulture = value;
             }
         }
-//MEMBERS
+
+        internal static System.Drawing.Bitmap DeleteBank32 {
+            get {
+                object obj = ResourceManager.GetObject("DeleteBank32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap DeleteFP32 {
+            get {
+                object obj = ResourceManager.GetObject("DeleteFP32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap DigInput {
+            get {
+                object obj = ResourceManager.GetObject("DigInput", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap DigOutput {
+            get {
+                object obj = ResourceManager.GetObject("DigOutput", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap DisplayWithPictos {
+            get {
+                object obj = ResourceManager.GetObject("DisplayWithPictos", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap ImportRS4Config32 {
+            get {
+                object obj = ResourceManager.GetObject("ImportRS4Config32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap PnDisplayWithPictos {
+            get {
+                object obj = ResourceManager.GetObject("PnDisplayWithPictos", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap PnDisplayWithPictos_LedCutOff {
+            get {
+                object obj = ResourceManager.GetObject("PnDisplayWithPictos_LedCutOff", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap RSL300_R {
+            get {
+                object obj = ResourceManager.GetObject("RSL300_R", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap RSL400_R {
+            get {
+                object obj = ResourceManager.GetObject("RSL400_R", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap ResetConfig32 {
+            get {
+                object obj = ResourceManager.GetObject("ResetConfig32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

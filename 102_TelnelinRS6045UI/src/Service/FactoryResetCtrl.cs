@@ -11,6 +11,7 @@ using Telnelin.TransactionService;
 using Ixmerix.UIControlLibrary;
 using Alrotra.RS.Common;
 using Alrotra.Telegrams.RS.Common;
+using CFileTransferElement = Telnelin.RS6045.Telegrams.CFileTransferElement;
 
 namespace Telnelin.RS6045UI.Service
 {

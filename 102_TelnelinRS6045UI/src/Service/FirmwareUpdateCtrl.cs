@@ -23,6 +23,8 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using TeleFirmwareDownloadReq = Telnelin.RS6045.Telegrams.TeleFirmwareDownloadReq;
+using TeleFirmwareDownloadRes = Telnelin.RS6045.Telegrams.TeleFirmwareDownloadRes;
 
 namespace Telnelin.RS6045UI.Service
 {

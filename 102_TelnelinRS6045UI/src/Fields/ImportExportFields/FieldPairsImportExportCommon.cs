@@ -22,7 +22,10 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
             DualCFP1KB_PFA,
             DualCFP1KB,
             Single10KB,
-            DualCFP5KB
+            DualCFP5KB,
+            // Names by field pair count that FieldPairsImporter checks: 110 pairs in one bank,
+            // 50 per side in the dual common bank, 70 over ten banks (single) or five banks (dual).
+            Pairs110 = Single1KB, Pairs50 = DualCFP1KB, Pairs70A = Single10KB, Pairs70B = DualCFP5KB
         }
 
         public enum eFieldLinesSequence
@@ -31,7 +34,10 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
             Location,
             FieldNumber,
             FieldType,
-            AngleDistanceXYLine
+            AngleDistanceXYLine,
+            // The step names FieldPairsImporter walks through (the coordinate-system line comes
+            // between the field type and the point lines).
+            LocationLine = Location, FieldNmLine = FieldNumber, FieldTypeLine = FieldType, CoordinationSystemLine
         };
 
         /// <summary>

@@ -31,6 +31,7 @@ using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
 
 namespace Telnelin.RS6045UI.Configuration
 {
+    using Process = System.Diagnostics.Process;
     /// <summary>
     /// Builds the configuration PDF on a pool thread while a modal progress dialog is shown, then
     /// saves and opens the file.

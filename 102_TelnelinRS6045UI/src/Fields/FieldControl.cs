@@ -453,7 +453,7 @@ namespace Telnelin.RS6045UI.Fields
 
     public void DisplayNumEditFieldDlg_Click(object sender, EventArgs e)
     {
-			NumEditField2 numEditField = new NumEditField2(m_lookup, m_sFEditor);
+			NumEditField numEditField = new NumEditField(m_lookup, m_sFEditor);
       numEditField.ShowDialog(Parent);
 			// Clears the highlight left by the dialog by setting a default PointD.
 			m_sFEditor.SetHighlightedPoint(new PointD()); 

@@ -32,6 +32,7 @@ using Telnelin.DevicePool;
 
 namespace Telnelin.RS6045UI.Identification
 {
+    using Process = System.Diagnostics.Process;
     /// <summary>
     /// Über diese GUI können die Identifikationsdaten des RSL 400 angezeigt werden
     /// </summary>

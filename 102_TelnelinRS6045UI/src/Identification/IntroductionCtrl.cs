@@ -16,6 +16,7 @@ using Alrotra.Telegrams.RS.Common.Ident;
 
 namespace Telnelin.RS6045UI.Identification
 {
+    using Process = System.Diagnostics.Process;
     public partial class IntroductionCtrl : DtmAppContent
     {
         private Lookup m_lookup;

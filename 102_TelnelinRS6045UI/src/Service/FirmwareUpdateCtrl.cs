@@ -465,7 +465,7 @@ namespace Telnelin.RS6045UI.Service
                 using (ZipInputStream toLoad = new ZipInputStream(File.OpenRead(m_tbFwFile.Text)))
                 {
                     //Password
-                    var tmpPw = XmlEntries.ConvertToByteArray("PLACEHOLDER_ARCHIVE_PASSWORD_BASE64", XmlEntryType.ByteBase64);
+                    var tmpPw = XmlEntries.ConvertToByteArray("PLACEHOLDER_ARCHIVE_PASSWORD_BASE64", XmlEntryType.Base64);
                     IDecoder crypt = new XorDeEncoder(0x01);
                     CryptTool.DecodeBuffer(tmpPw, crypt);
                     toLoad.Password = Encoding.UTF8.GetString(tmpPw);

@@ -1,0 +1,25 @@
+using Aga.Controls.Tree;
+
+namespace Telnelin.RS6045UI.Diagnosis
+{
+    public partial class DeviceEventListCtrl
+    {
+        /// <summary>
+        /// Constructs the DTM content (written from the one-argument constructor that calls it).
+        /// With data (an event log response read earlier, e.g. from a service file) the list shows
+        /// that data at once.
+        /// </summary>
+        public DeviceEventListCtrl(Telnelin.Services.Lookup lookup, byte[] data)
+            : base(lookup)
+        {
+            InitializeComponent();
+            m_data = data;
+            m_treeModel = new TreeModel();
+            m_eventListTreeView.Model = m_treeModel;
+            if (m_data != null)
+            {
+                InterpretAndDisplayData(m_data);
+            }
+        }
+    }
+}

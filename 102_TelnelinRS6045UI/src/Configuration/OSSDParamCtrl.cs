@@ -59,7 +59,7 @@ namespace Telnelin.RS6045UI.Configuration
             m_successor.Button = new BtnNext(m_cultureSwitcher.Language);
             m_successor.Button.Click += new EventHandler(m_successor.BtnAssistence_Click);
 
-            m_predecessor = new AssistenceReference(typeof(AdmParamCtrl).Name);
+            m_predecessor = new AssistenceReference("AdmParamCtrl");
             m_predecessor.Button = new BtnBack(m_cultureSwitcher.Language);
             m_predecessor.Button.Click += new EventHandler(m_predecessor.BtnAssistence_Click);
 

@@ -49,7 +49,7 @@ namespace Telnelin.RS6045UI.Fields
             {
                 m_eventClient.Config_ContentChanged += Config_ContentChanged;
             }
-            m_sFEditorInfoCtrl = new SFEditorInfoCtrl(m_sFEditor, m_lookup);
+            m_sFEditorInfoCtrl = new SFEditorInfoCtrl(m_sFEditor);
             if (m_cultureSwitcher != null)
             {
                 m_cultureSwitcher.ApplyLanguage(m_sFEditorInfoCtrl);

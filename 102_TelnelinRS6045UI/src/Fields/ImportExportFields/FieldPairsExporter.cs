@@ -218,7 +218,7 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
         {
             // The list for this type is replaced on each Field, so the last Field of the type
             // decides the exported points.
-            List<Field> fields = fieldRecord.Fields[fieldType];
+            List<Field> fields = new List<Field>(fieldRecord.Fields[fieldType]);
             foreach (Field warningField in fields)
             {
                 List<FieldUserPoint> points = new List<FieldUserPoint>();

@@ -21,7 +21,7 @@ namespace Telnelin.RS6045UI.Configuration
     /// Settings page for one field pair: description, monitoring mode, activation mode and two
     /// signal sources.
     /// </summary>
-    public class FPParamCtrl : DivParamPanelBase
+    public partial class FPParamCtrl : DivParamPanelBase
     {
         //===================================================================
         #region construction and destruction

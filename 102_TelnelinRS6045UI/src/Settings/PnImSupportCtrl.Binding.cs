@@ -1,0 +1,27 @@
+// InitializeBinding, which the constructor calls and the first commit lacks: written from the
+// parameter controls of this page and the parameter names of 047's model descriptions
+// (Telnelin.RS6045.ModelDesc); each control gets its parameter id, then is bound.
+using Telnelin.Parameter;
+using Telnelin.RS6045.ModelDesc;
+
+namespace Telnelin.RS6045UI.Settings
+{
+    public partial class PnImSupportCtrl
+    {
+        /// <summary>The identification and maintenance data I&amp;M1-3 (PnIm:1).</summary>
+        private void InitializeBinding()
+        {
+            if (m_pnImService == null) return;
+            Bind(m_txtFunction, PnImDescrModel.IM1_Function);
+            Bind(m_txtLocation, PnImDescrModel.IM1_Location);
+            Bind(m_txtInstDate, PnImDescrModel.IM2_InstDate);
+            Bind(m_txtDescriptor, PnImDescrModel.IM3_Descriptor);
+        }
+
+        private void Bind(Ixmerix.UIControlLibrary.TextParamCtrl ctrl, string item)
+        {
+            ctrl.Id = PathTool.JoinPath(PnImDescrModel.IdRoot, item);
+            m_pnImService.BindParamCtrl(ctrl);
+        }
+    }
+}

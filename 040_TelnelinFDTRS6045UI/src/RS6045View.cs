@@ -9,7 +9,6 @@ using Jigfdt.Fdt100;
 using Telnelin.AuthenticationService;
 using Telnelin.RS6045.AuthenticationService;
 using Telnelin.RS6045UI.Configuration;
-using Telnelin.RS6045UI.Constants;
 using Telnelin.RS6045UI.Diagnosis;
 using Telnelin.RS6045UI.ConfigurationFromRS4;
 using Telnelin.RS6045UI.Fields;
@@ -62,6 +61,7 @@ using Rs6045Resources = Telnelin.RS6045.Properties.Resources;
 
 namespace Telnelin.FDT.RS6045UI
 {
+    using Interop = global::Interop;
     [ComVisible(true)]
     [ProgId(MyProgId)]
     [Guid(MyGuid)]
@@ -115,7 +115,6 @@ namespace Telnelin.FDT.RS6045UI
         private DtmImportFromFile m_dtmImportFromFile;
 
         private TSMIItemImportRS4Config m_tsmiImportRs4Config;
-        private ImportFromRS4Item m_importRs4Config;
 
         protected FieldControl m_fieldControl = null;
 

@@ -8,7 +8,7 @@ namespace Telnelin.RS6045UI.Fields
     /// <summary>
     /// Fixed beam, angle and radius limits of the scanner.
     /// </summary>
-    public class Constants
+    public partial class Constants
     {
         // Allgemein
         public const int BEAM_COUNT = 2700;

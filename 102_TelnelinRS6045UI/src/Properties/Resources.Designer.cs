@@ -3,7 +3,7 @@ namespace Telnelin.RS6045UI.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
+    public class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -12,7 +12,7 @@ namespace Telnelin.RS6045UI.Properties {
         internal Resources() {
         }
         
-        internal static global::System.Resources.ResourceManager ResourceManager {
+        public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Telnelin.RS6045UI.Properties.Resources", typeof(Resources).Assembly);
@@ -22,7 +22,7 @@ namespace Telnelin.RS6045UI.Properties {
             }
         }
         
-        internal static global::System.Globalization.CultureInfo Culture {
+        public static global::System.Globalization.CultureInfo Culture {
             get {
                 return resourceCulture;
             }
@@ -31,77 +31,77 @@ namespace Telnelin.RS6045UI.Properties {
             }
         }
 
-        internal static System.Drawing.Bitmap DeleteBank32 {
+        public static System.Drawing.Bitmap DeleteBank32 {
             get {
                 object obj = ResourceManager.GetObject("DeleteBank32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap DeleteFP32 {
+        public static System.Drawing.Bitmap DeleteFP32 {
             get {
                 object obj = ResourceManager.GetObject("DeleteFP32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap DigInput {
+        public static System.Drawing.Bitmap DigInput {
             get {
                 object obj = ResourceManager.GetObject("DigInput", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap DigOutput {
+        public static System.Drawing.Bitmap DigOutput {
             get {
                 object obj = ResourceManager.GetObject("DigOutput", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap DisplayWithPictos {
+        public static System.Drawing.Bitmap DisplayWithPictos {
             get {
                 object obj = ResourceManager.GetObject("DisplayWithPictos", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap ImportRS4Config32 {
+        public static System.Drawing.Bitmap ImportRS4Config32 {
             get {
                 object obj = ResourceManager.GetObject("ImportRS4Config32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap PnDisplayWithPictos {
+        public static System.Drawing.Bitmap PnDisplayWithPictos {
             get {
                 object obj = ResourceManager.GetObject("PnDisplayWithPictos", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap PnDisplayWithPictos_LedCutOff {
+        public static System.Drawing.Bitmap PnDisplayWithPictos_LedCutOff {
             get {
                 object obj = ResourceManager.GetObject("PnDisplayWithPictos_LedCutOff", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap RSL300_R {
+        public static System.Drawing.Bitmap RSL300_R {
             get {
                 object obj = ResourceManager.GetObject("RSL300_R", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap RSL400_R {
+        public static System.Drawing.Bitmap RSL400_R {
             get {
                 object obj = ResourceManager.GetObject("RSL400_R", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
-        internal static System.Drawing.Bitmap ResetConfig32 {
+        public static System.Drawing.Bitmap ResetConfig32 {
             get {
                 object obj = ResourceManager.GetObject("ResetConfig32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));

@@ -277,11 +277,11 @@ namespace Telnelin.FDT.RS6045UI
             var transactionService = GetLookup().LookFor<ITransactionService>();
             if (transactionService != null && transactionService.Connected)
             {
-                StatusArea[eStatusAreaItems.ConnectionState].State = StatusItem.eConnectionState.connected.ToString();
+                StatusArea[eStatusAreaItems.ConnectionState].State = StatusItem.eConnectionState.Connected.ToString();
             }
             else
             {
-                StatusArea[eStatusAreaItems.ConnectionState].State = StatusItem.eConnectionState.disconnected.ToString();
+                StatusArea[eStatusAreaItems.ConnectionState].State = StatusItem.eConnectionState.Disconnected.ToString();
             }
 
             // communication state
@@ -318,11 +318,11 @@ namespace Telnelin.FDT.RS6045UI
                 m_commService.IsDirty ||
                 m_miscService.IsDirty)
             {
-                StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.changed.ToString();
+                StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.Modified.ToString();
             }
             else
             {
-                StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.equal.ToString();
+                StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.Normal.ToString();
             }
         }
 
@@ -344,16 +344,16 @@ namespace Telnelin.FDT.RS6045UI
                 !string.IsNullOrEmpty(m_deviceIdentityService.NoticedDeviceChecksumPnIm) &&
                     !m_deviceIdentityService.NoticedDeviceChecksumPnIm.Equals(m_pnImService.ParamContainer.ConfigurationChecksum))
                 {
-                    StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.notConfirmed.ToString();
+                    StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.Modified.ToString();
                 }
                 else
                 {
-                    StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.confirmed.ToString();
+                    StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.None.ToString();
                 }
             }
             catch (Exception)
             {
-                StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.confirmed.ToString();
+                StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.None.ToString();
             }
         }
 

@@ -65,7 +65,7 @@ namespace Telnelin.FDT.RS6045UI
     [ComVisible(true)]
     [ProgId(MyProgId)]
     [Guid(MyGuid)]
-    public class RS6045View : FdtActiveXImpl, 
+    public partial class RS6045View : FdtActiveXImpl, 
         Interop.dtmMANAGERSatellite_01.IUpdateUI, 
         Telnelin.Services.IAssociatableLookup, 
         Telnelin.UIControlLibrary.IDivDisplay

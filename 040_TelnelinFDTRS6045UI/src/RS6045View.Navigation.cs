@@ -1,0 +1,47 @@
+using System.Linq;
+using System.Windows.Forms;
+using Ixmerix.UIControlLibrary;
+
+namespace Telnelin.FDT.RS6045UI
+{
+    /// <summary>
+    /// Members RS6045View.cs uses and does not hold (written from its callers, after 043's
+    /// DtmArea, whose tab handling they repeat): the view's own tool strip items, the tab shown
+    /// now, rebuilding the navigation tree of a tab, and showing a node's content again.
+    /// </summary>
+    public partial class RS6045View
+    {
+        private readonly ToolStripItemList m_toolStripItems = new ToolStripItemList(10);
+
+        /// <summary>The checked tab (the one whose nodes the navigation tree shows), or null.</summary>
+        private TabReiter m_selTab
+        {
+            get
+            {
+                return new TabReiter[] { m_tabIdent, m_tabProcess, m_tabConfig, m_tabDiagnosis, m_tabSettings, m_tabService, m_tabDevelopment }
+                    .FirstOrDefault(tab => tab != null && tab.Checked);
+            }
+        }
+
+        /// <summary>Replaces the navigation tree's nodes by <paramref name="nodes"/> under the headline.</summary>
+        private void UpdateTreeView(TreeNode[] nodes, string headline)
+        {
+            LeTreeView tree = DtmClientArea.NavContent;
+            tree.BeginUpdate();
+            tree.Nodes.Clear();
+            tree.Nodes.AddRange(nodes);
+            tree.EndUpdate();
+            DtmClientArea.NavColumnHeadline = headline;
+        }
+
+        /// <summary>Shows the node's content again (after its text or content changed).</summary>
+        private void UpdateDtmContent(LeTreeNode node, NodeContent content, string text, bool refresh)
+        {
+            node.Text = text;
+            if (refresh)
+            {
+                ShowNodeContent(node, content);
+            }
+        }
+    }
+}

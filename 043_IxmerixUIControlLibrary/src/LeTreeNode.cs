@@ -14,6 +14,9 @@ namespace Ixmerix.UIControlLibrary
     {
         private NodeContent m_content = new NodeContent();
 
+        /// <summary>The encoded name of the parameter set the node stands for (IParameterSet.EncodedName); 040 sets it.</summary>
+        public byte[] EncodedName { get; set; }
+
         public NodeContent Content
         {
             get { return m_content; }

@@ -583,5 +583,23 @@ namespace Ixmerix.UIControlLibrary.Properties
         {
             get { return (global::System.Drawing.Icon)ResourceManager.GetObject("IcoSynchronized", resourceCulture); }
         }
+    
+        // Tool images 040 (RS6045View) shows; blank placeholders.
+        public static global::System.Drawing.Bitmap AlignDevice32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("AlignDevice32", resourceCulture); }
+        }
+        public static global::System.Drawing.Bitmap SaveFp32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("SaveFp32", resourceCulture); }
+        }
+        public static global::System.Drawing.Bitmap LoadFp32
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("LoadFp32", resourceCulture); }
+        }
+        public static global::System.Drawing.Bitmap CheckValues
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("CheckValues", resourceCulture); }
+        }
     }
 }

@@ -57,6 +57,26 @@ namespace dtmMANAGERWrapper
         /// <summary>The device type the frame chose for this DTM instance.</summary>
         public string GetDeviceTypeInformation() { return Info.DeviceTypeId; }
         public uint GetManufacturerId() { return Info.ManufacturerId; }
+        // The DtmDeviceType element of the DTM information (Info.Xml) gives these (040's export file).
+        public string GetDtmDevTypeID() { return DeviceTypeAttribute(null, "dtmDevTypeID") ?? Info.DeviceTypeId; }
+        public uint GetDtmDevTypeIDVersion() { uint v; return uint.TryParse(DeviceTypeAttribute(null, "dtmDevTypeIDVersion"), out v) ? v : 0; }
+        public string GetVerInfo_Vendor() { return DeviceTypeAttribute("VersionInformation", "vendor") ?? string.Empty; }
+        public string GetVerInfo_Date() { return DeviceTypeAttribute("VersionInformation", "date") ?? string.Empty; }
+
+        private string DeviceTypeAttribute(string child, string attribute)
+        {
+            if (string.IsNullOrEmpty(Info.Xml)) return null;
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml(Info.Xml);
+            System.Xml.XmlElement element = doc.DocumentElement;
+            if (child != null)
+            {
+                element = null;
+                foreach (System.Xml.XmlNode node in doc.DocumentElement.ChildNodes)
+                    if (node.LocalName == child) { element = node as System.Xml.XmlElement; break; }
+            }
+            return element != null && element.HasAttribute(attribute) ? element.GetAttribute(attribute) : null;
+        }
     }
 
     public unsafe partial class CdmDTMDevice

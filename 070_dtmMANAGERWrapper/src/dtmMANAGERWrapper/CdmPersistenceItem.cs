@@ -20,6 +20,7 @@ public class CdmPersistenceItem
 		Ignore = 0,
 	    [XmlIgnore] Imported = Always, [XmlIgnore] Readable = Always, [XmlIgnore] Required = Always, [XmlIgnore] eImportState_Save_Restore = Always, [XmlIgnore] LoadedAndChanged = Always, [XmlIgnore] ImportStateUnknown = Ask, [XmlIgnore] DoNotImport = Ignore, [XmlIgnore] NotImportable = Ignore, // the DTMs' names
 	    [XmlIgnore] notImportable = Ignore, // 105's name
+	    [XmlIgnore] IS_NONE = Ignore, [XmlIgnore] IS_REQUEST = Ask, // 040's names
 	}
 
 	public enum eOnlineParameterState

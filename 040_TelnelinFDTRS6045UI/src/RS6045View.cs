@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Threading;
 using log4net;
 using Jigfdt.Fdt100;
+using Interop.dtmMANAGERSatellite_01;
 using Telnelin.AuthenticationService;
 using Telnelin.RS6045.AuthenticationService;
 using Telnelin.RS6045UI.Configuration;

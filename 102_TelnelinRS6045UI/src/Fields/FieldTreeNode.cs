@@ -20,8 +20,6 @@ namespace Telnelin.RS6045UI.Fields
 
         public IFieldControl IFieldControl { get; set; }
 
-        /// <summary>The field record's name as the configuration encodes it (IParameterSet.EncodedName).</summary>
-        public byte[] EncodedName { get; set; }
 
         public List<PolyLineD> DangerContour { get; private set; }
 

@@ -1,0 +1,64 @@
+using System.Windows.Forms;
+using Ixmerix.UIControlLibrary;
+using Telnelin.Common.Utils;
+using Telnelin.ModelDataService;
+using Telnelin.Parameter;
+using Telnelin.RS6045.ModelDesc;
+using Telnelin.RS6045UI.Properties;
+using Telnelin.Services;
+using Telnelin.UIControlLibrary;
+
+namespace Telnelin.RS6045UI.Configuration
+{
+    /// <summary>
+    /// The administration parameters page, the first node of the configuration tab (written from
+    /// its callers: RS6045View creates it with the project name, OSSDParamCtrl names it as its
+    /// predecessor, and PrintConfiguration prints the same content): configuration name and
+    /// description, responsible person and machine id of the configuration root, and, read only,
+    /// the project, the configuration time and the configuration signature.
+    /// </summary>
+    public class AdmParamCtrl : DivParamPanelBase
+    {
+        private readonly IModelDataService m_configService;
+
+        public AdmParamCtrl(Lookup lookup, string projectName)
+            : base(lookup)
+        {
+            if (m_lookup != null)
+            {
+                m_configService = ModelServiceSelector.LookFor(m_lookup, "Config");
+            }
+            TableLayoutPanel layout = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2 };
+            AddText(layout, ConfigDescrModel.ConfigName, false);
+            AddText(layout, ConfigDescrModel.ConfigDesc, false);
+            AddText(layout, ConfigDescrModel.RespPers, false);
+            AddText(layout, ConfigDescrModel.MachineId, true);
+            AddInfo(layout, "AdmParam_Project", projectName);
+            if (m_configService != null && m_configService.ParamContainer != null)
+            {
+                AddInfo(layout, "AdmParam_ConfigTime", m_configService.ParamContainer.ConfigTime.ToLocalTime().ToString(m_cultureSwitcher.Language));
+                AddInfo(layout, "AdmParam_Signature", FormatTool.FormatSignature(m_configService.ParamContainer.ConfigurationSignature));
+            }
+            Controls.Add(layout);
+        }
+
+        private void AddText(TableLayoutPanel layout, string item, bool masked)
+        {
+            TextParamCtrl ctrl = new TextParamCtrl { Dock = DockStyle.Top };
+            ctrl.Id = PathTool.JoinPath(ConfigDescrModel.IdRoot, item);
+            ctrl.EditCtrl.UseSystemPasswordChar = masked;
+            layout.Controls.Add(ctrl);
+            layout.SetColumnSpan(ctrl, 2);
+            if (m_configService != null)
+            {
+                m_configService.BindParamCtrl(ctrl);
+            }
+        }
+
+        private void AddInfo(TableLayoutPanel layout, string key, string value)
+        {
+            layout.Controls.Add(new Label { AutoSize = true, Text = Resources.ResourceManager.GetString(key, m_cultureSwitcher.Language) });
+            layout.Controls.Add(new Label { AutoSize = true, Text = value ?? string.Empty });
+        }
+    }
+}

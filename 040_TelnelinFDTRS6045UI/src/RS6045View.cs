@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using System.Threading;
 using log4net;
 using Jigfdt.Fdt100;
+using Interop.dtmMANAGERSatellite_01;
 using Telnelin.AuthenticationService;
 using Telnelin.RS6045.AuthenticationService;
 using Telnelin.RS6045UI.Configuration;
-using Telnelin.RS6045UI.Constants;
 using Telnelin.RS6045UI.Diagnosis;
 using Telnelin.RS6045UI.ConfigurationFromRS4;
 using Telnelin.RS6045UI.Fields;
@@ -62,10 +62,11 @@ using Rs6045Resources = Telnelin.RS6045.Properties.Resources;
 
 namespace Telnelin.FDT.RS6045UI
 {
+    using Interop = global::Interop;
     [ComVisible(true)]
     [ProgId(MyProgId)]
     [Guid(MyGuid)]
-    public class RS6045View : FdtActiveXImpl, 
+    public partial class RS6045View : FdtActiveXImpl, 
         Interop.dtmMANAGERSatellite_01.IUpdateUI, 
         Telnelin.Services.IAssociatableLookup, 
         Telnelin.UIControlLibrary.IDivDisplay
@@ -115,7 +116,6 @@ namespace Telnelin.FDT.RS6045UI
         private DtmImportFromFile m_dtmImportFromFile;
 
         private TSMIItemImportRS4Config m_tsmiImportRs4Config;
-        private ImportFromRS4Item m_importRs4Config;
 
         protected FieldControl m_fieldControl = null;
 
@@ -278,11 +278,11 @@ namespace Telnelin.FDT.RS6045UI
             var transactionService = GetLookup().LookFor<ITransactionService>();
             if (transactionService != null && transactionService.Connected)
             {
-                StatusArea[eStatusAreaItems.ConnectionState].State = StatusItem.eConnectionState.connected.ToString();
+                StatusArea[eStatusAreaItems.ConnectionState].State = StatusItem.eConnectionState.Connected.ToString();
             }
             else
             {
-                StatusArea[eStatusAreaItems.ConnectionState].State = StatusItem.eConnectionState.disconnected.ToString();
+                StatusArea[eStatusAreaItems.ConnectionState].State = StatusItem.eConnectionState.Disconnected.ToString();
             }
 
             // communication state
@@ -319,11 +319,11 @@ namespace Telnelin.FDT.RS6045UI
                 m_commService.IsDirty ||
                 m_miscService.IsDirty)
             {
-                StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.changed.ToString();
+                StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.Modified.ToString();
             }
             else
             {
-                StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.equal.ToString();
+                StatusArea[eStatusAreaItems.SumParamState].State = StatusItem.eSumParamState.Normal.ToString();
             }
         }
 
@@ -345,16 +345,16 @@ namespace Telnelin.FDT.RS6045UI
                 !string.IsNullOrEmpty(m_deviceIdentityService.NoticedDeviceChecksumPnIm) &&
                     !m_deviceIdentityService.NoticedDeviceChecksumPnIm.Equals(m_pnImService.ParamContainer.ConfigurationChecksum))
                 {
-                    StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.notConfirmed.ToString();
+                    StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.Modified.ToString();
                 }
                 else
                 {
-                    StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.confirmed.ToString();
+                    StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.None.ToString();
                 }
             }
             catch (Exception)
             {
-                StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.confirmed.ToString();
+                StatusArea[eStatusAreaItems.InstanceDataSet].State = StatusItem.eInstanceDataSet.None.ToString();
             }
         }
 

@@ -23,14 +23,15 @@ using Ixmerix.UIControlLibrary;
 using System.Diagnostics;
 using Telnelin.RS6045.ModelDesc;
 using Telnelin.UIControlLibrary;
-using Telnelin.RS6045UI.SpecialFunction;
-using Telnelin.RS6045.UI;
 using Telnelin.RS6045.FieldEditorImpl;
 using Telnelin.Geometric;
 using System.Threading;
+using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
+using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
 
 namespace Telnelin.RS6045UI.Configuration
 {
+    using Process = System.Diagnostics.Process;
     /// <summary>
     /// Builds the configuration PDF on a pool thread while a modal progress dialog is shown, then
     /// saves and opens the file.

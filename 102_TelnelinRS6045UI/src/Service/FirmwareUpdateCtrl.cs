@@ -23,6 +23,8 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using TeleFirmwareDownloadReq = Telnelin.RS6045.Telegrams.TeleFirmwareDownloadReq;
+using TeleFirmwareDownloadRes = Telnelin.RS6045.Telegrams.TeleFirmwareDownloadRes;
 
 namespace Telnelin.RS6045UI.Service
 {
@@ -463,7 +465,7 @@ namespace Telnelin.RS6045UI.Service
                 using (ZipInputStream toLoad = new ZipInputStream(File.OpenRead(m_tbFwFile.Text)))
                 {
                     //Password
-                    var tmpPw = XmlEntries.ConvertToByteArray("PLACEHOLDER_ARCHIVE_PASSWORD_BASE64", XmlEntryType.ByteBase64);
+                    var tmpPw = XmlEntries.ConvertToByteArray("PLACEHOLDER_ARCHIVE_PASSWORD_BASE64", XmlEntryType.Base64);
                     IDecoder crypt = new XorDeEncoder(0x01);
                     CryptTool.DecodeBuffer(tmpPw, crypt);
                     toLoad.Password = Encoding.UTF8.GetString(tmpPw);

@@ -14,9 +14,6 @@ namespace Ixmerix.UIControlLibrary
     {
         private NodeContent m_content = new NodeContent();
 
-        /// <summary>The encoded name of the parameter set the node stands for (IParameterSet.EncodedName); 040 sets it.</summary>
-        public byte[] EncodedName { get; set; }
-
         public NodeContent Content
         {
             get { return m_content; }
@@ -35,7 +32,8 @@ namespace Ixmerix.UIControlLibrary
 
         /// <summary>
         /// The node's name as the configuration encodes it (IParameterSet.EncodedName), for nodes of
-        /// safety parameter sets (PlutoView's field record and reflector area nodes, FieldTreeNode).
+        /// safety parameter sets (PlutoView's field record and reflector area nodes, 040's protective-function
+        /// nodes, FieldTreeNode).
         /// </summary>
         public byte[] EncodedName { get; set; }
 

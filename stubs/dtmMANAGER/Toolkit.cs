@@ -78,6 +78,7 @@ namespace dtmMANAGER
     {
         public string Tag = string.Empty;
         public string BusInformationXml;
+        public string Document;
     }
 
     internal sealed class RequestItemState
@@ -303,6 +304,7 @@ internal unsafe partial class Module1
         InitializeDtm((dtmMANAGERWrapper._CDTMBase*)dtm, type);
         st.Initialized = true;
         if (st.Loaded != null) ReadItems(dtm, st.Loaded);
+        else Publish(dtm, false); // a new instance's data set, made from its items' defaults
         return true;
     }
 

@@ -303,7 +303,12 @@ namespace dtmMANAGERWrapper
             return doc.ToString();
         }
 
-        public virtual bool _SetParameters(string parameterPath, string parameterDocument) { return Callback_SetParameterDocument(GetParameterDocument()); }
+        public virtual bool _SetParameters(string parameterPath, string parameterDocument)
+        {
+            var doc = GetParameterDocument();
+            doc.SetDocument(parameterDocument);
+            return Callback_SetParameterDocument(doc);
+        }
         public virtual void _OnChildParameterChanged(string systemTag) { Callback_OnChildParameterChanged(systemTag); }
         public virtual void _OnParameterChanged(string systemTag, string parameter) { }
         public virtual void _OnLockDataSet(string systemTag, string userName) { }

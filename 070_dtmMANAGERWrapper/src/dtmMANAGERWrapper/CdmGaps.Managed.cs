@@ -35,20 +35,26 @@ namespace dtmMANAGERWrapper
         public void SetTag(string oTag) { Doc.Tag = oTag ?? string.Empty; }
         public string GetTag() { return Doc.Tag; }
 
-        /// <summary>Takes the bus information of the DTM into the document (its XML, where it persists itself).</summary>
+        /// <summary>Takes the bus information of the DTM into the document (its BusInformation element).</summary>
         public void SetBusInformation(CdmBusInformation oBusInformation)
         {
-            IdmPersistence persistence = oBusInformation as IdmPersistence;
-            Doc.BusInformationXml = persistence != null ? persistence.WriteToXML() : null;
+            Doc.BusInformationXml = oBusInformation != null ? oBusInformation.GetXML() : null;
         }
 
-        /// <summary>Hands the bus information the document holds back to the DTM's object.</summary>
+        /// <summary>Hands the parameter document that the frame or parent set to the DTM's bus information to parse.</summary>
         public void GetBusInformation(CdmBusInformation oBusInformation)
         {
-            IdmPersistence persistence = oBusInformation as IdmPersistence;
-            string xml = Doc.BusInformationXml;
-            if (persistence != null && !string.IsNullOrEmpty(xml))
-                persistence.ReadFromXML(xml);
+            if (oBusInformation != null && !string.IsNullOrEmpty(Doc.Document))
+                oBusInformation.Parse(Doc.Document);
+        }
+
+        internal void SetDocument(string parameterDocument) { Doc.Document = parameterDocument; }
+
+        /// <summary>The FDT DTMParameter document: the device with its tag and bus information.</summary>
+        public override string ToString()
+        {
+            return "<FDT xmlns=\"x-schema:DTMParameterSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><DtmDevice fdt:tag=\""
+                + System.Security.SecurityElement.Escape(Doc.Tag) + "\">" + Doc.BusInformationXml + "</DtmDevice></FDT>";
         }
     }
 

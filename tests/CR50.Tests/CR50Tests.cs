@@ -1,128 +1,67 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
 using Alrotra.CR50.FirmwareReload;
 using Alrotra.CR50.Parameter;
-using Alrotra.CR50TelegramService;
-using Telnelin.Common.Data;
-using Telnelin.Services;
-using Telnelin.TransactionService;
 using Xunit;
 
 namespace CR50.Tests
 {
     /// <summary>
-    /// The CR50 parameter set (001), its telegrams (077) and the firmware reload (026) against the
-    /// reader stand-in on a pty.
+    /// 028's CR50 DTM under the communication DTM, as the frame runs it, and the firmware reload
+    /// (026), against the reader stand-in on a pty.
     /// </summary>
     public class CR50Tests
     {
-        private sealed class Services : IDisposable
-        {
-            public PtyTransactionService Transactions;
-            public TelegramService Telegrams;
-            public SettingsRegisterService Registers;
-            public ParameterDataService Parameters;
-
-            public Services(string port)
-            {
-                LazyServiceLookup lookup = new LazyServiceLookup();
-                DataStorage storage = new DataStorage();
-                storage.Add("Dtm.Dir", StorageType.RunTime, AppDomain.CurrentDomain.BaseDirectory);
-                lookup.Add(storage);
-                lookup.Add(new Telnelin.I18N.CultureSwitcher());
-                Transactions = new PtyTransactionService(port);
-                lookup.Add(Transactions);
-                Telegrams = new TelegramService(lookup);
-                Registers = new SettingsRegisterService(lookup);
-                lookup.Add(Registers);
-                Parameters = new ParameterDataService(lookup);
-                Parameters.InitializeModel();
-            }
-
-            public void Dispose()
-            {
-                Transactions.Dispose();
-            }
-        }
-
         /// <summary>A parameter by the last part of its name (names are dotted paths from the root).</summary>
-        private static Parameter Param(Services s, string name)
+        private static Parameter Param(ParameterDataService parameters, string name)
         {
-            return (Parameter)s.Parameters.ParameterDictionary.Values.Single(p => p.Name.EndsWith("." + name));
-        }
-
-        private static byte[] Send(Services s, byte[] commands)
-        {
-            byte[] answer = null;
-            s.Telegrams.SetParameterRequest(commands, null, c => answer = c.RecvTele);
-            return answer;
+            return (Parameter)parameters.ParameterDictionary.Values.Single(p => p.Name.EndsWith("." + name));
         }
 
         [Fact]
-        public void Download_SetTelegramsFromParameters_ChangeTheReadersRegisters()
+        public void Download_ChangesTheReadersRegistersToTheParameterValues()
         {
             using (DeviceOnPty device = new DeviceOnPty())
-            using (Services s = new Services(device.Host))
+            using (FrameChain frame = new FrameChain(device.Host))
             {
-                Param(s, "code39_enabled").TempValue = "0";
-                Param(s, "codeUpcEan_ean13Identifier").TempValue = "Z";
+                ParameterDataService parameters = frame.Lookup().LookFor<ParameterDataService>();
+                Param(parameters, "code39_enabled").TempValue = "0";
+                Param(parameters, "codeUpcEan_ean13Identifier").TempValue = "Z";
 
-                List<byte[]> packets = new List<byte[]>();
-                MemoryStream packet = new MemoryStream();
-                foreach (Parameter p in s.Parameters.ParameterDictionary.Values)
-                {
-                    byte[] cmd = p.DataItem.serialCommand();
-                    if (packet.Length + cmd.Length >= 122)
-                    {
-                        packets.Add(packet.ToArray());
-                        packet.SetLength(0);
-                    }
-                    packet.Write(cmd, 0, cmd.Length);
-                }
-                packets.Add(packet.ToArray());
-
-                foreach (byte[] commands in packets)
-                {
-                    Assert.Equal(new byte[] { 0x06 }, Send(s, commands));
-                }
+                Assert.True(frame.Dtm.DownloadRequest(Guid.NewGuid().ToString("D"), ""));
+                Assert.True(frame.Boxes.WaitFor("Parameter Download Finished"), string.Join("\n", frame.Boxes.Texts));
+                Assert.True(device.WaitFor("REG 23 015A"));
                 Assert.Equal(0x00, device.Register(1)[3] & 0x10);
-                Assert.Equal(new byte[] { 1, (byte)'Z' }, device.Register(23).Take(2).ToArray());
             }
         }
 
         [Fact]
-        public void Upload_BcsAnswer_BringsTheRegistersIntoTheParameters()
+        public void Upload_BringsTheReadersRegistersIntoTheParameters()
         {
             using (DeviceOnPty device = new DeviceOnPty("--apply QB01,$CDA=Q,$CME=9"))
-            using (Services s = new Services(device.Host))
+            using (FrameChain frame = new FrameChain(device.Host))
             {
-                byte[] answer = null;
-                s.Telegrams.GetStatusRequest(new byte[] { 0xFF }, null, c => answer = c.RecvTele);
-                s.Registers.UpdateSettings(answer);
-                s.Parameters.UpdateSettingsFromDevice(answer);
+                Assert.True(frame.Dtm.UploadRequest(Guid.NewGuid().ToString("D"), ""));
+                Assert.True(frame.Boxes.WaitFor("Parameter Upload Finished"), string.Join("\n", frame.Boxes.Texts));
 
-                Assert.Equal("1", Param(s, "code39_enabled").TempValue);
-                Assert.Equal("Q", Param(s, "codeUpcEan_ean13Identifier").TempValue);
-                Assert.Equal("9", Param(s, "code39_minimumLength").TempValue);
+                ParameterDataService parameters = frame.Lookup().LookFor<ParameterDataService>();
+                Assert.Equal("1", Param(parameters, "code39_enabled").TempValue);
+                Assert.Equal("Q", Param(parameters, "codeUpcEan_ean13Identifier").TempValue);
+                Assert.Equal("9", Param(parameters, "code39_minimumLength").TempValue);
             }
         }
 
         [Fact]
-        public void Download_CommandTheReaderLacks_IsAnsweredWithNakAndNotApplied()
+        public void Download_CommandTheReaderLacks_IsNakedAndShownAsError()
         {
             using (DeviceOnPty device = new DeviceOnPty("--lack QC13"))
-            using (Services s = new Services(device.Host))
+            using (FrameChain frame = new FrameChain(device.Host))
             {
-                byte[] before = device.Register(1);
-                byte[] commands = Param(s, "code39_enabled").DataItem.serialCommand(0)
-                    .Concat(Param(s, "code32_enabled").DataItem.serialCommand(0)).ToArray();
-
-                Assert.Contains((byte)0x15, Send(s, commands));
-                Assert.Equal(before, device.Register(1));
+                Assert.True(frame.Dtm.DownloadRequest(Guid.NewGuid().ToString("D"), ""));
+                Assert.True(frame.Boxes.WaitFor("the device refused a setting"), string.Join("\n", frame.Boxes.Texts));
             }
         }
 

@@ -8,6 +8,7 @@
 //
 //   FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>]
 //            [--save <file>] [--comm <ProgId>] [--comm-device-type <name>] [--channel <index>] [--dir <folder>]...
+//            [--port <name>]   (the serial port in the device DTM's bus information, set as its parent does)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,7 +33,7 @@ namespace FdtFrame
                 return 2;
             }
             var registry = new ProgIdRegistry(o.Dirs);
-            var frame = new Frame(registry);
+            var frame = new Frame(registry) { Port = o.Port };
 
             object comm = null;
             IFdtCommunication channel = null;
@@ -64,6 +65,14 @@ namespace FdtFrame
             var form = new Form { Text = o.ProgId + " - " + controlProgId, Width = 1000, Height = 700 };
             control.Dock = DockStyle.Fill;
             form.Controls.Add(control);
+            var online = dtm as IDtmOnlineParameter;
+            if (online != null)
+            {
+                var menu = new MenuStrip();
+                menu.Items.Add("Download", null, (s, e) => online.DownloadRequest(Guid.NewGuid().ToString("D"), string.Empty));
+                menu.Items.Add("Upload", null, (s, e) => online.UploadRequest(Guid.NewGuid().ToString("D"), string.Empty));
+                form.Controls.Add(menu);
+            }
             form.FormClosing += (s, e) => ((IDtmActiveXControl)control).PrepareToRelease();
             Application.Run(form);
 
@@ -75,7 +84,7 @@ namespace FdtFrame
 
     internal sealed class Options
     {
-        public string ProgId, DeviceType = string.Empty, LoadFile, SaveFile, CommProgId = "Telnelin.FDT.StdCommDTM", CommDeviceType = "LeCommInterface";
+        public string ProgId, DeviceType = string.Empty, LoadFile, SaveFile, Port, CommProgId = "Telnelin.FDT.StdCommDTM", CommDeviceType = "LeCommInterface";
         public bool List;
         public int? FunctionId;
         public int Channel;
@@ -96,6 +105,7 @@ namespace FdtFrame
                     case "--comm-device-type": CommDeviceType = args[++i]; break;
                     case "--channel": Channel = int.Parse(args[++i]); break;
                     case "--dir": Dirs.Add(args[++i]); break;
+                    case "--port": Port = args[++i]; break;
                     default: ProgId = args[i]; break;
                 }
             }
@@ -151,6 +161,8 @@ namespace FdtFrame
         private readonly ProgIdRegistry m_registry;
         private readonly Dictionary<string, object> m_dtms = new Dictionary<string, object>();
 
+        public string Port;
+
         public Frame(ProgIdRegistry registry) { m_registry = registry; }
 
         /// <summary>Creates a DTM and brings it up the way a frame does.</summary>
@@ -166,6 +178,14 @@ namespace FdtFrame
             if (!loaded) Check(idtm.InitNew(deviceType ?? string.Empty), "InitNew");
             Check(idtm.Config("<FDT><UserInfo userLevel=\"Maintenance\"/></FDT>"), "Config");
             idtm.SetLanguage(System.Globalization.CultureInfo.CurrentUICulture.LCID);
+            if (communication != null && Port != null)
+            {
+                // As the parent's child handler does: the bus information's port, through Get/SetParameters.
+                var parameters = (IDtmParameter)dtm;
+                var document = System.Xml.Linq.XElement.Parse(parameters.GetParameters(string.Empty));
+                foreach (var e in document.Descendants()) if (e.Name.LocalName == "PortName") e.Value = Port;
+                parameters.SetParameters(string.Empty, document.ToString());
+            }
             if (communication != null) Check(idtm.SetCommunication(communication), "SetCommunication");
             m_dtms[systemTag] = dtm;
             return dtm;

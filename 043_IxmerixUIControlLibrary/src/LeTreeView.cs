@@ -396,6 +396,17 @@ namespace Ixmerix.UIControlLibrary
             }
             catch (Exception)
             {
+                // Where the native GDI calls are not there (Mono): the same fill and text through GDI+.
+                if (m_hdc != IntPtr.Zero)
+                {
+                    e.Graphics.ReleaseHdc(m_hdc);
+                    m_hdc = IntPtr.Zero;
+                }
+                using (SolidBrush brush = new SolidBrush(backColor))
+                {
+                    e.Graphics.FillRectangle(brush, bounds);
+                }
+                TextRenderer.DrawText(e.Graphics, e.Node.Text, font, bounds, foreColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
             }
             finally
             {

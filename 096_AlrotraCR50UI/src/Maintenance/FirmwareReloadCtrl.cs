@@ -696,7 +696,6 @@ namespace Alrotra.CR50UI.Maintenance
       this.fileInfoGridView.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.SystemColors.Window;
       this.fileInfoGridView.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.SystemColors.WindowText;
       this.fileInfoGridView.RowTemplate.ReadOnly = true;
-      this.fileInfoGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
       this.fileInfoGridView.ShowEditingIcon = false;
       this.fileInfoGridView.Size = new System.Drawing.Size(469, 90);
       this.fileInfoGridView.TabIndex = 0;
@@ -798,6 +797,8 @@ namespace Alrotra.CR50UI.Maintenance
       this.fillColumn.Name = "fillColumn";
       this.fillColumn.ReadOnly = true;
       this.fillColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+      // Set once its columns are not sortable: Mono checks this at once, not at EndInit.
+      this.fileInfoGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.ColumnHeaderSelect;
       // 
       // label1
       // 

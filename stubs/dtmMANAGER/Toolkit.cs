@@ -306,6 +306,7 @@ internal unsafe partial class Module1
         InitializeDtm((dtmMANAGERWrapper._CDTMBase*)dtm, type);
         st.Initialized = true;
         if (st.Loaded != null) ReadItems(dtm, st.Loaded);
+        else Publish(dtm, false); // a new instance's data set, made from its items' defaults
         return true;
     }
 

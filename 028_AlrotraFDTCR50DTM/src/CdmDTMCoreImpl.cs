@@ -893,9 +893,8 @@ namespace Alrotra.FDT.CR50DTM
 
       private void DownloadResponseLast(ITransactionCommand command)
       {
-         evaluateResponse(command.RecvTele);
-
-         FinishDownload(command.InvokeId, true, command.Exception);
+         if (evaluateResponse(command.RecvTele))
+            FinishDownload(command.InvokeId, true, command.Exception);
       }
 
       private void DownloadResponse(ITransactionCommand command)
@@ -903,18 +902,22 @@ namespace Alrotra.FDT.CR50DTM
          evaluateResponse(command.RecvTele);
       }
 
-      private void evaluateResponse(byte[] recvTele)
+      private bool evaluateResponse(byte[] recvTele)
       {
          foreach (byte b in recvTele)
          {
-            // A NAK byte anywhere in the reply shows one error box per NAK byte found. The
-            // download is still reported as finished.
+            // A NAK byte in the reply shows the error and stops the download: the packets still
+            // queued are dropped and the download is reported as failed.
             if (b == 0x15) // NAK
             {
                MessageBox.Show(Resources.ResourceManager.GetString("MsgParameterDownloadNotValid",
                                               new CultureInfo("EN-us")), "Download", MessageBoxButtons.OK, MessageBoxIcon.Error);
+               m_workerQueue.Clear();
+               FinishDownload(downloadInvokeId, false, null);
+               return false;
             }
          }
+         return true;
       }
 
       /// <summary>

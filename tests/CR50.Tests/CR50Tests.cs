@@ -55,13 +55,16 @@ namespace CR50.Tests
         }
 
         [Fact]
-        public void Download_CommandTheReaderLacks_IsNakedAndShownAsError()
+        public void Download_CommandTheReaderLacks_IsNakedShownAsErrorAndStops()
         {
             using (DeviceOnPty device = new DeviceOnPty("--lack QC13"))
             using (FrameChain frame = new FrameChain(device.Host))
             {
                 Assert.True(frame.Dtm.DownloadRequest(Guid.NewGuid().ToString("D"), ""));
                 Assert.True(frame.Boxes.WaitFor("the device refused a setting"), string.Join("\n", frame.Boxes.Texts));
+                Assert.True(frame.Boxes.WaitFor("Parameter Download Failed"), string.Join("\n", frame.Boxes.Texts));
+                // the RS-232 settings go last: after the refusal they are not sent
+                Assert.False(device.WaitFor("set telegram of 62 bytes", 2000));
             }
         }
 

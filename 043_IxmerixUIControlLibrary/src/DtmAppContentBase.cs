@@ -19,10 +19,22 @@ namespace Ixmerix.UIControlLibrary
         private IHelpSupport m_helpSupport;
 
         /// <summary>
-        /// The application panel that shows this content (found when the content is put into
-        /// it), null while the content is elsewhere.
+        /// The application panel that shows this content (found from the parents, so it is known
+        /// already when a derived OnParentChanged reads it before calling the base), null while
+        /// the content is elsewhere.
         /// </summary>
-        protected DtmApplicationPanel m_parentAppPanel;
+        protected DtmApplicationPanel m_parentAppPanel
+        {
+            get
+            {
+                Control parent = this.Parent;
+                while (parent != null && !(parent is DtmApplicationPanel))
+                {
+                    parent = parent.Parent;
+                }
+                return parent as DtmApplicationPanel;
+            }
+        }
 
         /// <summary>Raised after Active changed.</summary>
         public event EventHandler ActiveStateChanged;
@@ -91,17 +103,6 @@ namespace Ixmerix.UIControlLibrary
             {
                 HelpSupport.ShowQuickHelp(Telnelin.Help.HelpID.CreateQuickHtmlID(control.Name));
             }
-        }
-
-        protected override void OnParentChanged(EventArgs e)
-        {
-            Control parent = this.Parent;
-            while (parent != null && !(parent is DtmApplicationPanel))
-            {
-                parent = parent.Parent;
-            }
-            m_parentAppPanel = parent as DtmApplicationPanel;
-            base.OnParentChanged(e);
         }
 
         protected virtual void OnActiveStateChanged(EventArgs e)

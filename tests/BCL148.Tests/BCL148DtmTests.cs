@@ -8,7 +8,7 @@ namespace BCL148.Tests
 {
     public class BCL148DtmTests
     {
-        private const string DeviceType =
+        internal const string DeviceType =
             "<DtmDeviceType xmlns=\"x-schema:FDTDataTypesSchema.xml\" deviceTypeInformation=\"BCL148\"><VersionInformation version=\"1.0.0.0\"/>"
             + "<BusCategories><BusCategory busCategory=\"B2AB08D9-54E9-4c38-960B-3B446DCBAA5C\" busCategoryName=\"LeStdProtocol\"/></BusCategories></DtmDeviceType>";
 

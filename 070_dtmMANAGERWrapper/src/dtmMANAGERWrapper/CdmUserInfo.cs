@@ -43,6 +43,15 @@ public class CdmUserInfo
 		return Module1.cbj(this.m_pUserInfo);
 	}
 
+	/// <summary>
+	/// The frame's project name. The toolkit stand-in keeps none (the frame passes no project), so
+	/// this is empty.
+	/// </summary>
+	public string GetProjectName()
+	{
+		return string.Empty;
+	}
+
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool IsOEMService()
 	{

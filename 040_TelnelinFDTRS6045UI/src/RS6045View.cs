@@ -58,6 +58,9 @@ using Telnelin.Documentation;
 using LeResources = Ixmerix.UIControlLibrary.Properties.Resources;
 using TelnelinResources = Telnelin.UIControlLibrary.Properties.Resources;
 using RsResources = Telnelin.RS6045UI.Properties.Resources;
+using SimulateModeCtrl = Alrotra.PlutoUI.Process.SimulateModeCtrl;
+using DeviceErrorListCtrl = Alrotra.PlutoUI.Diagnosis.DeviceErrorListCtrl;
+using ServiceAccessListCtrl = Alrotra.PlutoUI.Service.ServiceAccessListCtrl;
 using Rs6045Resources = Telnelin.RS6045.Properties.Resources;
 
 namespace Telnelin.FDT.RS6045UI

@@ -9,7 +9,6 @@ using Telnelin.Common.Data;
 using Telnelin.FieldEditor;
 using Telnelin.I18N;
 using Telnelin.ModelDataService;
-using Telnelin.Parameter;
 using Telnelin.RS6045.DeviceIdentityService;
 using Telnelin.RS6045.DeviceIdentityServiceImpl;
 using Telnelin.RS6045UI.Process;

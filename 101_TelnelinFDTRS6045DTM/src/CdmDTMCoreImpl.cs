@@ -43,6 +43,7 @@ using Telnelin.Services;
 using Telnelin.Threading;
 using Telnelin.TransactionService;
 using Telnelin.Xml;
+using Limits = Telnelin.RS6045UI.Fields.Constants;
 using DTMState = dtmMANAGERWrapper.CdmDTMStateMachine.DTMState;
 using Option = Telnelin.FDT.RS6045DTM.UIUpdateHelper.eUIUpdateOption;
 
@@ -174,6 +175,17 @@ namespace Telnelin.FDT.RS6045DTM
                 m_lookup.Add(m_AliasSelector);
                 m_lookup.Add(m_DeviceManager);
                 m_lookup.Add(m_HelpSupport);
+
+                // The scanner's beam and field limits and its field-pair parameter names, which the
+                // field editor and the view's field pages look up.
+                m_lookup.Add(new Telnelin.FieldEditor.FieldAccessProfile(Limits.BEAM_COUNT, Limits.REF_CONT_GAP, Limits.MIN_BEAM_RADIUS,
+                    Limits.MAX_PROT_BEAM_RADIUS, Limits.MAX_WARN_BEAM_RADIUS, Limits.BEAM_ANGLE_DELTA, Limits.ANGLE_RANGE, Limits.START_ANGLE,
+                    Limits.FIRST_IDX_180, Limits.LAST_IDX_180, Limits.MAX_BEAM_RADIUS, Limits.MIN_RECTANGLE_WIDTH,
+                    Limits.BEAM_OFFSET_POSITIONS, Limits.FIELD_START_POINT, Limits.FieldPattern));
+                m_lookup.Add(new Telnelin.FieldEditor.ParameterAccessProfile(Limits.BANK_USAGE, false, false,
+                    ConfigDescrModel.FP, ConfigDescrModel.FPDesc, ConfigDescrModel.FPMonMod, ConfigDescrModel.FPMod, ConfigDescrModel.FPModA,
+                    ConfigDescrModel.FPSeqMod, ConfigDescrModel.FPSeqModAset, ConfigDescrModel.FPFollowers, ConfigDescrModel.FPInputModSet,
+                    ConfigDescrModel.FPInputMod, ConfigDescrModel.FPInputModAset, ConfigDescrModel.FPSwitchTim, ConfigDescrModel.FieldPairType));
 
                 m_typeIdentService = new TypeIdentService(m_lookup);
                 m_lookup.Add(m_typeIdentService);

@@ -39,6 +39,8 @@ namespace dtmMANAGER
         public string Loaded;
         public IFdtContainer Container;
         public IFdtCommunication Communication;
+        /// <summary>False from an asynchronous PrepareToReleaseCommunication until the DTM signals it is prepared.</summary>
+        public volatile bool PreparedToReleaseCommunication = true;
         public readonly List<KeyValuePair<string, IFdtChannel>> Channels = new List<KeyValuePair<string, IFdtChannel>>();
         /// <summary>The system tags of the children the frame added below each channel (IFdtChannelSubTopology.OnAddChild).</summary>
         public readonly Dictionary<string, List<string>> Children = new Dictionary<string, List<string>>();

@@ -94,7 +94,7 @@ namespace dtmMANAGERWrapper
         public void SignalScanResponse(string oInvokeId, string oResult) { var e = Toolkit.Container as IDtmScanEvents; if (e != null) e.OnScanResponse(oInvokeId, oResult); }
         public void SignalError(string oMessage) { Toolkit.Errors.Add(oMessage); }
         public void SignalOnlineStateChanged(bool bOnlineState) { SetIsCommunicating(bOnlineState); }
-        public void SignalPreparedToReleaseCommunication() { }
+        public void SignalPreparedToReleaseCommunication() { Toolkit.PreparedToReleaseCommunication = true; }
         public void SignalProgress(string oTitle, short nPercent, bool bIsVisible) { }
         public void SignalUploadFinished(string oInvokeId, bool bSuccess) { }
         public void SignalDownloadFinished(string oInvokeId, bool bSuccess) { }
@@ -211,6 +211,7 @@ namespace dtmMANAGERWrapper
         {
             Enter();
             bool asynchronous = false;
+            Toolkit.PreparedToReleaseCommunication = false;
             bool result = Callback_PrepareToReleaseCommunication(ref asynchronous);
             if (result && !asynchronous) SignalPreparedToReleaseCommunication();
             return result;
@@ -219,6 +220,10 @@ namespace dtmMANAGERWrapper
         public virtual bool _ReleaseCommunication()
         {
             Enter();
+            // On the UI thread the release waits (pumping messages, as a frame does) until the DTM has signalled it is prepared.
+            for (DateTime end = DateTime.UtcNow.AddSeconds(30); !Toolkit.PreparedToReleaseCommunication && DateTime.UtcNow < end
+                && System.Threading.Thread.CurrentThread.GetApartmentState() == System.Threading.ApartmentState.STA; System.Threading.Thread.Sleep(10))
+                System.Windows.Forms.Application.DoEvents();
             bool result = Callback_ReleaseCommunication();
             Toolkit.Communication = null;
             if (CdmDTMStateMachine.IsCommunicationSetOrHigher(GetState())) SetState(CdmDTMStateMachine.DTMState.Configured, true);

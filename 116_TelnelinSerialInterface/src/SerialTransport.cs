@@ -140,7 +140,7 @@ namespace Telnelin.SerialInterface
 
         public void Disconnect()
         {
-            bool wasOpen = m_port != null;
+            bool wasOpen = m_port != null || m_device != null;
             StopReader();
             ClosePort();
             if (wasOpen)

@@ -98,6 +98,23 @@ namespace CR50.Tests
         }
 
         [Fact]
+        public void FirmwareReload_AfterTheDtmReleasedItsCommunication_Completes()
+        {
+            using (DeviceOnPty device = new DeviceOnPty())
+            using (FrameChain frame = new FrameChain(device.Host))
+            {
+                // as 096's FirmwareReloadCtrl does on the UI thread before the reload: the comm DTM closes the port
+                dtmMANAGERWrapper.CdmDTMBase dtm = frame.Lookup().LookFor<dtmMANAGERWrapper.CdmDTMBase>();
+                Thread ui = new Thread(() => { dtm.SetBusy(false); dtm._PrepareToReleaseCommunication(); dtm._ReleaseCommunication(); });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                Assert.True(ui.Join(40000));
+                byte[] image = Encoding.ASCII.GetBytes("CR50 Series\0V 1.07\0").Concat(Enumerable.Repeat((byte)0x5A, 3000)).ToArray();
+                Assert.Equal(0, Reload(device, image));
+            }
+        }
+
+        [Fact]
         public void FirmwareReload_ImageOfAnotherSeries_IsRefused()
         {
             using (DeviceOnPty device = new DeviceOnPty())

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Ports;
+using System.Runtime.InteropServices;
 using System.Threading;
 using log4net;
 using Telnelin.DriverInterface;
@@ -191,6 +192,10 @@ namespace Telnelin.SerialInterface
                 int count;
                 try
                 {
+                    if (m_device != null && !Readable(m_device))
+                    {
+                        continue;
+                    }
                     count = m_device != null ? m_device.Read(buffer, 0, buffer.Length) : m_port.Read(buffer, 0, buffer.Length);
                     if (count == 0 && m_device != null && !m_stop)
                     {
@@ -224,6 +229,22 @@ namespace Telnelin.SerialInterface
                     FireOnDataReceived(new DataReceivedEventArgs(data, count));
                 }
             }
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct PollFd { public int Fd; public short Events; public short REvents; }
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int poll(ref PollFd fd, uint count, int timeout);
+
+        /// <summary>
+        /// Waits up to ReadPollTimeout for input on the character device: a read blocked in it would
+        /// outlive the close and take the next bytes that another user of the port waits for.
+        /// </summary>
+        private static bool Readable(FileStream device)
+        {
+            PollFd fd = new PollFd { Fd = (int)device.SafeFileHandle.DangerousGetHandle(), Events = 1 };
+            return poll(ref fd, 1, ReadPollTimeout) > 0;
         }
 
         protected void ClosePort()

@@ -32,6 +32,7 @@ using TeleGetMiscConfigRes = Telnelin.RS6045.Telegrams.TeleGetMiscConfigRes;
 using TeleGetSafetyConfigReq = Telnelin.RS6045.Telegrams.TeleGetSafetyConfigReq;
 using TeleGetSafetyConfigRes = Telnelin.RS6045.Telegrams.TeleGetSafetyConfigRes;
 using TeleIdentParameterReq = Telnelin.RS6045.Telegrams.TeleIdentParameterReq;
+using GeneralInformation = Alrotra.PlutoUI.Diagnosis.GeneralInformation;
 
 namespace Telnelin.RS6045UI.Diagnosis
 {

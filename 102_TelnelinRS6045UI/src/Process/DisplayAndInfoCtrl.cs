@@ -12,6 +12,7 @@ using Telnelin.TransactionService;
 using Alrotra.Telegrams.RS.Common.Ident;
 using Alrotra.Telegrams.RS.Common;
 using Telnelin.I18N;
+using CyclicDataUpdateCtrl = Alrotra.PlutoUI.Process.CyclicDataUpdateCtrl;
 
 namespace Telnelin.RS6045UI.Process
 {

@@ -15,6 +15,7 @@ using Telnelin.LogService;
 using Telnelin.ModelDataService;
 using Telnelin.RS6045.Telegrams;
 using Telnelin.RS6045UI.Properties;
+using CyclicDataUpdateCtrl = Alrotra.PlutoUI.Process.CyclicDataUpdateCtrl;
 
 #endregion
 

@@ -61,6 +61,7 @@ using RsResources = Telnelin.RS6045UI.Properties.Resources;
 using SimulateModeCtrl = Alrotra.PlutoUI.Process.SimulateModeCtrl;
 using DeviceErrorListCtrl = Alrotra.PlutoUI.Diagnosis.DeviceErrorListCtrl;
 using ServiceAccessListCtrl = Alrotra.PlutoUI.Service.ServiceAccessListCtrl;
+using ResetDeviceItem = Alrotra.PlutoUI.Diagnosis.ResetDeviceItem;
 using Rs6045Resources = Telnelin.RS6045.Properties.Resources;
 
 namespace Telnelin.FDT.RS6045UI

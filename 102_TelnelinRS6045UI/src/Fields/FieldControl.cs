@@ -17,6 +17,7 @@ using Alrotra.RS.Common.ModelDesc;
 using Telnelin.UIControlLibrary;
 using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
 using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
+using NumEditField2 = Alrotra.PlutoUI.Fields.NumEditField;
 
 namespace Telnelin.RS6045UI.Fields
 {
@@ -453,7 +454,7 @@ namespace Telnelin.RS6045UI.Fields
 
     public void DisplayNumEditFieldDlg_Click(object sender, EventArgs e)
     {
-			NumEditField numEditField = new NumEditField(m_lookup, m_sFEditor);
+			NumEditField2 numEditField = new NumEditField2(m_lookup, m_sFEditor);
       numEditField.ShowDialog(Parent);
 			// Clears the highlight left by the dialog by setting a default PointD.
 			m_sFEditor.SetHighlightedPoint(new PointD()); 

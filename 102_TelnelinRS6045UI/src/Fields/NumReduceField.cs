@@ -15,6 +15,7 @@ using Telnelin.RS6045.FieldEditorImpl;
 using Telnelin.RS6045.FieldEditor;
 
 using Properties = Telnelin.RS6045UI.Properties;
+using NumChangeField = Alrotra.PlutoUI.Fields.NumChangeField;
 
 namespace Telnelin.RS6045UI.Fields
 {

@@ -67,6 +67,7 @@ namespace dtmMANAGER
                 if (type.GetAttribute("deviceTypeInformation") != deviceType && (version == null || version.GetAttribute("name") != deviceType)) continue;
                 Xml = type.OuterXml;
                 if (version != null) Version = version.GetAttribute("version");
+                uint manufacturerId; ManufacturerId = uint.TryParse(type.GetAttribute("manufacturerId"), out manufacturerId) ? manufacturerId : 0;
                 foreach (System.Xml.XmlElement c in type.GetElementsByTagName("BusCategory", fdt))
                     BusCategories.Add(new[] { c.GetAttribute("busCategory"), c.GetAttribute("busCategoryName"), "1" });
                 return;

@@ -7,5 +7,6 @@ namespace Telnelin.Common.Oem
     public enum eOemId : uint
     {
         Alrotra = 0,
+        LE = 1,
     }
 }

@@ -192,6 +192,9 @@ namespace Ixmerix.UIControlLibrary
             }
 
             Control areaControl = (content.AppArea != null) ? content.AppArea.Control : null;
+            // A whole-area content, too, knows its node before it gets its parent.
+            DtmAppContentBase areaContent = areaControl as DtmAppContentBase;
+            if (areaContent != null && node != null) areaContent.AssignedNode = node;
             if (areaControl != null)
             {
                 areaControl.Dock = DockStyle.Fill;

@@ -58,8 +58,9 @@ namespace Ixmerix.UIControlLibrary
         }
 
         /// <summary>
-        /// Adds an item for a name the views use beyond the fixed ones, with its separator, in front
-        /// of the message item. Its state map holds the connection, communication and sum-parameter
+        /// Adds an item for a name the views use beyond the fixed ones (such as the communication
+        /// DTM's ProtocolState, MC6040's UserPermission and LogTransaction), with its separator, in
+        /// front of the message item. Its state map holds the connection, communication and sum-parameter
         /// states (their names do not overlap), so any of these states can be shown in it.
         /// </summary>
         private StatusItem AddItem(eStatusAreaItems key)
@@ -160,16 +161,6 @@ namespace Ixmerix.UIControlLibrary
 
             Items.Add(new StatusStripSeparator());
 
-            // The protocol (channel) state a communication DTM shows; shown like the connection state.
-            item = new StatusItem();
-            item.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
-            item.Name = eStatusAreaItems.ProtocolState.ToString();
-            item.MinWidth = MIN_WIDTH_BOTH;
-            InitializeConnectionState(item);
-            Items.Add(item);
-
-            Items.Add(new StatusStripSeparator());
-
             item = new StatusItem();
             item.DisplayStyle = ToolStripItemDisplayStyle.Text;
             item.Name = eStatusAreaItems.User.ToString();
@@ -182,23 +173,6 @@ namespace Ixmerix.UIControlLibrary
             item.DisplayStyle = ToolStripItemDisplayStyle.Text;
             item.MinWidth = MIN_WIDTH_TXT;
             item.Name = eStatusAreaItems.UserLevel.ToString();
-            Items.Add(item);
-
-            Items.Add(new StatusStripSeparator());
-
-            // The user's permission and the transaction log text the MC6040 view (089) writes.
-            item = new StatusItem();
-            item.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            item.MinWidth = MIN_WIDTH_TXT;
-            item.Name = eStatusAreaItems.UserPermission.ToString();
-            Items.Add(item);
-
-            Items.Add(new StatusStripSeparator());
-
-            item = new StatusItem();
-            item.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            item.MinWidth = MIN_WIDTH_TXT;
-            item.Name = eStatusAreaItems.LogTransaction.ToString();
             Items.Add(item);
 
             Items.Add(new StatusStripSeparator());

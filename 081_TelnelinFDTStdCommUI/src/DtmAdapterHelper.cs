@@ -71,10 +71,11 @@ namespace Telnelin.FDT.StdCommUI{
 				ToolStripMenuItem actScan = new ToolStripMenuItem(Resources.ResourceManager.GetString("DeviceScan", cultureInfo), Resources.Search16){Tag = ActionCommand.Scan};
 				action.AddAction(actScan);
 
-				SerialDCR4x5xInterface serialInterface = adapter.LeStdBusInfo.ComConfig.GetInterface<SerialDCR4x5xInterface>();
-				// On RS232 the Settings action appears only when the configured interface reports
-				// the type "Serial".
-				if (serialInterface != null && serialInterface.InterfaceType == "Serial"){
+				SerialInterfaceBase serialInterface = adapter.LeStdBusInfo.ComConfig.GetInterface<SerialInterfaceBase>();
+				SerialDCR4x5xInterface dcrInterface = serialInterface as SerialDCR4x5xInterface;
+				// On RS232 the Settings action appears for a serial interface, and for a 4x5x
+				// interface only when it reports the type "Serial".
+				if (serialInterface != null && (dcrInterface == null || dcrInterface.InterfaceType == "Serial")){
 					ToolStripMenuItem actSettings = new ToolStripMenuItem(Resources.ResourceManager.GetString("InterfaceSettings", cultureInfo), Resources.IfSettings16){Tag = ActionCommand.Settings};
 					action.AddAction(actSettings);
 				}

@@ -7,6 +7,7 @@ using Jigfdt.COMInterop;
 using Jigfdt.Fdt100;
 using Telnelin.FDT.DTMCommon;
 using Telnelin.FDT.StdCommUI;
+using Telnelin.SerialInterface.UI;
 using Xunit;
 using CR50Dtm = Alrotra.FDT.CR50DTM.CdmDTMCore;
 using CommDtm = Telnelin.FDT.StdCommDTM.CdmDTMCore;
@@ -48,9 +49,20 @@ namespace Comm.Tests
             public void Clone(out UCOMIStream ppstm) { throw new NotSupportedException(); }
         }
 
+        private static T FindControl<T>(System.Windows.Forms.Control parent) where T : System.Windows.Forms.Control
+        {
+            foreach (System.Windows.Forms.Control child in parent.Controls)
+            {
+                T found = child as T ?? FindControl<T>(child);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
         /// <summary>
         /// The communication DTM's view edits a child's connection through its child handler: the port
-        /// chosen lands in the child DTM's bus information (LeStdComConfig), and the child's data set
+        /// chosen in the Settings action's form lands in the child DTM's bus information (LeStdComConfig), and the child's data set
         /// saved by the frame brings it back when loaded into a new instance.
         /// </summary>
         [Fact]
@@ -68,17 +80,42 @@ namespace Comm.Tests
             frame.Dtms["dtm"] = child;
             Assert.True(((IFdtChannelSubTopology)comm.GetChannels()[0]).OnAddChild("dtm"));
 
+            using (System.Windows.Forms.Form host = new System.Windows.Forms.Form())
             using (DTMBaseView view = new DTMBaseView())
             {
                 string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"1\"/></FDT>";
                 Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), call, comm));
-                ChildDtmHandler children = view.GetLookup().LookFor<ChildDtmHandler>();
-                Assert.Equal(new[] { "dtm" }, children.GetChildList("LeStdProtocol"));
+                host.Controls.Add(view);
+                host.Show();
+                System.Windows.Forms.Application.DoEvents();
+                DTMList2 list = FindControl<DTMList2>(view);
+                list.Rows[0].Selected = true;
 
-                LeStdBusInfoXml busInfo = null;
-                children.GetChildData("dtm", ref busInfo);
-                busInfo.ComConfig.GetInterface<SerialInterface>().PortName = "/tmp/comm/host";
-                children.SetChildData("dtm", busInfo);
+                // The Settings action opens the serial settings form; the port is typed in (a pty is not listed).
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += delegate
+                {
+                    foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
+                    {
+                        if (open is SerialPortSettingsForm)
+                        {
+                            timer.Stop();
+                            open.Controls.Find("m_cboPort", true)[0].Text = "/tmp/comm/host";
+                            ((System.Windows.Forms.Button)open.Controls.Find("m_btnOk", true)[0]).PerformClick();
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                string tip = new System.Resources.ResourceManager("Telnelin.FDT.StdCommUI.Properties.Resources", typeof(DTMList2).Assembly).GetString("InterfaceSettings");
+                System.Windows.Forms.ToolStripItem settings = null;
+                foreach (System.Windows.Forms.ToolStrip strip in view.Controls.Find("ToolStrip", true))
+                    foreach (System.Windows.Forms.ToolStripItem item in strip.Items)
+                        if (item.ToolTipText == tip)
+                            settings = item;
+                Assert.True(settings.Enabled);
+                settings.PerformClick();
+                timer.Dispose();
                 ((IDtmActiveXControl)view).PrepareToRelease();
             }
 

@@ -13,11 +13,11 @@ namespace Comm.Tests
     {
         /// <summary>
         /// The communication DTM's child grid (081's DTMList2) shows a child as one row with an
-        /// interface picker, its port, and the actions its interface offers (Scan for a serial child),
+        /// interface picker, its port, and the actions its interface offers (Scan and Settings for a serial child),
         /// one cell per column.
         /// </summary>
         [Fact]
-        public void ChildRow_ShowsInterfacePortAndScanAction()
+        public void ChildRow_ShowsInterfacePortAndActions()
         {
             TestLogService log = new TestLogService();
             Lookup lookup = Lookups.Fixed(log, new CultureSwitcher(), new ConnectionList(Lookups.Fixed(log)));
@@ -41,6 +41,7 @@ namespace Comm.Tests
                 Assert.Equal("/tmp/comm/host", row.Cells["ColConnectString"].Value);
                 DataGridViewDropDownButtonCell actions = Assert.IsType<DataGridViewDropDownButtonCell>(row.Cells["ColActions"]);
                 Assert.Contains(actions.ContextAction.Items.Cast<ToolStripItem>(), item => DtmAdapterHelper.ActionCommand.Scan.Equals(item.Tag));
+                Assert.Contains(actions.ContextAction.Items.Cast<ToolStripItem>(), item => DtmAdapterHelper.ActionCommand.Settings.Equals(item.Tag));
             }
         }
     }

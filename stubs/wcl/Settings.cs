@@ -43,6 +43,7 @@ namespace wcl
         private static readonly object s_lock = new object();
         private static List<RadioSetting> s_radios;
         private static List<DeviceSetting> s_devices;
+        private static string s_path;
 
         public static string FilePath
         {
@@ -89,11 +90,13 @@ namespace wcl
         {
             lock (s_lock)
             {
-                if (s_radios != null)
+                // Another file named by WCL_SETTINGS is another scene: it is read anew.
+                string path = FilePath;
+                if (s_radios != null && path == s_path)
                     return;
+                s_path = path;
                 var radios = new List<RadioSetting>();
                 var devices = new List<DeviceSetting>();
-                string path = FilePath;
                 if (File.Exists(path))
                 {
                     XElement root = XDocument.Load(path).Root;

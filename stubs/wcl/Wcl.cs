@@ -6,6 +6,9 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using Control = System.Windows.Forms.Control;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
+using WindowsFormsSynchronizationContext = System.Windows.Forms.WindowsFormsSynchronizationContext;
 
 namespace wcl
 {
@@ -395,6 +398,7 @@ namespace wcl
         private readonly object m_lock = new object();
         private Timer m_timer;
         private SynchronizationContext m_context;
+        private Control m_marshal;
         private wclBluetoothRadio m_radio;
         private bool m_active;
 
@@ -435,6 +439,13 @@ namespace wcl
                 m_active = true;
                 m_radio = radio;
                 m_context = SynchronizationContext.Current;
+                if (m_context is WindowsFormsSynchronizationContext)
+                {
+                    // Mono's WindowsFormsSynchronizationContext posts to the first UI thread, whichever
+                    // thread it was made on; a control made here reaches this thread's message loop.
+                    m_marshal = new Control();
+                    IntPtr handle = m_marshal.Handle;
+                }
                 int delay = Math.Max(0, radio.Setting.DiscoveryMs);
                 m_timer = new Timer(state => Complete(false), null, delay, Timeout.Infinite);
             }
@@ -452,6 +463,7 @@ namespace wcl
         {
             wclBluetoothRadio radio;
             SynchronizationContext context;
+            Control marshal;
             lock (m_lock)
             {
                 if (!m_active)
@@ -464,6 +476,8 @@ namespace wcl
                 }
                 radio = m_radio;
                 context = m_context;
+                marshal = m_marshal;
+                m_marshal = null;
             }
             var devices = new wclBluetoothDevices();
             if (!terminated)
@@ -482,7 +496,9 @@ namespace wcl
                 if (handler != null)
                     handler(this, args);
             };
-            if (context != null)
+            if (marshal != null)
+                marshal.BeginInvoke((MethodInvoker)delegate { marshal.Dispose(); raise(null); });
+            else if (context != null)
                 context.Post(raise, null);
             else
                 raise(null);

@@ -47,5 +47,38 @@ namespace Comm.Tests
                 Assert.Equal(LeStdComConfig.eInterfaceList.LAN, busInfo.ComConfig.SelectedInterface);
             }
         }
+
+        /// <summary>
+        /// The same dialog over Bluetooth (059's BTScan on the wcl stand-in's radio): loading the
+        /// Bluetooth API closes its progress dialog, the device whose class of device matches a
+        /// sub device type is listed, and accepting it stores its address and SPP channel.
+        /// </summary>
+        [Fact]
+        public void ScanDialog_BluetoothSearchFindsDeviceByClassOfDevice_AcceptStoresAddressAndChannel()
+        {
+            using (ScanDeviceDlg dialog = new ScanDeviceDlg(Lookups.Fixed(new TestLogService(), new CultureSwitcher())))
+            {
+                LeStdBusInfoXml busInfo = new LeStdBusInfoXml { ComConfig = new LeStdComConfig(), TypeIdentification = new TypeIdentification("RSL 400", "LE", "RSL 420") };
+                busInfo.ComConfig.Interfaces.Add(new BTInterface { Pin = "0000" });
+                busInfo.SubDeviceList = new SubDeviceListXml { SubDevices = new[] { new SubDeviceXml { DeviceFamily = "RSL 400", DeviceType = "RSL 420", OemId = "LE", Entries = new[] { new Entry("COD", "1F00") } } } };
+                dialog.LeStdBusInfo = busInfo;
+                ScanDeviceCtrl scan = dialog.ScanDeviceCtrl;
+                dialog.Show();
+                scan.DiscoveryOptions.SelInterface = eInterfaceList.BT;
+                scan.StartSearch();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (scan.Started && watch.ElapsedMilliseconds < 15000)
+                {
+                    Application.DoEvents();
+                }
+
+                ListViewItem row = Assert.Single(scan.DiscoveryCtrl.LvDevices.Items.Cast<ListViewItem>());
+                scan.SelectDevice(row);
+                BTInterface bt = busInfo.ComConfig.GetInterface<BTInterface>();
+                Assert.Equal("00:80:25:4C:11:01", bt.Address);
+                Assert.Equal(1u, bt.SppChannel);
+                Assert.Equal(LeStdComConfig.eInterfaceList.Bluetooth, busInfo.ComConfig.SelectedInterface);
+            }
+        }
     }
 }

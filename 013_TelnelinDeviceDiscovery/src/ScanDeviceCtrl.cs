@@ -97,6 +97,12 @@ namespace Telnelin.DeviceDiscovery
             {
                 return;
             }
+            if (!IsHandleCreated)
+            {
+                // A search started before the dialog is shown reports through this handle too, so
+                // its results reach the list on this thread.
+                IntPtr handle = Handle;
+            }
             DiscoveryCtrl.LvDevices.Items.Clear();
             DiscoveryCtrl.PbProgress.Value = 0;
             DiscoveryCtrl.LblProgress.Text = string.Empty;

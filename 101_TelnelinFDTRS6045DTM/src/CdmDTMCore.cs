@@ -27,5 +27,10 @@ namespace Telnelin.FDT.RS6045DTM
         public override bool DownloadRequest(string invokeId, string parameterPath) { return Impl.DownloadRequest(invokeId, parameterPath); }
 
         public override bool UploadRequest(string invokeId, string parameterPath) { return Impl.UploadRequest(invokeId, parameterPath); }
+
+        // The members CdmDTMCoreImpl declares anew (they hide CdmDTMBase's): each call reaches the Impl's own.
+        public override object GetItem(string name) { return Impl._GetItem(name); }
+        public override bool SetItem(string name, object value) { return Impl._SetItem(name, value); }
+        public override void Save(UCOMIStream stream, bool fClearDirty) { Impl._Save(stream, fClearDirty); }
     }
 }

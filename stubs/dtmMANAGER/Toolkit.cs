@@ -100,6 +100,9 @@ namespace dtmMANAGER
         public readonly List<RequestItemState> Items = new List<RequestItemState>();
         public bool Enabled = true;
         public bool Dispatch = true;
+        /// <summary>The events of the subscriptions (SignalOnResponse): set when a response for the invokeId is queued.</summary>
+        public readonly Dictionary<string, EventWaitHandle> Signals = new Dictionary<string, EventWaitHandle>();
+        public bool Closed;
     }
 
     /// <summary>
@@ -115,6 +118,8 @@ namespace dtmMANAGER
         public string CommunicationReference = string.Empty;
         public readonly Dictionary<string, RequestItemState> Requests = new Dictionary<string, RequestItemState>();
         public readonly ResponseBufferState Buffer = new ResponseBufferState();
+        /// <summary>The response buffers handed out by GetResponseBuffer; each response of a subscribed invokeId is queued into them.</summary>
+        public readonly List<ResponseBufferState> Subscribers = new List<ResponseBufferState>();
 
         public IFdtCommunication Communication { get { return Dtm == null ? null : Dtm.Communication; } }
 
@@ -127,6 +132,22 @@ namespace dtmMANAGER
 
         private void Complete(string invokeId, string response)
         {
+            bool queued = false;
+            lock (Subscribers)
+            {
+                foreach (var buffer in Subscribers)
+                {
+                    EventWaitHandle signal;
+                    lock (buffer.Items)
+                    {
+                        if (!buffer.Signals.TryGetValue(invokeId, out signal)) continue;
+                        buffer.Items.Add(new RequestItemState { InvokeId = invokeId, Response = response, Valid = true });
+                    }
+                    signal.Set();
+                    queued = true;
+                }
+            }
+            if (queued) return;
             lock (Requests)
             {
                 RequestItemState item;
@@ -545,7 +566,16 @@ internal unsafe partial class Module1
             Thread.Sleep(10);
         }
     }
-    internal static void cad(CResponseBuffer* p) { }
+    internal static void cad(CResponseBuffer* p) { var b = RespBuffer(p); lock (b.Items) { b.Signals.Clear(); b.Closed = true; } }
+    internal static void SignalOnResponse(CResponseBuffer* p, string invokeId, EventWaitHandle signal) { var b = RespBuffer(p); lock (b.Items) { b.Signals[invokeId] = signal; b.Closed = false; } }
+    /// <summary>A response buffer of the provider: the responses of the invokeIds it is signalled for are queued into it.</summary>
+    internal static CResponseBuffer* ProviderResponseBuffer(CCommunicationProvider* p)
+    {
+        var s = Provider(p);
+        var buffer = new ResponseBufferState();
+        lock (s.Subscribers) { s.Subscribers.RemoveAll(b => b.Closed); s.Subscribers.Add(buffer); }
+        return (CResponseBuffer*)NewNative(buffer);
+    }
 
     internal static ProviderState Provider(CCommunicationProvider* p) { return (ProviderState)NativeState(p); }
     internal static bool bra(CCommunicationProvider* p) { var s = Provider(p); return s.Dtm != null && s.Communication != null; }

@@ -13,7 +13,8 @@ namespace dtmMANAGERWrapper
     /// runtime and the clr-side of CdmDTMBase: every FDT interface call is handed to the DTM's
     /// CdmDTMBase implementation. Each DTM's CdmDTMCore derives from it and carries its own Guid,
     /// ProgId and component categories, and forwards the online parameter calls, which CdmDTMBase
-    /// does not hold, to its CdmDTMCoreImpl.
+    /// does not hold, to its CdmDTMCoreImpl. The virtual members are those that a CdmDTMCoreImpl may
+    /// declare anew (hiding CdmDTMBase's): the CdmDTMCore overrides them to call its Impl's own.
     /// </summary>
     /// see also <see cref="CdmDTMBase"/>
     [ClassInterface(ClassInterfaceType.None)]
@@ -51,7 +52,7 @@ namespace dtmMANAGERWrapper
         /// </summary>
         /// <param name="deviceType">Device type</param>
         /// <returns>True or False</returns>
-        public bool InitNew(string deviceType)
+        public virtual bool InitNew(string deviceType)
         {
             return m_dtmCoreImpl._InitNew(deviceType);
         }
@@ -61,7 +62,7 @@ namespace dtmMANAGERWrapper
         /// </summary>
         /// <param name="userInfo">The user information is a xml string which grammar is defined by SOW. </param>
         /// <returns>True or False</returns>
-        public bool Config(string userInfo)
+        public virtual bool Config(string userInfo)
         {
            // Any exception is swallowed and reported as false, so a malformed user information
            // string never propagates across the COM boundary. This is the only forwarding method
@@ -296,7 +297,7 @@ namespace dtmMANAGERWrapper
         /// </summary>
         /// <param name="name">Item name which uniquely identifies the item.</param>
         /// <returns>The value of informaton item.</returns>
-        public object GetItem(string name)
+        public virtual object GetItem(string name)
         {
             return m_dtmCoreImpl._GetItem(name);
         }
@@ -307,7 +308,7 @@ namespace dtmMANAGERWrapper
         /// <param name="name">Information item name</param>
         /// <param name="value">Information item value</param>
         /// <returns>True or False</returns>
-        public bool SetItem(string name, object value)
+        public virtual bool SetItem(string name, object value)
         {
             return m_dtmCoreImpl._SetItem(name, value);
         }
@@ -322,7 +323,7 @@ namespace dtmMANAGERWrapper
         /// <param name="activeXControl">The ActiXControl object wich is used by the Container</param>
         /// <param name="LockDataSet">When it is False the DTM itself cann't call data set lock</param>
         /// <returns>True or False</returns>
-        public bool RegisterActiveXControl(string progId, string invokeId, IDtmActiveXControl activeXControl, bool LockDataSet)
+        public virtual bool RegisterActiveXControl(string progId, string invokeId, IDtmActiveXControl activeXControl, bool LockDataSet)
         {
             return m_dtmCoreImpl._RegisterActiveXControl(progId, invokeId, activeXControl, LockDataSet);
         }
@@ -333,7 +334,7 @@ namespace dtmMANAGERWrapper
         /// <param name="invokeId">Unique Id that has been applied to the Functioncall.</param>
         /// <param name="UnlockDataSet">When it is False the DTM itself cann't call data set unlock</param>
         /// <returns>True or False</returns>
-        public bool UnregisterActiveXControl(string invokeId, bool UnlockDataSet)
+        public virtual bool UnregisterActiveXControl(string invokeId, bool UnlockDataSet)
         {
             return m_dtmCoreImpl._UnregisterActiveXControl(invokeId, UnlockDataSet);
         }
@@ -472,7 +473,7 @@ namespace dtmMANAGERWrapper
         /// UCOMIPersist.Load Implement.
         /// </summary>
         /// <param name="stream"></param>
-        public void Load(UCOMIStream stream)
+        public virtual void Load(UCOMIStream stream)
         {
             // Load and Save hand the COM stream straight to the implementation; the persisted
             // format is defined entirely there.
@@ -484,7 +485,7 @@ namespace dtmMANAGERWrapper
         /// </summary>
         /// <param name="stream"></param>
         /// <param name="fClearDirty"></param>
-        public void Save(UCOMIStream stream, bool fClearDirty)
+        public virtual void Save(UCOMIStream stream, bool fClearDirty)
         {
             m_dtmCoreImpl._Save(stream, fClearDirty);
         }

@@ -60,9 +60,10 @@ namespace dtmMANAGERWrapper
             return (CdmResponseBuffer.WaitResult)State.Wait(oInvokeId, Module1.RequestState(oItem.GetUnmanagedObject()), dwTimeout);
         }
 
-        public CdmResponseBuffer GetResponseBuffer()
+        /// <summary>A response buffer that receives every response of the invokeIds it is signalled for (subscriptions).</summary>
+        public unsafe CdmResponseBuffer GetResponseBuffer()
         {
-            return new CdmResponseBuffer();
+            return new CdmResponseBuffer(Module1.ProviderResponseBuffer((CCommunicationProvider*)m_pCommunicationProvider));
         }
 
         public void DestroyActiveRequest(string oInvokeId)
@@ -246,17 +247,14 @@ namespace dtmMANAGERWrapper
         protected virtual void Dispose(bool b) { }
 
         /// <summary>Sets the event (a Win32 event handle) when a response for oInvokeId is in the buffer.</summary>
-        public void SignalOnResponse(IntPtr hEvent, string oInvokeId)
+        public unsafe void SignalOnResponse(IntPtr hEvent, string oInvokeId)
         {
             var handle = new System.Threading.ManualResetEvent(false) { SafeWaitHandle = new Microsoft.Win32.SafeHandles.SafeWaitHandle(hEvent, false) };
-            m_signals[oInvokeId] = handle;
+            Module1.SignalOnResponse(m_pResponseBuffer, oInvokeId, handle);
         }
-
-        private readonly Dictionary<string, System.Threading.EventWaitHandle> m_signals = new Dictionary<string, System.Threading.EventWaitHandle>();
 
         public unsafe void DeleteItem(string oInvokeId)
         {
-            m_signals.Remove(oInvokeId);
             Module1.RemoveBufferedItems(m_pResponseBuffer, oInvokeId);
         }
     }

@@ -50,6 +50,10 @@ namespace Telnelin.FDT.RS6045UI
                 m_tsbImportFromFile = new TSBImportFromFile(GetLookup());
                 m_tsmiImportFromFile = new TSMIImportFromFile(GetLookup());
                 m_tsmiImportRs4Config = new TSMIItemImportRS4Config(GetLookup());
+                // The import item's click and, for the split buttons that show it, its Tag run the RS4 import.
+                m_importRs4Config = new ImportFromRS4Item(GetLookup(), this);
+                m_tsmiImportRs4Config.Click += new EventHandler(m_importRs4Config.ImportFromRS4Item_Click);
+                m_tsmiImportRs4Config.Tag = new EventHandler(m_importRs4Config.ImportFromRS4Item_Click);
 
                 SetDeviceType();
                 SetReplaceDictionary();

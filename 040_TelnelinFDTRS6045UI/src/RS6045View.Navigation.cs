@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Ixmerix.UIControlLibrary;
@@ -12,6 +13,22 @@ namespace Telnelin.FDT.RS6045UI
     public partial class RS6045View
     {
         private readonly ToolStripItemList m_toolStripItems = new ToolStripItemList(10);
+
+        /// <summary>
+        /// A Help drop-down item runs its Action itself when its click does not reach the split
+        /// button: the button's own drop-down (LeToolStripDropDownMenu) does not make the button the
+        /// items' owner under Mono, so the button never learns of the click. Where it does (the item
+        /// has its owner), the button's click runs the Action.
+        /// </summary>
+        private void HelpMenuItem_Click(object sender, EventArgs e)
+        {
+            ToolStripItem item = sender as ToolStripItem;
+            Action action = item != null && item.OwnerItem == null ? item.Tag as Action : null;
+            if (action != null)
+            {
+                action();
+            }
+        }
 
         /// <summary>The checked tab (the one whose nodes the navigation tree shows), or null.</summary>
         private TabReiter m_selTab

@@ -120,6 +120,7 @@ namespace Telnelin.FDT.RS6045UI
         private DtmImportFromFile m_dtmImportFromFile;
 
         private TSMIItemImportRS4Config m_tsmiImportRs4Config;
+        private ImportFromRS4Item m_importRs4Config;
 
         protected FieldControl m_fieldControl = null;
 
@@ -521,6 +522,7 @@ namespace Telnelin.FDT.RS6045UI
             item.Text = rm.GetString("Help", m_cultureSwitcher.Language);
             item.Image = LeResources.Hilfe32;
             item.Tag = new Action(this.ShowHelp);
+            item.Click += new EventHandler(HelpMenuItem_Click);
             splitDrop.Image = item.Image;
             splitDrop.Text = item.Text;
             splitDrop.Tag = item;
@@ -532,6 +534,7 @@ namespace Telnelin.FDT.RS6045UI
             item.Text = rm.GetString("About", m_cultureSwitcher.Language);
             item.Image = LeResources.About32;
             item.Tag = new Action(this.ShowAbout);
+            item.Click += new EventHandler(HelpMenuItem_Click);
             splitDrop.DropDownItems.Add(item);
             #endregion
 

@@ -30,6 +30,22 @@ namespace Alrotra.FDT.PlutoUI
         private const int ConfigFunctionId = 1;
 
         private ToolStripItemList m_toolStripItems = new ToolStripItemList(10);
+
+        /// <summary>
+        /// A Help drop-down item runs its Action itself when its click does not reach the split
+        /// button: the button's own drop-down (LeToolStripDropDownMenu) does not make the button the
+        /// items' owner under Mono, so the button never learns of the click. Where it does (the item
+        /// has its owner), the button's click runs the Action.
+        /// </summary>
+        private void HelpMenuItem_Click(object sender, EventArgs e)
+        {
+            ToolStripItem item = sender as ToolStripItem;
+            Action action = item != null && item.OwnerItem == null ? item.Tag as Action : null;
+            if (action != null)
+            {
+                action();
+            }
+        }
         private TabReiter m_selTab;
 
         /// <summary>The tab whose tree the navigation column shows.</summary>

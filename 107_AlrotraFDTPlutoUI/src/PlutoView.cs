@@ -493,6 +493,7 @@ namespace Alrotra.FDT.PlutoUI
             menuItem.Text = res.GetString("Help", m_cultureSwitcher.Language);
             menuItem.Image = Ixmerix.UIControlLibrary.Properties.Resources.Hilfe32;
             menuItem.Tag = new Action(ShowHelp);
+            menuItem.Click += new EventHandler(HelpMenuItem_Click);
             toolArea.Image = menuItem.Image;
             toolArea.Text = menuItem.Text;
             toolArea.Tag = menuItem;
@@ -504,6 +505,7 @@ namespace Alrotra.FDT.PlutoUI
             menuItem.Text = res.GetString("About", m_cultureSwitcher.Language);
             menuItem.Image = Ixmerix.UIControlLibrary.Properties.Resources.About32;
             menuItem.Tag = new Action(ShowAbout);
+            menuItem.Click += new EventHandler(HelpMenuItem_Click);
 
             toolArea.DropDownItems.Add(menuItem);
 

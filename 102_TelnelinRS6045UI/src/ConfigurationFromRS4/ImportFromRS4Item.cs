@@ -24,6 +24,7 @@ using Telnelin.RS6045.FieldEditor;
 using Telnelin.FieldEditor;
 using Telnelin.RS6045.FieldEditorImpl;
 using Alrotra.Telegrams.RS.Common;
+using Le.RS4.Config;
 
 
 namespace Telnelin.RS6045UI.ConfigurationFromRS4

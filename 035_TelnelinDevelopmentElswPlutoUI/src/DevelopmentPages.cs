@@ -5,29 +5,11 @@ namespace Telnelin.DevelopmentElsw.PlutoUI
 {
     // Pages PlutoView opens by type (ControlTag) whose files the first commit lacks: written in plain
     // form from that caller only (the constructor ControlTag calls); they show an empty page.
-    public class TestDeviceDiagDataCtrl : UserControl
-    {
-        public TestDeviceDiagDataCtrl(Lookup lookup)
-        {
-            Name = "TestDeviceDiagDataCtrl";
-            Dock = DockStyle.Fill;
-        }
-    }
-
     public class TestCommunicationCtrl1 : UserControl
     {
         public TestCommunicationCtrl1(Lookup lookup)
         {
             Name = "TestCommunicationCtrl1";
-            Dock = DockStyle.Fill;
-        }
-    }
-
-    public class TestCommunicationCtrl2 : UserControl
-    {
-        public TestCommunicationCtrl2(Lookup lookup)
-        {
-            Name = "TestCommunicationCtrl2";
             Dock = DockStyle.Fill;
         }
     }

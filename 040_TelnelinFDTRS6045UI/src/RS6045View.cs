@@ -1888,7 +1888,7 @@ namespace Telnelin.FDT.RS6045UI
         {
             foreach (TreeNode child in node.Nodes)
             {
-                if (child is Telnelin.RS6045UI.Fields.FieldTreeNode)
+                if (child is Alrotra.PlutoUI.Fields.FieldTreeNode)
                 {
                     if (child.Checked)
                     {

@@ -53,6 +53,18 @@ using Alrotra.PlutoUI;
 using Telnelin.Xml;
 using Alrotra.StdProtocol.BusInformation;
 using System.ComponentModel;
+// Pages the RS6045 view's folders hold in the first commit (102, 036), which the Pluto view opens too.
+using DeviceCommunicationCtrl = Telnelin.RS6045UI.Settings.DeviceCommunicationCtrl;
+using DeviceCommunicationLanCtrl = Telnelin.RS6045UI.Settings.DeviceCommunicationLanCtrl;
+using DeviceCommunicationUsbCtrl = Telnelin.RS6045UI.Settings.DeviceCommunicationUsbCtrl;
+using DeviceCommunicationBtCtrl = Telnelin.RS6045UI.Settings.DeviceCommunicationBtCtrl;
+using MiscTraceModCtrl = Telnelin.RS6045UI.Settings.MiscTraceModCtrl;
+using MiscUdpModCtrl = Telnelin.RS6045UI.Settings.MiscUdpModCtrl;
+using SinglePwdCtrl = Telnelin.RS6045UI.Settings.SinglePwdCtrl;
+using OpticsCoverCtrl = Telnelin.RS6045UI.Settings.OpticsCoverCtrl;
+using FactoryResetCtrl = Telnelin.RS6045UI.Service.FactoryResetCtrl;
+using TestDeviceDiagDataCtrl = Telnelin.DevelopmentElsw.RS6045UI.TestDeviceDiagDataCtrl;
+using TestCommunicationCtrl2 = Telnelin.DevelopmentElsw.RS6045UI.TestCommunicationCtrl2;
 
 namespace Alrotra.FDT.PlutoUI
 {
@@ -1241,7 +1253,7 @@ namespace Alrotra.FDT.PlutoUI
                         node = new LeTreeNode(paramSet.Name);
                         node.Content.HelpId = paramSet.HelpID;
                         node.Content.QuickHelpId = paramSet.QuickHelpID;
-                        node.Content.AppContent = new ControlTag(typeof(MiscUdpModCtrl), GetLookup(), m_udpViewerSettingsData);
+                        node.Content.AppContent = new ControlTag(typeof(MiscUdpModCtrl), GetLookup());
                         m_miscNodes.Add(node);
                     }
                 }

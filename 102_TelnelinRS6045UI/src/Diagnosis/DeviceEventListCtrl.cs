@@ -20,6 +20,7 @@ using Alrotra.Telegrams.RS.GW;
 
 using Aga.Controls.Tree;
 using Aga.Controls.Tree.NodeControls;
+using DeviceEventListContourCtrl = Alrotra.PlutoUI.Diagnosis.DeviceEventListContourCtrl;
 
 namespace Telnelin.RS6045UI.Diagnosis
 {

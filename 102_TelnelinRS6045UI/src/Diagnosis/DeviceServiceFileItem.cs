@@ -33,6 +33,7 @@ using TeleGetSafetyConfigReq = Telnelin.RS6045.Telegrams.TeleGetSafetyConfigReq;
 using TeleGetSafetyConfigRes = Telnelin.RS6045.Telegrams.TeleGetSafetyConfigRes;
 using TeleIdentParameterReq = Telnelin.RS6045.Telegrams.TeleIdentParameterReq;
 using GeneralInformation = Alrotra.PlutoUI.Diagnosis.GeneralInformation;
+using DiagDataBlock = Alrotra.PlutoUI.Diagnosis.DiagDataBlock;
 
 namespace Telnelin.RS6045UI.Diagnosis
 {

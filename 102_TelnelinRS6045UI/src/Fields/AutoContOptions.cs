@@ -20,6 +20,7 @@ using Telnelin.Help;
 using Telnelin.Geometric;
 using Telnelin.RS6045UI.Properties;
 using Alrotra.RS.Common;
+using eApplication = Alrotra.PlutoUI.Fields.eApplication;
 
 namespace Telnelin.RS6045UI.Fields
 {

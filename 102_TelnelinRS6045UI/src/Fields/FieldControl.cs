@@ -18,6 +18,9 @@ using Telnelin.UIControlLibrary;
 using eMouseModes = Telnelin.RS6045.FieldEditor.eMouseModes;
 using eMarkDrawMode = Telnelin.RS6045.FieldEditor.eMarkDrawMode;
 using NumEditField2 = Alrotra.PlutoUI.Fields.NumEditField;
+using FieldTreeNode = Alrotra.PlutoUI.Fields.FieldTreeNode;
+using IFieldControl = Alrotra.PlutoUI.Fields.IFieldControl;
+using FieldPairContextMenu = Alrotra.PlutoUI.Fields.FieldPairContextMenu;
 
 namespace Telnelin.RS6045UI.Fields
 {

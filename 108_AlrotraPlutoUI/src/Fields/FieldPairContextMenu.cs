@@ -12,7 +12,7 @@ namespace Alrotra.PlutoUI.Fields
   /// </summary>
   public class FieldPairContextMenu : ContextMenu
   {
-    private FieldControl m_fieldControl;
+    private IFieldControl m_fieldControl;
     private FieldTreeNode m_assignedNode;
     private Lookup m_lookup;
     private CultureSwitcher m_cultureSwitcher;
@@ -25,7 +25,7 @@ namespace Alrotra.PlutoUI.Fields
     /// <param name="lookup">The lookup.</param>
     /// <param name="assignedNode">The assigned node.</param>
     /// <param name="fieldControl">The field control.</param>
-    public FieldPairContextMenu(Lookup lookup, TreeNode assignedNode, FieldControl fieldControl)
+    public FieldPairContextMenu(Lookup lookup, TreeNode assignedNode, IFieldControl fieldControl)
     {
       // The cast yields null for a node that is not a FieldTreeNode; the delete handler then fails
       // when it reads FieldRecordIdent.

@@ -7,6 +7,11 @@ namespace Alrotra.PlutoUI.Fields
          FieldRecord AddFieldRecordToView(FieldTreeNode node, bool select);
          void ChangeFieldRecordCollection(FieldTreeNode node);
          void UnselectFieldRecord(FieldTreeNode node);
+         // What FieldPairContextMenu and RemoveFRItem use, so that 102's field control (the same
+         // members) takes the context menu too.
+         System.Windows.Forms.Control Parent { get; }
+         RS6045Editor SFEditor { get; }
+         void ShowAutoContourDlg_Click(object sender, System.EventArgs e);
     }
 
 	/// <summary>

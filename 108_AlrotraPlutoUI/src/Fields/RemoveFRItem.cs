@@ -14,7 +14,7 @@ namespace Alrotra.PlutoUI.Fields
     /// </summary>
     public static class RemoveFRItem
     {
-        internal static void RemoveFR(IModelDataService configService, FieldControl fieldControl, IFieldRecordIdent recordIdent, System.Globalization.CultureInfo language, ParameterAccessProfile parameterAccessProfile)
+        internal static void RemoveFR(IModelDataService configService, IFieldControl fieldControl, IFieldRecordIdent recordIdent, System.Globalization.CultureInfo language, ParameterAccessProfile parameterAccessProfile)
         {
             if (configService == null || fieldControl == null || recordIdent == null || language == null)
             {

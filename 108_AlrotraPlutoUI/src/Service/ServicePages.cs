@@ -22,13 +22,4 @@ namespace Alrotra.PlutoUI.Service
             Dock = DockStyle.Fill;
         }
     }
-
-    public class FactoryResetCtrl : UserControl
-    {
-        public FactoryResetCtrl(Lookup lookup)
-        {
-            Name = "FactoryResetCtrl";
-            Dock = DockStyle.Fill;
-        }
-    }
 }

@@ -62,6 +62,9 @@ using SimulateModeCtrl = Alrotra.PlutoUI.Process.SimulateModeCtrl;
 using DeviceErrorListCtrl = Alrotra.PlutoUI.Diagnosis.DeviceErrorListCtrl;
 using ServiceAccessListCtrl = Alrotra.PlutoUI.Service.ServiceAccessListCtrl;
 using ResetDeviceItem = Alrotra.PlutoUI.Diagnosis.ResetDeviceItem;
+using DeviceAccessListCtrl = Alrotra.PlutoUI.Diagnosis.DeviceAccessListCtrl;
+using ServiceFileOpenCtrl = Alrotra.PlutoUI.Service.ServiceFileOpenCtrl;
+using ServiceErrorListCtrl = Alrotra.PlutoUI.Service.ServiceErrorListCtrl;
 using Rs6045Resources = Telnelin.RS6045.Properties.Resources;
 
 namespace Telnelin.FDT.RS6045UI

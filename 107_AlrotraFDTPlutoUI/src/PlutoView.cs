@@ -62,6 +62,7 @@ using MiscTraceModCtrl = Telnelin.RS6045UI.Settings.MiscTraceModCtrl;
 using MiscUdpModCtrl = Telnelin.RS6045UI.Settings.MiscUdpModCtrl;
 using SinglePwdCtrl = Telnelin.RS6045UI.Settings.SinglePwdCtrl;
 using OpticsCoverCtrl = Telnelin.RS6045UI.Settings.OpticsCoverCtrl;
+using ChangePwdCtrl = Telnelin.RS6045UI.Settings.ChangePwdCtrl;
 using FactoryResetCtrl = Telnelin.RS6045UI.Service.FactoryResetCtrl;
 using TestDeviceDiagDataCtrl = Telnelin.DevelopmentElsw.RS6045UI.TestDeviceDiagDataCtrl;
 using TestCommunicationCtrl2 = Telnelin.DevelopmentElsw.RS6045UI.TestCommunicationCtrl2;

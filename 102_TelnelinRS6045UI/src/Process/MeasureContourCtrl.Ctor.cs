@@ -52,6 +52,12 @@ namespace Telnelin.RS6045UI.Process
             m_toolStripItems = new ToolStripItemList(8);
         }
 
+        /// <summary>The cyclic request that feeds the editor (pages built on the contour read its replies).</summary>
+        protected CyclicMeasureContourRequest MeasureContourRequest
+        {
+            get { return m_meaContRequest; }
+        }
+
         private void InitializeToolBar()
         {
             m_toolStripItems.Clear();

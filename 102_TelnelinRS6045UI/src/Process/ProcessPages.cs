@@ -1,39 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
+using Telnelin.I18N;
+using Telnelin.RS6045.Telegrams;
 using Telnelin.Services;
-using Telnelin.UIControlLibrary;
-using Telnelin.RS6045.UDP;
+using Telnelin.RS6045UI.Properties;
 
 namespace Telnelin.RS6045UI.Process
 {
-    // Pages RS6045View opens by type (ControlTag) whose files the first commit lacks: written in plain
-    // form from that caller only (the constructor ControlTag calls); they show an empty page.
-    public class EACtrl : DtmAppContent
+    // Pages RS6045View opens by type (ControlTag) whose files the first commit lacks, written in
+    // plain form from their callers and the classes beside them.
+
+    /// <summary>
+    /// The measured contour (MeasureContourCtrl) with a table below it that shows the signals of
+    /// the state image each cycle's reply carries, one IOGridEntry a row.
+    /// </summary>
+    public abstract class SignalsCtrlBase : MeasureContourCtrl
+    {
+        private readonly BindingList<IOGridEntry> m_rows = new BindingList<IOGridEntry>();
+        private readonly DataGridView m_grid = new DataGridView
+        {
+            Dock = DockStyle.Bottom,
+            Height = 160,
+            ReadOnly = true,
+            AllowUserToAddRows = false,
+            RowHeadersVisible = false,
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
+        };
+
+        protected SignalsCtrlBase(Lookup lookup)
+            : base(lookup)
+        {
+            CultureSwitcher cultureSwitcher = lookup != null ? lookup.LookFor<CultureSwitcher>() : null;
+            m_grid.DataSource = m_rows;
+            Controls.Add(m_grid);
+            foreach (DataGridViewColumn column in m_grid.Columns)
+            {
+                column.HeaderText = Resources.ResourceManager.GetString(column.Name, cultureSwitcher != null ? cultureSwitcher.Language : null) ?? column.Name;
+                column.DefaultCellStyle.NullValue = null;
+            }
+            MeasureContourRequest.DisplayInfoData += OnMeasureData;
+        }
+
+        /// <summary>The rows shown now.</summary>
+        public IList<IOGridEntry> Rows
+        {
+            get { return m_rows; }
+        }
+
+        /// <summary>The rows of one state image.</summary>
+        protected abstract IEnumerable<IOGridEntry> Signals(StateImageType1 stateImage);
+
+        protected static IOGridEntry Input(string port, bool value)
+        {
+            return new IOGridEntry(port, Resources.DigInput, string.Empty, value ? "1" : "0");
+        }
+
+        protected static IOGridEntry Output(string port, bool value)
+        {
+            return new IOGridEntry(port, Resources.DigOutput, string.Empty, value ? "1" : "0");
+        }
+
+        private void OnMeasureData(TeleMeaStd1Res res)
+        {
+            if (res.Content.StateImage != null && IsHandleCreated)
+            {
+                BeginInvoke(new Action(() => ShowSignals(res.Content.StateImage)));
+            }
+        }
+
+        /// <summary>Fills the table from <paramref name="stateImage"/>.</summary>
+        public void ShowSignals(StateImageType1 stateImage)
+        {
+            m_rows.Clear();
+            foreach (IOGridEntry row in Signals(stateImage))
+            {
+                m_rows.Add(row);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Inputs and outputs (Process tab, "EA representation"): the measured contour and the state of
+    /// the device's connections: the configurable ports EA1 to EA4, the inputs SE1 and SE2 and the
+    /// outputs A1 to A4 and MELD.
+    /// </summary>
+    public class EACtrl : SignalsCtrlBase
     {
         public EACtrl(Lookup lookup)
             : base(lookup)
         {
             Name = "EACtrl";
-            Dock = DockStyle.Fill;
+        }
+
+        protected override IEnumerable<IOGridEntry> Signals(StateImageType1 s)
+        {
+            return new[]
+            {
+                new IOGridEntry("EA1", null, string.Empty, s.IsEA1 ? "1" : "0"),
+                new IOGridEntry("EA2", null, string.Empty, s.IsEA2 ? "1" : "0"),
+                new IOGridEntry("EA3", null, string.Empty, s.IsEA3 ? "1" : "0"),
+                new IOGridEntry("EA4", null, string.Empty, s.IsEA4 ? "1" : "0"),
+                Input("SE1", s.IsSE1), Input("SE2", s.IsSE2),
+                Output("A1", s.IsA1), Output("A2", s.IsA2), Output("A3", s.IsA3), Output("A4", s.IsA4), Output("MELD", s.IsMELD),
+            };
         }
     }
 
-    public class PnSignalsCtrl : DtmAppContent
+    /// <summary>
+    /// The signals a Profinet device hands to the controller instead of its connections (Process
+    /// tab under Profinet communication): OSSD and warning field states of both channels, the
+    /// monitored field pairs F1 to F10 and the states of protective functions A and B.
+    /// </summary>
+    public class PnSignalsCtrl : SignalsCtrlBase
     {
         public PnSignalsCtrl(Lookup lookup)
             : base(lookup)
         {
             Name = "PnSignalsCtrl";
-            Dock = DockStyle.Fill;
+        }
+
+        protected override IEnumerable<IOGridEntry> Signals(StateImageType1 s)
+        {
+            bool[] fieldPairs = { s.IsF1, s.IsF2, s.IsF3, s.IsF4, s.IsF5, s.IsF6, s.IsF7, s.IsF8, s.IsF9, s.IsF10 };
+            var rows = new List<IOGridEntry>
+            {
+                Output("OssdA", s.IsOssdA), Output("OssdB", s.IsOssdB), Output("OssdWfA", s.IsOssdWfA), Output("OssdWfB", s.IsOssdWfB),
+            };
+            for (int i = 0; i < fieldPairs.Length; i++)
+            {
+                rows.Add(Output("F" + (i + 1), fieldPairs[i]));
+            }
+            foreach (var protFunc in new[] { Tuple.Create("A", s.ProtectionFunctionA), Tuple.Create("B", s.ProtectionFunctionB) })
+            {
+                rows.Add(Output("ProtFunc" + protFunc.Item1 + ".Active", protFunc.Item2.IsActive));
+                rows.Add(Output("ProtFunc" + protFunc.Item1 + ".PfFree", protFunc.Item2.IsPfFree));
+                rows.Add(Output("ProtFunc" + protFunc.Item1 + ".WfFree", protFunc.Item2.IsWfFree));
+            }
+            return rows;
         }
     }
 
-    public class UdpViewerBeamsDACtrl : DtmAppContent
+    /// <summary>The UDP beam viewer (108's) on the port of this view's UDP viewer settings.</summary>
+    public class UdpViewerBeamsDACtrl : Alrotra.PlutoUI.Process.UdpViewerBeamsDACtrl
     {
         public UdpViewerBeamsDACtrl(Lookup lookup, UdpViewerSettingsData settings)
-            : base(lookup)
+            : base(lookup, () => settings != null ? settings.Port : new UdpViewerSettingsData().Port)
         {
-            Name = "UdpViewerBeamsDACtrl";
-            Dock = DockStyle.Fill;
         }
     }
 }

@@ -23,5 +23,11 @@ namespace Alrotra.PlutoUI.Diagnosis
 				InterpretAndDisplayData(m_data);
 			}
 		}
+
+		/// <summary>The event list (one column per signal after the tree column).</summary>
+		protected TreeViewAdv EventListTreeView
+		{
+			get { return m_eventListTreeView; }
+		}
 	}
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using dtmMANAGERWrapper;
 using Telnelin.Common.Data;
+using Telnelin.Help;
 using Telnelin.Services;
 
 namespace Alrotra.DCR80UI.Identification
@@ -11,25 +12,22 @@ namespace Alrotra.DCR80UI.Identification
     /// <summary>
     /// The "Device Image" page of the Identification tab (091 asks for it, the first commit holds
     /// none): the device's name and tag and the introduction the device type names
-    /// ("IntroductionHtml", set by the DTM), shown as text.
+    /// ("IntroductionHtml", set by the DTM), shown by 113's HtmlPageView.
     /// </summary>
     public class IntroductionCtrl : UserControl
     {
         private Label deviceLabel;
-        private TextBox introductionBox;
+        private HtmlPageView introductionBox;
 
         public IntroductionCtrl(Lookup lookup)
         {
             this.deviceLabel = new Label();
-            this.introductionBox = new TextBox();
+            this.introductionBox = new HtmlPageView();
             this.SuspendLayout();
             this.deviceLabel.AutoSize = true;
             this.deviceLabel.Font = new Font(this.Font.FontFamily, 12F, FontStyle.Bold);
             this.deviceLabel.Location = new Point(10, 10);
             this.deviceLabel.Name = "deviceLabel";
-            this.introductionBox.Multiline = true;
-            this.introductionBox.ReadOnly = true;
-            this.introductionBox.ScrollBars = ScrollBars.Vertical;
             this.introductionBox.Location = new Point(10, 45);
             this.introductionBox.Size = new Size(680, 400);
             this.introductionBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
@@ -59,7 +57,7 @@ namespace Alrotra.DCR80UI.Identification
                     if (!Path.IsPathRooted(file) && config.Contains("Dtm.Dir"))
                         file = Path.Combine(config.Get<string>("Dtm.Dir"), file);
                     if (File.Exists(file))
-                        this.introductionBox.Text = File.ReadAllText(file);
+                        this.introductionBox.ShowHtml(File.ReadAllText(file), new Uri(Path.GetFullPath(file)));
                 }
             }
         }

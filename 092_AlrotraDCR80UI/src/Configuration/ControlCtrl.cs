@@ -22,6 +22,14 @@ namespace Alrotra.DCR80UI.Configuration
             highDensityRoiCtrl.InitGroupBox(ROISettingsCtrl.ROIType.HighDensityField);
             wideAngleRoiCtrl.InitControl(lookup);
             wideAngleRoiCtrl.InitGroupBox(ROISettingsCtrl.ROIType.WideAngleField);
+
+            // The page's reset puts the model back to the defaults; the regions' controls are bound
+            // in their own services, so they show the defaults after it.
+            FactoryDefaultToolButton.Click += (sender, e) =>
+            {
+                highDensityRoiCtrl.ParameterControlService.UpdateControls();
+                wideAngleRoiCtrl.ParameterControlService.UpdateControls();
+            };
         }
 
         protected override void OnParentChanged(EventArgs e)
@@ -49,6 +57,9 @@ namespace Alrotra.DCR80UI.Configuration
             this.highDensityRoiCtrl = new ROISettingsCtrl();
             this.wideAngleRoiCtrl = new ROISettingsCtrl();
             this.SuspendLayout();
+            // Each region is a page of its own (docked to fill): here the two stand one above the other.
+            this.highDensityRoiCtrl.Dock = DockStyle.None;
+            this.wideAngleRoiCtrl.Dock = DockStyle.None;
             this.highDensityRoiCtrl.Location = new System.Drawing.Point(10, 10);
             this.highDensityRoiCtrl.Name = "highDensityRoiCtrl";
             this.highDensityRoiCtrl.TabIndex = 0;

@@ -7,8 +7,9 @@
 //   Z1                -> d                     (restart)
 //   <                 -> d and the register values in hex from register 0, each followed by a space
 //   I                 -> ACK, then its version text as data of its own
-//   P(35)..., $+03/05/06, P(C4).., #+03, P(43)#.., N -> d (read timeout, start reading, continuous
-//                        reading, beep, image mode, delete images)
+//   P(35)..., $+03/05/06, P(C4).., #+03, P(43)#.. -> d (read timeout, start reading, continuous
+//                        reading, beep, image mode)
+//   N                 -> d, its pictures deleted
 //   $+07              -> d, and a new picture<N>.pgm (a small P5 graymap it makes) is on its file list
 //   L                 -> "file-list", its pictures, "dEOF"
 //   ^<picture>        -> "\t(<size>)\n", the picture, "dEOF"
@@ -157,7 +158,12 @@ namespace DCR80Device
         {
             string text = Encoding.ASCII.GetString(command);
             Console.WriteLine("received: " + string.Concat(text.Select(c => c < ' ' ? string.Format("<{0:X2}>", (int)c) : c.ToString())));
-            if (text == "J" || text == "Z1" || text == "N" || text.StartsWith("P(") || text == "$\x03" || text == "$\x05" || text == "$\x06" || text == "#\x03")
+            if (text == "N")
+            {
+                m_pictures.Clear();
+                Reply("d");
+            }
+            else if (text == "J" || text == "Z1" || text.StartsWith("P(") || text == "$\x03" || text == "$\x05" || text == "$\x06" || text == "#\x03")
             {
                 Reply("d");
             }

@@ -60,7 +60,8 @@ namespace ALROTRA.Wizard
             this.commDtmDataGridView.MultiSelect = false;
             this.commDtmDataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.commDtmDataGridView.Columns.Clear();
-            this.commDtmDataGridView.Columns.Add(new DataGridViewImageColumn(true));
+            // Mono's image cell paints an Image only: the icon goes in as its bitmap.
+            this.commDtmDataGridView.Columns.Add(new DataGridViewImageColumn());
             this.commDtmDataGridView.Columns.Add("dtmName", resourceService.GetString("DtmList.ColumnHeader.CommDtmName@ALROTRA.WizardResourcesStrings"));
             this.commDtmDataGridView.Columns.Add("dtmVersion", resourceService.GetString("DtmList.ColumnHeader.Version@ALROTRA.WizardResourcesStrings"));
             this.commDtmDataGridView.Columns.Add("dtmVendor", resourceService.GetString("DtmList.ColumnHeader.Vendor@ALROTRA.WizardResourcesStrings"));
@@ -84,7 +85,7 @@ namespace ALROTRA.Wizard
             foreach(IDtmProxy d in dtms)
             {
                 System.Drawing.Icon icon = IconHelper.getOptimalIcon(d.Icon); 
-                int rowIndex = this.commDtmDataGridView.Rows.Add(new object[] { icon, d.Name, d.Version, d.Vendor, d });
+                int rowIndex = this.commDtmDataGridView.Rows.Add(new object[] { icon.ToBitmap(), d.Name, d.Version, d.Vendor, d });
                 // Preferred icon size plus 2 gives 34-pixel rows, leaving a margin around 32-pixel
                 // icons.
                 this.commDtmDataGridView.Rows[rowIndex].Height = IconHelper.PrefIconSize + 2;

@@ -60,7 +60,8 @@ namespace ALROTRA.Wizard
             this.deviceDtmDataGridView.MultiSelect = false;
             this.deviceDtmDataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.deviceDtmDataGridView.Columns.Clear();
-            this.deviceDtmDataGridView.Columns.Add(new DataGridViewImageColumn(true));
+            // Mono's image cell paints an Image only: the icon goes in as its bitmap.
+            this.deviceDtmDataGridView.Columns.Add(new DataGridViewImageColumn());
             this.deviceDtmDataGridView.Columns.Add("dtmName", resourceService.GetString("DtmList.ColumnHeader.DeviceDtmName@ALROTRA.WizardResourcesStrings"));
             this.deviceDtmDataGridView.Columns.Add("dtmVersion", resourceService.GetString("DtmList.ColumnHeader.Version@ALROTRA.WizardResourcesStrings"));
             this.deviceDtmDataGridView.Columns.Add("dtmVendor", resourceService.GetString("DtmList.ColumnHeader.Vendor@ALROTRA.WizardResourcesStrings"));
@@ -85,7 +86,7 @@ namespace ALROTRA.Wizard
             {
                 System.Drawing.Icon icon = IconHelper.getOptimalIcon(d.Icon);
                 
-                int rowIndex = this.deviceDtmDataGridView.Rows.Add(new object[] { icon, d.Name, d.Version, d.Vendor, d });
+                int rowIndex = this.deviceDtmDataGridView.Rows.Add(new object[] { icon.ToBitmap(), d.Name, d.Version, d.Vendor, d });
                 // Rows are 34 pixels high, the preferred icon size plus 2, so 32-pixel icons fit
                 // with a margin.
                 this.deviceDtmDataGridView.Rows[rowIndex].Height = IconHelper.PrefIconSize + 2;

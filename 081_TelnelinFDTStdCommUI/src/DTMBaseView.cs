@@ -101,7 +101,13 @@ namespace Telnelin.FDT.StdCommUI
         #region Constructor
 
         public DTMBaseView()
-            : base(MyProgId)
+            : this(MyProgId)
+        {
+        }
+
+        /// <summary>The same view registered under a derived view's ProgId (DTMWizardView).</summary>
+        protected DTMBaseView(string progId)
+            : base(progId)
         {
             try
             {

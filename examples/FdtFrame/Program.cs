@@ -24,6 +24,9 @@ using System.Xml;
 using Jigfdt.COMInterop;
 using Jigfdt.Fdt100;
 
+// examples/AdeWizardHost finds and starts the DTMs with this frame's registry and Frame.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("AdeWizardHost")]
+
 namespace FdtFrame
 {
     internal static class Program
@@ -157,6 +160,9 @@ namespace FdtFrame
                 }
             }
         }
+
+        /// <summary>The classes found, by ProgId.</summary>
+        public IDictionary<string, Type> Types { get { return m_types; } }
 
         public object Create(string progId)
         {

@@ -23,7 +23,8 @@ namespace RS6045.Tests
             string[] tabs = null;
             string checkedTab = null;
             Exception error = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEvent(false);
+            UiThread.Post(() =>
             {
                 try
                 {
@@ -51,11 +52,9 @@ namespace RS6045.Tests
                     }
                 }
                 catch (Exception ex) { error = ex; }
+                finally { done.Set(); }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            Assert.True(thread.Join(60000), "the view did not come up within 60 s");
+            Assert.True(done.WaitOne(60000), "the view did not come up within 60 s");
             Assert.Null(error);
 
             Assert.Equal(new[] { "Identification", "Process", "Configuration", "Diagnosis", "Settings", "Service", "Development" },

@@ -1,0 +1,296 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Ixmerix.UIControlLibrary;
+using Jigfdt.COMInterop;
+using Jigfdt.Fdt100;
+using Telnelin.Interop;
+using Telnelin.RS6045.Telegrams;
+using Xunit;
+
+namespace RS6045.Tests
+{
+    /// <summary>
+    /// Pages of RS6045View (040/102, and 108's that it opens) that stood empty or were not joined,
+    /// each run in the view as the frame initialises it (the RS6045 DTM started as the frame starts
+    /// it, no device connected).
+    /// </summary>
+    public class PagesTests
+    {
+        private const string Call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"2\"/></FDT>";
+
+        /// <summary>Runs <paramref name="test"/> with the initialised view in a shown form, on the tests' UI thread.</summary>
+        private static void WithView(Action<Telnelin.FDT.RS6045UI.RS6045View, Form> test)
+        {
+            Exception error = null;
+            var done = new ManualResetEvent(false);
+            UiThread.Post(() =>
+            {
+                try
+                {
+                    var dtm = new Telnelin.FDT.RS6045DTM.CdmDTMCore();
+                    ((UCOMIPersistStreamInit)dtm).InitNew();
+                    ((IDtm)dtm).Environment("rs6045", null);
+                    ((IDtm)dtm).InitNew("RSL 400");
+                    ((IDtm)dtm).Config("<FDT/>");
+                    ((IDtm)dtm).SetLanguage(1033);
+                    using (var form = new Form())
+                    {
+                        var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                        form.Controls.Add(view);
+                        ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, (IDtm)dtm);
+                        form.Show();
+                        Application.DoEvents();
+                        test(view, form);
+                        ((IDtmActiveXControl)view).PrepareToRelease();
+                    }
+                }
+                catch (Exception ex) { error = ex; }
+                finally { done.Set(); }
+            });
+            Assert.True(done.WaitOne(120000), "the test did not end within 120 s");
+            Assert.Null(error);
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control c in Descendants(child)) yield return c;
+            }
+        }
+
+        private static TabReiter Tab(Control view, string text)
+        {
+            return Descendants(view).OfType<TabReiter>().Single(t => string.Equals(t.Text.Trim(), text, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>The page (AppContent) of the first node of a tab whose page has type T.</summary>
+        private static T Page<T>(Control view, string tab) where T : Control
+        {
+            return Tab(view, tab).TreeNodes.OfType<LeTreeNode>()
+                .Where(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(T))
+                .Select(n => { var page = (T)n.Content.AppContent.Control; ((DtmAppContentBase)(object)page).AssignedNode = n; return page; })
+                .First();
+        }
+
+        /// <summary>Waits, pumping messages, until <paramref name="done"/> holds or 10 s have passed.</summary>
+        private static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>Runs <paramref name="action"/>; the first form of type T it opens is recorded and closed.</summary>
+        private static Form OpensForm<T>(Action action) where T : Form
+        {
+            Form seen = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                    if (form != null)
+                    {
+                        seen = form;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+                Pump(() => seen != null);
+            }
+            return seen;
+        }
+
+        private static byte[] Reply(ushort cmd, IEnumerable<byte[]> entries)
+        {
+            var data = new List<byte>(BitConverter.GetBytes(cmd)) { 0, 0 };
+            foreach (byte[] entry in entries)
+            {
+                data.AddRange(BitConverter.GetBytes((uint)(entry.Length + 4)));
+                data.AddRange(entry);
+            }
+            return data.ToArray();
+        }
+
+        private static byte[] AccessEntry(uint accessId, uint seconds, string user)
+        {
+            byte[] xml = Encoding.UTF8.GetBytes("<ConnDat><Us>" + user + "</Us><Pc>pc1</Pc></ConnDat>");
+            return BitConverter.GetBytes(accessId).Concat(BitConverter.GetBytes(seconds)).Concat(BitConverter.GetBytes((uint)xml.Length)).Concat(xml).ToArray();
+        }
+
+        private static byte[] ErrorEntry(string id, uint count, uint seconds)
+        {
+            return Encoding.ASCII.GetBytes(id).Concat(BitConverter.GetBytes(count)).Concat(BitConverter.GetBytes((ushort)0))
+                .Concat(BitConverter.GetBytes((ushort)1)).Concat(BitConverter.GetBytes(seconds)).Concat(BitConverter.GetBytes(0u)).ToArray();
+        }
+
+        /// <summary>
+        /// Service tab, "Evaluate service file": a service file as DeviceServiceFileItem writes it
+        /// (zipped "Service" document with the replies in Base64) is read; its error log and access
+        /// log become child pages that list the entries the replies carry.
+        /// </summary>
+        [Fact]
+        public void The_service_file_page_lists_the_error_and_access_log_of_a_service_file()
+        {
+            ushort errorCmd = new Alrotra.Telegrams.RS.Common.TeleErrorLogRes().CmdExpected;
+            ushort accessCmd = new Alrotra.Telegrams.RS.Common.TeleAccessLogRes().CmdExpected;
+            var service = new XElement("Service",
+                new XElement("TeleErrorLog", Convert.ToBase64String(Reply(errorCmd, new[] { ErrorEntry("E0012", 3, 7200), ErrorEntry("W0004", 1, 9000) }))),
+                new XElement("TeleAccessLog", Convert.ToBase64String(Reply(accessCmd, new[] { AccessEntry(1, 3600, "anna"), AccessEntry(2, 7300, "bert"), AccessEntry(1, 9000, "carl") }))));
+            string file = Path.Combine(Path.GetTempPath(), "rs6045-" + Guid.NewGuid().ToString("N") + ".sev");
+            File.WriteAllBytes(file, Telnelin.Compress.SharpZip.CompressData(service.ToString(), "Service", "SerForDev"));
+            try
+            {
+                WithView((view, form) =>
+                {
+                    var page = Page<Alrotra.PlutoUI.Service.ServiceFileOpenCtrl>(view, "Service");
+                    page.LoadFile(file);
+
+                    var lists = page.AssignedNode.Nodes.OfType<LeTreeNode>().Select(n => n.Content.AppContent.Control).ToArray();
+                    Assert.Equal(2, lists.Length);
+                    var rows = new List<int>();
+                    foreach (Control list in lists)
+                    {
+                        form.Controls.Add(list);
+                        var errors = list as Alrotra.PlutoUI.Service.ServiceErrorListCtrl;
+                        if (errors != null)
+                            errors.RequestData();
+                        Application.DoEvents();
+                        rows.Add(Descendants(list).OfType<DataGridView>().Single(g => g.Columns.Count > 0).Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                    }
+                    Assert.Equal(new[] { 2, 3 }, rows.ToArray());
+                    Assert.IsType<Alrotra.PlutoUI.Service.ServiceErrorListCtrl>(lists[0]);
+                    Assert.Contains("carl", Descendants(lists[1]).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => Convert.ToString(c.Value)));
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// Process tab, UDP viewer: the beams page listens on the port of the view's UDP viewer
+        /// settings (119's StateImageReceiver) and shows the scan the device sends in blocks.
+        /// </summary>
+        [Fact]
+        public void The_UDP_beams_page_shows_the_scan_sent_to_its_port()
+        {
+            const int port = 24051;
+            WithView((view, form) =>
+            {
+                var settings = Tab(view, "Process").TreeNodes.OfType<LeTreeNode>().Select(n => n.Content.AppContent)
+                    .First(t => t != null && t.Type == typeof(Telnelin.RS6045UI.Process.UdpViewerSettingsCtrl)).Parameter.OfType<Telnelin.RS6045UI.Process.UdpViewerSettingsData>().Single();
+                settings.Port = port;
+                var beamsNode = Tab(view, "Process").TreeNodes.OfType<LeTreeNode>().SelectMany(n => n.Nodes.OfType<LeTreeNode>())
+                    .First(n => n.Content.AppContent.Type == typeof(Telnelin.RS6045UI.Process.UdpViewerBeamsDACtrl));
+                var page = (Telnelin.RS6045UI.Process.UdpViewerBeamsDACtrl)beamsNode.Content.AppContent.Control;
+                form.Controls.Add(page);
+                Application.DoEvents();
+
+                using (var udp = new UdpClient())
+                {
+                    foreach (byte[] block in new[] { StateImageBlock(), BeamBlock(1, 0), BeamBlock(2, 2700) })
+                        udp.Send(block, block.Length, "127.0.0.1", port);
+                }
+                Pump(() => page.SystemImage != null);
+
+                Assert.NotNull(page.SystemImage);
+                Assert.Equal(5400, page.SystemImage.Beams.Length);
+                Assert.Equal(3000, page.SystemImage.Beams[3000].Distance);
+                form.Controls.Remove(page);
+            });
+        }
+
+        private static T Head<T>(T telegram, ushort blockNo) where T : UdpTelegramType
+        {
+            telegram.Header1 = new Header1();
+            telegram.Header2 = new Header2();
+            telegram.ID = 1;
+            telegram.BlockNo = blockNo;
+            telegram.ScanNo = 5;
+            return telegram;
+        }
+
+        private static byte[] StateImageBlock()
+        {
+            var image = Head(new UdpExtStateImageType1(), 0);
+            image.StateImage1 = new StateImageType1 { OperationMode = 1, _Bits = new byte[18] };
+            image.BeamDescription = new BeamDescription { Start = 0, Stop = 5399, Resolution = 1 };
+            return BufferSerialization.Serialize(image);
+        }
+
+        private static byte[] BeamBlock(ushort blockNo, int firstDistance)
+        {
+            var packet = Head(new UdpBeamPacket(), blockNo);
+            packet.Beams = new Beam[2700];
+            for (int i = 0; i < packet.Beams.Length; i++)
+                packet.Beams[i] = new Beam { Distance = (ushort)(firstDistance + i), Attribute = 0 };
+            return BufferSerialization.Serialize(packet);
+        }
+
+        /// <summary>
+        /// Process tab, EA representation: the table below the measured contour shows the state of
+        /// the connections that the state image of a measurement reply carries.
+        /// </summary>
+        [Fact]
+        public void The_EA_page_shows_the_connections_of_a_state_image()
+        {
+            WithView((view, form) =>
+            {
+                var page = Page<Telnelin.RS6045UI.Process.EACtrl>(view, "Process");
+                byte[] bits = new byte[18];
+                bits[3] = 0x04;  // EA2
+                bits[4] = 0x44;  // SE2, A3
+                page.ShowSignals(new StateImageType1 { _Bits = bits });
+
+                var values = page.Rows.ToDictionary(r => r.colPort, r => r.colIOValue);
+                Assert.Equal("1", values["EA2"]);
+                Assert.Equal("1", values["SE2"]);
+                Assert.Equal("1", values["A3"]);
+                Assert.Equal("0", values["EA1"]);
+                Assert.Equal(11, values.Count);
+            });
+        }
+
+        /// <summary>The Help split button's About item opens the about box.</summary>
+        [Fact]
+        public void The_About_item_of_the_Help_button_opens_the_about_box()
+        {
+            WithView((view, form) =>
+            {
+                var help = Descendants(view).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<LeToolStripSplitButton>()).Single(b => b.Name == "Help");
+                ToolStripItem about = help.DropDownItems[1];
+                Assert.NotNull(OpensForm<AboutDlg>(() => about.PerformClick()));
+            });
+        }
+
+        /// <summary>
+        /// Configuration tab without a model: the "Import RS4 configuration" item starts the RS4
+        /// import, which first asks for the device type.
+        /// </summary>
+        [Fact]
+        public void The_RS4_import_item_starts_the_import()
+        {
+            WithView((view, form) =>
+            {
+                var button = (ToolStripSplitButton)Tab(view, "Configuration").Content.ToolStripItems.Single(i => i is ToolStripSplitButton);
+                ToolStripItem import = button.DropDownItems.OfType<Telnelin.RS6045UI.ConfigurationFromRS4.TSMIItemImportRS4Config>().Single();
+                Assert.NotNull(OpensForm<Telnelin.DevicePool.UI.DeviceSelection>(() => import.PerformClick()));
+            });
+        }
+    }
+}

@@ -34,7 +34,7 @@ namespace Telnelin.RS6045UI.Settings
         private readonly IRS6045TransactionService m_transService;
         private readonly IAuthenticationService m_authService;
         private readonly ComboBox m_cmbUserLevel = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
-        private readonly RepeatPwdSubCtrl m_repeatPwdSubCtrl = new RepeatPwdSubCtrl { AutoSize = true };
+        private readonly RepeatPwdSubCtrl m_repeatPwdSubCtrl = new RepeatPwdSubCtrl { MinimumSize = new System.Drawing.Size(480, 100) };
 
         public ChangePwdCtrl(Lookup lookup)
             : base(lookup)

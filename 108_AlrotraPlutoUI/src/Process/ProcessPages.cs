@@ -167,7 +167,7 @@ namespace Alrotra.PlutoUI.Process
             BeginInvoke(new Action(() =>
             {
                 SystemImage image = e.SystemImage;
-                m_lblInfo.Text = string.Format("UDP {0}: scan {1}, {2} beams", m_port(), image.ExtStateImage.StateImage1.ScanNo, image.Beams.Length);
+                m_lblInfo.Text = string.Format("UDP {0}: scan {1}, {2} beams", m_port(), image.ExtStateImage.ScanNo, image.Beams.Length);
                 m_beams.Image = image;
                 m_beams.Invalidate();
             }));

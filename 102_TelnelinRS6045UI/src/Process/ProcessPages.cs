@@ -33,13 +33,17 @@ namespace Telnelin.RS6045UI.Process
             : base(lookup)
         {
             CultureSwitcher cultureSwitcher = lookup != null ? lookup.LookFor<CultureSwitcher>() : null;
+            m_grid.AutoGenerateColumns = false;
+            foreach (string name in new[] { "colPort", "colDirection", "colFunction", "colIOValue" })
+            {
+                DataGridViewColumn column = name == "colDirection" ? (DataGridViewColumn)new DataGridViewImageColumn() : new DataGridViewTextBoxColumn();
+                column.Name = column.DataPropertyName = name;
+                column.HeaderText = Resources.ResourceManager.GetString(name, cultureSwitcher != null ? cultureSwitcher.Language : null) ?? name;
+                column.DefaultCellStyle.NullValue = null;
+                m_grid.Columns.Add(column);
+            }
             m_grid.DataSource = m_rows;
             Controls.Add(m_grid);
-            foreach (DataGridViewColumn column in m_grid.Columns)
-            {
-                column.HeaderText = Resources.ResourceManager.GetString(column.Name, cultureSwitcher != null ? cultureSwitcher.Language : null) ?? column.Name;
-                column.DefaultCellStyle.NullValue = null;
-            }
             MeasureContourRequest.DisplayInfoData += OnMeasureData;
         }
 
@@ -51,6 +55,12 @@ namespace Telnelin.RS6045UI.Process
 
         /// <summary>The rows of one state image.</summary>
         protected abstract IEnumerable<IOGridEntry> Signals(StateImageType1 stateImage);
+
+        /// <summary>A port whose direction the configuration sets (no image).</summary>
+        protected static IOGridEntry Port(string port, bool value)
+        {
+            return new IOGridEntry(port, new System.Drawing.Bitmap(1, 1), string.Empty, value ? "1" : "0");
+        }
 
         protected static IOGridEntry Input(string port, bool value)
         {
@@ -98,10 +108,7 @@ namespace Telnelin.RS6045UI.Process
         {
             return new[]
             {
-                new IOGridEntry("EA1", null, string.Empty, s.IsEA1 ? "1" : "0"),
-                new IOGridEntry("EA2", null, string.Empty, s.IsEA2 ? "1" : "0"),
-                new IOGridEntry("EA3", null, string.Empty, s.IsEA3 ? "1" : "0"),
-                new IOGridEntry("EA4", null, string.Empty, s.IsEA4 ? "1" : "0"),
+                Port("EA1", s.IsEA1), Port("EA2", s.IsEA2), Port("EA3", s.IsEA3), Port("EA4", s.IsEA4),
                 Input("SE1", s.IsSE1), Input("SE2", s.IsSE2),
                 Output("A1", s.IsA1), Output("A2", s.IsA2), Output("A3", s.IsA3), Output("A4", s.IsA4), Output("MELD", s.IsMELD),
             };

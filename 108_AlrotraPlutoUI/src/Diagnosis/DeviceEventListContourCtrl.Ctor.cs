@@ -47,6 +47,9 @@ namespace Alrotra.PlutoUI.Diagnosis
             m_HourCounterRangeMin = m_timeSlider.LeRangeBar.RangeMinimum * m_HOURCOUNTERRESOLUTION;
             m_HourCounterRangeMax = m_timeSlider.LeRangeBar.RangeMaximum * m_HOURCOUNTERRESOLUTION;
             ShowViolations();
+            // ResetDisplay left the editor without fields, so the first paint has no field extent
+            // to fit its zoom to (an empty extent gives an infinite zoom); the editor keeps its own.
+            m_initialOptimizeZoom = true;
         }
     }
 }

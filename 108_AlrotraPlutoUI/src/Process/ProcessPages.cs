@@ -2,13 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Telnelin.I18N;
 using Telnelin.RS6045.UDP;
 using Telnelin.Services;
 using Telnelin.TransactionService;
 using Telnelin.UIControlLibrary;
-using Alrotra.Telegrams.RS.Base;
 using Alrotra.Telegrams.RS.Pluto;
 using Resources = Alrotra.PlutoUI.Properties.Resources;
 using SystemImage = Telnelin.RS6045.Telegrams.SystemImage;
@@ -51,21 +51,35 @@ namespace Alrotra.PlutoUI.Process
 
         protected override void RequestDynamicData()
         {
-            if (Connected)
+            // One request at a time: a poll while the last one waits for its reply is skipped.
+            if (Connected && Interlocked.Exchange(ref m_waiting, 1) == 0)
             {
-                m_transService.SyncTransact(new TeleOperatingParameterReq(), OnOperatingParameterRes, m_lookup, 2000);
+                TeleOperatingParameterReq request = new TeleOperatingParameterReq();
+                m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), request.Serialize(), m_lookup, OnOperatingParameterRes, request.Header2Type, request.Header2Dest);
             }
         }
 
+        private int m_waiting;
+
         private void OnOperatingParameterRes(ITransactionCommand command)
         {
-            if (command.Exception != null)
+            try
             {
-                return;
+                if (command.Exception == null)
+                {
+                    TeleOperatingParameterRes res = new TeleOperatingParameterRes();
+                    res.Deserialize(command.RecvData);
+                    ShowState(res.Content.CoverState.ToString());
+                }
             }
-            TeleOperatingParameterRes res = new TeleOperatingParameterRes();
-            res.Deserialize(command.RecvData);
-            ShowState(res.Content.CoverState.ToString());
+            catch (Exception)
+            {
+                ShowState("-");
+            }
+            finally
+            {
+                m_waiting = 0;
+            }
         }
 
         protected override void ResetDisplay()
@@ -77,7 +91,10 @@ namespace Alrotra.PlutoUI.Process
         {
             if (InvokeRequired)
             {
-                BeginInvoke(new Action<string>(ShowState), state);
+                if (IsHandleCreated)
+                {
+                    BeginInvoke(new Action<string>(ShowState), state);
+                }
                 return;
             }
             m_lblState.Text = state;

@@ -37,5 +37,6 @@ namespace Alrotra.StdProtocol
         [System.Xml.Serialization.XmlIgnore] UDP = Subscribe, [System.Xml.Serialization.XmlIgnore] SubscribeChannel = Subscribe, // 096's names (subscribe to the device's unsolicited data)
         [System.Xml.Serialization.XmlIgnore] InstantResponse = Default, [System.Xml.Serialization.XmlIgnore] MSG_RETURN_VOID = Default, // 100's names (a request the device answers; its download evaluates each answer)
         [System.Xml.Serialization.XmlIgnore] Queued = Default, [System.Xml.Serialization.XmlIgnore] StartStream = Subscribe, [System.Xml.Serialization.XmlIgnore] Close = Unsubscribe, // 105's names
+        [System.Xml.Serialization.XmlIgnore] RECURRING = Subscribe, // 021's name
     }
 }

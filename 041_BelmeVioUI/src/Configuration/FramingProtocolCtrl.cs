@@ -11,9 +11,9 @@ using Telnelin.I18N;
 using System.Drawing;
 using log4net;
 using Telnelin.Help;
-using Alrotra.CR100.Parameter;
+using BelmeVio.Parameter;
 
-namespace Alrotra.CR100UI.Configuration
+namespace BelmeVioUI.Configuration
 {
     /// <summary>
     /// Settings page for the framing parameters of serial_0. Each edit control is registered under

@@ -1,4 +1,6 @@
-namespace Alrotra.CR100UI.Diagnosis
+using Ixmerix.UIControlLibrary;
+
+namespace BelmeVioUI.Diagnosis
 {
     partial class TerminalCtrl
     {

@@ -1,4 +1,4 @@
-namespace Alrotra.CR100UI.Configuration
+namespace BelmeVioUI.Configuration
 {
     partial class IOSensorCtrl
     {

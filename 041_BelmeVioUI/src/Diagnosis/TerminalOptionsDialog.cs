@@ -5,8 +5,9 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TerminalOptions = Alrotra.BCL148UI.Diagnosis.TerminalOptions;
 
-namespace Alrotra.CR100UI.Diagnosis
+namespace BelmeVioUI.Diagnosis
 {
     /// <summary>
     /// ユーザが色を変更する可能な TerminalOptions の ColorDialog で、親クラスは ExtendedForm です。

@@ -7,19 +7,19 @@ using Telnelin.Common.Data;
 using Telnelin.UIControlLibrary;
 using dtmMANAGERWrapper;
 
-namespace Alrotra.CR100UI.Identification
+namespace BelmeVioUI.Identification
 {
     /// <summary>
-    /// Page showing the BCL95 reading-curve diagram.
+    /// Page showing the BCL92 reading-curve diagram.
     /// </summary>
-    public class ReadingCurvesCtrlBCL95 : Telnelin.UIControlLibrary.DtmAppContent
+    public class ReadingCurvesCtrlBCL92 : Telnelin.UIControlLibrary.DtmAppContent
     {
         Lookup lookup;
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.PictureBox readingCurvesImage;
 
-        public ReadingCurvesCtrlBCL95(Lookup lookup)
+        public ReadingCurvesCtrlBCL92(Lookup lookup)
             : base(lookup)
         {
             this.lookup = lookup;
@@ -27,7 +27,7 @@ namespace Alrotra.CR100UI.Identification
             InitializeComponent();
             // lookup must be non-null here, since it is dereferenced without a check.
             string name = lookup.LookFor<CdmDTMBase>().GetDeviceType().GetVerInfo_Name();
-            Image img = Properties.Resources.readingCurves_BCL95;
+            Image img = Properties.Resources.readingCurves_BCL92;
             readingCurvesImage.Image = img;
         }
 
@@ -67,7 +67,7 @@ namespace Alrotra.CR100UI.Identification
             this.readingCurvesImage.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.readingCurvesImage.Image = Properties.Resources.readingCurves_BCL95;
+            this.readingCurvesImage.Image = Properties.Resources.readingCurves_BCL92;
             this.readingCurvesImage.Location = new System.Drawing.Point(10, 10);
             this.readingCurvesImage.Name = "readingCurvesImage";
             this.readingCurvesImage.Size = new System.Drawing.Size(960, 720);
@@ -75,7 +75,7 @@ namespace Alrotra.CR100UI.Identification
             this.readingCurvesImage.TabIndex = 0;
             this.readingCurvesImage.TabStop = false;
             // 
-            // ReadingCurvesCtrlBCL95
+            // ReadingCurvesCtrlBCL92
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -83,7 +83,7 @@ namespace Alrotra.CR100UI.Identification
             this.AutoScrollMinSize = new System.Drawing.Size(400, 300);
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.Controls.Add(this.readingCurvesImage);
-            this.Name = "ReadingCurvesCtrlBCL95";
+            this.Name = "ReadingCurvesCtrl95";
             this.Size = new System.Drawing.Size(980, 740);
             ((System.ComponentModel.ISupportInitialize)(this.readingCurvesImage)).EndInit();
             this.ResumeLayout(false);

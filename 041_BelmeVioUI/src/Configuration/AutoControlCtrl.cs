@@ -10,7 +10,7 @@ using Telnelin.LogService;
 using System.Drawing;
 using Telnelin.Common.Data;
 
-namespace Alrotra.CR100UI.Configuration
+namespace BelmeVioUI.Configuration
 {
 	public partial class AutoControlCtrl : DtmAppContent
 	{
@@ -23,7 +23,7 @@ namespace Alrotra.CR100UI.Configuration
         private DataStorage _dataStorage;
         private LeTreeView _treeView;
 
-        private readonly Alrotra.CR100.Parameter.IParameterDataService dataService;
+        private readonly BelmeVio.Parameter.IParameterDataService dataService;
         private readonly Dictionary<string, Control> _parameterControls;
 
 		#region Construction
@@ -44,7 +44,7 @@ namespace Alrotra.CR100UI.Configuration
                 _eventClient = lookup.LookFor<EventClient>();
                 _dataStorage = lookup.LookFor<DataStorage>();
                 _treeView = lookup.LookFor<DtmArea>().DtmClientArea.NavContent;
-                dataService = lookup.LookFor<Alrotra.CR100.Parameter.IParameterDataService>();
+                dataService = lookup.LookFor<BelmeVio.Parameter.IParameterDataService>();
             }
             // This must exist before InitializeCommonPropertiesGroupBox runs, because that method
             // adds each parameter control here keyed by its Id.
@@ -108,7 +108,7 @@ namespace Alrotra.CR100UI.Configuration
 
         private void InitializeCommonPropertiesGroupBox()
         {
-            autoControlGroupBox.Text = Alrotra.CR100UI.Properties.Resources.Auto_Control_Properties;
+            autoControlGroupBox.Text = BelmeVioUI.Properties.Resources.Auto_Control_Properties;
 
             qualityModeCtrl.Id = "autocontrol.quality_mode";
             qualityModeCtrl.ParamNameCtrl.Text = dataService.GetString(qualityModeCtrl.Id);

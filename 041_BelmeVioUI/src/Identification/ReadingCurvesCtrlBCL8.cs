@@ -5,13 +5,13 @@ using System.Windows.Forms;
 using Telnelin.Services;
 using Telnelin.UIControlLibrary;
 
-namespace Alrotra.CR100UI.Identification
+namespace BelmeVioUI.Identification
 {
     /// <summary>
-    /// BCL75 reading-curve page. Unlike ReadingCurvesCtrl, it shows both optics variants in tabs
-    /// and does not read the device name.
+    /// BCL8 reading-curve page with fixed M-optics and N-optics tabs. The device name is not
+    /// consulted, so both diagrams always show.
     /// </summary>
-    public class ReadingCurvesCtrlBCL75 : Telnelin.UIControlLibrary.DtmAppContent
+    public class ReadingCurvesCtrlBCL8 : Telnelin.UIControlLibrary.DtmAppContent
     {
         Lookup lookup;
 
@@ -22,7 +22,7 @@ namespace Alrotra.CR100UI.Identification
         private System.Windows.Forms.PictureBox pictureBoxMOptics;
         private System.Windows.Forms.PictureBox pictureBoxNOptics;
 
-        public ReadingCurvesCtrlBCL75(Lookup lookup)
+        public ReadingCurvesCtrlBCL8(Lookup lookup)
             : base(lookup)
         {
             this.lookup = lookup;
@@ -35,7 +35,6 @@ namespace Alrotra.CR100UI.Identification
         {
             base.OnParentChanged(e);
 
-            // The action area is not hidden while detached, or before the base has an app panel.
             if (Parent != null && m_parentAppPanel != null)
             {
                 m_parentAppPanel.ActionArea.Hide();
@@ -52,19 +51,20 @@ namespace Alrotra.CR100UI.Identification
         }
 
         /// <summary>
-        /// Tabs and pictures are fixed here; the M-optics tab opens first.
+        /// The M-optics tab is added first and selected at index 0. Both pictures dock to fill
+        /// their pages and zoom with the window.
         /// </summary>
         private void InitializeComponent()
         {
             this.readingCurvesTabControl = new System.Windows.Forms.TabControl();
             this.tabPageMOptics = new System.Windows.Forms.TabPage();
-            this.tabPageNOptics = new System.Windows.Forms.TabPage();
             this.pictureBoxMOptics = new System.Windows.Forms.PictureBox();
+            this.tabPageNOptics = new System.Windows.Forms.TabPage();
             this.pictureBoxNOptics = new System.Windows.Forms.PictureBox();
             this.readingCurvesTabControl.SuspendLayout();
             this.tabPageMOptics.SuspendLayout();
-            this.tabPageNOptics.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxMOptics)).BeginInit();
+            this.tabPageNOptics.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxNOptics)).BeginInit();
             this.SuspendLayout();
             // 
@@ -83,50 +83,50 @@ namespace Alrotra.CR100UI.Identification
             // tabPageMOptics
             // 
             this.tabPageMOptics.Controls.Add(this.pictureBoxMOptics);
-            this.tabPageMOptics.Location = new System.Drawing.Point(4, 22);
+            this.tabPageMOptics.Location = new System.Drawing.Point(4, 25);
             this.tabPageMOptics.Name = "tabPageMOptics";
             this.tabPageMOptics.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPageMOptics.Size = new System.Drawing.Size(972, 714);
+            this.tabPageMOptics.Size = new System.Drawing.Size(972, 711);
             this.tabPageMOptics.TabIndex = 0;
             this.tabPageMOptics.Text = "M-optics";
             this.tabPageMOptics.UseVisualStyleBackColor = true;
-            // 
-            // tabPageNOptics
-            // 
-            this.tabPageNOptics.Controls.Add(this.pictureBoxNOptics);
-            this.tabPageNOptics.Location = new System.Drawing.Point(4, 22);
-            this.tabPageNOptics.Name = "tabPageNOptics";
-            this.tabPageNOptics.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPageNOptics.Size = new System.Drawing.Size(972, 714);
-            this.tabPageNOptics.TabIndex = 1;
-            this.tabPageNOptics.Text = "N-optics";
-            this.tabPageNOptics.UseVisualStyleBackColor = true;
             // 
             // pictureBoxMOptics
             // 
             this.pictureBoxMOptics.BackColor = System.Drawing.Color.FromArgb(239, 239, 239);
             this.pictureBoxMOptics.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pictureBoxMOptics.Image = Properties.Resources.readingCurves_BCL75;
+            this.pictureBoxMOptics.Image = Properties.Resources.readingCurves_BCL8;
             this.pictureBoxMOptics.Location = new System.Drawing.Point(3, 3);
             this.pictureBoxMOptics.Name = "pictureBoxMOptics";
-            this.pictureBoxMOptics.Size = new System.Drawing.Size(966, 708);
+            this.pictureBoxMOptics.Size = new System.Drawing.Size(966, 705);
             this.pictureBoxMOptics.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pictureBoxMOptics.TabIndex = 0;
             this.pictureBoxMOptics.TabStop = false;
+            // 
+            // tabPageNOptics
+            // 
+            this.tabPageNOptics.Controls.Add(this.pictureBoxNOptics);
+            this.tabPageNOptics.Location = new System.Drawing.Point(4, 25);
+            this.tabPageNOptics.Name = "tabPageNOptics";
+            this.tabPageNOptics.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageNOptics.Size = new System.Drawing.Size(972, 711);
+            this.tabPageNOptics.TabIndex = 1;
+            this.tabPageNOptics.Text = "N-optics";
+            this.tabPageNOptics.UseVisualStyleBackColor = true;
             // 
             // pictureBoxNOptics
             // 
             this.pictureBoxNOptics.BackColor = System.Drawing.Color.FromArgb(239, 239, 239);
             this.pictureBoxNOptics.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pictureBoxNOptics.Image = Properties.Resources.readingCurves_BCL75N;
+            this.pictureBoxNOptics.Image = Properties.Resources.readingCurves_BCL8N;
             this.pictureBoxNOptics.Location = new System.Drawing.Point(3, 3);
             this.pictureBoxNOptics.Name = "pictureBoxNOptics";
-            this.pictureBoxNOptics.Size = new System.Drawing.Size(966, 708);
+            this.pictureBoxNOptics.Size = new System.Drawing.Size(966, 705);
             this.pictureBoxNOptics.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pictureBoxNOptics.TabIndex = 0;
             this.pictureBoxNOptics.TabStop = false;
             // 
-            // ReadingCurvesCtrlBCL75
+            // ReadingCurvesCtrlBCL8
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -134,12 +134,12 @@ namespace Alrotra.CR100UI.Identification
             this.AutoScrollMinSize = new System.Drawing.Size(400, 300);
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.Controls.Add(this.readingCurvesTabControl);
-            this.Name = "ReadingCurvesCtrlBCL75";
+            this.Name = "ReadingCurvesCtrlBCL8";
             this.Size = new System.Drawing.Size(980, 740);
             this.readingCurvesTabControl.ResumeLayout(false);
             this.tabPageMOptics.ResumeLayout(false);
-            this.tabPageNOptics.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxMOptics)).EndInit();
+            this.tabPageNOptics.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxNOptics)).EndInit();
             this.ResumeLayout(false);
         }

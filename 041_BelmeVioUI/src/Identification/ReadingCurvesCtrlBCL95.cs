@@ -7,35 +7,27 @@ using Telnelin.Common.Data;
 using Telnelin.UIControlLibrary;
 using dtmMANAGERWrapper;
 
-namespace Alrotra.CR100UI.Identification
+namespace BelmeVioUI.Identification
 {
     /// <summary>
-    /// General reading-curve page. The diagram switches to the BCL75 one when the device name
-    /// contains "BCL75".
+    /// Page showing the BCL95 reading-curve diagram.
     /// </summary>
-    public class ReadingCurvesCtrl : Telnelin.UIControlLibrary.DtmAppContent
+    public class ReadingCurvesCtrlBCL95 : Telnelin.UIControlLibrary.DtmAppContent
     {
         Lookup lookup;
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.PictureBox readingCurvesImage;
 
-        public ReadingCurvesCtrl(Lookup lookup)
+        public ReadingCurvesCtrlBCL95(Lookup lookup)
             : base(lookup)
         {
             this.lookup = lookup;
 
             InitializeComponent();
-			// lookup must be non-null; it is dereferenced without a check.
-			string name = lookup.LookFor<CdmDTMBase>().GetDeviceType().GetVerInfo_Name();
-			Image img = Properties.Resources.readingCurves;
-			// Plain-text pattern, so any name containing "BCL75" matches; all other names keep the
-			// general diagram.
-			if (System.Text.RegularExpressions.Regex.IsMatch(name, "BCL75"))
-            {
-				img = Properties.Resources.readingCurves_BCL75;
-            }
-
+            // lookup must be non-null here, since it is dereferenced without a check.
+            string name = lookup.LookFor<CdmDTMBase>().GetDeviceType().GetVerInfo_Name();
+            Image img = Properties.Resources.readingCurves_BCL95;
             readingCurvesImage.Image = img;
         }
 
@@ -60,6 +52,10 @@ namespace Alrotra.CR100UI.Identification
             base.Dispose(disposing);
         }
 
+        /// <summary>
+        /// The picture is anchored on all sides and zoomed, so it keeps its aspect ratio while
+        /// resizing. Scroll bars appear only below 400 by 300.
+        /// </summary>
         private void InitializeComponent()
         {
             this.readingCurvesImage = new System.Windows.Forms.PictureBox();
@@ -71,7 +67,7 @@ namespace Alrotra.CR100UI.Identification
             this.readingCurvesImage.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.readingCurvesImage.Image = Properties.Resources.readingCurves;
+            this.readingCurvesImage.Image = Properties.Resources.readingCurves_BCL95;
             this.readingCurvesImage.Location = new System.Drawing.Point(10, 10);
             this.readingCurvesImage.Name = "readingCurvesImage";
             this.readingCurvesImage.Size = new System.Drawing.Size(960, 720);
@@ -79,7 +75,7 @@ namespace Alrotra.CR100UI.Identification
             this.readingCurvesImage.TabIndex = 0;
             this.readingCurvesImage.TabStop = false;
             // 
-            // ReadingCurvesCtrl
+            // ReadingCurvesCtrlBCL95
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -87,7 +83,7 @@ namespace Alrotra.CR100UI.Identification
             this.AutoScrollMinSize = new System.Drawing.Size(400, 300);
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.Controls.Add(this.readingCurvesImage);
-            this.Name = "ReadingCurvesCtrl";
+            this.Name = "ReadingCurvesCtrlBCL95";
             this.Size = new System.Drawing.Size(980, 740);
             ((System.ComponentModel.ISupportInitialize)(this.readingCurvesImage)).EndInit();
             this.ResumeLayout(false);

@@ -662,7 +662,7 @@ namespace Alrotra.CR100.FirmwareReload
             int curState = 0;
             // This uses its own SerialFrame with BCC mode NONE, built from the configured port
             // name and baud rate. It is separate from dataSet.SerialDevice.
-            SerialFrame commObject = new SerialFrame(EBccMode.NO_BCC);
+            SerialFrame commObject = new SerialFrame(EBccMode.NONE);
             /////////////////
             try
             {
@@ -1116,7 +1116,7 @@ namespace Alrotra.CR100.FirmwareReload
                             }
                         }
 
-                        commTest = new SerialFrame(EBccMode.NO_BCC);
+                        commTest = new SerialFrame(EBccMode.NONE);
                         commTest.ComName = dataSet.SerialDevice.ComName;
                         commTest.BaudRate = dataSet.SerialDevice.BaudRate;
                         commTest.OpenAndConfigComm();

@@ -187,7 +187,6 @@ namespace BelmeVioUI.Maintenance
             dataGridViewCellStyle3.SelectionBackColor = SystemColors.Window;
             dataGridViewCellStyle3.SelectionForeColor = SystemColors.WindowText;
             infoGridView.RowsDefaultCellStyle = dataGridViewCellStyle3;
-            infoGridView.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
             infoGridView.ShowEditingIcon = false;
             infoGridView.Size = new Size(494, 111);
             infoGridView.TabIndex = 0;
@@ -310,6 +309,7 @@ namespace BelmeVioUI.Maintenance
             fillColumn.Name = "fillColumn";
             fillColumn.ReadOnly = true;
             fillColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+            infoGridView.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
             // 
             // FirmwareReloadCtrl
             // 

@@ -952,6 +952,7 @@ namespace Alrotra.FDT.CR1xxUI
                     break;
 
                 case dmComUpdateReason.ParamValueChanged:
+                case dmComUpdateReason.Refresh:
                     if (m_eventClient != null)
                     {
                         m_eventClient.FireParameterValuechanged();
@@ -995,9 +996,6 @@ namespace Alrotra.FDT.CR1xxUI
                         }
 
                     }
-                    break;
-
-                case dmComUpdateReason.Refresh:
                     break;
 
                 // Still unknown

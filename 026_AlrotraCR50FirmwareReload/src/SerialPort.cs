@@ -14,7 +14,7 @@ namespace Alrotra.CR50.FirmwareReload
     /// modem-line ioctls of SerialPort.Open (a pseudo-terminal under Mono), is opened as a plain
     /// character device with its line settings left as they are, as 116's SerialTransport does.
     /// A reader thread collects what arrives and raises DataReceived for each chunk, which Mono's
-    /// SerialPort does not do.
+    /// SerialPort does not do. 103's ReloadImplementationSerial compiles this file as well.
     /// </summary>
     internal sealed class SerialPort : IDisposable
     {
@@ -26,6 +26,16 @@ namespace Alrotra.CR50.FirmwareReload
         private volatile bool m_open;
 
         public event Ports.SerialDataReceivedEventHandler DataReceived;
+
+        public SerialPort()
+        {
+        }
+
+        public SerialPort(string portName, int baudRate)
+        {
+            m_port.PortName = portName;
+            m_port.BaudRate = baudRate;
+        }
 
         public static string[] GetPortNames()
         {
@@ -41,6 +51,8 @@ namespace Alrotra.CR50.FirmwareReload
         public int DataBits { get { return m_port.DataBits; } set { m_port.DataBits = value; } }
 
         public Ports.StopBits StopBits { get { return m_port.StopBits; } set { m_port.StopBits = value; } }
+
+        public Ports.Handshake Handshake { get { return m_port.Handshake; } set { m_port.Handshake = value; } }
 
         public int ReadTimeout { get { return m_port.ReadTimeout; } set { m_port.ReadTimeout = value; } }
 
@@ -92,6 +104,23 @@ namespace Alrotra.CR50.FirmwareReload
                 }
                 Thread.Sleep(1);
             }
+        }
+
+        /// <summary>
+        /// Waits up to ReadTimeout for the first byte, then takes what has arrived, up to count.
+        /// </summary>
+        public int Read(byte[] buffer, int offset, int count)
+        {
+            buffer[offset] = (byte)ReadByte();
+            int read = 1;
+            lock (m_received)
+            {
+                while (read < count && m_received.Count > 0)
+                {
+                    buffer[offset + read++] = m_received.Dequeue();
+                }
+            }
+            return read;
         }
 
         public void Write(string text)

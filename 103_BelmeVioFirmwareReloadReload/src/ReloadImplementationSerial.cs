@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO.Ports;
+using SerialPort = Alrotra.CR50.FirmwareReload.SerialPort;
 
 namespace BelmeVio.FirmwareReload.Reload
 {

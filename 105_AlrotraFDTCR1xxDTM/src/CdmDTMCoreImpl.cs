@@ -454,7 +454,15 @@ namespace Alrotra.FDT.CR1xxDTM
 
         private void PerformVersionSelection()
         {
-            
+            // A new instance asks for its device's version; the storage reinitialises the
+            // parameters for the version confirmed (an unknown device type aborts with a message).
+            using (VersionSelectionDialog dialog = new VersionSelectionDialog(m_selectedVersionStorage, GetDeviceType().GetVerInfo_Name()))
+            {
+                if (dialog.DialogResult != DialogResult.Abort)
+                {
+                    dialog.ShowDialog();
+                }
+            }
         }
 
         /// <summary>

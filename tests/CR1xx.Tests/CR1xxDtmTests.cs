@@ -16,32 +16,41 @@ namespace CR1xx.Tests
         public void GetFunctionsListsTheFunctionsCallbackInitializeRegistered()
         {
             // As the frame calls it: persistence InitNew, Environment, InitNew(device type), Config.
-            var dtm = new CdmDTMCore();
-            dtm.InitNew();
-            Assert.True(dtm.Environment("cr110", null));
-            Assert.True(dtm.InitNew(DeviceType));
-            dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
+            FrameChain.ConfirmVersionDialogs();
+            FrameChain.OnUiThread(() =>
+            {
+                var dtm = new CdmDTMCore();
+                dtm.InitNew();
+                Assert.True(dtm.Environment("cr110", null));
+                Assert.True(dtm.InitNew(DeviceType));
+                dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
 
-            var functions = XDocument.Parse(dtm.GetFunctions(string.Empty)).Descendants()
-                .Where(e => e.Attribute("functionId") != null)
-                .ToDictionary(e => (string)e.Attribute("functionId"), e => dtm.GetActiveXProgId(
-                    "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\"><FunctionCall functionId=\"" + (string)e.Attribute("functionId") + "\"/></FDT>"));
+                var functions = XDocument.Parse(dtm.GetFunctions(string.Empty)).Descendants()
+                    .Where(e => e.Attribute("functionId") != null)
+                    .ToDictionary(e => (string)e.Attribute("functionId"), e => dtm.GetActiveXProgId(
+                        "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\"><FunctionCall functionId=\"" + (string)e.Attribute("functionId") + "\"/></FDT>"));
 
-            Assert.Equal(new[] { "1", "6" }, functions.Keys.OrderBy(k => k).ToArray());
-            Assert.All(functions.Values, p => Assert.Equal("Alrotra.FDT.CR1xxUI.CR1xxView", p));
+                Assert.Equal(new[] { "1", "6" }, functions.Keys.OrderBy(k => k).ToArray());
+                Assert.All(functions.Values, p => Assert.Equal("Alrotra.FDT.CR1xxUI.CR1xxView", p));
+            });
         }
 
         [Fact]
         public void InitNewByDeviceTypeNameLoadsTheLayoutOfThatTypesVersion()
         {
             // The frame names the device type only; its version (1.0 → CR110V0100.cfg/.std) comes from the
-            // DTM information. A layout not found stops InitNew at a modal message, so it runs with a timeout.
-            var dtm = new CdmDTMCore();
-            dtm.InitNew();
-            Assert.True(dtm.Environment("cr110", null));
-            var initNew = System.Threading.Tasks.Task.Run(() => dtm.InitNew("CR110"));
-            Assert.True(initNew.Wait(30000), "InitNew did not return (layout message?)");
-            Assert.True(initNew.Result);
+            // DTM information. A layout not found stops InitNew at a modal message (OnUiThread's timeout).
+            // A new instance asks for the device's version (VersionSelectionDialog), confirmed here as a user does.
+            FrameChain.ConfirmVersionDialogs();
+            int asked = FrameChain.VersionDialogs.Length;
+            FrameChain.OnUiThread(() =>
+            {
+                var dtm = new CdmDTMCore();
+                dtm.InitNew();
+                Assert.True(dtm.Environment("cr110", null));
+                Assert.True(dtm.InitNew("CR110"));
+            });
+            Assert.Equal("Select version of your CR110 device:", FrameChain.VersionDialogs.Skip(asked).Single());
         }
     }
 }

@@ -28,6 +28,7 @@ namespace CR1xx.Tests
 
         public FrameChain(string port)
         {
+            ConfirmVersionDialogs();
             m_boxAnswerer = new Thread(AnswerBoxes) { IsBackground = true };
             m_boxAnswerer.Start();
             Comm = new Telnelin.FDT.StdCommDTM.CdmDTMCore();
@@ -173,6 +174,42 @@ namespace CR1xx.Tests
                     }));
                 }
                 Thread.Sleep(100);
+            }
+        }
+
+        private static readonly List<string> s_versionDialogs = new List<string>();
+        private static Thread s_versionConfirmer;
+
+        /// <summary>The texts of the version dialogs confirmed so far.</summary>
+        public static string[] VersionDialogs { get { lock (s_versionDialogs) return s_versionDialogs.ToArray(); } }
+
+        /// <summary>
+        /// From now on the version dialog a new CR1xx DTM shows at InitNew is confirmed with the version
+        /// it offers first, as a user confirms it.
+        /// </summary>
+        public static void ConfirmVersionDialogs()
+        {
+            lock (s_versionDialogs)
+            {
+                if (s_versionConfirmer != null) return;
+                s_versionConfirmer = new Thread(() =>
+                {
+                    while (true)
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        {
+                            if (!(form is Alrotra.FDT.CR1xxDTM.VersionSelection.VersionSelectionDialog) || form.Tag != null) continue;
+                            form.Tag = s_versionDialogs;
+                            form.BeginInvoke(new Action(() =>
+                            {
+                                lock (s_versionDialogs) s_versionDialogs.Add(form.Controls.Find("_selectionLabel", true)[0].Text);
+                                ((Button)form.Controls.Find("_confirmBtn", true)[0]).PerformClick();
+                            }));
+                        }
+                        Thread.Sleep(100);
+                    }
+                }) { IsBackground = true };
+                s_versionConfirmer.Start();
             }
         }
 

@@ -186,15 +186,18 @@ namespace Ixmerix.UIControlLibrary
                 appContent.AssignedNode = node;
             }
 
-            if (m_activeContent != null && m_activeContent != appContent)
+            Control areaControl = (content.AppArea != null) ? content.AppArea.Control : null;
+            // A whole-area content, too, knows its node before it gets its parent, and is active
+            // while it is shown.
+            DtmAppContentBase areaContent = areaControl as DtmAppContentBase;
+            if (areaContent != null && node != null) areaContent.AssignedNode = node;
+            DtmAppContentBase shownContent = (areaControl != null) ? areaContent : appContent;
+
+            if (m_activeContent != null && m_activeContent != shownContent)
             {
                 m_activeContent.Active = false;
             }
 
-            Control areaControl = (content.AppArea != null) ? content.AppArea.Control : null;
-            // A whole-area content, too, knows its node before it gets its parent.
-            DtmAppContentBase areaContent = areaControl as DtmAppContentBase;
-            if (areaContent != null && node != null) areaContent.AssignedNode = node;
             if (areaControl != null)
             {
                 areaControl.Dock = DockStyle.Fill;
@@ -222,10 +225,10 @@ namespace Ixmerix.UIControlLibrary
 
             this.ResumeLayout(true);
 
-            m_activeContent = appContent;
-            if (appContent != null)
+            m_activeContent = shownContent;
+            if (shownContent != null)
             {
-                appContent.Active = true;
+                shownContent.Active = true;
             }
         }
 

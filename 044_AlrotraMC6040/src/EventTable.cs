@@ -3,6 +3,7 @@ namespace Alrotra.MC6040
   using Alrotra.MC6040.Properties;
   using Ixmerix.UIControlLibrary.Data;
   using System.Globalization;
+  using System.Linq;
   using System.Runtime.Serialization;
   using System.Windows.Forms;
 
@@ -110,7 +111,8 @@ namespace Alrotra.MC6040
     {
       if (eventList != null)
       {
-        foreach (var event_ in eventList.Values)
+        // A copy: the telegram thread keeps writing the list while the UI reads it.
+        foreach (var event_ in eventList.Values.ToArray())
         {
           // Unused slots are skipped, and entries whose ID is already in the table are not added
           // again. Rows are never removed here.

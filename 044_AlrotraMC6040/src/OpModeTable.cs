@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Globalization;
+using System.Linq;
 using System.Runtime.Serialization;
 using Ixmerix.UIControlLibrary.Data;
 
@@ -87,7 +88,8 @@ namespace Alrotra.MC6040
         {
             if (eventList != null)
             {
-                foreach (OpModeEntry element in eventList.Values)
+                // A copy: the telegram thread keeps writing the list while the UI reads it.
+                foreach (OpModeEntry element in eventList.Values.ToArray())
                 {
                     // Entries whose hour counter is not valid are skipped entirely.
                     if (EventHelper.IsEntryValid(element.HourCounter))

@@ -32,7 +32,7 @@ namespace Alrotra.FDT.DCR40DTM
     using Alrotra.Com.DCR40;
 
     [ComVisible(false)]
-    public partial class CdmDTMCoreImpl : CdmDTMBase, IdmStateObserver, ICommunicationEnvironment, IDCR40TransactionService, IConnectionState, Lookup.IProvider
+    public partial class CdmDTMCoreImpl : CdmDTMBase, IdmStateObserver, ICommunicationEnvironment, IDCR40TransactionService, ITransactionService, IConnectionState, Lookup.IProvider
     {
         private enum FunctionID
         {
@@ -1258,6 +1258,15 @@ namespace Alrotra.FDT.DCR40DTM
         /// <param name="command">Connect command being created and sent; command returns with error and any informations about the device or the error</param>
         public void OnConnectResponse(ConnectCommand command)
         {
+            if (command.Exception == null)
+            {
+                ConnectionState = eConnectionState.Online;
+            }
+            else
+            {
+                ConnectionState = eConnectionState.Disconnected;
+                ShowErrorMessage("MsgTransactionErrorCaption", command.Exception.Message);
+            }
         }
 
         /// <summary>

@@ -558,6 +558,9 @@ internal unsafe partial class Module1
                 {
                     buffer.Items.Remove(found);
                     into.InvokeId = found.InvokeId; into.Response = found.Response; into.Valid = true; into.Type = found.Type;
+                    // a subscription's event stays set while further responses for it wait (its reader takes one a wake)
+                    EventWaitHandle signal;
+                    if (buffer.Items.Exists(r => r.InvokeId == found.InvokeId) && buffer.Signals.TryGetValue(found.InvokeId, out signal)) signal.Set();
                     return 3;
                 }
             }

@@ -346,8 +346,9 @@ namespace Alrotra.FDT.DCR40DTM
                 // Provide default language help.
                 doc = device.GetDocument(EnumDocumentClassification.Help, CultureInfo.GetCultureInfo("en-US"));
             }
+            // The document names its file relative to the DTM's folder.
             if (doc != null)
-                m_DtmUserConfig.Set("Dtm.Help", doc.DocumentFile.File);
+                m_DtmUserConfig.Set("Dtm.Help", Path.Combine(m_DtmUserConfig.Get<string>("Dtm.Dir"), doc.DocumentFile.File));
         }
 
         #region ICommunicationEnvironment

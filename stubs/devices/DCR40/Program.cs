@@ -88,7 +88,8 @@ namespace DCR40Device
                 string line = raw.Split('#')[0].Trim();
                 if (line.Length == 0) continue;
                 string[] p = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-                m_table.Add(new Entry { Group = p[0], Id = p[1], Factory = p[2], Value = p[2] });
+                string value = p.Length > 2 ? p[2] : string.Empty;
+                m_table.Add(new Entry { Group = p[0], Id = p[1], Factory = value, Value = value });
             }
         }
 

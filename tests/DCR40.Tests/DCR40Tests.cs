@@ -83,10 +83,13 @@ namespace DCR40.Tests
                 form.Show();
                 ImageViewerCtrl viewer = new ImageViewerCtrl(view.GetLookup());
                 form.Controls.Add(viewer);
+                // shown, the page subscribes the channel's process data, which carries the image's later parts
+                DateTime end = DateTime.Now.AddSeconds(2);
+                while (DateTime.Now < end) Application.DoEvents();
 
                 // the page's first tool button asks for the image
                 view.GetLookup().LookFor<LeToolStrip>().Items.OfType<LeToolStripButton>().First().PerformClick();
-                DateTime end = DateTime.Now.AddSeconds(20);
+                end = DateTime.Now.AddSeconds(20);
                 while (viewer.Image == null && DateTime.Now < end)
                 {
                     Application.DoEvents();

@@ -5,8 +5,11 @@
 // the SynchronizationContext of the thread that started it, as the library does.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
-using Control = System.Windows.Forms.Control;
+using Application = System.Windows.Forms.Application;
+using ApplicationContext = System.Windows.Forms.ApplicationContext;
+using Form = System.Windows.Forms.Form;
 using MethodInvoker = System.Windows.Forms.MethodInvoker;
 using WindowsFormsSynchronizationContext = System.Windows.Forms.WindowsFormsSynchronizationContext;
 
@@ -398,7 +401,7 @@ namespace wcl
         private readonly object m_lock = new object();
         private Timer m_timer;
         private SynchronizationContext m_context;
-        private Control m_marshal;
+        private Form m_marshal;
         private wclBluetoothRadio m_radio;
         private bool m_active;
 
@@ -442,8 +445,10 @@ namespace wcl
                 if (m_context is WindowsFormsSynchronizationContext)
                 {
                     // Mono's WindowsFormsSynchronizationContext posts to the first UI thread, whichever
-                    // thread it was made on; a control made here reaches this thread's message loop.
-                    m_marshal = new Control();
+                    // thread it was made on; the library's window, made here, reaches this thread's
+                    // message loop.
+                    if (m_marshal == null || m_marshal.InvokeRequired)
+                        m_marshal = new Form();
                     IntPtr handle = m_marshal.Handle;
                 }
                 int delay = Math.Max(0, radio.Setting.DiscoveryMs);
@@ -463,7 +468,7 @@ namespace wcl
         {
             wclBluetoothRadio radio;
             SynchronizationContext context;
-            Control marshal;
+            Form marshal;
             lock (m_lock)
             {
                 if (!m_active)
@@ -476,8 +481,7 @@ namespace wcl
                 }
                 radio = m_radio;
                 context = m_context;
-                marshal = m_marshal;
-                m_marshal = null;
+                marshal = m_context is WindowsFormsSynchronizationContext ? m_marshal : null;
             }
             var devices = new wclBluetoothDevices();
             if (!terminated)
@@ -497,15 +501,45 @@ namespace wcl
                     handler(this, args);
             };
             if (marshal != null)
-                marshal.BeginInvoke((MethodInvoker)delegate { marshal.Dispose(); raise(null); });
+                marshal.BeginInvoke((MethodInvoker)delegate { RaiseInThreadLoop(marshal, raise); });
             else if (context != null)
                 context.Post(raise, null);
             else
                 raise(null);
         }
 
+        /// <summary>
+        /// Raises the event on the discovering thread with the library's window as the main form of
+        /// that thread's message loop. Under Mono, Application.ExitThread posts its quit message to
+        /// the main form of the calling thread's loop, or else to the first UI thread; a handler
+        /// that ends the discovering thread's loop with it (059's BTScan) would end the loop of the
+        /// first UI thread instead (an open modal dialog), where the library's thread gets the quit.
+        /// </summary>
+        private static void RaiseInThreadLoop(Form marshal, SendOrPostCallback raise)
+        {
+            Type mwfThread = typeof(Application).GetNestedType("MWFThread", BindingFlags.NonPublic);
+            object current = mwfThread != null ? mwfThread.GetProperty("Current").GetValue(null, null) : null;
+            ApplicationContext loop = current != null ? (ApplicationContext)mwfThread.GetProperty("Context").GetValue(current, null) : null;
+            if (loop == null || loop.MainForm != null)
+            {
+                raise(null);
+                return;
+            }
+            loop.MainForm = marshal;
+            try
+            {
+                raise(null);
+            }
+            finally
+            {
+                loop.MainForm = null;
+            }
+        }
+
+        /// <summary>Stops the discovery; the library's window goes with it on the thread that made it.</summary>
         public void Dispose()
         {
+            Form marshal;
             lock (m_lock)
             {
                 m_active = false;
@@ -514,6 +548,12 @@ namespace wcl
                     m_timer.Dispose();
                     m_timer = null;
                 }
+                marshal = m_marshal;
+            }
+            if (marshal != null && !marshal.InvokeRequired)
+            {
+                marshal.Dispose();
+                m_marshal = null;
             }
         }
     }

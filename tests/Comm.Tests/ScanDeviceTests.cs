@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Alrotra.StdProtocol.BusInformation;
 using LeStdDevice;
 using Telnelin.DeviceDiscovery;
@@ -49,31 +50,46 @@ namespace Comm.Tests
         }
 
         /// <summary>
-        /// The same dialog over Bluetooth (059's BTScan on the wcl stand-in's radio): loading the
-        /// Bluetooth API closes its progress dialog, the device whose class of device matches a
-        /// sub device type is listed, and accepting it stores its address and SPP channel.
+        /// The same dialog over Bluetooth (059's BTScan on the wcl stand-in's radio), shown modally
+        /// as the child list shows it: loading the Bluetooth API closes its progress dialog, the
+        /// device whose class of device matches a sub device type is listed (the scan thread's end
+        /// leaves the dialog open), and Accept stores its address and SPP channel.
         /// </summary>
         [Fact]
         public void ScanDialog_BluetoothSearchFindsDeviceByClassOfDevice_AcceptStoresAddressAndChannel()
         {
             using (ScanDeviceDlg dialog = new ScanDeviceDlg(Lookups.Fixed(new TestLogService(), new CultureSwitcher())))
+            using (Timer poll = new Timer { Interval = 200 })
             {
                 LeStdBusInfoXml busInfo = new LeStdBusInfoXml { ComConfig = new LeStdComConfig(), TypeIdentification = new TypeIdentification("RSL 400", "LE", "RSL 420") };
                 busInfo.ComConfig.Interfaces.Add(new BTInterface { Pin = "0000" });
                 busInfo.SubDeviceList = new SubDeviceListXml { SubDevices = new[] { new SubDeviceXml { DeviceFamily = "RSL 400", DeviceType = "RSL 420", OemId = "LE", Entries = new[] { new Entry("COD", "1F00") } } } };
                 dialog.LeStdBusInfo = busInfo;
+                dialog.EnableAccept = true;
                 ScanDeviceCtrl scan = dialog.ScanDeviceCtrl;
-                dialog.Show();
-                scan.DiscoveryOptions.SelInterface = eInterfaceList.BT;
-                scan.StartSearch();
                 Stopwatch watch = Stopwatch.StartNew();
-                while (scan.Started && watch.ElapsedMilliseconds < 15000)
+                dialog.Shown += (s, e) =>
                 {
-                    Application.DoEvents();
-                }
+                    scan.DiscoveryOptions.SelInterface = eInterfaceList.BT;
+                    scan.StartSearch();
+                    poll.Start();
+                };
+                poll.Tick += (s, e) =>
+                {
+                    if (scan.Started && watch.ElapsedMilliseconds < 15000)
+                    {
+                        return;
+                    }
+                    poll.Stop();
+                    if (scan.DiscoveryCtrl.LvDevices.Items.Count > 0)
+                    {
+                        scan.DiscoveryCtrl.LvDevices.Items[0].Selected = true;
+                    }
+                    ((Button)dialog.Controls.Find("btnAccept", true)[0]).PerformClick();
+                    dialog.Close();
+                };
+                dialog.ShowDialog();
 
-                ListViewItem row = Assert.Single(scan.DiscoveryCtrl.LvDevices.Items.Cast<ListViewItem>());
-                scan.SelectDevice(row);
                 BTInterface bt = busInfo.ComConfig.GetInterface<BTInterface>();
                 Assert.Equal("00:80:25:4C:11:01", bt.Address);
                 Assert.Equal(1u, bt.SppChannel);

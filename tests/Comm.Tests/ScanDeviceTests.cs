@@ -16,16 +16,17 @@ namespace Comm.Tests
     public class ScanDeviceTests
     {
         /// <summary>
-        /// 013's scan dialog searches the LAN (LANScan over mDNS on loopback), lists the device
-        /// stand-in, and accepting the row stores its address in the child's bus information.
+        /// 013's scan dialog searches the LAN (LANScan over mDNS on loopback) for a child of family
+        /// RSL 400 and OEM LE (the RS6045's type identification), lists the device stand-in that
+        /// announces both, and accepting the row stores its address in the child's bus information.
         /// </summary>
         [Fact]
-        public void ScanDialog_LanSearchFindsDevice_AcceptStoresItsAddress()
+        public void ScanDialog_LanSearchFindsDeviceOfTheChildsFamilyAndOem_AcceptStoresItsAddress()
         {
-            using (new LanDevice(0, "00A0B1C4", new ParameterTable()))
+            using (new LanDevice(0, "00A0B1C4", new ParameterTable(), "RSL 400"))
             using (ScanDeviceDlg dialog = new ScanDeviceDlg(Lookups.Fixed(new TestLogService(), new CultureSwitcher())))
             {
-                LeStdBusInfoXml busInfo = new LeStdBusInfoXml { ComConfig = new LeStdComConfig() };
+                LeStdBusInfoXml busInfo = new LeStdBusInfoXml { ComConfig = new LeStdComConfig(), TypeIdentification = new TypeIdentification("RSL 400", "LE", "RSL 420") };
                 busInfo.ComConfig.Interfaces.Add(new LANInterface());
                 dialog.LeStdBusInfo = busInfo;
                 ScanDeviceCtrl scan = dialog.ScanDeviceCtrl;
@@ -33,7 +34,7 @@ namespace Comm.Tests
                 bool selected = false;
                 scan.DeviceSelected += (s, e) => selected = true;
 
-                dialog.Show();
+                // Not shown, so that no "No device found" box waits for an answer.
                 scan.StartSearch();
                 Stopwatch watch = Stopwatch.StartNew();
                 while (scan.Started && watch.ElapsedMilliseconds < 15000)
@@ -42,6 +43,7 @@ namespace Comm.Tests
                 }
 
                 ListViewItem row = scan.DiscoveryCtrl.LvDevices.Items.Cast<ListViewItem>().Single(r => r.Text == "00A0B1C4");
+                Assert.Equal("RSL 400", row.SubItems[2].Text);
                 scan.SelectDevice(row);
                 Assert.True(selected);
                 Assert.Equal("127.0.0.1", busInfo.ComConfig.GetInterface<LANInterface>().IPAddress);

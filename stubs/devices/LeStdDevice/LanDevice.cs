@@ -2,8 +2,9 @@
 // is a setting) and speaks the EmbGW protocol (056: 8-byte header with length, header size, flags and
 // request id; the answer echoes the request id), answering from the parameter table. It also answers
 // the mDNS PTR query for "_le_std_prot._tcp.local" on the loopback interface with its name (TXT),
-// its port (SRV) and 127.0.0.1 (A), as 004's IpTable expects; with a family set, the TXT record names it
-// (a scan for a child DTM counts only devices of the child's family as hits).
+// its port (SRV) and 127.0.0.1 (A), as 004's IpTable expects. The TXT record names its OEM (LE unless
+// given), and its family when one is set (a scan for a child DTM counts only devices of the child's family
+// and OEM as hits).
 using System;
 using System.IO;
 using System.Linq;
@@ -23,12 +24,14 @@ namespace LeStdDevice
         private readonly ParameterTable m_table;
         private readonly string m_name;
         private readonly string m_family;
+        private readonly string m_oemId;
 
-        public LanDevice(int port, string name, ParameterTable table, string family = null)
+        public LanDevice(int port, string name, ParameterTable table, string family = null, string oemId = "LE")
         {
             m_table = table;
             m_name = name;
             m_family = family;
+            m_oemId = oemId;
             m_listener = new TcpListener(IPAddress.Loopback, port);
             m_listener.Start();
             new Thread(Accept) { IsBackground = true, Name = "LanDevice" }.Start();
@@ -52,7 +55,7 @@ namespace LeStdDevice
             TimeSpan ttl = TimeSpan.FromSeconds(120);
             Message answer = new Message();
             answer.Answers.Add(new PTRRecord { Name = ServiceName, Class = Class.IN, TTL = ttl, DomainName = instance });
-            TXTRecord txt = new TXTRecord { Name = instance, Class = Class.IN, TTL = ttl, Strings = { "type=LeStdDevice", "serial=" + m_name } };
+            TXTRecord txt = new TXTRecord { Name = instance, Class = Class.IN, TTL = ttl, Strings = { "type=LeStdDevice", "serial=" + m_name, "oemId=" + m_oemId } };
             if (m_family != null)
                 txt.Strings.Add("family=" + m_family);
             answer.AdditionalRecords.Add(txt);

@@ -2,9 +2,9 @@
 // in-memory parameter table.
 //   LeStdDevice serial <pty path> [bccMode=1] [prefix=02] [postfix=0D0A]
 //       framing protocol on one end of a socat pty pair (the comm DTM opens the other end)
-//   LeStdDevice lan <port> [name=00A0B1C2] [family]
+//   LeStdDevice lan <port> [name=00A0B1C2] [family] [oemId=LE]
 //       EmbGW over TCP on 127.0.0.1:<port>, and mDNS answers for _le_std_prot._tcp.local on loopback
-//       (with the device family, e.g. "RSL 400", in the TXT record when given)
+//       (the OEM, and the device family, e.g. "RSL 400", when given, in the TXT record)
 // Runs until Enter is pressed or stdin closes.
 using System;
 using System.Globalization;
@@ -25,7 +25,7 @@ namespace LeStdDevice
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: LeStdDevice serial <pty> [bccMode] [prefixHex] [postfixHex] | lan <port> [name] [family]");
+                Console.Error.WriteLine("usage: LeStdDevice serial <pty> [bccMode] [prefixHex] [postfixHex] | lan <port> [name] [family] [oemId]");
                 return 2;
             }
             ParameterTable table = new ParameterTable();
@@ -38,7 +38,7 @@ namespace LeStdDevice
             }
             else
             {
-                LanDevice lan = new LanDevice(int.Parse(args[1], CultureInfo.InvariantCulture), args.Length > 2 ? args[2] : "00A0B1C2", table, args.Length > 3 ? args[3] : null);
+                LanDevice lan = new LanDevice(int.Parse(args[1], CultureInfo.InvariantCulture), args.Length > 2 ? args[2] : "00A0B1C2", table, args.Length > 3 ? args[3] : null, args.Length > 4 ? args[4] : "LE");
                 device = lan;
                 Console.WriteLine("LAN device on 127.0.0.1:" + lan.Port);
             }

@@ -28,6 +28,12 @@ namespace Telnelin.SerialInterface
         /// SerialPort.Open issues (a pseudo-terminal under Mono); its line settings stay as set.
         /// </summary>
         protected FileStream m_device;
+        /// <summary>
+        /// The stream SendData writes to the character device: a second stream on its handle, as
+        /// Mono's FileStream keeps one buffer for reading and writing, which the reader thread and a
+        /// sender would share (a request then went out late, twice or not at all).
+        /// </summary>
+        private FileStream m_deviceOut;
         protected uint m_timeout;
         private Thread m_readerThread;
         private volatile bool m_stop;
@@ -87,6 +93,7 @@ namespace Telnelin.SerialInterface
                 {
                     port.Dispose();
                     m_device = new FileStream(data.PortName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+                    m_deviceOut = new FileStream(m_device.SafeFileHandle, FileAccess.Write, 1);
                 }
                 m_stop = false;
                 StartReader();
@@ -113,7 +120,7 @@ namespace Telnelin.SerialInterface
             try
             {
                 SerialPort port = m_port;
-                FileStream device = m_device;
+                FileStream device = m_deviceOut;
                 if (device != null)
                 {
                     device.Write(data, 0, data.Length);
@@ -253,6 +260,8 @@ namespace Telnelin.SerialInterface
             {
                 if (m_device != null)
                 {
+                    m_deviceOut.Dispose();
+                    m_deviceOut = null;
                     m_device.Dispose();
                     m_device = null;
                 }

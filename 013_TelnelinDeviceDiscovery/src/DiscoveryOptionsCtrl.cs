@@ -382,8 +382,8 @@ namespace Telnelin.DeviceDiscovery
             try
             {
                 // Detach and dispose the old interface first, so a late adapter event from it
-                // cannot refill the list. DeviceDesc stays null for the Serial and SerialDCR4x5x
-                // cases, which set none.
+                // cannot refill the list. DeviceDesc stays null for the SerialDCR4x5x case, which
+                // sets none.
                 this.DisposeScanIF();
                 DeviceDesc = null;
 
@@ -404,6 +404,22 @@ namespace Telnelin.DeviceDiscovery
 
                         this.m_chkTimeout.Checked = false;
                         this.m_chkTimeout.Enabled = false;
+
+                        // The child's port is offered, and each port is asked who it is the way
+                        // the child's protocol asks, with the child's line settings.
+                        SerialDeviceTypeDescription serialDesc = new SerialDeviceTypeDescription { ConnectData = new SerialConnectData() };
+                        SerialInterface serial = this.LeStdBusInfo != null && this.LeStdBusInfo.ComConfig != null ? this.LeStdBusInfo.ComConfig.GetInterface<SerialInterface>() : null;
+                        if (serial != null)
+                        {
+                            ((SerialScan)m_scanIF).PortName = serial.PortName;
+                            serialDesc.Protocol = this.LeStdBusInfo.ComConfig.Protocol;
+                            serialDesc.ConnectData.BaudRate = serial.BaudRate;
+                            serialDesc.ConnectData.DataBits = serial.DataBits;
+                            serialDesc.ConnectData.Parity = serial.Parity;
+                            serialDesc.ConnectData.StopBits = serial.StopBits;
+                            serialDesc.ConnectData.Handshake = serial.Handshake;
+                        }
+                        DeviceDesc = serialDesc;
                         break;
                     case eInterfaceList.BT:
                         // Must run before BTScan is created. It may block in a modal progress
@@ -440,8 +456,8 @@ namespace Telnelin.DeviceDiscovery
                         break;
                 }
 
-                // Only the Bluetooth and LAN cases create a description, so sub-device types and
-                // family data apply only to them.
+                // Only the Bluetooth, LAN and Serial cases create a description, so sub-device
+                // types and family data apply only to them.
                 if (DeviceDesc != null)
                 {
                     DeviceDesc.SubDeviceTypes = SubDeviceTypes;

@@ -1,10 +1,17 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Alrotra.CR50.FirmwareReload;
 using Alrotra.CR50.Parameter;
+using Alrotra.StdProtocol.BusInformation;
+using Telnelin.DeviceDiscovery;
+using Telnelin.DriverInterface;
+using Telnelin.I18N;
+using Telnelin.Services;
 using Xunit;
 
 namespace CR50.Tests
@@ -111,6 +118,48 @@ namespace CR50.Tests
                 Assert.True(ui.Join(40000));
                 byte[] image = Encoding.ASCII.GetBytes("CR50 Series\0V 1.07\0").Concat(Enumerable.Repeat((byte)0x5A, 3000)).ToArray();
                 Assert.Equal(0, Reload(device, image));
+            }
+        }
+
+        /// <summary>
+        /// The CR50 row's Device scan (013's scan dialog over 116's serial scan, with the CR50's bus
+        /// information: the reader protocol, its port): the child's port is offered and the reader
+        /// answering the DTM's version query there is listed with family, type and version; where
+        /// nothing answers, no device is listed.
+        /// </summary>
+        [Fact]
+        public void DeviceScan_FindsTheReaderThatAnswersOnTheChildsPort_NotAnEmptyPort()
+        {
+            using (DeviceOnPty device = new DeviceOnPty())
+            using (DeviceOnPty empty = new DeviceOnPty(null))
+            {
+                ListViewItem row = Assert.Single(DeviceScan(device.Host));
+                Assert.Equal(new[] { "CR50", device.Host, "CR50", "CR50", "CR50 Series V 1.05" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text));
+                Assert.Empty(DeviceScan(empty.Host));
+            }
+        }
+
+        private static ListViewItem[] DeviceScan(string port)
+        {
+            LeStdBusInfoXml busInfo = new LeStdBusInfoXml { TypeIdentification = new TypeIdentification { DevFamily = "CR50" }, ComConfig = new LeStdComConfig { Protocol = "Alrotra.MX1020Protocol" } };
+            busInfo.ComConfig.Interfaces.Add(new SerialInterface { PortName = port });
+            // Not shown, so that no "No device found" box waits for an answer.
+            using (ScanDeviceDlg dialog = new ScanDeviceDlg(Lookups.Fixed(new CultureSwitcher())))
+            {
+                dialog.LeStdBusInfo = busInfo;
+                ScanDeviceCtrl scan = dialog.ScanDeviceCtrl;
+                scan.DiscoveryOptions.SelInterface = eInterfaceList.Serial;
+                // The child's port, offered beside the machine's, is searched alone.
+                ComboBox adapters = (ComboBox)scan.Controls.Find("m_cboAdapter", true)[0];
+                adapters.SelectedItem = adapters.Items.Cast<object>().Single(a => a.ToString() == port);
+                scan.StartSearch();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (scan.Started && watch.ElapsedMilliseconds < 30000)
+                {
+                    Application.DoEvents();
+                }
+                Assert.False(scan.Started);
+                return scan.DiscoveryCtrl.LvDevices.Items.Cast<ListViewItem>().ToArray();
             }
         }
 

@@ -9,6 +9,7 @@ namespace CR50.Tests
     /// <summary>
     /// The CR50 stand-in (stubs/devices/CR50) on one end of a socat pty pair; Host is the end the
     /// DTM side opens. The stand-in prints its register table ("REG index hex") after each change.
+    /// With null arguments no stand-in starts: nothing answers on the pair.
     /// </summary>
     internal sealed class DeviceOnPty : IDisposable
     {
@@ -31,6 +32,10 @@ namespace CR50.Tests
             for (int i = 0; i < 50 && !(File.Exists(Host) && File.Exists(dev)); i++)
             {
                 Thread.Sleep(100);
+            }
+            if (arguments == null)
+            {
+                return;
             }
             ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" {2}", StandIn(), dev, arguments))
             {
@@ -90,8 +95,11 @@ namespace CR50.Tests
 
         public void Dispose()
         {
-            try { m_device.Kill(); } catch (Exception) { }
-            m_device.WaitForExit(2000);
+            if (m_device != null)
+            {
+                try { m_device.Kill(); } catch (Exception) { }
+                m_device.WaitForExit(2000);
+            }
             try { m_socat.Kill(); } catch (Exception) { }
             m_socat.WaitForExit(2000);
             Directory.Delete(m_dir, true);

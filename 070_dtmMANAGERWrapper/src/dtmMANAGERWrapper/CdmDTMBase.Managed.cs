@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using Jigfdt.Fdt100;
 
@@ -343,13 +344,35 @@ namespace dtmMANAGERWrapper
             var asm = (m_module != null ? m_module.Assembly : coClass.Assembly).GetName();
             // The information the DTM registers (its device types with their bus categories), shipped beside it.
             string registered = RegisteredInformationFile(coClass, progId);
-            if (System.IO.File.Exists(registered)) return System.IO.File.ReadAllText(registered);
+            if (System.IO.File.Exists(registered)) return RegisteredInformation(registered);
             string name = System.Security.SecurityElement.Escape(progId != null ? progId.Value : coClass.FullName);
             string deviceType = System.Security.SecurityElement.Escape(Toolkit.DeviceType ?? string.Empty);
             // VersionInformation and DtmDeviceType belong to the FDT data types schema (031 reads them there).
             return "<FDT xmlns=\"x-schema:DTMInformationSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><DtmInfo><fdt:VersionInformation name=\"" + name
                 + "\" version=\"" + asm.Version + "\"/><DtmDeviceTypes><fdt:DtmDeviceType classId=\"" + (guid != null ? guid.Value : string.Empty)
                 + "\"><fdt:VersionInformation name=\"" + deviceType + "\" version=\"" + asm.Version + "\"/></fdt:DtmDeviceType></DtmDeviceTypes></DtmInfo></FDT>";
+        }
+
+        /// <summary>
+        /// The shipped information, its documents named by full path as an installed DTM names them: a
+        /// document file given relative lies in the DTM's folder (the one holding Xml\).
+        /// </summary>
+        private static string RegisteredInformation(string file)
+        {
+            string text = System.IO.File.ReadAllText(file);
+            var doc = System.Xml.Linq.XDocument.Parse(text);
+            string dtmDir = System.IO.Path.GetDirectoryName(System.IO.Path.GetDirectoryName(file));
+            bool relative = false;
+            foreach (var documentFile in doc.Descendants().Where(e => e.Name.LocalName == "DocumentFile"))
+            {
+                var name = documentFile.Attribute("file");
+                if (name != null && !System.IO.Path.IsPathRooted(name.Value))
+                {
+                    name.Value = System.IO.Path.Combine(dtmDir, name.Value);
+                    relative = true;
+                }
+            }
+            return relative ? doc.ToString() : text;
         }
 
         /// <summary>Xml\DTMInformation.&lt;ProgId&gt;.xml beside the DTM's assembly.</summary>

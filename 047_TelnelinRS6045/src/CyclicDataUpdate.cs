@@ -8,6 +8,7 @@ using Telnelin.RS6045.TransactionService;
 using Telnelin.Services;
 using Telnelin.TransactionService;
 using Ixmerix.UIControlLibrary;
+using EventClient = Alrotra.RS.Common.EventClient;
 
 namespace Telnelin.RS6045
 {

@@ -11,6 +11,14 @@ namespace Telnelin.RS6045.Telegrams
   public class GWTeleConnectRes : GWTeleResponse
   {
     /// <summary>
+    /// Accepts the connect reply and its reject.
+    /// </summary>
+    public GWTeleConnectRes()
+      : base(eEmbGWTeleType.ConRes, eEmbGWTeleType.ErrorRes)
+    {
+    }
+
+    /// <summary>
     /// Gets the connect data.
     /// </summary>
     /// <value>The connect data.</value>

@@ -9,6 +9,14 @@ namespace Telnelin.RS6045.Telegrams
   public class GWTeleSystemInfoRes : GWTeleResponse
   {
     /// <summary>
+    /// Accepts the system info reply.
+    /// </summary>
+    public GWTeleSystemInfoRes()
+      : base(eEmbGWTeleType.SystemInfoResp)
+    {
+    }
+
+    /// <summary>
     /// Each field stays null if the reply has fewer parts than its position.
     /// </summary>
     private string m_devFamily;

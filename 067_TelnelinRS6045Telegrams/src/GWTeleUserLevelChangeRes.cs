@@ -9,6 +9,14 @@ namespace Telnelin.RS6045.Telegrams
   public class GWTeleUserLevelChangeRes : GWTeleResponse
   {
     /// <summary>
+    /// Accepts the challenge and both answers to the authentication.
+    /// </summary>
+    public GWTeleUserLevelChangeRes()
+      : base(eEmbGWTeleType.Challenge, eEmbGWTeleType.UserLevelChanged, eEmbGWTeleType.UserLevelNotChanged)
+    {
+    }
+
+    /// <summary>
     /// ChallengeString, max len = 40
     /// </summary>
     public string ChallengeString { get; private set; }

@@ -7,6 +7,15 @@ namespace Alrotra.Telegrams.RS.GW
 {
     public class GWTeleConnectRes : GWTeleResponse
     {
+        #region Constructor
+
+        public GWTeleConnectRes()
+            : base(eEmbGWTeleType.ConRes, eEmbGWTeleType.ErrorRes)
+        {
+        }
+
+        #endregion
+
         #region Properties
         public GWTeleConnectData ConnectData { get; private set; }
 

@@ -9,6 +9,15 @@ namespace Alrotra.Telegrams.RS.GW
     /// </summary>
     public class GWTeleSystemInfoRes : GWTeleResponse
     {
+        #region Constructor
+
+        public GWTeleSystemInfoRes()
+            : base(eEmbGWTeleType.SystemInfoResp)
+        {
+        }
+
+        #endregion
+
         #region Properties
 
         private string m_devFamily;

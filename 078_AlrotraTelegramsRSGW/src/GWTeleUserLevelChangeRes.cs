@@ -9,6 +9,15 @@ namespace Alrotra.Telegrams.RS.GW
     /// </summary>
     public class GWTeleUserLevelChangeRes : GWTeleResponse
     {
+        #region Constructor
+
+        public GWTeleUserLevelChangeRes()
+            : base(eEmbGWTeleType.Challenge, eEmbGWTeleType.UserLevelChanged, eEmbGWTeleType.UserLevelNotChanged)
+        {
+        }
+
+        #endregion
+
         #region Properties
 
         public string ChallengeString { get; private set; }

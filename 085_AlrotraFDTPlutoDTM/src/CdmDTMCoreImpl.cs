@@ -773,6 +773,7 @@ namespace Alrotra.FDT.PlutoDTM
             // register as a state observer
             GetStateMachine().GetStateTracker().AddTrigger( DTMState.STATE_ONLINE_ACTIVE,
                         DTMState.STATE_PREPARE_TO_RELEASE_COMMUNICATION, this );
+            GetStateMachine().GetStateTracker().AddTrigger( DTMState.CommunicationSet, this );
         }
 
         private void SetHelpFile( DtmDeviceType dtmDeviceType, System.Globalization.CultureInfo language )
@@ -2037,6 +2038,27 @@ namespace Alrotra.FDT.PlutoDTM
             if ( eFrom == DTMState.STATE_ONLINE_ACTIVE )
             {
             }
+
+            // Once the channel is set the DTM connects to the device with its bus information.
+            if ( eTo == DTMState.CommunicationSet && !Connected && m_workerQueue != null )
+            {
+                this.ConnectionState = eConnectionState.Connecting;
+                m_workerQueue.Add( new ConnectCommand( this, m_busInfoService.LeStdComConfig ) );
+            }
+        }
+
+        /// <summary>
+        /// The frame has set a channel: the transactions get their worker queue.
+        /// </summary>
+        public override bool Callback_PrepareCommunication()
+        {
+            if ( m_workerQueue == null )
+            {
+                m_workerQueue = new WorkQueue( "PlutoDTM" );
+                m_workerQueue.WorkerException += WorkerQueue_WorkerException;
+                m_workerQueue.WorkItemDeleted += WorkerQueue_WorkItemDeleted;
+            }
+            return true;
         }
         #endregion
 
@@ -2188,8 +2210,36 @@ namespace Alrotra.FDT.PlutoDTM
         #endregion
 
         #region Interface ICommunicationEnvironment
+        /// <summary>
+        /// The channel's connect is answered: the gateway session is opened on it, and the heartbeat
+        /// keeps it while the DTM stays connected.
+        /// </summary>
         public void OnConnectResponse( ConnectCommand command )
         {
+            if ( command.Exception != null )
+            {
+                this.ConnectionState = eConnectionState.Closed;
+                ShowErrorMessage( "MsgConnectErrorCaption",
+                    String.Format( Resources.ResourceManager.GetString( "MsgConnectError", m_cultureSwitcher.Language ),
+                                   m_busInfoService.LeStdComConfig.DevName ),
+                    command.Exception );
+                return;
+            }
+
+            PersistNewDeviceInformation( command.ConnectResponse );
+            m_protSerializer = new EmbGW2ProtSerializer();
+
+            if ( PerformHighLevelConnect() )
+            {
+                this.ConnectedInterface = m_busInfoService.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.Bluetooth
+                    ? eConnectedInterface.Bluetooth : eConnectedInterface.LAN;
+                this.ConnectionState = eConnectionState.ConnectedIdle;
+                StartHeartBeat();
+            }
+            else
+            {
+                TerminateCommunication( false );
+            }
         }
 
         public void OnDisconnectResponse( DisconnectCommand command )

@@ -658,11 +658,15 @@ namespace Telnelin.FDT.RS6045DTM
             if (eTo == DTMState.CommunicationSet && !Connected && m_workerQueue != null)
             {
                 ConnectionState = eConnectionState.Connecting;
-                m_workerQueue.Add(new RS6045ConnectCommand(this, m_busInfoService.LeStdComConfig));
+                m_workerQueue.Add(new ConnectCommand(this, m_busInfoService.LeStdComConfig));
             }
         }
 
-        private void OnConnected(ConnectCommand command)
+        /// <summary>
+        /// The channel's connect is answered: the gateway session is opened on it, and the heartbeat
+        /// keeps it while the DTM stays connected.
+        /// </summary>
+        public void OnConnectResponse(ConnectCommand command)
         {
             if (command.Exception != null)
             {
@@ -676,7 +680,8 @@ namespace Telnelin.FDT.RS6045DTM
             m_protSerializer = new EmbGW2ProtSerializer();
             if (PerformHighLevelConnect())
             {
-                ConnectedInterface = m_busInfoService.LeStdComConfig.GetInterface<LANInterface>() != null ? eConnectedInterface.LAN : eConnectedInterface.serial;
+                ConnectedInterface = m_busInfoService.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.Bluetooth
+                    ? eConnectedInterface.Bluetooth : eConnectedInterface.LAN;
                 ConnectionState = eConnectionState.ConnectedIdle;
                 StartHeartBeat();
             }
@@ -784,19 +789,6 @@ namespace Telnelin.FDT.RS6045DTM
             string caption = Resources.ResourceManager.GetString(captionId, Language);
             if (Logger != null) Logger.Error(message, ex);
             RunOnMain(() => MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error));
-        }
-
-        private sealed class RS6045ConnectCommand : ConnectCommand
-        {
-            private readonly CdmDTMCoreImpl m_dtm;
-
-            public RS6045ConnectCommand(CdmDTMCoreImpl dtm, LeStdComConfig config) : base(dtm, config) { m_dtm = dtm; }
-
-            public override void Perform()
-            {
-                PerformSync();
-                m_dtm.OnConnected(this);
-            }
         }
         #endregion
 
@@ -911,8 +903,6 @@ namespace Telnelin.FDT.RS6045DTM
 
             if (_heartBeatTimer != null) _heartBeatTimer.Start();
         }
-
-        public void OnConnectResponse(ConnectCommand command) { }
 
         public void OnDisconnectResponse(DisconnectCommand command)
         {

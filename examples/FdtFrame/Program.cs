@@ -8,12 +8,14 @@
 //
 //   FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>]
 //            [--save <file>] [--comm <ProgId>] [--comm-device-type <name>] [--channel <index>] [--dir <folder>]...
-//            [--comm-view] [--scan] [--port <name>]
+//            [--comm-view] [--scan] [--port <name>] [--invoke <id>] [/Tci_Rsl400 <tpf> | /TCI <tpf>]
 // The device DTM is added below the communication DTM's channel (OnAddChild). --comm-view shows the
 // communication DTM's function instead of the device DTM's (--save/--load stay with the device DTM);
 // --scan asks the channel for a topology scan, prints each scan response and hands the first address
 // found to the channel as the device DTM's address (SetChildrenAddresses). --port sets the serial port in
-// the device DTM's bus information, as its parent does.
+// the device DTM's bus information, as its parent does. --invoke calls the function <id> once the view is
+// up (InvokeFunctionRequest), as a tool-calling (TCI) host does; the host's /Tci_Rsl400 and /TCI arguments
+// are the DTM's, which reads them from the command line.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,7 +36,7 @@ namespace FdtFrame
             var o = new Options(args);
             if (o.ProgId == null)
             {
-                Console.Error.WriteLine("usage: FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>] [--save <file>] [--comm <ProgId>] [--comm-device-type <name>] [--channel <index>] [--dir <folder>] [--comm-view] [--scan] [--port <name>]");
+                Console.Error.WriteLine("usage: FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>] [--save <file>] [--comm <ProgId>] [--comm-device-type <name>] [--channel <index>] [--dir <folder>] [--comm-view] [--scan] [--port <name>] [--invoke <id>] [/Tci_Rsl400 <tpf> | /TCI <tpf>]");
                 return 2;
             }
             // The frame's UI thread, as a frame's main window gives it: DTMs take it to post back to.
@@ -66,7 +68,8 @@ namespace FdtFrame
             }
 
             int functionId = o.FunctionId ?? Frame.DefaultFunction(functions);
-            string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"" + functionId + "\"/></FDT>";
+            Func<int, string> callOf = id => "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"" + id + "\"/></FDT>";
+            string call = callOf(functionId);
             string controlProgId = ((IDtmActiveXInformation)shown).GetActiveXProgId(call);
             var control = (Control)registry.Create(controlProgId);
             string invokeId = Guid.NewGuid().ToString("D");
@@ -83,6 +86,8 @@ namespace FdtFrame
                 menu.Items.Add("Upload", null, (s, e) => online.UploadRequest(Guid.NewGuid().ToString("D"), string.Empty));
                 form.Controls.Add(menu);
             }
+            if (o.InvokeId != null)
+                form.Shown += (s, e) => Check(((IDtm)dtm).InvokeFunctionRequest(Guid.NewGuid().ToString("D"), callOf(o.InvokeId.Value)), "InvokeFunctionRequest");
             form.FormClosing += (s, e) => ((IDtmActiveXControl)control).PrepareToRelease();
             Application.Run(form);
 
@@ -98,7 +103,7 @@ namespace FdtFrame
     {
         public string ProgId, DeviceType = string.Empty, LoadFile, SaveFile, Port, CommProgId = "Telnelin.FDT.StdCommDTM", CommDeviceType = "LeCommInterface";
         public bool List, CommView, Scan;
-        public int? FunctionId;
+        public int? FunctionId, InvokeId;
         public int Channel;
         public readonly List<string> Dirs = new List<string>();
 
@@ -120,6 +125,8 @@ namespace FdtFrame
                     case "--channel": Channel = int.Parse(args[++i]); break;
                     case "--dir": Dirs.Add(args[++i]); break;
                     case "--port": Port = args[++i]; break;
+                    case "--invoke": InvokeId = int.Parse(args[++i]); break;
+                    case "/Tci_Rsl400": case "/TCI": i++; break;
                     default: ProgId = args[i]; break;
                 }
             }

@@ -5,7 +5,11 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Xml.Linq;
 using Alrotra.FDT.PlutoDTM;
+using Alrotra.Telegrams.RS.Common.Ident;
 using Jigfdt.COMInterop;
+using RS6045.Tests;
+using Telnelin.RS6045.DeviceIdentityService;
+using Telnelin.RS6045.DeviceIdentityServiceImpl;
 using Xunit;
 
 namespace Pluto.Tests
@@ -41,6 +45,25 @@ namespace Pluto.Tests
             Assert.True(dtm.InitNew(DeviceType));
             dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
             return dtm;
+        }
+
+        /// <summary>
+        /// Brought up by the frame under the communication DTM, the Pluto DTM connects to the gateway of
+        /// an RSL 200 (its connect command on the channel, then the gateway's connect telegram) and the
+        /// identity the device reports is an RSL 210's.
+        /// </summary>
+        [Fact]
+        public void ConnectsToTheGatewayAndIdentifiesAnRsl210()
+        {
+            GatewayRun.Run(new CdmDTMCore(), DeviceType, "RSL 200", "RSL 210", run =>
+            {
+                var type = run.Lookup.LookFor<TypeIdentService>().DtmTypeIdent;
+                Assert.True(GatewayRun.Wait(() => type.DevType == "RSL 210"), "not identified");
+                Assert.Equal("RSL 200", type.DevFamily);
+                var identity = run.Lookup.LookFor<IDeviceIdentityService<IdentParamsRsl200>>();
+                Assert.True(GatewayRun.Wait(() => identity.DeviceIdentData.IsOnline), "no identity");
+                Assert.Equal(GatewayRun.Serial, identity.DeviceIdentData.IdentParams.EvalUnitSnr);
+            });
         }
 
         [Fact]

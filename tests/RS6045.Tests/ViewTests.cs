@@ -23,7 +23,7 @@ namespace RS6045.Tests
             string[] tabs = null;
             string checkedTab = null;
             Exception error = null;
-            var thread = new Thread(() =>
+            GatewayRun.OnUiThread(() =>
             {
                 try
                 {
@@ -52,10 +52,6 @@ namespace RS6045.Tests
                 }
                 catch (Exception ex) { error = ex; }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            Assert.True(thread.Join(60000), "the view did not come up within 60 s");
             Assert.Null(error);
 
             Assert.Equal(new[] { "Identification", "Process", "Configuration", "Diagnosis", "Settings", "Service", "Development" },

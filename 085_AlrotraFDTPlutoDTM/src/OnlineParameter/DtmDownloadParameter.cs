@@ -63,7 +63,7 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
             if (userLevel < eUserLevel.Expert)
             {
                 //show the autentication dialog
-                Interop.dtmMANAGERSatellite_01.IUpdateUI ionSuiteUI = m_uiLookupHandler.GetUILookupByProgId("Alrotra.FDT.PlutoUI.PlutoView").LookFor<Interop.dtmMANAGERSatellite_01.IUpdateUI>();
+                Interop.dtmMANAGERSatellite_01.IUpdateUI ionSuiteUI = m_uiLookupHandler.GetUILookupByProgId("Le.FDT.PlutoUI.PlutoView").LookFor<Interop.dtmMANAGERSatellite_01.IUpdateUI>();
                 ionSuiteUI.UpdateUI(-21, null);
 
                 //reload userLevel

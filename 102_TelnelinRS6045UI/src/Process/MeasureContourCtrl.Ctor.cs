@@ -42,13 +42,13 @@ namespace Telnelin.RS6045UI.Process
 
             m_selectedProtSet = TeleMeasurementDefs.eProtSetIdent.ProtSetA;
             m_sFEditor = new RS6045Editor(new BeamLayer(_fieldAccessProfile), m_lookup) { Dock = DockStyle.Fill };
-            Controls.Add(m_sFEditor);
             m_meaContRequest = new CyclicMeasureContourRequest(lookup, m_sFEditor, true);
             m_meaContRequest.SelectedProtSet = m_selectedProtSet;
             m_meaContRequest.DisplayInfoData += DisplayInfoData;
             m_meaContRequest.MeasureContourReceived += MeasureContourReceived;
             m_sFEditor.ParentChanged += m_meaContRequest.OnParentChanged;
             m_sFEditor.Disposed += m_meaContRequest.OnDisposed;
+            Controls.Add(m_sFEditor);
             m_toolStripItems = new ToolStripItemList(8);
         }
 

@@ -1,6 +1,7 @@
 // Device stand-in (stubs/devices): a LAN device that accepts TCP connections on 127.0.0.1 (the port
 // is a setting) and speaks the EmbGW protocol (056: 8-byte header with length, header size, flags and
-// request id; the answer echoes the request id), answering from the parameter table. It also answers
+// request id; the answer echoes the request id), answering from the parameter table or, in gateway mode,
+// with GatewayDevice's answer to the EmbGW2 telegram inside the frame. It also answers
 // the mDNS PTR query for "_le_std_prot._tcp.local" on the loopback interface with its name (TXT),
 // its port (SRV) and 127.0.0.1 (A), as 004's IpTable expects; with a family set, the TXT record names it
 // (a scan for a child DTM counts only devices of the child's family as hits).
@@ -20,13 +21,18 @@ namespace LeStdDevice
 
         private readonly TcpListener m_listener;
         private readonly MulticastService m_mdns;
-        private readonly ParameterTable m_table;
+        private readonly Func<byte[], byte[]> m_answer;
         private readonly string m_name;
         private readonly string m_family;
 
         public LanDevice(int port, string name, ParameterTable table, string family = null)
+            : this(port, name, table.Answer, family)
         {
-            m_table = table;
+        }
+
+        public LanDevice(int port, string name, Func<byte[], byte[]> answer, string family)
+        {
+            m_answer = answer;
             m_name = name;
             m_family = family;
             m_listener = new TcpListener(IPAddress.Loopback, port);
@@ -93,7 +99,7 @@ namespace LeStdDevice
                             break;
                         byte[] data = new byte[Math.Max(0, (int)length - header[4])];
                         Array.Copy(rest, rest.Length - data.Length, data, 0, data.Length);
-                        byte[] answer = m_table.Answer(data);
+                        byte[] answer = m_answer(data);
                         MemoryStream reply = new MemoryStream();
                         reply.Write(BitConverter.GetBytes((uint)(answer.Length + 8)), 0, 4);
                         reply.WriteByte(8);

@@ -5,9 +5,14 @@
 //   LeStdDevice lan <port> [name=00A0B1C2] [family]
 //       EmbGW over TCP on 127.0.0.1:<port>, and mDNS answers for _le_std_prot._tcp.local on loopback
 //       (with the device family, e.g. "RSL 400", in the TXT record when given)
+//   LeStdDevice gateway <port> <family> <type> <serial> [<user level>=<password>]...
+//       the same LAN device as the gateway of an RSL 400 or RSL 200 (GatewayDevice), e.g.
+//       gateway 9990 "RSL 400" "RSL 420" 00A0B1C2 10=maint 20=service
 // Runs until Enter is pressed or stdin closes.
 using System;
 using System.Globalization;
+using System.IO;
+using System.Linq;
 
 namespace LeStdDevice
 {
@@ -25,7 +30,7 @@ namespace LeStdDevice
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: LeStdDevice serial <pty> [bccMode] [prefixHex] [postfixHex] | lan <port> [name] [family]");
+                Console.Error.WriteLine("usage: LeStdDevice serial <pty> [bccMode] [prefixHex] [postfixHex] | lan <port> [name] [family] | gateway <port> <family> <type> <serial> [<level>=<password>]...");
                 return 2;
             }
             ParameterTable table = new ParameterTable();
@@ -35,6 +40,14 @@ namespace LeStdDevice
                 device = new FramingDevice(args[1], Hex(args.Length > 3 ? args[3] : "02"), Hex(args.Length > 4 ? args[4] : "0D0A"),
                     args.Length > 2 ? int.Parse(args[2], CultureInfo.InvariantCulture) : 1, table);
                 Console.WriteLine("framing device on " + args[1]);
+            }
+            else if (args[0] == "gateway")
+            {
+                var passwords = args.Skip(5).Select(a => a.Split(new[] { '=' }, 2)).ToDictionary(a => uint.Parse(a[0], CultureInfo.InvariantCulture), a => a[1]);
+                var gateway = new GatewayDevice(args[2], args[3], args[4], passwords, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.txt"));
+                LanDevice lan = new LanDevice(int.Parse(args[1], CultureInfo.InvariantCulture), args[4], gateway.Answer, args[2]);
+                device = lan;
+                Console.WriteLine("gateway of an {0} {1} on 127.0.0.1:{2}", args[2], args[3], lan.Port);
             }
             else
             {

@@ -1,0 +1,253 @@
+// Device stand-in (stubs/devices): the gateway of an RS-family safety laser scanner, an RSL 400 (e.g. RSL 420)
+// or an RSL 200 (e.g. RSL 210), behind LanDevice's EmbGW frames. Each frame carries an EmbGW2 telegram
+// (094: header length 4, destination, source, type, data); the answers:
+//   0x01 connect (ConnDat XML)              -> 0x02 with the ConnDat of the session it opened
+//   0x2B system info (the DTM's heartbeat)  -> 0x2C "family;type;oem;serial;mac;sw;desc"
+//   0x1F user level change (u32 level)      -> 0x20 challenge (level 0 needs none: 0x22)
+//   0x21 response to the challenge          -> 0x22 if it is MD5(MD5(level | password UTF-16LE) | challenge), else 0x23
+//   0x32 RS command (u16 command, 2 reserved, data) -> command + 1 (a few RSL 400 types: the command), SB1, SB2,
+//                                                      data (SB1 bit 0: refused)
+// The RS commands it knows are answered from its identity, its history and the configuration images it
+// keeps (a download is kept and returned on upload); any other command is acknowledged without data.
+// Identity: the start options (family, type, serial, a password per user level); version, MAC address and
+// history: gateway.txt beside it.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Xml.Linq;
+using Alrotra.Telegrams.RS.Base.Constant;
+using Telnelin.Compress;
+
+namespace LeStdDevice
+{
+    public class GatewayDevice
+    {
+        private const byte ClientAddress = 0x0A;   // the TCP connection's address the gateway hands out
+        private readonly string m_family, m_type, m_serial;
+        private readonly Dictionary<uint, string> m_passwords;
+        private readonly Dictionary<string, string> m_data = new Dictionary<string, string>();
+        private readonly List<string[]> m_errors = new List<string[]>(), m_events = new List<string[]>();
+        private readonly Dictionary<ushort, byte[]> m_images = new Dictionary<ushort, byte[]>();
+        private readonly object m_lock = new object();
+        // An RSL 400 answers these telegram types (067's TelegramTypes: event log, factory reset, position sensor
+        // calibration, shock acknowledge, LED overwrite) under the request's own code; everything else is command + 1.
+        private static readonly ushort[] s_sameCodeRsl400 = { 0x0038, 0x014E, 0x026E, 0xFF10, 0xFF12 };
+        private readonly byte[] m_challenge = new byte[16];
+        private uint m_requestedLevel, m_scanNo;
+
+        public GatewayDevice(string family, string type, string serial, Dictionary<uint, string> passwords, string dataFile)
+        {
+            m_family = family;
+            m_type = type;
+            m_serial = serial;
+            m_passwords = passwords;
+            foreach (string line in File.ReadAllLines(dataFile))
+            {
+                string[] kv = line.Split(new[] { '=' }, 2);
+                if (line.StartsWith("#") || kv.Length < 2)
+                    continue;
+                if (kv[0] == "error")
+                    m_errors.Add(kv[1].Split(';'));
+                else if (kv[0] == "event")
+                    m_events.Add(kv[1].Split(';'));
+                else
+                    m_data[kv[0]] = kv[1];
+            }
+        }
+
+        private bool IsPluto { get { return m_family == "RSL 200"; } }
+
+        /// <summary>One EmbGW2 telegram in, its answer out.</summary>
+        public byte[] Answer(byte[] telegram)
+        {
+            lock (m_lock)
+            {
+                byte type = telegram[3];
+                byte[] data = telegram.Skip(telegram[0]).ToArray();
+                byte replyType;
+                byte[] reply;
+                switch (type)
+                {
+                    case 0x01:
+                        replyType = 0x02;
+                        reply = data;
+                        Console.WriteLine("connect " + Encoding.UTF8.GetString(data));
+                        break;
+                    case 0x2B:
+                        replyType = 0x2C;
+                        reply = Encoding.ASCII.GetBytes(string.Join(";", m_family, m_type, "LE", m_serial, m_data["mac"], m_data["version"], m_data["description"]));
+                        break;
+                    case 0x1F:
+                        m_requestedLevel = BitConverter.ToUInt32(data, 0);
+                        new Random().NextBytes(m_challenge);
+                        replyType = (byte)(m_requestedLevel == 0 ? 0x22 : 0x20);
+                        reply = m_requestedLevel == 0 ? new byte[0] : m_challenge;
+                        Console.WriteLine("user level " + m_requestedLevel + " requested");
+                        break;
+                    case 0x21:
+                        replyType = (byte)(Authentic(data) ? 0x22 : 0x23);
+                        reply = new byte[0];
+                        Console.WriteLine(replyType == 0x22 ? "user level " + m_requestedLevel + " granted" : "wrong password");
+                        break;
+                    case 0x32:
+                        ushort command = BitConverter.ToUInt16(data, 0);
+                        replyType = type;
+                        reply = Command(command, data.Skip(4).ToArray());
+                        break;
+                    default:
+                        replyType = type;
+                        reply = new byte[0];
+                        break;
+                }
+                return new byte[] { 4, ClientAddress, telegram[1], replyType }.Concat(reply).ToArray();
+            }
+        }
+
+        private bool Authentic(byte[] response)
+        {
+            string password;
+            if (!m_passwords.TryGetValue(m_requestedLevel, out password))
+                return false;
+            using (MD5 md5 = MD5.Create())
+            {
+                byte[] levelPassword = md5.ComputeHash(BitConverter.GetBytes(m_requestedLevel).Concat(Encoding.Unicode.GetBytes(password)).ToArray());
+                return md5.ComputeHash(levelPassword.Concat(m_challenge).ToArray()).SequenceEqual(response);
+            }
+        }
+
+        /// <summary>An RS command: the reply holds command + 1, the two status bytes and the data.</summary>
+        private byte[] Command(ushort command, byte[] data)
+        {
+            Console.WriteLine("command 0x{0:X4} ({1} bytes)", command, data.Length);
+            byte[] body;
+            switch (command)
+            {
+                case 0x0006: body = SharpZip.CompressData(Identity().ToString(SaveOptions.DisableFormatting), "DeviceIdent.xml", FwConstants.ZPW); break;
+                case 0x0020: body = Contour(BitConverter.ToUInt16(data, 0), BitConverter.ToUInt16(data, 2), BitConverter.ToUInt16(data, 4)); break;
+                case 0x0030: body = Xml(DeviceStates()); break;
+                case 0x0032: body = Xml(HourCounter()); break;
+                case 0x0034: body = ErrorLog(); break;
+                case 0x0038: body = EventLog(); break;
+                default: body = new byte[0]; break;
+            }
+            ushort answer = (ushort)(!IsPluto && s_sameCodeRsl400.Contains(command) ? command : command + 1);
+            return BitConverter.GetBytes(answer).Concat(new byte[] { 0, 0 }).Concat(body).ToArray();
+        }
+
+        private static byte[] Xml(XElement content)
+        {
+            return Encoding.UTF8.GetBytes(content.ToString(SaveOptions.DisableFormatting));
+        }
+
+        private uint Number(string key)
+        {
+            return uint.Parse(m_data[key], CultureInfo.InvariantCulture);
+        }
+
+        private XElement Identity()
+        {
+            string[] version = m_data["version"].Split('.');
+            var fwVersion = new XElement(IsPluto ? "EvalUnitFwVersion" : "FwVersion",
+                new XElement("Major", version[0]), new XElement("Minor", version[1]), new XElement("Build", version[2]), new XElement("String", m_data["version"]));
+            var ident = new XElement("DeviceIdent",
+                new XElement("ComConfig", new XElement("DevName", m_type), new XElement("DevDescription", m_data["description"]),
+                    new XElement("DHCP", "false"), new XElement("IpAdr", "127.0.0.1"), new XElement("IpSubnetMask", "255.0.0.0")),
+                new XElement("DevFamily", m_family), new XElement("DevType", m_type), new XElement("OemId", "LE"),
+                new XElement("EthMac", m_data["mac"]), new XElement("HwVersion", m_data["hardware"]), fwVersion);
+            if (IsPluto)
+                ident.Add(new XElement("EvalUnitSnr", m_serial), new XElement("MeasHeadSnr", m_serial + "M"), new XElement("MeasHeadFwVersion", m_data["version"]));
+            else
+                ident.Add(new XElement("ConBoxSnr", m_serial), new XElement("StatorSnr", m_serial + "S"), new XElement("InterfCpuFwVersion", m_data["version"]));
+            return ident;
+        }
+
+        /// <summary>The 20-byte state image: type, operating mode 1 (safety), the bits; protection function A active with its fields free.</summary>
+        private byte[] StateImage()
+        {
+            var image = new byte[20];
+            image[0] = (byte)(IsPluto ? 21 : 1);
+            image[1] = 1;
+            BitConverter.GetBytes(++m_scanNo).CopyTo(image, 8);
+            image[12] = 0xE0;
+            image[13] = 0x01;
+            image[15] = 0xF0;
+            return image;
+        }
+
+        private XElement DeviceStates()
+        {
+            var states = new XElement("DeviceStates", new XElement("StateImageData", Convert.ToBase64String(StateImage())), new XElement("CoverState", "clean"));
+            string[] leds = IsPluto ? new[] { "LED1R", "LED1G", "LED2", "LED3", "LED4B", "LED4G", "LED5Y", "LED5G" } : new[] { "LED1", "LED2", "LED3", "LED4", "LED5", "LED6", "LED7", "LED8" };
+            foreach (string led in leds)
+                states.Add(new XElement(led, new XElement("State", led == "LED1G" || led == "LED1" ? "led_on" : "led_off")));
+            for (int i = 0; i < 4; i++)
+                states.Add(new XElement("LedCycleTime" + i, 250 * (i + 1)));
+            states.Add(new XElement("Display", new XElement("Text", m_data["display"])));
+            return states;
+        }
+
+        /// <summary>The RSL 400's counter names and the RSL 200's (the diagnosis list both views share reads the latter).</summary>
+        private XElement HourCounter()
+        {
+            return new XElement("HourCounter", new XElement("SystemSeconds", Number("systemSeconds")), new XElement("LaserSeconds", Number("laserSeconds")),
+                new XElement("EvalUnitSystemSeconds", Number("systemSeconds")), new XElement("MeasHeadMotorSeconds", Number("motorSeconds")),
+                new XElement("MeasHeadLaserSeconds", Number("laserSeconds")));
+        }
+
+        /// <summary>Entries "id;protection function;count;operating seconds;text": length, id (5 ASCII), count, function, CPU, seconds, text.</summary>
+        private byte[] ErrorLog()
+        {
+            var log = new MemoryStream();
+            foreach (string[] e in m_errors)
+            {
+                byte[] text = Encoding.ASCII.GetBytes(e[4]);
+                byte[] entry = Encoding.ASCII.GetBytes(e[0]).Concat(BitConverter.GetBytes(uint.Parse(e[2])))
+                    .Concat(BitConverter.GetBytes(ushort.Parse(e[1]))).Concat(BitConverter.GetBytes((ushort)1))
+                    .Concat(BitConverter.GetBytes(uint.Parse(e[3]))).Concat(BitConverter.GetBytes((uint)text.Length)).Concat(text).ToArray();
+                log.Write(BitConverter.GetBytes((uint)entry.Length + 4), 0, 4);
+                log.Write(entry, 0, entry.Length);
+            }
+            return log.ToArray();
+        }
+
+        /// <summary>Events "operating seconds": length, seconds, one image before and one after the trigger.</summary>
+        private byte[] EventLog()
+        {
+            var log = new MemoryStream();
+            foreach (string[] e in m_events)
+            {
+                byte[] entry = BitConverter.GetBytes(uint.Parse(e[0])).Concat(BitConverter.GetBytes((ushort)1)).Concat(BitConverter.GetBytes((ushort)1))
+                    .Concat(StateImage()).Concat(StateImage()).ToArray();
+                log.Write(BitConverter.GetBytes((uint)entry.Length + 4), 0, 4);
+                log.Write(entry, 0, entry.Length);
+            }
+            return log.ToArray();
+        }
+
+        /// <summary>
+        /// The measured contour of beams start..stop (every resolution-th, and stop): state image, the beam description,
+        /// four info bytes, then distance (mm) and attribute per beam: a rectangular room around the scanner.
+        /// </summary>
+        private byte[] Contour(ushort start, ushort stop, ushort resolution)
+        {
+            resolution = Math.Max((ushort)1, resolution);
+            double delta = IsPluto ? 0.2 : 0.1, first = IsPluto ? 227.6 : 225;
+            var contour = new MemoryStream();
+            byte[] head = StateImage().Concat(new[] { start, stop, resolution, (ushort)0 }.SelectMany(BitConverter.GetBytes)).Concat(new byte[] { 0, 1, 0, 0 }).ToArray();
+            contour.Write(head, 0, head.Length);
+            for (int i = 0, count = 1 + (stop - start + resolution - 1) / resolution; i < count; i++)
+            {
+                int beam = Math.Min(start + i * resolution, stop);
+                double angle = (first - beam * delta) * Math.PI / 180;
+                double distance = Math.Min(Math.Abs(3000 / Math.Cos(angle)), Math.Abs(2000 / Math.Sin(angle)));
+                contour.Write(BitConverter.GetBytes((ushort)Math.Min(distance, 20000)), 0, 2);
+                contour.Write(new byte[2], 0, 2);
+            }
+            return contour.ToArray();
+        }
+    }
+}

@@ -30,7 +30,7 @@ namespace RS6045.Tests
         {
             Exception error = null;
             var done = new ManualResetEvent(false);
-            UiThread.Post(() =>
+            GatewayRun.OnUiThread(() =>
             {
                 try
                 {

@@ -23,8 +23,7 @@ namespace RS6045.Tests
             string[] tabs = null;
             string checkedTab = null;
             Exception error = null;
-            var done = new ManualResetEvent(false);
-            UiThread.Post(() =>
+            GatewayRun.OnUiThread(() =>
             {
                 try
                 {
@@ -52,9 +51,7 @@ namespace RS6045.Tests
                     }
                 }
                 catch (Exception ex) { error = ex; }
-                finally { done.Set(); }
             });
-            Assert.True(done.WaitOne(60000), "the view did not come up within 60 s");
             Assert.Null(error);
 
             Assert.Equal(new[] { "Identification", "Process", "Configuration", "Diagnosis", "Settings", "Service", "Development" },

@@ -47,7 +47,9 @@ namespace Telnelin.FDT.XmlProject
       {
         Tag = tag;
         ImportState = importState;
-        Text = text;
+        // An empty text is written as an empty element, which reads back as null: kept as null, so
+        // that the exported file's checksum holds when it is read.
+        Text = string.IsNullOrEmpty(text) ? null : text;
       }
       /// <summary>
       /// The parameterless constructor is required by XmlSerializer.

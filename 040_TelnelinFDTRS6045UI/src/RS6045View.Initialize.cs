@@ -50,6 +50,16 @@ namespace Telnelin.FDT.RS6045UI
                 m_tsbImportFromFile = new TSBImportFromFile(GetLookup());
                 m_tsmiImportFromFile = new TSMIImportFromFile(GetLookup());
                 m_tsmiImportRs4Config = new TSMIItemImportRS4Config(GetLookup());
+                // Export and import of the DTM's data set (File\DtmExport2File, DtmImportFromFile): the tool
+                // strip buttons and the menu items of the Configuration split button, which calls its item's Tag.
+                m_dtmExport2File = new File.DtmExport2File(GetLookup(), this);
+                m_dtmImportFromFile = new File.DtmImportFromFile(GetLookup(), this);
+                m_tsbExport2File.Click += m_dtmExport2File.ExportItem_Click;
+                m_tsmiExport2File.Click += m_dtmExport2File.ExportItem_Click;
+                m_tsmiExport2File.Tag = new EventHandler(m_dtmExport2File.ExportItem_Click);
+                m_tsbImportFromFile.Click += m_dtmImportFromFile.ImportItem_Click;
+                m_tsmiImportFromFile.Click += m_dtmImportFromFile.ImportItem_Click;
+                m_tsmiImportFromFile.Tag = new EventHandler(m_dtmImportFromFile.ImportItem_Click);
 
                 SetDeviceType();
                 SetReplaceDictionary();

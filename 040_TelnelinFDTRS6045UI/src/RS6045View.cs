@@ -634,7 +634,19 @@ namespace Telnelin.FDT.RS6045UI
 
                 typeIdent.ConfVersion = VersionTool.ToMajorMinor(dlg.Result.DeviceVersion);
 
-                m_typeIdentService.SetTypeIdentification(typeIdent, eTypeOrigin.fromUi);
+                if (m_typeIdentService.SetTypeIdentification(typeIdent, eTypeOrigin.fromUi))
+                {
+                    // The models' content-changed updates reach registered views only: chosen while
+                    // OnInitialize opens the Configuration tab, this view is not registered yet, so it
+                    // builds its Configuration and Settings navigation from the loaded models itself.
+                    foreach (IModelDataService service in new[] { m_configService, m_miscService, m_commService, m_pnCommService, m_pnImService })
+                    {
+                        if (service != null && service.ParamContainer.HasModel())
+                        {
+                            SynchronizedUpdateUi(new UpdateUiArgs(26, service.ParamContainer));
+                        }
+                    }
+                }
             }
         }
 
@@ -1633,9 +1645,11 @@ namespace Telnelin.FDT.RS6045UI
                             node.Expand();
 
                             // actual control is displayed
+                            // (the shown tree may hold fewer nodes, as when the navigation is first built
+                            // with the tab open: UpdateTreeView shows the whole list afterwards)
                             if (m_selTab == tabReiter)
                             {
-                                this.DtmClientArea.NavContent.Nodes.Insert(index + 1, node);
+                                this.DtmClientArea.NavContent.Nodes.Insert(Math.Min(index + 1, this.DtmClientArea.NavContent.Nodes.Count), node);
                             }
                         }
                     }

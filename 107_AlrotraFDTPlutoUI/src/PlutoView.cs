@@ -654,8 +654,19 @@ namespace Alrotra.FDT.PlutoUI
                     selector.Oem,
                     select.Result.Device.DeviceType);
                 ident.ConfVersion = VersionTool.ToMajorMinor(select.Result.DeviceVersion);
-                m_typeIdentService.SetTypeIdentification(ident, eTypeOrigin.MANUAL);
-
+                if (m_typeIdentService.SetTypeIdentification(ident, eTypeOrigin.MANUAL))
+                {
+                    // The models' content-changed updates reach registered views only: chosen while
+                    // OnInitialize opens the Configuration tab, this view is not registered yet, so it
+                    // builds its Configuration and Settings navigation from the loaded models itself.
+                    foreach (var service in new[] { m_configService, m_miscService, m_commService, m_pnCommService, m_pnImService })
+                    {
+                        if (service != null && service.ParamContainer.HasModel())
+                        {
+                            SynchronizedUpdateUi(new UpdateUiArgs((int)eUpdateReason.ContentChanged, service.ParamContainer));
+                        }
+                    }
+                }
             }
         }
 

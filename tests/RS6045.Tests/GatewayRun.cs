@@ -59,6 +59,24 @@ namespace RS6045.Tests
             });
         }
 
+        /// <summary>The device DTM brought up as the frame does, without a channel (offline, as before a device is chosen).</summary>
+        public static void Offline(IDtm dtm, string deviceType, Action<GatewayRun> test)
+        {
+            OnUiThread(() =>
+            {
+                var run = new GatewayRun { Dtm = dtm };
+                ((UCOMIPersistStreamInit)dtm).InitNew();
+                Assert.True(dtm.Environment("dtm", run));
+                Assert.True(dtm.InitNew(deviceType));
+                Assert.True(dtm.Config("<FDT><UserInfo userLevel=\"Maintenance\"/></FDT>"));
+                dtm.SetLanguage(1033);
+                run.m_dtms["dtm"] = dtm;
+                Assert.True(((CdmDTMCoClass)dtm).RegisterActiveXControl("probe", Guid.NewGuid().ToString("D"), run, false));
+                try { test(run); }
+                finally { dtm.PrepareToRelease(); }
+            });
+        }
+
         private static Control s_uiThread;
 
         /// <summary>

@@ -75,9 +75,21 @@ namespace Ixmerix.UIControlLibrary
             AutoSize = true;
             ImageScaling = ToolStripItemImageScaling.None;
             DropDown = new LeToolStripDropDownMenu();
+            DropDown.ItemClicked += DropDown_ItemClicked;
             ForeColor = Color.White;
             Font = new Font(Font, FontStyle.Bold);
             Margin = LeToolStripButton.SetMarginLeft(Margin);
+        }
+
+        /// <summary>
+        /// Mono links no owner item to the items of a drop-down given through the DropDown setter,
+        /// so their clicks never reach OnDropDownItemClicked; the drop-down's ItemClicked stands in
+        /// for those. Where the item knows its owner (.NET) this does nothing.
+        /// </summary>
+        private void DropDown_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            if (e.ClickedItem != null && e.ClickedItem.OwnerItem != this)
+            { OnDropDownItemClicked(e); }
         }
 
         /// <summary>
@@ -137,11 +149,23 @@ namespace Ixmerix.UIControlLibrary
             : base()
         {
             DropDown = new LeToolStripDropDownMenu();
+            DropDown.ItemClicked += DropDown_ItemClicked;
             AutoSize = true;
             ImageScaling = ToolStripItemImageScaling.None;
             ForeColor = Color.White;
             Font = new Font(Font, FontStyle.Bold);
             Margin = LeToolStripButton.SetMarginLeft(Margin);
+        }
+
+        /// <summary>
+        /// Mono links no owner item to the items of a drop-down given through the DropDown setter,
+        /// so their clicks never reach OnDropDownItemClicked; the drop-down's ItemClicked stands in
+        /// for those. Where the item knows its owner (.NET) this does nothing.
+        /// </summary>
+        private void DropDown_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            if (e.ClickedItem != null && e.ClickedItem.OwnerItem != this)
+            { OnDropDownItemClicked(e); }
         }
 
         protected override void OnButtonClick(EventArgs e)

@@ -8,7 +8,8 @@
 //   0x32 RS command (u16 command, 2 reserved, data) -> command + 1 (a few RSL 400 types: the command), SB1, SB2,
 //                                                      data (SB1 bit 0: refused)
 // The RS commands it knows are answered from its identity, its history and the configuration images it
-// keeps (a download is kept and returned on upload); any other command is acknowledged without data.
+// keeps (a download is kept and returned on upload; one it cannot take or give is refused, SB1 bit 0); any other
+// command is acknowledged without data.
 // Identity: the start options (family, type, serial, a password per user level); version, MAC address and
 // history: gateway.txt beside it.
 using System;
@@ -31,7 +32,9 @@ namespace LeStdDevice
         private readonly Dictionary<uint, string> m_passwords;
         private readonly Dictionary<string, string> m_data = new Dictionary<string, string>();
         private readonly List<string[]> m_errors = new List<string[]>(), m_events = new List<string[]>();
-        private readonly Dictionary<ushort, byte[]> m_images = new Dictionary<ushort, byte[]>();
+        private readonly Dictionary<string, XElement> m_images = new Dictionary<string, XElement>();
+        // The zip passwords of the telegram sets: the Pluto's downloads (037) and both DTMs' uploads (067).
+        private const string PlutoConfigPassword = "<config-password>", UploadPassword = "<ARCHIVE_PASSWORD>";
         private readonly object m_lock = new object();
         // An RSL 400 answers these telegram types (067's TelegramTypes: event log, factory reset, position sensor
         // calibration, shock acknowledge, LED overwrite) under the request's own code; everything else is command + 1.
@@ -124,18 +127,79 @@ namespace LeStdDevice
         {
             Console.WriteLine("command 0x{0:X4} ({1} bytes)", command, data.Length);
             byte[] body;
-            switch (command)
+            byte status = 0;
+            try
             {
-                case 0x0006: body = SharpZip.CompressData(Identity().ToString(SaveOptions.DisableFormatting), "DeviceIdent.xml", FwConstants.ZPW); break;
-                case 0x0020: body = Contour(BitConverter.ToUInt16(data, 0), BitConverter.ToUInt16(data, 2), BitConverter.ToUInt16(data, 4)); break;
-                case 0x0030: body = Xml(DeviceStates()); break;
-                case 0x0032: body = Xml(HourCounter()); break;
-                case 0x0034: body = ErrorLog(); break;
-                case 0x0038: body = EventLog(); break;
-                default: body = new byte[0]; break;
+                switch (command)
+                {
+                    case 0x0006: body = SharpZip.CompressData(Identity().ToString(SaveOptions.DisableFormatting), "DeviceIdent.xml", FwConstants.ZPW); break;
+                    case 0x0020: body = Contour(BitConverter.ToUInt16(data, 0), BitConverter.ToUInt16(data, 2), BitConverter.ToUInt16(data, 4)); break;
+                    case 0x0030: body = Xml(DeviceStates()); break;
+                    case 0x0032: body = Xml(HourCounter()); break;
+                    case 0x0034: body = ErrorLog(); break;
+                    case 0x0038: body = EventLog(); break;
+                    case 0x010A: case 0x010C: case 0x0112: case 0x0118: body = KeepImage(command, data); break;
+                    case 0x010E: case 0x0114: case 0x011A: body = Image(command); break;
+                    default: body = new byte[0]; break;
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("refused: " + ex.Message);
+                status = 1;
+                body = new byte[0];
             }
             ushort answer = (ushort)(!IsPluto && s_sameCodeRsl400.Contains(command) ? command : command + 1);
-            return BitConverter.GetBytes(answer).Concat(new byte[] { 0, 0 }).Concat(body).ToArray();
+            return BitConverter.GetBytes(answer).Concat(new byte[] { status, 0 }).Concat(body).ToArray();
+        }
+
+        /// <summary>
+        /// A configuration download (safety, signed safety, communication, miscellaneous): the zipped
+        /// XmlRS5ConfigLayout is kept; safety downloads are answered with what the device took, a plain one
+        /// gets the device's signature (which the kept image then carries).
+        /// </summary>
+        private byte[] KeepImage(ushort command, byte[] data)
+        {
+            XElement image = XElement.Parse(SharpZip.DecompressData(data, IsPluto ? PlutoConfigPassword : FwConstants.ZPW));
+            if (command == 0x010A)
+            {
+                using (MD5 md5 = MD5.Create())
+                    image.SetElementValue("Signature", BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(image.ToString()))).Replace("-", "").Substring(0, 8));
+            }
+            string kind = command <= 0x010C ? "SafetyConfig" : command == 0x0112 ? "ComConfig" : "MiscConfig";
+            m_images[kind] = image;
+            Console.WriteLine("{0} kept, crc {1}", kind, (string)image.Element("Crc"));
+            if (kind != "SafetyConfig")
+                return new byte[0];
+            return Xml(new XElement("SafetyConfigOK", new XElement("SerialNumber", m_serial), new XElement("ChecksumConfig", (string)image.Element("Crc")),
+                new XElement("ConfigName", Value("SafetyConfig", "ConfigName.R")), new XElement("ConfigTime", (string)image.Element("ConfigTime") ?? "0"),
+                new XElement("ConfigTimeDisplay", (string)image.Element("ConfigTimeDisplay")), new XElement("Signature", (string)image.Element("Signature")),
+                new XElement("DevName", Value("ComConfig", "DevName.C") ?? m_type)));
+        }
+
+        /// <summary>A configuration upload: the image kept (refused while there is none).</summary>
+        private byte[] Image(ushort command)
+        {
+            string kind = command == 0x010E ? "SafetyConfig" : command == 0x0114 ? "ComConfig" : "MiscConfig";
+            XElement image;
+            if (!m_images.TryGetValue(kind, out image))
+                throw new InvalidOperationException(kind + " was never downloaded");
+            return SharpZip.CompressData(image.ToString(SaveOptions.DisableFormatting), kind, UploadPassword);
+        }
+
+        /// <summary>A parameter's value in a kept image (device names: "item.scope...").</summary>
+        private string Value(string kind, string name)
+        {
+            XElement image;
+            if (!m_images.TryGetValue(kind, out image))
+                return null;
+            return image.Elements("Parameter").Where(p => (string)p.Attribute("name") == name).Select(p => (string)p.Element("Value")).FirstOrDefault();
+        }
+
+        private string Crc(string kind)
+        {
+            XElement image;
+            return m_images.TryGetValue(kind, out image) ? (string)image.Element("Crc") : string.Empty;
         }
 
         private static byte[] Xml(XElement content)
@@ -157,7 +221,13 @@ namespace LeStdDevice
                 new XElement("ComConfig", new XElement("DevName", m_type), new XElement("DevDescription", m_data["description"]),
                     new XElement("DHCP", "false"), new XElement("IpAdr", "127.0.0.1"), new XElement("IpSubnetMask", "255.0.0.0")),
                 new XElement("DevFamily", m_family), new XElement("DevType", m_type), new XElement("OemId", "LE"),
-                new XElement("EthMac", m_data["mac"]), new XElement("HwVersion", m_data["hardware"]), fwVersion);
+                new XElement("EthMac", m_data["mac"]), new XElement("HwVersion", m_data["hardware"]), fwVersion,
+                new XElement("ChecksumConfig", Crc("SafetyConfig")), new XElement("ChecksumMisc", Crc("MiscConfig")), new XElement("ChecksumComm", Crc("ComConfig")),
+                new XElement("ConfigName", Value("SafetyConfig", "ConfigName.R") ?? string.Empty), new XElement("MachineId", Value("SafetyConfig", "MachineId.R") ?? string.Empty));
+            XElement safety;
+            if (m_images.TryGetValue("SafetyConfig", out safety))
+                ident.Add(new XElement("ConfigTime", (string)safety.Element("ConfigTime")), new XElement("ConfigTimeDisplay", (string)safety.Element("ConfigTimeDisplay")),
+                    new XElement("Signature", (string)safety.Element("Signature")));
             if (IsPluto)
                 ident.Add(new XElement("EvalUnitSnr", m_serial), new XElement("MeasHeadSnr", m_serial + "M"), new XElement("MeasHeadFwVersion", m_data["version"]));
             else

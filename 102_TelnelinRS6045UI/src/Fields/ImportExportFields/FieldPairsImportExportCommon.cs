@@ -28,16 +28,20 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
             Pairs110 = Single1KB, Pairs50 = DualCFP1KB, Pairs70A = Single10KB, Pairs70B = DualCFP5KB
         }
 
+        /// <summary>
+        /// The lines of a field block in file order, the steps FieldPairsImporter walks through: the
+        /// coordinate-system line ("Angle;Distance;X;Y") comes between the field type and the point
+        /// lines, so each step has its own value.
+        /// </summary>
         public enum eFieldLinesSequence
         {
             EmptyLine,
-            Location,
-            FieldNumber,
-            FieldType,
+            LocationLine,
+            FieldNmLine,
+            FieldTypeLine,
+            CoordinationSystemLine,
             AngleDistanceXYLine,
-            // The step names FieldPairsImporter walks through (the coordinate-system line comes
-            // between the field type and the point lines).
-            LocationLine = Location, FieldNmLine = FieldNumber, FieldTypeLine = FieldType, CoordinationSystemLine
+            Location = LocationLine, FieldNumber = FieldNmLine, FieldType = FieldTypeLine
         };
 
         /// <summary>

@@ -56,6 +56,11 @@ namespace Ixmerix.UIControlLibrary
                 {
                     value.Dock = DockStyle.Fill;
                 }
+                // The buttons of the content shown before leave with it: a content puts its own
+                // into the action area (and shows it) each time it gets its parent, and no longer
+                // finds the panel once it is taken out.
+                m_actionArea.Controls.Clear();
+                m_actionArea.Hide();
                 base.Content = value;
             }
         }

@@ -337,7 +337,8 @@ namespace Telnelin.FDT.RS6045DTM
                     CdmPersistenceItem.eImportState.Readable, CdmPersistenceItem.eOnlineParameterState.OPSReadable);
                 service.PersistenceManager = pm;
             }
-            // The Config validator needs the field and parameter access profiles, whose values are 102's Constants.
+            m_configService.ValidateDelegate = new ConfigModelValidator(m_configService, m_cultureSwitcher,
+                m_lookup.LookFor<Telnelin.FieldEditor.FieldAccessProfile>(), m_lookup.LookFor<Telnelin.FieldEditor.ParameterAccessProfile>()).Validate;
             m_miscService.ValidateDelegate = new MiscModelValidator(m_miscService, m_cultureSwitcher).Validate;
             m_commService.ValidateDelegate = new CommModelValidator(m_commService, m_cultureSwitcher).Validate;
 

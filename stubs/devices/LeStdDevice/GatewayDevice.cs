@@ -138,6 +138,7 @@ namespace LeStdDevice
                     case 0x0032: body = Xml(HourCounter()); break;
                     case 0x0034: body = ErrorLog(); break;
                     case 0x0038: body = EventLog(); break;
+                    case 0x02A4: body = Xml(new XElement("ExtShockFeature", new XElement("CurrentStatus", m_data["extShockStatus"]))); break;
                     case 0x010A: case 0x010C: case 0x0112: case 0x0118: body = KeepImage(command, data); break;
                     case 0x010E: case 0x0114: case 0x011A: body = Image(command); break;
                     default: body = new byte[0]; break;

@@ -46,15 +46,15 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
         private ProgressDlg m_progressDlg;
 
         /// <summary>
-        /// Created on first use and reused for both phases of an import. Marquee style is used
-        /// because the duration is unknown, and Cancel is hidden because the work cannot be
-        /// stopped.
+        /// Created on first use and again for each phase of an import (closing the shown dialog
+        /// disposes it). Marquee style is used because the duration is unknown, and Cancel is
+        /// hidden because the work cannot be stopped.
         /// </summary>
         public ProgressDlg ProgressDlg
         {
             get
             {
-                if (m_progressDlg == null)
+                if (m_progressDlg == null || m_progressDlg.IsDisposed)
                 {
                     //init progress dialog
                     m_progressDlg = new ProgressDlg(_cultureSwitcher);
@@ -117,8 +117,7 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
 
                     if (successImport)
                     {
-                        // A topmost owner keeps the message in front, since the progress dialog
-                        // was shown from another thread.
+                        // A topmost owner keeps the message in front of the view.
                         MessageBox.Show(
                             new Form() { TopMost = true }, Resources.ResourceManager.GetString("ImportFieldPairsImportingSuccess", _cultureSwitcher.Language),
                             Resources.ResourceManager.GetString("ImportFieldPairsImportingCaption", _cultureSwitcher.Language),
@@ -277,10 +276,12 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
         {
             ProgressDlg.Hinweis.Text = Resources.ResourceManager.GetString("ImportFieldPairsImportingPreparationText", _cultureSwitcher.Language);
             
-            // The modal progress dialog runs on a pool thread so this thread can go on working. It
-            // is closed with SynchronizedClose before the preview and again by the caller after
-            // the import.
-            ThreadPool.QueueUserWorkItem(b => ProgressDlg.ShowDialog());
+            // The progress dialog is shown on this (the UI) thread while it goes on working: a
+            // message loop on another thread takes the X events that the editor's scrolling waits
+            // for under Mono. It is closed with SynchronizedClose before the preview and again by
+            // the caller after the import.
+            ProgressDlg.Show(_parent);
+            ProgressDlg.Refresh();
 
             int configuredProtMode;
             // The protection mode in the file only governs line validation. The mode configured in
@@ -304,7 +305,8 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
             }
 
             ProgressDlg.Hinweis.Text = Resources.ResourceManager.GetString("ImportFieldPairsImportingText", _cultureSwitcher.Language);
-            ThreadPool.QueueUserWorkItem(b => ProgressDlg.ShowDialog());
+            ProgressDlg.Show(_parent);
+            ProgressDlg.Refresh();
 
             foreach (FieldInfo fieldInfo in sortedFieldInformation.CompatibleFieldPairs)
             {

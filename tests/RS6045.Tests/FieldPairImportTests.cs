@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Telnelin.FieldEditor;
+using Telnelin.ModelDataService;
+using Telnelin.RS6045.DeviceIdentityService;
+using Telnelin.RS6045.DeviceIdentityServiceImpl;
+using Telnelin.RS6045UI.Fields;
+using Telnelin.RS6045UI.Fields.ImportExportFields;
+using Telnelin.Services;
+using Xunit;
+using TypeIdentification = Alrotra.StdProtocol.BusInformation.TypeIdentification;
+
+namespace RS6045.Tests
+{
+    /// <summary>The RSL 420's field pair import (102's FieldPairsImporter) into the shown field editor.</summary>
+    public class FieldPairImportTests
+    {
+        /// <summary>
+        /// A field pair file, read and written as the import writes it (its progress dialog up while the
+        /// shown editor zooms and scrolls to each field), ends and leaves the pair's fields in the model.
+        /// </summary>
+        [Fact]
+        public void Imported_field_pairs_are_written_through_the_shown_field_editor()
+        {
+            GatewayRun.Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            {
+                var type = new TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
+                Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
+                IModelDataService config = ModelServiceSelector.LookFor(run.Lookup, "Config");
+                string[] before = config.ParamContainer.GetParameters().Where(p => p.ID.Item == "PFCont" || p.ID.Item == "WFCont")
+                    .Take(2).Select(p => p.Data.StringValue).ToArray();
+                string file = Path.Combine(Path.GetTempPath(), "rs6045-fp-" + Guid.NewGuid().ToString("N") + ".csv");
+                string points = string.Concat(new[] { 20, 100, 180, 250 }.Select(a => a + ";{0};;\n"));
+                File.WriteAllText(file, "ProtMode: 2;;;\n;;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Warnf + ";;;\nAngle;Distance;X;Y\n"
+                    + string.Format(points, 2500) + ";;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Safef + ";;;\nAngle;Distance;X;Y\n"
+                    + string.Format(points, 1500));
+                // The view's lookup: the DTM's, then its own services (the editor's event client).
+                var own = new LazyServiceLookup();
+                own.Add(new Alrotra.RS.Common.EventClient());
+                var lookup = new ProxyLookup(run.Lookup, own);
+                var fields = new FieldControl(lookup);
+                using (var form = new Form { Width = 800, Height = 600 })
+                using (var preview = new Timer { Interval = 200 })
+                {
+                    fields.SFEditor.Dock = DockStyle.Fill;
+                    form.Controls.Add(fields.SFEditor);
+                    form.Show();
+                    Application.DoEvents();
+                    preview.Tick += (s, e) =>
+                    {
+                        foreach (var shown in Application.OpenForms.OfType<ImportPreview>().ToList())
+                            shown.DialogResult = DialogResult.Yes;
+                    };
+                    preview.Start();
+                    var importer = new FieldPairsImporter(lookup, fields, form);
+                    const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                    object data = typeof(FieldPairsImporter).GetMethod("GetFieldPairsDataFromFile", flags).Invoke(importer, new object[] { file });
+                    Assert.True((bool)typeof(FieldPairsImporter).GetMethod("ImportFieldPairsToDtm", flags).Invoke(importer, new[] { data, file }));
+                    importer.ProgressDlg.SynchronizedClose();
+                    File.Delete(file);
+                }
+                string[] after = config.ParamContainer.GetParameters().Where(p => p.ID.Item == "PFCont" || p.ID.Item == "WFCont")
+                    .Take(2).Select(p => p.Data.StringValue).ToArray();
+                Assert.NotEqual(before[0], after[0]);
+                Assert.NotEqual(before[1], after[1]);
+            });
+        }
+    }
+}

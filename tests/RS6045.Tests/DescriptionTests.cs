@@ -87,6 +87,27 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Settings tab, LAN page: with the RSL 420 chosen offline, the page's address fields show the
+        /// Comm model's fixed IPv4 set (the description's defaults).
+        /// </summary>
+        [Fact]
+        public void The_LAN_page_shows_the_address_of_the_Comm_model()
+        {
+            GatewayRun.Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            {
+                var type = new TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
+                Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
+                using (var page = new Telnelin.RS6045UI.Settings.DeviceCommunicationLanCtrl(run.Lookup))
+                {
+                    var address = (Ixmerix.UIControlLibrary.IpParamCtrl)page.Controls.Find("m_ipAddress", true).Single();
+                    var mask = (Ixmerix.UIControlLibrary.IpParamCtrl)page.Controls.Find("m_ipSubnet", true).Single();
+                    Assert.Equal("192.168.60.3", address.EditCtrl.Text);
+                    Assert.Equal("255.255.255.0", mask.EditCtrl.Text);
+                }
+            });
+        }
+
+        /// <summary>
         /// 093 refuses a description whose content no longer matches its signature (111's checksum),
         /// and takes the shipped one.
         /// </summary>

@@ -17,7 +17,7 @@ namespace Telnelin.RS6045UI.Settings
         {
             m_chkDHCPActive.Id = PathTool.JoinPath(CommDescrModel.IdUSBModASet, CommDescrModel.IPSource);
             if (m_commService == null) return;
-            string ipv4Set = m_commService.CreateRawPath(CommDescrModel.IdUSBModASet, CommDescrModel.IPv4Set, 1);
+            string ipv4Set = PathSegment.BuildInstanceOnlyString(PathTool.JoinPath(CommDescrModel.IdUSBModASet, CommDescrModel.IPv4Set), 1);
             m_ipAddress.Id = PathTool.JoinPath(ipv4Set, CommDescrModel.IPAddress);
             m_commService.BindParamCtrl(m_ipAddress);
             m_ipSubnet.Id = PathTool.JoinPath(ipv4Set, CommDescrModel.IPSubnetMask);

@@ -20,9 +20,9 @@ namespace Telnelin.RS6045UI.Settings
             string udp = MiscDescrModel.IdUDPModASet;
             Bind(m_selectUdpFormat, PathTool.JoinPath(udp, MiscDescrModel.UDPFormat));
             Bind(m_selectUdpDest, PathTool.JoinPath(udp, MiscDescrModel.UDPDestination));
-            m_ipDestIp.Id = PathTool.JoinPath(m_miscService.CreateRawPath(udp, MiscDescrModel.UDPDestIpSet, 1), MiscDescrModel.DestinationIP);
+            m_ipDestIp.Id = PathTool.JoinPath(PathSegment.BuildInstanceOnlyString(PathTool.JoinPath(udp, MiscDescrModel.UDPDestIpSet), 1), MiscDescrModel.DestinationIP);
             m_miscService.BindParamCtrl(m_ipDestIp);
-            m_txtDestName.Id = PathTool.JoinPath(m_miscService.CreateRawPath(udp, MiscDescrModel.UDPDestNameSet, 1), MiscDescrModel.DestinationName);
+            m_txtDestName.Id = PathTool.JoinPath(PathSegment.BuildInstanceOnlyString(PathTool.JoinPath(udp, MiscDescrModel.UDPDestNameSet), 1), MiscDescrModel.DestinationName);
             m_miscService.BindParamCtrl(m_txtDestName);
             Bind(m_numDestPort, PathTool.JoinPath(udp, MiscDescrModel.DestinationPort));
             Bind(m_numScanStep, PathTool.JoinPath(udp, MiscDescrModel.ScanStep));

@@ -20,6 +20,8 @@ namespace Telnelin.RS6045UI.Configuration
     public class AdmParamCtrl : DivParamPanelBase
     {
         private readonly IModelDataService m_configService;
+        private Label m_configTime;
+        private Label m_signature;
 
         public AdmParamCtrl(Lookup lookup, string projectName)
             : base(lookup)
@@ -36,10 +38,31 @@ namespace Telnelin.RS6045UI.Configuration
             AddInfo(layout, "AdmParam_Project", projectName);
             if (m_configService != null && m_configService.ParamContainer != null)
             {
-                AddInfo(layout, "AdmParam_ConfigTime", m_configService.ParamContainer.ConfigTime.ToLocalTime().ToString(m_cultureSwitcher.Language));
-                AddInfo(layout, "AdmParam_Signature", FormatTool.FormatSignature(m_configService.ParamContainer.ConfigurationSignature));
+                m_configTime = AddInfo(layout, "AdmParam_ConfigTime", null);
+                m_signature = AddInfo(layout, "AdmParam_Signature", null);
+                UpdateInfo();
             }
             Controls.Add(layout);
+        }
+
+        /// <summary>
+        /// The configuration time and signature are those of the configuration held now, so an
+        /// upload or a download between two visits shows on the next one.
+        /// </summary>
+        protected override void OnParentChanged(System.EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null)
+            {
+                UpdateInfo();
+            }
+        }
+
+        private void UpdateInfo()
+        {
+            if (m_configTime == null) return;
+            m_configTime.Text = m_configService.ParamContainer.ConfigTime.ToLocalTime().ToString(m_cultureSwitcher.Language);
+            m_signature.Text = FormatTool.FormatSignature(m_configService.ParamContainer.ConfigurationSignature);
         }
 
         private void AddText(TableLayoutPanel layout, string item, bool masked)
@@ -55,10 +78,12 @@ namespace Telnelin.RS6045UI.Configuration
             }
         }
 
-        private void AddInfo(TableLayoutPanel layout, string key, string value)
+        private Label AddInfo(TableLayoutPanel layout, string key, string value)
         {
             layout.Controls.Add(new Label { AutoSize = true, Text = Resources.ResourceManager.GetString(key, m_cultureSwitcher.Language) });
-            layout.Controls.Add(new Label { AutoSize = true, Text = value ?? string.Empty });
+            var valueLabel = new Label { AutoSize = true, Text = value ?? string.Empty };
+            layout.Controls.Add(valueLabel);
+            return valueLabel;
         }
     }
 }

@@ -183,6 +183,38 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Diagnosis tab, access list: the page asks the device for its access log, which the gateway
+        /// stand-in keeps per connection and log-in, and lists the entries (the log-in with the level granted).
+        /// </summary>
+        [Fact]
+        public void The_access_list_shows_the_connection_and_the_log_in_that_the_device_logged()
+        {
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                Telnelin.AuthenticationService.eULChangeResult? result = null;
+                run.Lookup.LookFor<Telnelin.RS6045.AuthenticationService.RS6045AuthenticationService>()
+                    .UserLevelChangeRequest(Telnelin.AuthenticationService.eUserLevel.Maintenance, "maint", r => result = r);
+                Assert.True(GatewayRun.Wait(() => result != null));
+                using (var form = new Form())
+                {
+                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                    form.Controls.Add(view);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
+                    form.Show();
+                    Application.DoEvents();
+                    var page = Page<Alrotra.PlutoUI.Diagnosis.DeviceAccessListCtrl>(view, "Diagnosis");
+                    form.Controls.Add(page);
+                    page.OnAfterSelect(null);
+                    var grid = Descendants(page).OfType<DataGridView>().Single();
+                    Assert.Equal(new[] { "AccessID_10", "AccessID_0" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colAccessType"].Value));
+                    Assert.Equal(System.Security.Principal.WindowsIdentity.GetCurrent().Name, grid.Rows[0].Cells["colAccessUserName"].Value);
+                    form.Controls.Remove(page);
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
+            });
+        }
+
+        /// <summary>
         /// Process tab, UDP viewer: the beams page listens on the port of the view's UDP viewer
         /// settings (119's StateImageReceiver) and shows the scan the device sends in blocks.
         /// </summary>

@@ -5,6 +5,7 @@
 //   0x2B system info (the DTM's heartbeat)  -> 0x2C "family;type;oem;serial;mac;sw;desc"
 //   0x1F user level change (u32 level)      -> 0x20 challenge (level 0 needs none: 0x22)
 //   0x21 response to the challenge          -> 0x22 if it is MD5(MD5(level | password UTF-16LE) | challenge), else 0x23
+//   (connections and user level changes go to the access log, 0x0036)
 //   0x32 RS command (u16 command, 2 reserved, data) -> command + 1 (a few RSL 400 types: the command), SB1, SB2,
 //                                                      data (SB1 bit 0: refused)
 // The RS commands it knows are answered from its identity, its history and the configuration images it
@@ -32,6 +33,10 @@ namespace LeStdDevice
         private readonly Dictionary<uint, string> m_passwords;
         private readonly Dictionary<string, string> m_data = new Dictionary<string, string>();
         private readonly List<string[]> m_errors = new List<string[]>(), m_events = new List<string[]>();
+        // The access log: per connection and per user level change, the access id (the level granted, 0 when none
+        // was), the operating seconds and the ConnDat XML of the connection.
+        private readonly List<byte[]> m_accesses = new List<byte[]>();
+        private byte[] m_connectData = new byte[0];
         private readonly Dictionary<string, XElement> m_images = new Dictionary<string, XElement>();
         // The zip passwords of the telegram sets: the Pluto's downloads (037) and both DTMs' uploads (067).
         private const string PlutoConfigPassword = "<config-password>", UploadPassword = "<ARCHIVE_PASSWORD>";
@@ -78,6 +83,8 @@ namespace LeStdDevice
                     case 0x01:
                         replyType = 0x02;
                         reply = data;
+                        m_connectData = data;
+                        LogAccess(0);
                         Console.WriteLine("connect " + Encoding.UTF8.GetString(data));
                         break;
                     case 0x2B:
@@ -94,6 +101,7 @@ namespace LeStdDevice
                     case 0x21:
                         replyType = (byte)(Authentic(data) ? 0x22 : 0x23);
                         reply = new byte[0];
+                        LogAccess(replyType == 0x22 ? m_requestedLevel : 0);
                         Console.WriteLine(replyType == 0x22 ? "user level " + m_requestedLevel + " granted" : "wrong password");
                         break;
                     case 0x32:
@@ -137,6 +145,7 @@ namespace LeStdDevice
                     case 0x0030: body = Xml(DeviceStates()); break;
                     case 0x0032: body = Xml(HourCounter()); break;
                     case 0x0034: body = ErrorLog(); break;
+                    case 0x0036: body = m_accesses.SelectMany(e => e).ToArray(); break;
                     case 0x0038: body = EventLog(); break;
                     case 0x02A4: body = Xml(new XElement("ExtShockFeature", new XElement("CurrentStatus", m_data["extShockStatus"]))); break;
                     case 0x010A: case 0x010C: case 0x0112: case 0x0118: body = KeepImage(command, data); break;
@@ -267,6 +276,14 @@ namespace LeStdDevice
             return new XElement("HourCounter", new XElement("SystemSeconds", Number("systemSeconds")), new XElement("LaserSeconds", Number("laserSeconds")),
                 new XElement("EvalUnitSystemSeconds", Number("systemSeconds")), new XElement("MeasHeadMotorSeconds", Number("motorSeconds")),
                 new XElement("MeasHeadLaserSeconds", Number("laserSeconds")));
+        }
+
+        /// <summary>An access log entry: length, access id, operating seconds, the connection's ConnDat XML (length, UTF-8).</summary>
+        private void LogAccess(uint accessId)
+        {
+            byte[] entry = BitConverter.GetBytes(accessId).Concat(BitConverter.GetBytes(Number("systemSeconds")))
+                .Concat(BitConverter.GetBytes((uint)m_connectData.Length)).Concat(m_connectData).ToArray();
+            m_accesses.Add(BitConverter.GetBytes((uint)entry.Length + 4).Concat(entry).ToArray());
         }
 
         /// <summary>Entries "id;protection function;count;operating seconds;text": length, id (5 ASCII), count, function, CPU, seconds, text.</summary>

@@ -247,6 +247,46 @@ namespace RS6045.Tests
             });
         }
 
+        /// <summary>
+        /// Process tab, UDP viewer, on the gateway stand-in: a miscellaneous configuration whose UDP
+        /// telegrams are switched on (binary, to the viewer's port) is downloaded; the device then sends its
+        /// scan, which the beams page assembles.
+        /// </summary>
+        [Fact]
+        public void The_UDP_beams_page_shows_the_scan_the_device_sends_once_its_UDP_telegrams_are_configured()
+        {
+            const int port = 9352;
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                var misc = Telnelin.ModelDataService.ModelServiceSelector.LookFor(run.Lookup, "Misc");
+                Assert.True(GatewayRun.Wait(() => misc.ParamContainer.HasModel()), "no model");
+                var parameters = misc.ParamContainer.GetParameters();
+                parameters.First(p => p.ID.Item == "UDPFormat").Data.StoreValue("binary");
+                parameters.First(p => p.ID.Item == "DestinationPort").Data.StoreValue(port.ToString());
+                using (var form = new Form())
+                {
+                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                    form.Controls.Add(view);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
+                    form.Show();
+                    Application.DoEvents();
+                    var settings = Tab(view, "Process").TreeNodes.OfType<LeTreeNode>().Select(n => n.Content.AppContent)
+                        .First(t => t != null && t.Type == typeof(Telnelin.RS6045UI.Process.UdpViewerSettingsCtrl)).Parameter.OfType<Telnelin.RS6045UI.Process.UdpViewerSettingsData>().Single();
+                    settings.Port = port;
+                    var page = (Telnelin.RS6045UI.Process.UdpViewerBeamsDACtrl)Tab(view, "Process").TreeNodes.OfType<LeTreeNode>().SelectMany(n => n.Nodes.OfType<LeTreeNode>())
+                        .First(n => n.Content.AppContent.Type == typeof(Telnelin.RS6045UI.Process.UdpViewerBeamsDACtrl)).Content.AppContent.Control;
+                    form.Controls.Add(page);
+                    var download = new TeleSetMiscConfigReq(misc.Xml);
+                    Assert.Null(DescriptionTests.Transaction(run.Lookup.LookFor<Telnelin.RS6045.TransactionService.IRS6045TransactionService>(), download.Serialize(), download.Header2Type, download.Header2Dest).Exception);
+                    Assert.True(GatewayRun.Wait(() => page.SystemImage != null), "no scan");
+                    Assert.Equal(2700, page.SystemImage.Beams.Length);   // beams 0-2699, the configuration's default
+                    Assert.Equal(2000, page.SystemImage.Beams[1350].Distance);   // straight ahead, the room's wall at 2 m
+                    form.Controls.Remove(page);
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
+            });
+        }
+
         private static T Head<T>(T telegram, ushort blockNo) where T : UdpTelegramType
         {
             telegram.Header1 = new Header1();

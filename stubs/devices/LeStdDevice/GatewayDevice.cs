@@ -18,11 +18,14 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml.Linq;
 using Alrotra.Telegrams.RS.Base.Constant;
 using Telnelin.Compress;
+using Telnelin.Interop;
+using Telnelin.RS6045.Telegrams;
 
 namespace LeStdDevice
 {
@@ -46,6 +49,7 @@ namespace LeStdDevice
         private static readonly ushort[] s_sameCodeRsl400 = { 0x0038, 0x014E, 0x026E, 0xFF10, 0xFF12 };
         private readonly byte[] m_challenge = new byte[16];
         private uint m_requestedLevel, m_scanNo;
+        private System.Threading.Timer m_udpTimer;
 
         public GatewayDevice(string family, string type, string serial, Dictionary<uint, string> passwords, string dataFile)
         {
@@ -178,6 +182,8 @@ namespace LeStdDevice
             }
             string kind = command <= 0x010C ? "SafetyConfig" : command == 0x0112 ? "ComConfig" : "MiscConfig";
             m_images[kind] = image;
+            if (kind == "MiscConfig" && !IsPluto)
+                SendScans();
             Console.WriteLine("{0} kept, crc {1}", kind, (string)image.Element("Crc"));
             if (kind != "SafetyConfig")
                 return new byte[0];
@@ -195,6 +201,51 @@ namespace LeStdDevice
             if (!m_images.TryGetValue(kind, out image))
                 throw new InvalidOperationException(kind + " was never downloaded");
             return SharpZip.CompressData(image.ToString(SaveOptions.DisableFormatting), kind, UploadPassword);
+        }
+
+        /// <summary>
+        /// The UDP output of a kept RSL 400 miscellaneous configuration: while its UDP format is not inactive, each
+        /// second a scan goes to 127.0.0.1 at its destination port (the destination address is this machine): the
+        /// extended state image (block 0), then the measured room's beams from its start to its stop beam by its beam
+        /// step, in blocks of 2700.
+        /// </summary>
+        private void SendScans()
+        {
+            if (m_udpTimer != null)
+                m_udpTimer.Dispose();
+            m_udpTimer = null;
+            XElement image = m_images["MiscConfig"];
+            Func<string, string> value = item => image.Elements("Parameter").Where(p => ((string)p.Attribute("name") ?? "").StartsWith(item + "."))
+                .Select(p => (string)p.Element("Value")).FirstOrDefault();
+            string format = value("UDPFormat"), port = value("DestinationPort");
+            if (format == null || format == "inactive" || port == null)
+                return;
+            Console.WriteLine("UDP {0} to 127.0.0.1:{1}", format, port);
+            Func<string, string, ushort> number = (item, otherwise) => ushort.Parse(value(item) ?? otherwise, CultureInfo.InvariantCulture);
+            ushort start = number("StartBeamIndex", "0"), stop = number("StopBeamIndex", "5399"), step = Math.Max((ushort)1, number("BeamStep", "1"));
+            var udp = new UdpClient();
+            m_udpTimer = new System.Threading.Timer(state =>
+            {
+                lock (m_lock)
+                {
+                    uint scan = ++m_scanNo;
+                    var head = new UdpExtStateImageType1 { Header1 = new Header1(), Header2 = new Header2(), ID = 1, BlockNo = 0, ScanNo = scan,
+                        StateImage1 = new StateImageType1 { OperationMode = 1, _Bits = StateImage().Skip(2).ToArray() },
+                        BeamDescription = new BeamDescription { Start = start, Stop = stop, Resolution = step } };
+                    byte[] contour = Contour(start, stop, step);
+                    int count = (contour.Length - 32) / 4;
+                    var blocks = new List<byte[]> { BufferSerialization.Serialize(head) };
+                    for (ushort block = 1; (block - 1) * 2700 < count; block++)
+                    {
+                        var packet = new UdpBeamPacket { Header1 = new Header1(), Header2 = new Header2(), ID = 1, BlockNo = block, ScanNo = scan, Beams = new Beam[2700] };
+                        for (int i = 0, beam = (block - 1) * 2700; i < 2700; i++, beam++)
+                            packet.Beams[i] = new Beam { Distance = beam < count ? BitConverter.ToUInt16(contour, 32 + 4 * beam) : (ushort)0 };
+                        blocks.Add(BufferSerialization.Serialize(packet));
+                    }
+                    foreach (byte[] block in blocks)
+                        udp.Send(block, block.Length, "127.0.0.1", int.Parse(port, CultureInfo.InvariantCulture));
+                }
+            }, null, 0, 1000);
         }
 
         /// <summary>A parameter's value in a kept image (device names: "item.scope...").</summary>

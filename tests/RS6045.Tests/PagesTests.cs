@@ -215,6 +215,48 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Settings tab, password handling: the new password of the level logged in goes to the device
+        /// (TeleChangePwdReq); the next log-in takes it and refuses the old one.
+        /// </summary>
+        [Fact]
+        public void The_password_page_sets_the_password_the_next_log_in_needs()
+        {
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                var auth = run.Lookup.LookFor<Telnelin.RS6045.AuthenticationService.RS6045AuthenticationService>();
+                Func<string, Telnelin.AuthenticationService.eULChangeResult?> logIn = password =>
+                {
+                    Telnelin.AuthenticationService.eULChangeResult? result = null;
+                    auth.UserLevelChangeRequest(Telnelin.AuthenticationService.eUserLevel.Maintenance, password, r => result = r);
+                    Assert.True(GatewayRun.Wait(() => result != null));
+                    return result;
+                };
+                logIn("maint");
+                using (var form = new Form())
+                {
+                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                    form.Controls.Add(view);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
+                    form.Show();
+                    Application.DoEvents();
+                    var page = Page<Telnelin.RS6045UI.Settings.ChangePwdCtrl>(view, "Settings");
+                    form.Controls.Add(page);
+                    var passwords = Descendants(page).OfType<Telnelin.RS6045UI.Settings.RepeatPwdSubCtrl>().Single();
+                    passwords.MTxtPwd.Text = "fresh";
+                    passwords.MTxtRepeat.Text = "fresh";
+                    string before = passwords.Message.Text;
+                    passwords.BtnAccept.PerformClick();
+                    Assert.True(GatewayRun.Wait(() => passwords.Message.Text != before), "no answer");
+                    form.Controls.Remove(page);
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
+                Assert.Equal(Telnelin.AuthenticationService.eULChangeResult.WrongPassword, logIn("maint"));
+                Assert.NotEqual(Telnelin.AuthenticationService.eULChangeResult.WrongPassword, logIn("fresh"));
+                Assert.Equal(Telnelin.AuthenticationService.eUserLevel.Maintenance, auth.UserLevel);
+            });
+        }
+
+        /// <summary>
         /// Process tab, UDP viewer: the beams page listens on the port of the view's UDP viewer
         /// settings (119's StateImageReceiver) and shows the scan the device sends in blocks.
         /// </summary>

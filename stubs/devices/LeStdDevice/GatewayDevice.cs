@@ -5,7 +5,8 @@
 //   0x2B system info (the DTM's heartbeat)  -> 0x2C "family;type;oem;serial;mac;sw;desc"
 //   0x1F user level change (u32 level)      -> 0x20 challenge (level 0 needs none: 0x22)
 //   0x21 response to the challenge          -> 0x22 if it is MD5(MD5(level | password UTF-16LE) | challenge), else 0x23
-//   (connections and user level changes go to the access log, 0x0036)
+//   (connections and user level changes go to the access log, 0x0036; 0x0104 changes the password of a level
+//   up to the one logged in)
 //   0x32 RS command (u16 command, 2 reserved, data) -> command + 1 (a few RSL 400 types: the command), SB1, SB2,
 //                                                      data (SB1 bit 0: refused)
 // The RS commands it knows are answered from its identity, its history and the configuration images it
@@ -48,7 +49,7 @@ namespace LeStdDevice
         // calibration, shock acknowledge, LED overwrite) under the request's own code; everything else is command + 1.
         private static readonly ushort[] s_sameCodeRsl400 = { 0x0038, 0x014E, 0x026E, 0xFF10, 0xFF12 };
         private readonly byte[] m_challenge = new byte[16];
-        private uint m_requestedLevel, m_scanNo;
+        private uint m_requestedLevel, m_level, m_scanNo;
         private System.Threading.Timer m_udpTimer;
 
         public GatewayDevice(string family, string type, string serial, Dictionary<uint, string> passwords, string dataFile)
@@ -99,6 +100,8 @@ namespace LeStdDevice
                         m_requestedLevel = BitConverter.ToUInt32(data, 0);
                         new Random().NextBytes(m_challenge);
                         replyType = (byte)(m_requestedLevel == 0 ? 0x22 : 0x20);
+                        if (m_requestedLevel == 0)
+                            m_level = 0;
                         reply = m_requestedLevel == 0 ? new byte[0] : m_challenge;
                         Console.WriteLine("user level " + m_requestedLevel + " requested");
                         break;
@@ -106,6 +109,8 @@ namespace LeStdDevice
                         replyType = (byte)(Authentic(data) ? 0x22 : 0x23);
                         reply = new byte[0];
                         LogAccess(replyType == 0x22 ? m_requestedLevel : 0);
+                        if (replyType == 0x22)
+                            m_level = m_requestedLevel;
                         Console.WriteLine(replyType == 0x22 ? "user level " + m_requestedLevel + " granted" : "wrong password");
                         break;
                     case 0x32:
@@ -151,6 +156,7 @@ namespace LeStdDevice
                     case 0x0034: body = ErrorLog(); break;
                     case 0x0036: body = m_accesses.SelectMany(e => e).ToArray(); break;
                     case 0x0038: body = EventLog(); break;
+                    case 0x0104: body = ChangePassword(data); break;
                     case 0x02A4: body = Xml(new XElement("ExtShockFeature", new XElement("CurrentStatus", m_data["extShockStatus"]))); break;
                     case 0x010A: case 0x010C: case 0x0112: case 0x0118: body = KeepImage(command, data); break;
                     case 0x010E: case 0x0114: case 0x011A: body = Image(command); break;
@@ -327,6 +333,18 @@ namespace LeStdDevice
             return new XElement("HourCounter", new XElement("SystemSeconds", Number("systemSeconds")), new XElement("LaserSeconds", Number("laserSeconds")),
                 new XElement("EvalUnitSystemSeconds", Number("systemSeconds")), new XElement("MeasHeadMotorSeconds", Number("motorSeconds")),
                 new XElement("MeasHeadLaserSeconds", Number("laserSeconds")));
+        }
+
+        /// <summary>A password change (ChangePwd XML: UserLevel, Pwd) for a level up to the one logged in; refused above it.</summary>
+        private byte[] ChangePassword(byte[] data)
+        {
+            XElement change = XElement.Parse(Encoding.UTF8.GetString(data).TrimStart('\uFEFF'));
+            uint level = (uint)change.Element("UserLevel");
+            if (level > m_level)
+                throw new InvalidOperationException("user level " + level + " is above the one logged in");
+            m_passwords[level] = (string)change.Element("Pwd");
+            Console.WriteLine("password of user level " + level + " changed");
+            return new byte[0];
         }
 
         /// <summary>An access log entry: length, access id, operating seconds, the connection's ConnDat XML (length, UTF-8).</summary>

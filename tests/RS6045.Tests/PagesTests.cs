@@ -257,6 +257,50 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Service tab, factory reset (logs and configuration, no service file): the device deletes its
+        /// error and access logs (their power-off files), so both come back empty.
+        /// </summary>
+        [Fact]
+        public void The_factory_reset_page_empties_the_error_and_access_log_of_the_device()
+        {
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                var service = run.Lookup.LookFor<Telnelin.RS6045.TransactionService.IRS6045TransactionService>();
+                Func<int[]> logs = () =>
+                {
+                    var errorReq = new Alrotra.Telegrams.RS.Common.TeleErrorLogReq();
+                    var errors = new Alrotra.Telegrams.RS.Common.TeleErrorLogRes();
+                    errors.Deserialize(DescriptionTests.Transaction(service, errorReq.Serialize(), errorReq.Header2Type, errorReq.Header2Dest).RecvData);
+                    var accessReq = new Alrotra.Telegrams.RS.Common.TeleAccessLogReq();
+                    var accesses = new Alrotra.Telegrams.RS.Common.TeleAccessLogRes();
+                    accesses.Deserialize(DescriptionTests.Transaction(service, accessReq.Serialize(), accessReq.Header2Type, accessReq.Header2Dest).RecvData);
+                    return new[] { errors.DataList.Count, accesses.DataList.Count };
+                };
+                Assert.Equal(new[] { 2, 1 }, logs());
+                using (var form = new Form())
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                    form.Controls.Add(view);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
+                    form.Show();
+                    Application.DoEvents();
+                    var page = Page<Telnelin.RS6045UI.Service.FactoryResetCtrl>(view, "Service");
+                    form.Controls.Add(page);
+                    Descendants(page).OfType<CheckBox>().Single(c => c.Name == "m_checkBoxServiceFile").Checked = false;
+                    // the message that ends the reset is closed once shown
+                    timer.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != form && f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+                    timer.Start();
+                    Descendants(page).OfType<Button>().Single().PerformClick();
+                    timer.Stop();
+                    form.Controls.Remove(page);
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
+                Assert.Equal(new[] { 0, 0 }, logs());
+            });
+        }
+
+        /// <summary>
         /// Process tab, UDP viewer: the beams page listens on the port of the view's UDP viewer
         /// settings (119's StateImageReceiver) and shows the scan the device sends in blocks.
         /// </summary>

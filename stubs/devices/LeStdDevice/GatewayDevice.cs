@@ -6,7 +6,7 @@
 //   0x1F user level change (u32 level)      -> 0x20 challenge (level 0 needs none: 0x22)
 //   0x21 response to the challenge          -> 0x22 if it is MD5(MD5(level | password UTF-16LE) | challenge), else 0x23
 //   (connections and user level changes go to the access log, 0x0036; 0x0104 changes the password of a level
-//   up to the one logged in)
+//   up to the one logged in, 0x014E deletes a configuration image or empties the access or error log)
 //   0x32 RS command (u16 command, 2 reserved, data) -> command + 1 (a few RSL 400 types: the command), SB1, SB2,
 //                                                      data (SB1 bit 0: refused)
 // The RS commands it knows are answered from its identity, its history and the configuration images it
@@ -157,6 +157,7 @@ namespace LeStdDevice
                     case 0x0036: body = m_accesses.SelectMany(e => e).ToArray(); break;
                     case 0x0038: body = EventLog(); break;
                     case 0x0104: body = ChangePassword(data); break;
+                    case 0x014E: body = DeleteFile(data); break;
                     case 0x02A4: body = Xml(new XElement("ExtShockFeature", new XElement("CurrentStatus", m_data["extShockStatus"]))); break;
                     case 0x010A: case 0x010C: case 0x0112: case 0x0118: body = KeepImage(command, data); break;
                     case 0x010E: case 0x0114: case 0x011A: body = Image(command); break;
@@ -333,6 +334,23 @@ namespace LeStdDevice
             return new XElement("HourCounter", new XElement("SystemSeconds", Number("systemSeconds")), new XElement("LaserSeconds", Number("laserSeconds")),
                 new XElement("EvalUnitSystemSeconds", Number("systemSeconds")), new XElement("MeasHeadMotorSeconds", Number("motorSeconds")),
                 new XElement("MeasHeadLaserSeconds", Number("laserSeconds")));
+        }
+
+        /// <summary>
+        /// A factory reset's file deletion (DeleteFile XML: Location, Name): a configuration name drops the kept
+        /// image, the logs' power-off files (AccessPowerOff.dat, ErrorPowerOff.dat) empty the access or error log.
+        /// </summary>
+        private byte[] DeleteFile(byte[] data)
+        {
+            string name = (string)XElement.Parse(Encoding.UTF8.GetString(data).TrimStart('\uFEFF')).Element("Name");
+            if (name == "AccessPowerOff.dat")
+                m_accesses.Clear();
+            else if (name == "ErrorPowerOff.dat")
+                m_errors.Clear();
+            else if (m_images.Remove(name) && name == "MiscConfig" && m_udpTimer != null)
+                m_udpTimer.Dispose();
+            Console.WriteLine("deleted " + name);
+            return new byte[0];
         }
 
         /// <summary>A password change (ChangePwd XML: UserLevel, Pwd) for a level up to the one logged in; refused above it.</summary>

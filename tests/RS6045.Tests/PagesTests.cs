@@ -183,6 +183,124 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Diagnosis tab, access list: the page asks the device for its access log, which the gateway
+        /// stand-in keeps per connection and log-in, and lists the entries (the log-in with the level granted).
+        /// </summary>
+        [Fact]
+        public void The_access_list_shows_the_connection_and_the_log_in_that_the_device_logged()
+        {
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                Telnelin.AuthenticationService.eULChangeResult? result = null;
+                run.Lookup.LookFor<Telnelin.RS6045.AuthenticationService.RS6045AuthenticationService>()
+                    .UserLevelChangeRequest(Telnelin.AuthenticationService.eUserLevel.Maintenance, "maint", r => result = r);
+                Assert.True(GatewayRun.Wait(() => result != null));
+                using (var form = new Form())
+                {
+                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                    form.Controls.Add(view);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
+                    form.Show();
+                    Application.DoEvents();
+                    var page = Page<Alrotra.PlutoUI.Diagnosis.DeviceAccessListCtrl>(view, "Diagnosis");
+                    form.Controls.Add(page);
+                    page.OnAfterSelect(null);
+                    var grid = Descendants(page).OfType<DataGridView>().Single();
+                    Assert.Equal(new[] { "AccessID_10", "AccessID_0" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colAccessType"].Value));
+                    Assert.Equal(System.Security.Principal.WindowsIdentity.GetCurrent().Name, grid.Rows[0].Cells["colAccessUserName"].Value);
+                    form.Controls.Remove(page);
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
+            });
+        }
+
+        /// <summary>
+        /// Settings tab, password handling: the new password of the level logged in goes to the device
+        /// (TeleChangePwdReq); the next log-in takes it and refuses the old one.
+        /// </summary>
+        [Fact]
+        public void The_password_page_sets_the_password_the_next_log_in_needs()
+        {
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                var auth = run.Lookup.LookFor<Telnelin.RS6045.AuthenticationService.RS6045AuthenticationService>();
+                Func<string, Telnelin.AuthenticationService.eULChangeResult?> logIn = password =>
+                {
+                    Telnelin.AuthenticationService.eULChangeResult? result = null;
+                    auth.UserLevelChangeRequest(Telnelin.AuthenticationService.eUserLevel.Maintenance, password, r => result = r);
+                    Assert.True(GatewayRun.Wait(() => result != null));
+                    return result;
+                };
+                logIn("maint");
+                using (var form = new Form())
+                {
+                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                    form.Controls.Add(view);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
+                    form.Show();
+                    Application.DoEvents();
+                    var page = Page<Telnelin.RS6045UI.Settings.ChangePwdCtrl>(view, "Settings");
+                    form.Controls.Add(page);
+                    var passwords = Descendants(page).OfType<Telnelin.RS6045UI.Settings.RepeatPwdSubCtrl>().Single();
+                    passwords.MTxtPwd.Text = "fresh";
+                    passwords.MTxtRepeat.Text = "fresh";
+                    string before = passwords.Message.Text;
+                    passwords.BtnAccept.PerformClick();
+                    Assert.True(GatewayRun.Wait(() => passwords.Message.Text != before), "no answer");
+                    form.Controls.Remove(page);
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
+                Assert.Equal(Telnelin.AuthenticationService.eULChangeResult.WrongPassword, logIn("maint"));
+                Assert.NotEqual(Telnelin.AuthenticationService.eULChangeResult.WrongPassword, logIn("fresh"));
+                Assert.Equal(Telnelin.AuthenticationService.eUserLevel.Maintenance, auth.UserLevel);
+            });
+        }
+
+        /// <summary>
+        /// Service tab, factory reset (logs and configuration, no service file): the device deletes its
+        /// error and access logs (their power-off files), so both come back empty.
+        /// </summary>
+        [Fact]
+        public void The_factory_reset_page_empties_the_error_and_access_log_of_the_device()
+        {
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                var service = run.Lookup.LookFor<Telnelin.RS6045.TransactionService.IRS6045TransactionService>();
+                Func<int[]> logs = () =>
+                {
+                    var errorReq = new Alrotra.Telegrams.RS.Common.TeleErrorLogReq();
+                    var errors = new Alrotra.Telegrams.RS.Common.TeleErrorLogRes();
+                    errors.Deserialize(DescriptionTests.Transaction(service, errorReq.Serialize(), errorReq.Header2Type, errorReq.Header2Dest).RecvData);
+                    var accessReq = new Alrotra.Telegrams.RS.Common.TeleAccessLogReq();
+                    var accesses = new Alrotra.Telegrams.RS.Common.TeleAccessLogRes();
+                    accesses.Deserialize(DescriptionTests.Transaction(service, accessReq.Serialize(), accessReq.Header2Type, accessReq.Header2Dest).RecvData);
+                    return new[] { errors.DataList.Count, accesses.DataList.Count };
+                };
+                Assert.Equal(new[] { 2, 1 }, logs());
+                using (var form = new Form())
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                    form.Controls.Add(view);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
+                    form.Show();
+                    Application.DoEvents();
+                    var page = Page<Telnelin.RS6045UI.Service.FactoryResetCtrl>(view, "Service");
+                    form.Controls.Add(page);
+                    Descendants(page).OfType<CheckBox>().Single(c => c.Name == "m_checkBoxServiceFile").Checked = false;
+                    // the message that ends the reset is closed once shown
+                    timer.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != form && f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+                    timer.Start();
+                    Descendants(page).OfType<Button>().Single().PerformClick();
+                    timer.Stop();
+                    form.Controls.Remove(page);
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
+                Assert.Equal(new[] { 0, 0 }, logs());
+            });
+        }
+
+        /// <summary>
         /// Process tab, UDP viewer: the beams page listens on the port of the view's UDP viewer
         /// settings (119's StateImageReceiver) and shows the scan the device sends in blocks.
         /// </summary>
@@ -212,6 +330,46 @@ namespace RS6045.Tests
                 Assert.Equal(5400, page.SystemImage.Beams.Length);
                 Assert.Equal(3000, page.SystemImage.Beams[3000].Distance);
                 form.Controls.Remove(page);
+            });
+        }
+
+        /// <summary>
+        /// Process tab, UDP viewer, on the gateway stand-in: a miscellaneous configuration whose UDP
+        /// telegrams are switched on (binary, to the viewer's port) is downloaded; the device then sends its
+        /// scan, which the beams page assembles.
+        /// </summary>
+        [Fact]
+        public void The_UDP_beams_page_shows_the_scan_the_device_sends_once_its_UDP_telegrams_are_configured()
+        {
+            const int port = 9352;
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                var misc = Telnelin.ModelDataService.ModelServiceSelector.LookFor(run.Lookup, "Misc");
+                Assert.True(GatewayRun.Wait(() => misc.ParamContainer.HasModel()), "no model");
+                var parameters = misc.ParamContainer.GetParameters();
+                parameters.First(p => p.ID.Item == "UDPFormat").Data.StoreValue("binary");
+                parameters.First(p => p.ID.Item == "DestinationPort").Data.StoreValue(port.ToString());
+                using (var form = new Form())
+                {
+                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                    form.Controls.Add(view);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
+                    form.Show();
+                    Application.DoEvents();
+                    var settings = Tab(view, "Process").TreeNodes.OfType<LeTreeNode>().Select(n => n.Content.AppContent)
+                        .First(t => t != null && t.Type == typeof(Telnelin.RS6045UI.Process.UdpViewerSettingsCtrl)).Parameter.OfType<Telnelin.RS6045UI.Process.UdpViewerSettingsData>().Single();
+                    settings.Port = port;
+                    var page = (Telnelin.RS6045UI.Process.UdpViewerBeamsDACtrl)Tab(view, "Process").TreeNodes.OfType<LeTreeNode>().SelectMany(n => n.Nodes.OfType<LeTreeNode>())
+                        .First(n => n.Content.AppContent.Type == typeof(Telnelin.RS6045UI.Process.UdpViewerBeamsDACtrl)).Content.AppContent.Control;
+                    form.Controls.Add(page);
+                    var download = new TeleSetMiscConfigReq(misc.Xml);
+                    Assert.Null(DescriptionTests.Transaction(run.Lookup.LookFor<Telnelin.RS6045.TransactionService.IRS6045TransactionService>(), download.Serialize(), download.Header2Type, download.Header2Dest).Exception);
+                    Assert.True(GatewayRun.Wait(() => page.SystemImage != null), "no scan");
+                    Assert.Equal(2700, page.SystemImage.Beams.Length);   // beams 0-2699, the configuration's default
+                    Assert.Equal(2000, page.SystemImage.Beams[1350].Distance);   // straight ahead, the room's wall at 2 m
+                    form.Controls.Remove(page);
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
             });
         }
 

@@ -5,6 +5,8 @@
 //   0x2B system info (the DTM's heartbeat)  -> 0x2C "family;type;oem;serial;mac;sw;desc"
 //   0x1F user level change (u32 level)      -> 0x20 challenge (level 0 needs none: 0x22)
 //   0x21 response to the challenge          -> 0x22 if it is MD5(MD5(level | password UTF-16LE) | challenge), else 0x23
+//   (connections and user level changes go to the access log, 0x0036; 0x0104 changes the password of a level
+//   up to the one logged in, 0x014E deletes a configuration image or empties the access or error log)
 //   0x32 RS command (u16 command, 2 reserved, data) -> command + 1 (a few RSL 400 types: the command), SB1, SB2,
 //                                                      data (SB1 bit 0: refused)
 // The RS commands it knows are answered from its identity, its history and the configuration images it
@@ -17,11 +19,14 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml.Linq;
 using Alrotra.Telegrams.RS.Base.Constant;
 using Telnelin.Compress;
+using Telnelin.Interop;
+using Telnelin.RS6045.Telegrams;
 
 namespace LeStdDevice
 {
@@ -32,6 +37,10 @@ namespace LeStdDevice
         private readonly Dictionary<uint, string> m_passwords;
         private readonly Dictionary<string, string> m_data = new Dictionary<string, string>();
         private readonly List<string[]> m_errors = new List<string[]>(), m_events = new List<string[]>();
+        // The access log: per connection and per user level change, the access id (the level granted, 0 when none
+        // was), the operating seconds and the ConnDat XML of the connection.
+        private readonly List<byte[]> m_accesses = new List<byte[]>();
+        private byte[] m_connectData = new byte[0];
         private readonly Dictionary<string, XElement> m_images = new Dictionary<string, XElement>();
         // The zip passwords of the telegram sets: the Pluto's downloads (037) and both DTMs' uploads (067).
         private const string PlutoConfigPassword = "<config-password>", UploadPassword = "<ARCHIVE_PASSWORD>";
@@ -40,7 +49,8 @@ namespace LeStdDevice
         // calibration, shock acknowledge, LED overwrite) under the request's own code; everything else is command + 1.
         private static readonly ushort[] s_sameCodeRsl400 = { 0x0038, 0x014E, 0x026E, 0xFF10, 0xFF12 };
         private readonly byte[] m_challenge = new byte[16];
-        private uint m_requestedLevel, m_scanNo;
+        private uint m_requestedLevel, m_level, m_scanNo;
+        private System.Threading.Timer m_udpTimer;
 
         public GatewayDevice(string family, string type, string serial, Dictionary<uint, string> passwords, string dataFile)
         {
@@ -78,6 +88,8 @@ namespace LeStdDevice
                     case 0x01:
                         replyType = 0x02;
                         reply = data;
+                        m_connectData = data;
+                        LogAccess(0);
                         Console.WriteLine("connect " + Encoding.UTF8.GetString(data));
                         break;
                     case 0x2B:
@@ -88,12 +100,17 @@ namespace LeStdDevice
                         m_requestedLevel = BitConverter.ToUInt32(data, 0);
                         new Random().NextBytes(m_challenge);
                         replyType = (byte)(m_requestedLevel == 0 ? 0x22 : 0x20);
+                        if (m_requestedLevel == 0)
+                            m_level = 0;
                         reply = m_requestedLevel == 0 ? new byte[0] : m_challenge;
                         Console.WriteLine("user level " + m_requestedLevel + " requested");
                         break;
                     case 0x21:
                         replyType = (byte)(Authentic(data) ? 0x22 : 0x23);
                         reply = new byte[0];
+                        LogAccess(replyType == 0x22 ? m_requestedLevel : 0);
+                        if (replyType == 0x22)
+                            m_level = m_requestedLevel;
                         Console.WriteLine(replyType == 0x22 ? "user level " + m_requestedLevel + " granted" : "wrong password");
                         break;
                     case 0x32:
@@ -137,7 +154,10 @@ namespace LeStdDevice
                     case 0x0030: body = Xml(DeviceStates()); break;
                     case 0x0032: body = Xml(HourCounter()); break;
                     case 0x0034: body = ErrorLog(); break;
+                    case 0x0036: body = m_accesses.SelectMany(e => e).ToArray(); break;
                     case 0x0038: body = EventLog(); break;
+                    case 0x0104: body = ChangePassword(data); break;
+                    case 0x014E: body = DeleteFile(data); break;
                     case 0x02A4: body = Xml(new XElement("ExtShockFeature", new XElement("CurrentStatus", m_data["extShockStatus"]))); break;
                     case 0x010A: case 0x010C: case 0x0112: case 0x0118: body = KeepImage(command, data); break;
                     case 0x010E: case 0x0114: case 0x011A: body = Image(command); break;
@@ -169,6 +189,8 @@ namespace LeStdDevice
             }
             string kind = command <= 0x010C ? "SafetyConfig" : command == 0x0112 ? "ComConfig" : "MiscConfig";
             m_images[kind] = image;
+            if (kind == "MiscConfig" && !IsPluto)
+                SendScans();
             Console.WriteLine("{0} kept, crc {1}", kind, (string)image.Element("Crc"));
             if (kind != "SafetyConfig")
                 return new byte[0];
@@ -186,6 +208,51 @@ namespace LeStdDevice
             if (!m_images.TryGetValue(kind, out image))
                 throw new InvalidOperationException(kind + " was never downloaded");
             return SharpZip.CompressData(image.ToString(SaveOptions.DisableFormatting), kind, UploadPassword);
+        }
+
+        /// <summary>
+        /// The UDP output of a kept RSL 400 miscellaneous configuration: while its UDP format is not inactive, each
+        /// second a scan goes to 127.0.0.1 at its destination port (the destination address is this machine): the
+        /// extended state image (block 0), then the measured room's beams from its start to its stop beam by its beam
+        /// step, in blocks of 2700.
+        /// </summary>
+        private void SendScans()
+        {
+            if (m_udpTimer != null)
+                m_udpTimer.Dispose();
+            m_udpTimer = null;
+            XElement image = m_images["MiscConfig"];
+            Func<string, string> value = item => image.Elements("Parameter").Where(p => ((string)p.Attribute("name") ?? "").StartsWith(item + "."))
+                .Select(p => (string)p.Element("Value")).FirstOrDefault();
+            string format = value("UDPFormat"), port = value("DestinationPort");
+            if (format == null || format == "inactive" || port == null)
+                return;
+            Console.WriteLine("UDP {0} to 127.0.0.1:{1}", format, port);
+            Func<string, string, ushort> number = (item, otherwise) => ushort.Parse(value(item) ?? otherwise, CultureInfo.InvariantCulture);
+            ushort start = number("StartBeamIndex", "0"), stop = number("StopBeamIndex", "5399"), step = Math.Max((ushort)1, number("BeamStep", "1"));
+            var udp = new UdpClient();
+            m_udpTimer = new System.Threading.Timer(state =>
+            {
+                lock (m_lock)
+                {
+                    uint scan = ++m_scanNo;
+                    var head = new UdpExtStateImageType1 { Header1 = new Header1(), Header2 = new Header2(), ID = 1, BlockNo = 0, ScanNo = scan,
+                        StateImage1 = new StateImageType1 { OperationMode = 1, _Bits = StateImage().Skip(2).ToArray() },
+                        BeamDescription = new BeamDescription { Start = start, Stop = stop, Resolution = step } };
+                    byte[] contour = Contour(start, stop, step);
+                    int count = (contour.Length - 32) / 4;
+                    var blocks = new List<byte[]> { BufferSerialization.Serialize(head) };
+                    for (ushort block = 1; (block - 1) * 2700 < count; block++)
+                    {
+                        var packet = new UdpBeamPacket { Header1 = new Header1(), Header2 = new Header2(), ID = 1, BlockNo = block, ScanNo = scan, Beams = new Beam[2700] };
+                        for (int i = 0, beam = (block - 1) * 2700; i < 2700; i++, beam++)
+                            packet.Beams[i] = new Beam { Distance = beam < count ? BitConverter.ToUInt16(contour, 32 + 4 * beam) : (ushort)0 };
+                        blocks.Add(BufferSerialization.Serialize(packet));
+                    }
+                    foreach (byte[] block in blocks)
+                        udp.Send(block, block.Length, "127.0.0.1", int.Parse(port, CultureInfo.InvariantCulture));
+                }
+            }, null, 0, 1000);
         }
 
         /// <summary>A parameter's value in a kept image (device names: "item.scope...").</summary>
@@ -267,6 +334,43 @@ namespace LeStdDevice
             return new XElement("HourCounter", new XElement("SystemSeconds", Number("systemSeconds")), new XElement("LaserSeconds", Number("laserSeconds")),
                 new XElement("EvalUnitSystemSeconds", Number("systemSeconds")), new XElement("MeasHeadMotorSeconds", Number("motorSeconds")),
                 new XElement("MeasHeadLaserSeconds", Number("laserSeconds")));
+        }
+
+        /// <summary>
+        /// A factory reset's file deletion (DeleteFile XML: Location, Name): a configuration name drops the kept
+        /// image, the logs' power-off files (AccessPowerOff.dat, ErrorPowerOff.dat) empty the access or error log.
+        /// </summary>
+        private byte[] DeleteFile(byte[] data)
+        {
+            string name = (string)XElement.Parse(Encoding.UTF8.GetString(data).TrimStart('\uFEFF')).Element("Name");
+            if (name == "AccessPowerOff.dat")
+                m_accesses.Clear();
+            else if (name == "ErrorPowerOff.dat")
+                m_errors.Clear();
+            else if (m_images.Remove(name) && name == "MiscConfig" && m_udpTimer != null)
+                m_udpTimer.Dispose();
+            Console.WriteLine("deleted " + name);
+            return new byte[0];
+        }
+
+        /// <summary>A password change (ChangePwd XML: UserLevel, Pwd) for a level up to the one logged in; refused above it.</summary>
+        private byte[] ChangePassword(byte[] data)
+        {
+            XElement change = XElement.Parse(Encoding.UTF8.GetString(data).TrimStart('\uFEFF'));
+            uint level = (uint)change.Element("UserLevel");
+            if (level > m_level)
+                throw new InvalidOperationException("user level " + level + " is above the one logged in");
+            m_passwords[level] = (string)change.Element("Pwd");
+            Console.WriteLine("password of user level " + level + " changed");
+            return new byte[0];
+        }
+
+        /// <summary>An access log entry: length, access id, operating seconds, the connection's ConnDat XML (length, UTF-8).</summary>
+        private void LogAccess(uint accessId)
+        {
+            byte[] entry = BitConverter.GetBytes(accessId).Concat(BitConverter.GetBytes(Number("systemSeconds")))
+                .Concat(BitConverter.GetBytes((uint)m_connectData.Length)).Concat(m_connectData).ToArray();
+            m_accesses.Add(BitConverter.GetBytes((uint)entry.Length + 4).Concat(entry).ToArray());
         }
 
         /// <summary>Entries "id;protection function;count;operating seconds;text": length, id (5 ASCII), count, function, CPU, seconds, text.</summary>

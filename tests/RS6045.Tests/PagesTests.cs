@@ -347,7 +347,7 @@ namespace RS6045.Tests
                 var misc = Telnelin.ModelDataService.ModelServiceSelector.LookFor(run.Lookup, "Misc");
                 Assert.True(GatewayRun.Wait(() => misc.ParamContainer.HasModel()), "no model");
                 var parameters = misc.ParamContainer.GetParameters();
-                parameters.First(p => p.ID.Item == "UDPFormat").Data.StoreValue("binary");
+                parameters.First(p => p.ID.Item == "UDPFormat").Data.StoreValue("active");
                 parameters.First(p => p.ID.Item == "DestinationPort").Data.StoreValue(port.ToString());
                 using (var form = new Form())
                 {

@@ -22,6 +22,7 @@ using Telnelin.RS6045.DeviceIdentityServiceImpl;
 using Telnelin.RS6045.TransactionService;
 using Telnelin.UIControlLibrary;
 using Telnelin.UIControlLibrary.File;
+using AdmParamCtrl = Telnelin.RS6045UI.Configuration.AdmParamCtrl;
 
 namespace Alrotra.FDT.PlutoUI
 {
@@ -180,8 +181,15 @@ namespace Alrotra.FDT.PlutoUI
 
             System.Resources.ResourceManager res = Alrotra.PlutoUI.Properties.Resources.ResourceManager;
 
-            // The administration page (RS6045's AdmParamCtrl) has no Pluto counterpart in the repo.
+            // The administration page is RS6045's AdmParamCtrl (108 holds none; 108's PrintConfiguration
+            // prints the same content), opened as RS6045View opens it.
+            string projectName = GetLookup().LookFor<dtmMANAGERWrapper.CdmDTMBase>().GetUserInfo().GetProjectName();
             LeTreeNode node = new LeTreeNode(res.GetString("NodeAdminParameter", m_cultureSwitcher.Language));
+            node.Name = typeof(AdmParamCtrl).Name;
+            IParameterSet root = m_configService.ParamContainer.GetRootParameterSet();
+            node.Content.HelpId = root.HelpID;
+            node.Content.QuickHelpId = root.QuickHelpID;
+            node.Content.AppContent = new ControlTag(typeof(AdmParamCtrl), GetLookup(), projectName);
             tabReiter.TreeNodes.Add(node);
 
             node = new LeTreeNode(res.GetString("NodeSafetyParameter", m_cultureSwitcher.Language));

@@ -22,12 +22,18 @@ namespace Alrotra.PlutoUI.Configuration
             Controls.Add(AssignedSignalsGrid);
             AssignedSignalsGrid.BringToFront();
 
-            IParameterSet set = m_configService != null ? m_configService.GetParameterSetById("R:1[1].CModAset:1[1].FRInputModSet:1[1]") : null;
-            if (set != null)
+            // The input mode set (and its switch time set) lies below each protection function
+            // (ProtSet), as ProtFuncParamCtrl binds it.
+            IParameterSet cModAset = m_configService != null ? m_configService.GetParameterSetById("R:1[1].CModAset:1[1]") : null;
+            if (cModAset != null)
             {
-                foreach (IParameter parameter in set.Parameters.Where(p => p.Active))
+                foreach (IParameterSet inputModSet in cModAset.ParameterSets.Where(s => s.ID.Path.Last().Scope.Equals("ProtSet"))
+                    .SelectMany(s => s.ParameterSets).Where(s => s.ID.Path.Last().Scope.Equals("FRInputModSet")))
                 {
-                    AssignedSignalsGrid.Rows.Add(parameter.Name, parameter.Data != null ? parameter.Data.ToString() : string.Empty);
+                    foreach (IParameter parameter in new[] { inputModSet }.Concat(inputModSet.ParameterSets).SelectMany(s => s.Parameters).Where(p => p.Active))
+                    {
+                        AssignedSignalsGrid.Rows.Add(parameter.Name, parameter.Data != null ? parameter.Data.StringValue : string.Empty);
+                    }
                 }
             }
         }

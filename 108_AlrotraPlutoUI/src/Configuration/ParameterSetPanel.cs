@@ -44,8 +44,8 @@ namespace Alrotra.PlutoUI.Configuration
                 return;
             }
 
-            var group = new LeGroupBox { Text = set.Name, AutoSize = true };
-            var groupLayout = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true };
+            var group = new LeGroupBox { Text = set.Name, Width = 640 };
+            var groupLayout = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false };
             group.Controls.Add(groupLayout);
             foreach (IParameter parameter in set.Parameters.Where(p => p.Active))
             {
@@ -70,6 +70,9 @@ namespace Alrotra.PlutoUI.Configuration
                     groupLayout.Controls.Add(ctrl);
                 }
             }
+            // The group's height follows its rows (a docked layout gives an auto-sized group box
+            // no size under Mono, which hid the values right of the names).
+            group.Height = groupLayout.Controls.Cast<Control>().Sum(c => c.Height + c.Margin.Vertical) + 30;
             m_layout.Controls.Add(group);
         }
 

@@ -142,5 +142,23 @@ namespace Pluto.Tests
                 Assert.NotEmpty(Descendants(change).OfType<Telnelin.RS6045UI.Settings.RepeatPwdSubCtrl>());
             });
         }
+
+        /// <summary>
+        /// Identification tab, "Device data": the device group (its layout from the .resx) holds all
+        /// eight rows, down to the signal outputs, so none of its labels and values is cut off.
+        /// </summary>
+        [Fact]
+        public void The_device_data_group_holds_all_its_rows()
+        {
+            WithView((view, form) =>
+            {
+                var page = Page(view, "Identification", typeof(Alrotra.PlutoUI.Identification.DeviceIdentDataCtrl));
+                form.Controls.Add(page);
+                Application.DoEvents();
+                var group = Descendants(page).OfType<LeGroupBox>().Single(g => g.Name == "m_gbDevice");
+                var last = Descendants(group).Single(c => c.Name == "m_tbSignalOutputs");
+                Assert.True(group.RectangleToClient(last.RectangleToScreen(last.ClientRectangle)).Bottom <= group.Height, "the signal outputs row is cut off");
+            });
+        }
     }
 }

@@ -160,5 +160,26 @@ namespace Pluto.Tests
                 Assert.True(group.RectangleToClient(last.RectangleToScreen(last.ClientRectangle)).Bottom <= group.Height, "the signal outputs row is cut off");
             });
         }
+
+        /// <summary>
+        /// Service tab, "Firmware update": each of the page's value boxes stands on the row of the label
+        /// of its name (their places come from the layout .resx), so every value reads beside its label.
+        /// </summary>
+        [Fact]
+        public void The_firmware_update_page_puts_each_value_beside_its_label()
+        {
+            WithView((view, form) =>
+            {
+                var page = Page(view, "Service", typeof(Alrotra.PlutoUI.Service.FirmwareUpdateCtrl));
+                form.Controls.Add(page);
+                var boxes = Descendants(page).OfType<TextBox>().Where(t => t.Name.StartsWith("m_tb")).ToList();
+                Assert.Equal(9, boxes.Count);
+                Assert.All(boxes, box =>
+                {
+                    Control label = Descendants(page).Single(c => c.Name == "m_lbl" + box.Name.Substring(4));
+                    Assert.True(Math.Abs(label.Top - box.Top) < label.Height, box.Name + " is not beside its label");
+                });
+            });
+        }
     }
 }

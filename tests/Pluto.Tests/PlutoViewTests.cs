@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -8,14 +7,17 @@ using Alrotra.FDT.PlutoDTM;
 using Ixmerix.UIControlLibrary;
 using Jigfdt.COMInterop;
 using Jigfdt.Fdt100;
+using Alrotra.PlutoUI.Configuration;
+using Telnelin.UIControlLibrary;
+using RS6045.Tests;
 using Xunit;
 
 namespace Pluto.Tests
 {
     /// <summary>
     /// Pages of PlutoView (107/108, and 102's that it opens) in the view as the frame initialises
-    /// it (no device connected), on one STA thread (WinForms under Mono keeps to the first thread
-    /// that runs a message loop).
+    /// it (no device connected, or offline with the RSL 210 chosen), on the assembly's one UI thread
+    /// (WinForms under Mono keeps to the first thread that runs a message loop).
     /// </summary>
     public class PlutoViewTests
     {
@@ -24,46 +26,33 @@ namespace Pluto.Tests
             + "<BusCategories><BusCategory busCategory=\"B2AB08D9-54E9-4c38-960B-3B446DCBAA5C\" busCategoryName=\"LeStdProtocol\"/></BusCategories></DtmDeviceType>";
         private const string Call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"2\"/></FDT>";
 
-        private static readonly BlockingCollection<Action> s_work = new BlockingCollection<Action>();
-
-        static PlutoViewTests()
-        {
-            var thread = new Thread(() => { foreach (Action work in s_work.GetConsumingEnumerable()) work(); });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-        }
-
         private static void WithView(Action<Control, Form> test)
         {
-            Exception error = null;
-            var done = new ManualResetEvent(false);
-            s_work.Add(() =>
+            // On the one UI thread of the test assembly (GatewayRun's), which the description tests use too.
+            GatewayRun.OnUiThread(() =>
             {
-                try
-                {
-                    var dtm = new CdmDTMCore();
-                    dtm.InitNew();
-                    dtm.Environment("pluto", null);
-                    dtm.InitNew(DeviceType);
-                    dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
-                    ((IDtm)dtm).SetLanguage(1033);
-                    using (var form = new Form())
-                    {
-                        var view = new Alrotra.FDT.PlutoUI.PlutoView();
-                        form.Controls.Add(view);
-                        ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, (IDtm)dtm);
-                        form.Show();
-                        Application.DoEvents();
-                        test(view, form);
-                        ((IDtmActiveXControl)view).PrepareToRelease();
-                    }
-                }
-                catch (Exception ex) { error = ex; }
-                finally { done.Set(); }
+                var dtm = new CdmDTMCore();
+                dtm.InitNew();
+                dtm.Environment("pluto", null);
+                dtm.InitNew(DeviceType);
+                dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
+                ((IDtm)dtm).SetLanguage(1033);
+                Show((IDtm)dtm, test);
             });
-            Assert.True(done.WaitOne(120000), "the test did not end within 120 s");
-            Assert.Null(error);
+        }
+
+        private static void Show(IDtm dtm, Action<Control, Form> test)
+        {
+            using (var form = new Form())
+            {
+                var view = new Alrotra.FDT.PlutoUI.PlutoView();
+                form.Controls.Add(view);
+                ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, dtm);
+                form.Show();
+                Application.DoEvents();
+                test(view, form);
+                ((IDtmActiveXControl)view).PrepareToRelease();
+            }
         }
 
         private static IEnumerable<Control> Descendants(Control control)
@@ -179,6 +168,75 @@ namespace Pluto.Tests
                     Control label = Descendants(page).Single(c => c.Name == "m_lbl" + box.Name.Substring(4));
                     Assert.True(Math.Abs(label.Top - box.Top) < label.Height, box.Name + " is not beside its label");
                 });
+            });
+        }
+
+        /// <summary>
+        /// The view with the RSL 210 chosen as Device selection chooses it (offline; the models load
+        /// from its device descriptions and the view builds its Configuration tree).
+        /// </summary>
+        private static void WithRsl210(Action<TabReiter, Form> test)
+        {
+            GatewayRun.Offline(new CdmDTMCore(), DeviceType, run =>
+            {
+                var type = new Alrotra.StdProtocol.BusInformation.TypeIdentification("RSL 200", "LE", "RSL 210") { ConfVersion = "1.0" };
+                Assert.True(run.Lookup.LookFor<Telnelin.RS6045.DeviceIdentityServiceImpl.TypeIdentService>()
+                    .SetTypeIdentification(type, Telnelin.RS6045.DeviceIdentityService.eTypeOrigin.MANUAL));
+                Show(run.Dtm, (view, form) => test(Descendants(view).OfType<TabReiter>().Single(t => string.Equals(t.Text.Trim(), "Configuration", StringComparison.OrdinalIgnoreCase)), form));
+            });
+        }
+
+        private static Control ConfigPage(TabReiter tab, Func<Type, bool> type, Form form)
+        {
+            LeTreeNode node = tab.TreeNodes.OfType<LeTreeNode>().First(n => n.Content.AppContent != null && type(n.Content.AppContent.Type));
+            var page = node.Content.AppContent.Control;
+            ((DtmAppContentBase)page).AssignedNode = node;
+            form.Controls.Add(page);
+            Application.DoEvents();
+            return page;
+        }
+
+        /// <summary>The admin node (first of the tree) shows the configuration's name from the RSL 210's description.</summary>
+        [Fact]
+        public void The_admin_page_shows_the_configuration_name()
+        {
+            WithRsl210((tab, form) =>
+            {
+                var admin = ConfigPage(tab, t => t.Name == "AdmParamCtrl", form);
+                Assert.Contains(Descendants(admin).OfType<TextBox>(), t => t.Text == "RSL 210 configuration");
+            });
+        }
+
+        /// <summary>
+        /// The safety parameter page's group box holds its parameter rows whole (the values stand right
+        /// of the names, 279 pixels in), so the values are seen.
+        /// </summary>
+        [Fact]
+        public void The_safety_parameters_show_their_values_within_their_group()
+        {
+            WithRsl210((tab, form) =>
+            {
+                var page = ConfigPage(tab, t => t == typeof(OSSDParamCtrl), form);
+                var group = Descendants(page).OfType<LeGroupBox>().Single();
+                var rows = Descendants(group).OfType<DivSelectParamCtrl>().ToList();
+                Assert.Equal(3, rows.Count);
+                Assert.All(rows, r =>
+                {
+                    Assert.True(r.Left + r.EditCtrl.Left + 50 < group.Width && r.Bottom < group.Height, "value outside its group");
+                    Assert.NotEqual(string.Empty, r.EditCtrl.Text);
+                });
+            });
+        }
+
+        /// <summary>The switching order lists the protection function's field pair input mode and switch time.</summary>
+        [Fact]
+        public void The_switching_order_lists_the_input_mode_of_the_protection_function()
+        {
+            WithRsl210((tab, form) =>
+            {
+                var page = (FieldRecordSwitchCtrl)ConfigPage(tab, t => t == typeof(FieldRecordSwitchCtrl), form);
+                var values = page.AssignedSignalsGrid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToArray();
+                Assert.Equal(new[] { "static", "FP1Sel", "0" }, values);
             });
         }
     }

@@ -131,9 +131,9 @@ namespace Telnelin.RS6045UI.Settings
             UpdateChkDHCPActive(ipSource);
             UpdateStaticIPFields(ipSource);
 
-            if (m_devIdentService.DeviceIdentData.IsOnline)
+            if (OnlineIdentParams != null)
             {
-                m_txtMacAddress.Text = m_devIdentService.DeviceIdentData.IdentParams.EthMac;
+                m_txtMacAddress.Text = OnlineIdentParams.EthMac;
             }
             else
             {

@@ -41,6 +41,21 @@ namespace Telnelin.RS6045UI.Settings
         protected ILog m_logger = null;
         protected ILeStdBusInfoService m_busInfoService = null;
 
+        /// <summary>
+        /// The connected device's identity, null offline: the RSL 400's, or in the Pluto view (which
+        /// shows these pages too) the RSL 200's.
+        /// </summary>
+        protected Alrotra.Telegrams.RS.Common.CIdentParams OnlineIdentParams
+        {
+            get
+            {
+                if (m_devIdentService != null)
+                    return m_devIdentService.DeviceIdentData.IsOnline ? m_devIdentService.DeviceIdentData.IdentParams : null;
+                IDeviceIdentityService<IdentParamsRsl200> rsl200 = m_lookup.LookFor<IDeviceIdentityService<IdentParamsRsl200>>();
+                return rsl200 != null && rsl200.DeviceIdentData.IsOnline ? rsl200.DeviceIdentData.IdentParams : null;
+            }
+        }
+
 
         private DeviceCommunicationTemplateCtrl() : base() { }
         /// <summary>

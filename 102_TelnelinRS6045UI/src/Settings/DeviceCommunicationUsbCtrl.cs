@@ -129,8 +129,8 @@ namespace Telnelin.RS6045UI.Settings
             UpdateStaticIPFields(ipSource);
 
             // mac address
-            m_txtMacAddress.Text = m_devIdentService.DeviceIdentData.IsOnline 
-                                        ? m_devIdentService.DeviceIdentData.IdentParams.UsbMac 
+            m_txtMacAddress.Text = OnlineIdentParams != null 
+                                        ? OnlineIdentParams.UsbMac 
                                         : String.Empty;
         }
 

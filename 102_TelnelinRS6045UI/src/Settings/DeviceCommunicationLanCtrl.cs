@@ -131,9 +131,10 @@ namespace Telnelin.RS6045UI.Settings
             UpdateChkDHCPActive(ipSource);
             UpdateStaticIPFields(ipSource);
 
-            if (OnlineIdentParams != null)
+            Alrotra.Telegrams.RS.Common.CIdentParams identParams = OnlineIdentParams;
+            if (identParams != null)
             {
-                m_txtMacAddress.Text = OnlineIdentParams.EthMac;
+                m_txtMacAddress.Text = identParams.EthMac;
             }
             else
             {

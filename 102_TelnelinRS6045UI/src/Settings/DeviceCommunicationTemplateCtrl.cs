@@ -37,6 +37,7 @@ namespace Telnelin.RS6045UI.Settings
 
         protected IModelDataService m_commService = null;
         protected IDeviceIdentityService<IdentParamsRsl400> m_devIdentService = null;
+        private IDeviceIdentityService<IdentParamsRsl200> m_devIdentServiceRsl200 = null;
 
         protected ILog m_logger = null;
         protected ILeStdBusInfoService m_busInfoService = null;
@@ -51,8 +52,7 @@ namespace Telnelin.RS6045UI.Settings
             {
                 if (m_devIdentService != null)
                     return m_devIdentService.DeviceIdentData.IsOnline ? m_devIdentService.DeviceIdentData.IdentParams : null;
-                IDeviceIdentityService<IdentParamsRsl200> rsl200 = m_lookup.LookFor<IDeviceIdentityService<IdentParamsRsl200>>();
-                return rsl200 != null && rsl200.DeviceIdentData.IsOnline ? rsl200.DeviceIdentData.IdentParams : null;
+                return m_devIdentServiceRsl200 != null && m_devIdentServiceRsl200.DeviceIdentData.IsOnline ? m_devIdentServiceRsl200.DeviceIdentData.IdentParams : null;
             }
         }
 
@@ -83,6 +83,7 @@ namespace Telnelin.RS6045UI.Settings
                 // than by type.
                 m_commService = ModelServiceSelector.LookFor(m_lookup, "Comm");
                 m_devIdentService = m_lookup.LookFor< IDeviceIdentityService<IdentParamsRsl400>> ();
+                m_devIdentServiceRsl200 = m_lookup.LookFor<IDeviceIdentityService<IdentParamsRsl200>>();
                 m_busInfoService = m_lookup.LookFor<ILeStdBusInfoService>();
             }
         }

@@ -129,9 +129,8 @@ namespace Telnelin.RS6045UI.Settings
             UpdateStaticIPFields(ipSource);
 
             // mac address
-            m_txtMacAddress.Text = OnlineIdentParams != null 
-                                        ? OnlineIdentParams.UsbMac 
-                                        : String.Empty;
+            Alrotra.Telegrams.RS.Common.CIdentParams identParams = OnlineIdentParams;
+            m_txtMacAddress.Text = identParams != null ? identParams.UsbMac : String.Empty;
         }
 
         private void CheckIPAddress(IpParamCtrl ipParamCtrl)

@@ -53,7 +53,8 @@ namespace Telnelin.LANInterface
             {
                 foreach (NetworkInterface nic in NetworkInterface.GetAllNetworkInterfaces())
                 {
-                    if (nic.OperationalStatus == OperationalStatus.Up
+                    // Linux reports the loopback adapter's state as Unknown, not Up.
+                    if ((nic.OperationalStatus == OperationalStatus.Up || nic.NetworkInterfaceType == NetworkInterfaceType.Loopback)
                         && nic.GetIPProperties().UnicastAddresses.Any(a => a.Address.AddressFamily == AddressFamily.InterNetwork))
                     {
                         items.Add(new LocalAdapterItem(nic.Name));

@@ -102,15 +102,16 @@ namespace Telnelin.FDT.DTMCommon
         public UILookupHandler() { }
 
         /// <summary>
-        /// Update reasons the model data service sends (010): a parameter value, the checksum of a
-        /// model, the configuration of a parameter container changed. 089 takes 1 and 23 without
-        /// acting on them.
+        /// Update reasons the model data service sends (010): a parameter value (25) and the checksum
+        /// of a model (27) changed, the numbers the RS-family views (RS6045View, PlutoView) switch on;
+        /// the configuration of a parameter container changed (23), which those views and 089 take
+        /// without acting on it (the views rebuild their navigation themselves once a model loaded).
         /// </summary>
         public enum UILookupCmd
         {
-            UpdateLivestate = 1,
-            DTMSolutionChanged = 22,
+            UpdateLivestate = 25,
             DttAssignmentChanged = 23,
+            DTMSolutionChanged = 27,
         }
 
         // call update for every registered user interface instance

@@ -25,7 +25,7 @@ namespace Fdt.Tests
 
             handler.UpdateUI((int)UILookupHandler.UILookupCmd.UpdateLivestate, "param");
 
-            Assert.Equal(new[] { new KeyValuePair<int, object>(1, "param") }, first.Updates);
+            Assert.Equal(new[] { new KeyValuePair<int, object>(25, "param") }, first.Updates);
             Assert.Single(second.Updates);
             Assert.Empty(again.Updates);
         }

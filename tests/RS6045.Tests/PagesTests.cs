@@ -373,6 +373,41 @@ namespace RS6045.Tests
             });
         }
 
+        /// <summary>
+        /// Settings tab, UDP page: choosing the active format (as the user commits a selection) writes
+        /// the Misc model, whose value change reaches the page through the view and enables the
+        /// destination fields.
+        /// </summary>
+        [Fact]
+        public void The_UDP_page_enables_its_destination_once_the_active_format_is_chosen()
+        {
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                var misc = Telnelin.ModelDataService.ModelServiceSelector.LookFor(run.Lookup, "Misc");
+                Assert.True(GatewayRun.Wait(() => misc.ParamContainer.HasModel()), "no model");
+                using (var form = new Form())
+                {
+                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                    form.Controls.Add(view);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
+                    form.Show();
+                    Application.DoEvents();
+                    var page = Page<Telnelin.RS6045UI.Settings.MiscUdpModCtrl>(view, "Settings");
+                    form.Controls.Add(page);
+                    var format = (SelectParamCtrl)Descendants(page).Single(c => c.Name == "m_selectUdpFormat");
+                    var destination = (ParamCtrlBase)Descendants(page).Single(c => c.Name == "m_selectUdpDest");
+                    Assert.False(destination.ParamCtrlEnabled);
+                    format.EditCtrl.SelectedItem = format.EditCtrl.Items.Cast<object>().Single(i => i.ToString() == "active");
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(format.EditCtrl, new object[] { EventArgs.Empty });
+                    Pump(() => destination.ParamCtrlEnabled);
+                    Assert.True(destination.ParamCtrlEnabled);
+                    form.Controls.Remove(page);
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
+            });
+        }
+
         private static T Head<T>(T telegram, ushort blockNo) where T : UdpTelegramType
         {
             telegram.Header1 = new Header1();

@@ -40,22 +40,28 @@ namespace RS6045.Tests
                     ((IDtm)dtm).InitNew("RSL 400");
                     ((IDtm)dtm).Config("<FDT/>");
                     ((IDtm)dtm).SetLanguage(1033);
-                    using (var form = new Form())
-                    {
-                        var view = new Telnelin.FDT.RS6045UI.RS6045View();
-                        form.Controls.Add(view);
-                        ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, (IDtm)dtm);
-                        form.Show();
-                        Application.DoEvents();
-                        test(view, form);
-                        ((IDtmActiveXControl)view).PrepareToRelease();
-                    }
+                    ShowView((IDtm)dtm, test);
                 }
                 catch (Exception ex) { error = ex; }
                 finally { done.Set(); }
             });
             Assert.True(done.WaitOne(120000), "the test did not end within 120 s");
             Assert.Null(error);
+        }
+
+        /// <summary>Runs <paramref name="test"/> with the view of <paramref name="dtm"/> initialised in a shown form, and releases it.</summary>
+        private static void ShowView(IDtm dtm, Action<Telnelin.FDT.RS6045UI.RS6045View, Form> test)
+        {
+            using (var form = new Form())
+            {
+                var view = new Telnelin.FDT.RS6045UI.RS6045View();
+                form.Controls.Add(view);
+                ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, dtm);
+                form.Show();
+                Application.DoEvents();
+                test(view, form);
+                ((IDtmActiveXControl)view).PrepareToRelease();
+            }
         }
 
         private static IEnumerable<Control> Descendants(Control control)
@@ -195,13 +201,8 @@ namespace RS6045.Tests
                 run.Lookup.LookFor<Telnelin.RS6045.AuthenticationService.RS6045AuthenticationService>()
                     .UserLevelChangeRequest(Telnelin.AuthenticationService.eUserLevel.Maintenance, "maint", r => result = r);
                 Assert.True(GatewayRun.Wait(() => result != null));
-                using (var form = new Form())
+                ShowView(run.Dtm, (view, form) =>
                 {
-                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
-                    form.Controls.Add(view);
-                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
-                    form.Show();
-                    Application.DoEvents();
                     var page = Page<Alrotra.PlutoUI.Diagnosis.DeviceAccessListCtrl>(view, "Diagnosis");
                     form.Controls.Add(page);
                     page.OnAfterSelect(null);
@@ -209,8 +210,7 @@ namespace RS6045.Tests
                     Assert.Equal(new[] { "AccessID_10", "AccessID_0" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["colAccessType"].Value));
                     Assert.Equal(System.Security.Principal.WindowsIdentity.GetCurrent().Name, grid.Rows[0].Cells["colAccessUserName"].Value);
                     form.Controls.Remove(page);
-                    ((IDtmActiveXControl)view).PrepareToRelease();
-                }
+                });
             });
         }
 
@@ -232,13 +232,8 @@ namespace RS6045.Tests
                     return result;
                 };
                 logIn("maint");
-                using (var form = new Form())
+                ShowView(run.Dtm, (view, form) =>
                 {
-                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
-                    form.Controls.Add(view);
-                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
-                    form.Show();
-                    Application.DoEvents();
                     var page = Page<Telnelin.RS6045UI.Settings.ChangePwdCtrl>(view, "Settings");
                     form.Controls.Add(page);
                     var passwords = Descendants(page).OfType<Telnelin.RS6045UI.Settings.RepeatPwdSubCtrl>().Single();
@@ -248,8 +243,7 @@ namespace RS6045.Tests
                     passwords.BtnAccept.PerformClick();
                     Assert.True(GatewayRun.Wait(() => passwords.Message.Text != before), "no answer");
                     form.Controls.Remove(page);
-                    ((IDtmActiveXControl)view).PrepareToRelease();
-                }
+                });
                 Assert.Equal(Telnelin.AuthenticationService.eULChangeResult.WrongPassword, logIn("maint"));
                 Assert.NotEqual(Telnelin.AuthenticationService.eULChangeResult.WrongPassword, logIn("fresh"));
                 Assert.Equal(Telnelin.AuthenticationService.eUserLevel.Maintenance, auth.UserLevel);
@@ -277,25 +271,21 @@ namespace RS6045.Tests
                     return new[] { errors.DataList.Count, accesses.DataList.Count };
                 };
                 Assert.Equal(new[] { 2, 1 }, logs());
-                using (var form = new Form())
-                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                ShowView(run.Dtm, (view, form) =>
                 {
-                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
-                    form.Controls.Add(view);
-                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
-                    form.Show();
-                    Application.DoEvents();
-                    var page = Page<Telnelin.RS6045UI.Service.FactoryResetCtrl>(view, "Service");
-                    form.Controls.Add(page);
-                    Descendants(page).OfType<CheckBox>().Single(c => c.Name == "m_checkBoxServiceFile").Checked = false;
-                    // the message that ends the reset is closed once shown
-                    timer.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != form && f.Modal && f.Visible).ToList().ForEach(f => f.Close());
-                    timer.Start();
-                    Descendants(page).OfType<Button>().Single().PerformClick();
-                    timer.Stop();
-                    form.Controls.Remove(page);
-                    ((IDtmActiveXControl)view).PrepareToRelease();
-                }
+                    using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                    {
+                        var page = Page<Telnelin.RS6045UI.Service.FactoryResetCtrl>(view, "Service");
+                        form.Controls.Add(page);
+                        Descendants(page).OfType<CheckBox>().Single(c => c.Name == "m_checkBoxServiceFile").Checked = false;
+                        // the message that ends the reset is closed once shown
+                        timer.Tick += (sender, e) => Application.OpenForms.OfType<Form>().Where(f => f != form && f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+                        timer.Start();
+                        Descendants(page).OfType<Button>().Single().PerformClick();
+                        timer.Stop();
+                        form.Controls.Remove(page);
+                    }
+                });
                 Assert.Equal(new[] { 0, 0 }, logs());
             });
         }
@@ -349,13 +339,8 @@ namespace RS6045.Tests
                 var parameters = misc.ParamContainer.GetParameters();
                 parameters.First(p => p.ID.Item == "UDPFormat").Data.StoreValue("active");
                 parameters.First(p => p.ID.Item == "DestinationPort").Data.StoreValue(port.ToString());
-                using (var form = new Form())
+                ShowView(run.Dtm, (view, form) =>
                 {
-                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
-                    form.Controls.Add(view);
-                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
-                    form.Show();
-                    Application.DoEvents();
                     var settings = Tab(view, "Process").TreeNodes.OfType<LeTreeNode>().Select(n => n.Content.AppContent)
                         .First(t => t != null && t.Type == typeof(Telnelin.RS6045UI.Process.UdpViewerSettingsCtrl)).Parameter.OfType<Telnelin.RS6045UI.Process.UdpViewerSettingsData>().Single();
                     settings.Port = port;
@@ -368,8 +353,7 @@ namespace RS6045.Tests
                     Assert.Equal(2700, page.SystemImage.Beams.Length);   // beams 0-2699, the configuration's default
                     Assert.Equal(2000, page.SystemImage.Beams[1350].Distance);   // straight ahead, the room's wall at 2 m
                     form.Controls.Remove(page);
-                    ((IDtmActiveXControl)view).PrepareToRelease();
-                }
+                });
             });
         }
 
@@ -385,13 +369,8 @@ namespace RS6045.Tests
             {
                 var misc = Telnelin.ModelDataService.ModelServiceSelector.LookFor(run.Lookup, "Misc");
                 Assert.True(GatewayRun.Wait(() => misc.ParamContainer.HasModel()), "no model");
-                using (var form = new Form())
+                ShowView(run.Dtm, (view, form) =>
                 {
-                    var view = new Telnelin.FDT.RS6045UI.RS6045View();
-                    form.Controls.Add(view);
-                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, run.Dtm);
-                    form.Show();
-                    Application.DoEvents();
                     var page = Page<Telnelin.RS6045UI.Settings.MiscUdpModCtrl>(view, "Settings");
                     form.Controls.Add(page);
                     var format = (SelectParamCtrl)Descendants(page).Single(c => c.Name == "m_selectUdpFormat");
@@ -403,8 +382,7 @@ namespace RS6045.Tests
                     Pump(() => destination.ParamCtrlEnabled);
                     Assert.True(destination.ParamCtrlEnabled);
                     form.Controls.Remove(page);
-                    ((IDtmActiveXControl)view).PrepareToRelease();
-                }
+                });
             });
         }
 

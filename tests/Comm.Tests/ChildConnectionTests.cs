@@ -68,64 +68,67 @@ namespace Comm.Tests
         [Fact]
         public void ChildPortSetThroughTheCommView_SurvivesSaveAndLoadOfTheChild()
         {
-            Frame frame = new Frame();
-            CommDtm comm = new CommDtm();
-            ((UCOMIPersistStreamInit)comm).InitNew();
-            Assert.True(comm.Environment("comm", frame));
-            Assert.True(comm.InitNew("LeCommInterface"));
-            CR50Dtm child = new CR50Dtm();
-            ((UCOMIPersistStreamInit)child).InitNew();
-            Assert.True(child.Environment("dtm", frame));
-            Assert.True(child.InitNew("CR50"));
-            frame.Dtms["dtm"] = child;
-            Assert.True(((IFdtChannelSubTopology)comm.GetChannels()[0]).OnAddChild("dtm"));
-
-            using (System.Windows.Forms.Form host = new System.Windows.Forms.Form())
-            using (DTMBaseView view = new DTMBaseView())
+            UiThread.Run(() =>
             {
-                string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"1\"/></FDT>";
-                Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), call, comm));
-                host.Controls.Add(view);
-                host.Show();
-                System.Windows.Forms.Application.DoEvents();
-                DTMList2 list = FindControl<DTMList2>(view);
-                list.Rows[0].Selected = true;
+                Frame frame = new Frame();
+                CommDtm comm = new CommDtm();
+                ((UCOMIPersistStreamInit)comm).InitNew();
+                Assert.True(comm.Environment("comm", frame));
+                Assert.True(comm.InitNew("LeCommInterface"));
+                CR50Dtm child = new CR50Dtm();
+                ((UCOMIPersistStreamInit)child).InitNew();
+                Assert.True(child.Environment("dtm", frame));
+                Assert.True(child.InitNew("CR50"));
+                frame.Dtms["dtm"] = child;
+                Assert.True(((IFdtChannelSubTopology)comm.GetChannels()[0]).OnAddChild("dtm"));
 
-                // The Settings action opens the serial settings form; the port is typed in (a pty is not listed).
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += delegate
+                using (System.Windows.Forms.Form host = new System.Windows.Forms.Form())
+                using (DTMBaseView view = new DTMBaseView())
                 {
-                    foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
-                    {
-                        if (open is SerialPortSettingsForm)
-                        {
-                            timer.Stop();
-                            open.Controls.Find("m_cboPort", true)[0].Text = "/tmp/comm/host";
-                            ((System.Windows.Forms.Button)open.Controls.Find("m_btnOk", true)[0]).PerformClick();
-                            return;
-                        }
-                    }
-                };
-                timer.Start();
-                string tip = new System.Resources.ResourceManager("Telnelin.FDT.StdCommUI.Properties.Resources", typeof(DTMList2).Assembly).GetString("InterfaceSettings");
-                System.Windows.Forms.ToolStripItem settings = null;
-                foreach (System.Windows.Forms.ToolStrip strip in view.Controls.Find("ToolStrip", true))
-                    foreach (System.Windows.Forms.ToolStripItem item in strip.Items)
-                        if (item.ToolTipText == tip)
-                            settings = item;
-                Assert.True(settings.Enabled);
-                settings.PerformClick();
-                timer.Dispose();
-                ((IDtmActiveXControl)view).PrepareToRelease();
-            }
+                    string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"1\"/></FDT>";
+                    Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), call, comm));
+                    host.Controls.Add(view);
+                    host.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    DTMList2 list = FindControl<DTMList2>(view);
+                    list.Rows[0].Selected = true;
 
-            Stream saved = new Stream();
-            ((UCOMIPersistStreamInit)child).Save(saved, true);
-            CR50Dtm loaded = new CR50Dtm();
-            saved.Data.Position = 0;
-            ((UCOMIPersistStreamInit)loaded).Load(saved);
-            Assert.True(loaded.Environment("dtm2", frame));
-            Assert.Contains("<PortName>/tmp/comm/host</PortName>", ((IDtmParameter)loaded).GetParameters(string.Empty));
+                    // The Settings action opens the serial settings form; the port is typed in (a pty is not listed).
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += delegate
+                    {
+                        foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
+                        {
+                            if (open is SerialPortSettingsForm)
+                            {
+                                timer.Stop();
+                                open.Controls.Find("m_cboPort", true)[0].Text = "/tmp/comm/host";
+                                ((System.Windows.Forms.Button)open.Controls.Find("m_btnOk", true)[0]).PerformClick();
+                                return;
+                            }
+                        }
+                    };
+                    timer.Start();
+                    string tip = new System.Resources.ResourceManager("Telnelin.FDT.StdCommUI.Properties.Resources", typeof(DTMList2).Assembly).GetString("InterfaceSettings");
+                    System.Windows.Forms.ToolStripItem settings = null;
+                    foreach (System.Windows.Forms.ToolStrip strip in view.Controls.Find("ToolStrip", true))
+                        foreach (System.Windows.Forms.ToolStripItem item in strip.Items)
+                            if (item.ToolTipText == tip)
+                                settings = item;
+                    Assert.True(settings.Enabled);
+                    settings.PerformClick();
+                    timer.Dispose();
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
+
+                Stream saved = new Stream();
+                ((UCOMIPersistStreamInit)child).Save(saved, true);
+                CR50Dtm loaded = new CR50Dtm();
+                saved.Data.Position = 0;
+                ((UCOMIPersistStreamInit)loaded).Load(saved);
+                Assert.True(loaded.Environment("dtm2", frame));
+                Assert.Contains("<PortName>/tmp/comm/host</PortName>", ((IDtmParameter)loaded).GetParameters(string.Empty));
+            });
         }
     }
 }

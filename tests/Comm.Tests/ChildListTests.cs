@@ -19,30 +19,33 @@ namespace Comm.Tests
         [Fact]
         public void ChildRow_ShowsInterfacePortAndActions()
         {
-            TestLogService log = new TestLogService();
-            Lookup lookup = Lookups.Fixed(log, new CultureSwitcher(), new ConnectionList(Lookups.Fixed(log)));
-            LeStdBusInfoXml busInfo = new LeStdBusInfoXml { ComConfig = new LeStdComConfig(), TypeIdentification = new TypeIdentification { DevFamily = "CR50" } };
-            busInfo.ComConfig.SelectedInterface = LeStdComConfig.eInterfaceList.Serial;
-            busInfo.ComConfig.Interfaces.Add(new SerialInterface { PortName = "/tmp/comm/host", BaudRate = 9600 });
-
-            using (Form form = new Form())
+            UiThread.Run(() =>
             {
-                DTMList2 list = new DTMList2(lookup);
-                // As DTMBaseView does: the rows are added at Init, before the frame shows the view.
-                list.AddRow("dtm", new Telnelin.FDT.Xml.DTMParameter.FDT(), busInfo, "CR50", true);
-                form.Controls.Add(list);
-                form.Show();
-                Application.DoEvents();
+                TestLogService log = new TestLogService();
+                Lookup lookup = Lookups.Fixed(log, new CultureSwitcher(), new ConnectionList(Lookups.Fixed(log)));
+                LeStdBusInfoXml busInfo = new LeStdBusInfoXml { ComConfig = new LeStdComConfig(), TypeIdentification = new TypeIdentification { DevFamily = "CR50" } };
+                busInfo.ComConfig.SelectedInterface = LeStdComConfig.eInterfaceList.Serial;
+                busInfo.ComConfig.Interfaces.Add(new SerialInterface { PortName = "/tmp/comm/host", BaudRate = 9600 });
 
-                DataGridViewRow row = Assert.Single(list.Rows.Cast<DataGridViewRow>());
-                Assert.Equal(list.Columns.Count, row.Cells.Count);
-                Assert.Equal("CR50", row.Cells["ColDtmName"].Value);
-                Assert.IsType<DataGridViewComboBoxCell>(row.Cells["ColInterface"]);
-                Assert.Equal("/tmp/comm/host", row.Cells["ColConnectString"].Value);
-                DataGridViewDropDownButtonCell actions = Assert.IsType<DataGridViewDropDownButtonCell>(row.Cells["ColActions"]);
-                Assert.Contains(actions.ContextAction.Items.Cast<ToolStripItem>(), item => DtmAdapterHelper.ActionCommand.Scan.Equals(item.Tag));
-                Assert.Contains(actions.ContextAction.Items.Cast<ToolStripItem>(), item => DtmAdapterHelper.ActionCommand.Settings.Equals(item.Tag));
-            }
+                using (Form form = new Form())
+                {
+                    DTMList2 list = new DTMList2(lookup);
+                    // As DTMBaseView does: the rows are added at Init, before the frame shows the view.
+                    list.AddRow("dtm", new Telnelin.FDT.Xml.DTMParameter.FDT(), busInfo, "CR50", true);
+                    form.Controls.Add(list);
+                    form.Show();
+                    Application.DoEvents();
+
+                    DataGridViewRow row = Assert.Single(list.Rows.Cast<DataGridViewRow>());
+                    Assert.Equal(list.Columns.Count, row.Cells.Count);
+                    Assert.Equal("CR50", row.Cells["ColDtmName"].Value);
+                    Assert.IsType<DataGridViewComboBoxCell>(row.Cells["ColInterface"]);
+                    Assert.Equal("/tmp/comm/host", row.Cells["ColConnectString"].Value);
+                    DataGridViewDropDownButtonCell actions = Assert.IsType<DataGridViewDropDownButtonCell>(row.Cells["ColActions"]);
+                    Assert.Contains(actions.ContextAction.Items.Cast<ToolStripItem>(), item => DtmAdapterHelper.ActionCommand.Scan.Equals(item.Tag));
+                    Assert.Contains(actions.ContextAction.Items.Cast<ToolStripItem>(), item => DtmAdapterHelper.ActionCommand.Settings.Equals(item.Tag));
+                }
+            });
         }
     }
 }

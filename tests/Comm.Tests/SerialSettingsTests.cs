@@ -11,18 +11,21 @@ namespace Comm.Tests
         [Fact]
         public void SettingsForm_Ok_StoresPortAndBaudRateInTheInterface()
         {
-            SerialInterface serial = new SerialInterface { PortName = "COM1", BaudRate = 9600 };
-            using (SerialPortSettingsForm form = new SerialPortSettingsForm(null, null))
+            UiThread.Run(() =>
             {
-                form.PortNames = new[] { "COM1", "COM2" };
-                form.SerialPortSettings = new SerialPortSettings(serial);
-                form.Show();
-                form.Controls.Find("m_cboPort", true)[0].Text = "/tmp/comm/host";
-                form.Controls.Find("m_cboBaudRate", true)[0].Text = "19200";
-                ((Button)form.Controls.Find("m_btnOk", true)[0]).PerformClick();
-            }
-            Assert.Equal("/tmp/comm/host", serial.PortName);
-            Assert.Equal(19200, serial.BaudRate);
+                SerialInterface serial = new SerialInterface { PortName = "COM1", BaudRate = 9600 };
+                using (SerialPortSettingsForm form = new SerialPortSettingsForm(null, null))
+                {
+                    form.PortNames = new[] { "COM1", "COM2" };
+                    form.SerialPortSettings = new SerialPortSettings(serial);
+                    form.Show();
+                    form.Controls.Find("m_cboPort", true)[0].Text = "/tmp/comm/host";
+                    form.Controls.Find("m_cboBaudRate", true)[0].Text = "19200";
+                    ((Button)form.Controls.Find("m_btnOk", true)[0]).PerformClick();
+                }
+                Assert.Equal("/tmp/comm/host", serial.PortName);
+                Assert.Equal(19200, serial.BaudRate);
+            });
         }
     }
 }

@@ -39,39 +39,42 @@ namespace Comm.Tests
         [Fact]
         public void ScanRequest_OnTheChannel_AnswersWithTheLanDevice()
         {
-            using (new LanDevice(0, "00A0B1C6", new ParameterTable()))
-            using (Timer accept = new Timer { Interval = 200 })
+            UiThread.Run(() =>
             {
-                Frame frame = new Frame();
-                CdmDTMCore dtm = new CdmDTMCore();
-                ((UCOMIPersistStreamInit)dtm).InitNew();
-                Assert.True(dtm.Environment("comm", frame));
-                Assert.True(dtm.InitNew("LeCommInterface"));
-                IFdtChannelSubTopology channel = (IFdtChannelSubTopology)dtm.GetChannels()[0];
-
-                accept.Tick += (s, e) =>
+                using (new LanDevice(0, "00A0B1C6", new ParameterTable()))
+                using (Timer accept = new Timer { Interval = 200 })
                 {
-                    TopologyScanOptionsDlg dialog = Application.OpenForms.OfType<TopologyScanOptionsDlg>().FirstOrDefault();
-                    Button ok = dialog == null ? null : (Button)dialog.Controls.Find("btnOK", true).FirstOrDefault();
-                    if (ok != null && ok.Enabled)
-                        ok.PerformClick();
-                };
-                accept.Start();
-                Assert.True(channel.ScanRequest("scan1", "LeStdProtocol"));
+                    Frame frame = new Frame();
+                    CdmDTMCore dtm = new CdmDTMCore();
+                    ((UCOMIPersistStreamInit)dtm).InitNew();
+                    Assert.True(dtm.Environment("comm", frame));
+                    Assert.True(dtm.InitNew("LeCommInterface"));
+                    IFdtChannelSubTopology channel = (IFdtChannelSubTopology)dtm.GetChannels()[0];
 
-                string final = null;
-                Stopwatch watch = Stopwatch.StartNew();
-                while (final == null && watch.ElapsedMilliseconds < 20000)
-                {
-                    Application.DoEvents();
-                    string response;
-                    if (frame.Responses.TryTake(out response, 50) && response.Contains("resultState=\"final\""))
-                        final = response;
+                    accept.Tick += (s, e) =>
+                    {
+                        TopologyScanOptionsDlg dialog = Application.OpenForms.OfType<TopologyScanOptionsDlg>().FirstOrDefault();
+                        Button ok = dialog == null ? null : (Button)dialog.Controls.Find("btnOK", true).FirstOrDefault();
+                        if (ok != null && ok.Enabled)
+                            ok.PerformClick();
+                    };
+                    accept.Start();
+                    Assert.True(channel.ScanRequest("scan1", "LeStdProtocol"));
+
+                    string final = null;
+                    Stopwatch watch = Stopwatch.StartNew();
+                    while (final == null && watch.ElapsedMilliseconds < 20000)
+                    {
+                        Application.DoEvents();
+                        string response;
+                        if (frame.Responses.TryTake(out response, 50) && response.Contains("resultState=\"final\""))
+                            final = response;
+                    }
+                    Assert.NotNull(final);
+                    Assert.Contains("<IdDeviceTag ident:value=\"00A0B1C6\"", final);
+                    Assert.Contains("<IdAddress ident:value=\"127.0.0.1\"", final);
                 }
-                Assert.NotNull(final);
-                Assert.Contains("<IdDeviceTag ident:value=\"00A0B1C6\"", final);
-                Assert.Contains("<IdAddress ident:value=\"127.0.0.1\"", final);
-            }
+            });
         }
     }
 }

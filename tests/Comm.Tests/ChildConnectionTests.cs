@@ -11,6 +11,7 @@ using Telnelin.SerialInterface.UI;
 using Xunit;
 using CR50Dtm = Alrotra.FDT.CR50DTM.CdmDTMCore;
 using CommDtm = Telnelin.FDT.StdCommDTM.CdmDTMCore;
+using TestSupport;
 
 namespace Comm.Tests
 {

@@ -6,6 +6,7 @@ using Telnelin.FDT.StdCommUI;
 using Telnelin.I18N;
 using Telnelin.Services;
 using Xunit;
+using TestSupport;
 
 namespace Comm.Tests
 {

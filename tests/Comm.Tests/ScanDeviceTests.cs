@@ -10,6 +10,7 @@ using Telnelin.DriverInterface;
 using Telnelin.I18N;
 using Telnelin.Services;
 using Xunit;
+using TestSupport;
 
 namespace Comm.Tests
 {

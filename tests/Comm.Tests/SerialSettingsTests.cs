@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Alrotra.StdProtocol.BusInformation;
 using Telnelin.SerialInterface.UI;
 using Xunit;
+using TestSupport;
 
 namespace Comm.Tests
 {

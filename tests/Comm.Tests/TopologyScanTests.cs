@@ -8,6 +8,7 @@ using LeStdDevice;
 using Telnelin.DeviceDiscovery;
 using Telnelin.FDT.StdCommDTM;
 using Xunit;
+using TestSupport;
 
 namespace Comm.Tests
 {

@@ -93,31 +93,6 @@ namespace MC6040.Tests
             return true;
         }
 
-        /// <summary>
-        /// Runs the body on the one STA thread the views of this assembly share (Mono's
-        /// WindowsFormsSynchronizationContext marshals to the first UI thread) and hands on its failure.
-        /// </summary>
-        public static void OnUiThread(Action body)
-        {
-            Exception error = null;
-            var done = new ManualResetEventSlim();
-            s_ui.Add(() => { try { body(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
-            if (!done.Wait(120000)) throw new TimeoutException("the test body did not end within 120 s");
-            if (error != null) throw new Exception("on the UI thread", error);
-        }
-
-        private static readonly System.Collections.Concurrent.BlockingCollection<Action> s_ui = StartUiThread();
-
-        private static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread()
-        {
-            var queue = new System.Collections.Concurrent.BlockingCollection<Action>();
-            var thread = new Thread(() => { foreach (Action body in queue.GetConsumingEnumerable()) body(); });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
-            return queue;
-        }
-
         private sealed class View : IDtmActiveXControl, Telnelin.Services.IAssociatableLookup
         {
             public Telnelin.Services.Lookup Lookup;

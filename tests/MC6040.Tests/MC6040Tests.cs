@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Alrotra.MC6040;
 using Jigfdt.Fdt100;
 using Xunit;
+using TestSupport;
 
 namespace MC6040.Tests
 {
@@ -23,7 +24,7 @@ namespace MC6040.Tests
         [Fact]
         public void Sensor_data_page_shows_the_stand_ins_software_version()
         {
-            FrameChain.OnUiThread(() =>
+            UiThread.Run(() =>
             {
                 using (var chain = new FrameChain("--version 3.4.5.6"))
                 using (var form = new Form())
@@ -87,7 +88,7 @@ namespace MC6040.Tests
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
             try
             {
-                FrameChain.OnUiThread(() =>
+                UiThread.Run(() =>
                 {
                     using (var chain = new FrameChain())
                     using (var form = new Form())

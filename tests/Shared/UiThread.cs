@@ -2,13 +2,14 @@ using System;
 using System.Collections.Concurrent;
 using System.Threading;
 
-namespace Comm.Tests
+namespace TestSupport
 {
     /// <summary>
-    /// The one STA thread that makes and shows the forms of this assembly's tests. Mono's WinForms
-    /// serves its windows from one UI thread: a dialog shown on a second test thread waited for its
-    /// window to be mapped for good (the scan dialog's Bluetooth progress dialog, after another test
-    /// had shown its form on another thread of the pool).
+    /// The one STA thread that makes and shows the forms of a test assembly (compiled into Comm.Tests
+    /// and MC6040.Tests). Mono's WinForms serves its windows from one UI thread: its
+    /// WindowsFormsSynchronizationContext marshals to the first UI thread, and a dialog shown on a
+    /// second test thread waited for its window to be mapped for good (the scan dialog's Bluetooth
+    /// progress dialog, after another test had shown its form on another thread of the pool).
     /// </summary>
     internal static class UiThread
     {

@@ -10,6 +10,7 @@ using Jigfdt.Fdt100;
 using Alrotra.PlutoUI.Configuration;
 using Telnelin.UIControlLibrary;
 using RS6045.Tests;
+using static RS6045.Tests.GatewayRun;
 using Xunit;
 
 namespace Pluto.Tests
@@ -24,7 +25,6 @@ namespace Pluto.Tests
         private const string DeviceType =
             "<DtmDeviceType xmlns=\"x-schema:FDTDataTypesSchema.xml\" deviceTypeInformation=\"RSL 200\"><VersionInformation version=\"1.0.0.0\"/>"
             + "<BusCategories><BusCategory busCategory=\"B2AB08D9-54E9-4c38-960B-3B446DCBAA5C\" busCategoryName=\"LeStdProtocol\"/></BusCategories></DtmDeviceType>";
-        private const string Call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"2\"/></FDT>";
 
         private static void WithView(Action<Control, Form> test)
         {
@@ -37,31 +37,8 @@ namespace Pluto.Tests
                 dtm.InitNew(DeviceType);
                 dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
                 ((IDtm)dtm).SetLanguage(1033);
-                Show((IDtm)dtm, test);
+                ShowView<Alrotra.FDT.PlutoUI.PlutoView>((IDtm)dtm, test);
             });
-        }
-
-        private static void Show(IDtm dtm, Action<Control, Form> test)
-        {
-            using (var form = new Form())
-            {
-                var view = new Alrotra.FDT.PlutoUI.PlutoView();
-                form.Controls.Add(view);
-                ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, dtm);
-                form.Show();
-                Application.DoEvents();
-                test(view, form);
-                ((IDtmActiveXControl)view).PrepareToRelease();
-            }
-        }
-
-        private static IEnumerable<Control> Descendants(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (Control c in Descendants(child)) yield return c;
-            }
         }
 
         private static IEnumerable<LeTreeNode> Nodes(Control view, string tab)
@@ -182,7 +159,7 @@ namespace Pluto.Tests
                 var type = new Alrotra.StdProtocol.BusInformation.TypeIdentification("RSL 200", "LE", "RSL 210") { ConfVersion = "1.0" };
                 Assert.True(run.Lookup.LookFor<Telnelin.RS6045.DeviceIdentityServiceImpl.TypeIdentService>()
                     .SetTypeIdentification(type, Telnelin.RS6045.DeviceIdentityService.eTypeOrigin.MANUAL));
-                Show(run.Dtm, (view, form) => test(Descendants(view).OfType<TabReiter>().Single(t => string.Equals(t.Text.Trim(), "Configuration", StringComparison.OrdinalIgnoreCase)), form));
+                ShowView<Alrotra.FDT.PlutoUI.PlutoView>(run.Dtm, (view, form) => test(Descendants(view).OfType<TabReiter>().Single(t => string.Equals(t.Text.Trim(), "Configuration", StringComparison.OrdinalIgnoreCase)), form));
             });
         }
 

@@ -118,6 +118,33 @@ namespace RS6045.Tests
                 throw new Exception("run failed", error);
         }
 
+        private const string ViewCall = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"2\"/></FDT>";
+
+        /// <summary>Runs <paramref name="test"/> with the view of <paramref name="dtm"/> initialised (function 2) in a shown form, and releases it.</summary>
+        public static void ShowView<TView>(IDtm dtm, Action<TView, Form> test) where TView : Control, new()
+        {
+            using (var form = new Form())
+            {
+                var view = new TView();
+                form.Controls.Add(view);
+                ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), ViewCall, dtm);
+                form.Show();
+                Application.DoEvents();
+                test(view, form);
+                ((IDtmActiveXControl)view).PrepareToRelease();
+            }
+        }
+
+        /// <summary>The controls under <paramref name="control"/>, depth first.</summary>
+        public static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control c in Descendants(child)) yield return c;
+            }
+        }
+
         private GatewayRun Start(IDtm dtm, string deviceType)
         {
             var comm = new CommDtm();

@@ -13,6 +13,7 @@ using Jigfdt.Fdt100;
 using Telnelin.Interop;
 using Telnelin.RS6045.Telegrams;
 using Xunit;
+using static RS6045.Tests.GatewayRun;
 
 namespace RS6045.Tests
 {
@@ -23,7 +24,6 @@ namespace RS6045.Tests
     /// </summary>
     public class PagesTests
     {
-        private const string Call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"2\"/></FDT>";
 
         /// <summary>Runs <paramref name="test"/> with the initialised view in a shown form, on the tests' UI thread.</summary>
         private static void WithView(Action<Telnelin.FDT.RS6045UI.RS6045View, Form> test)
@@ -47,30 +47,6 @@ namespace RS6045.Tests
             });
             Assert.True(done.WaitOne(120000), "the test did not end within 120 s");
             Assert.Null(error);
-        }
-
-        /// <summary>Runs <paramref name="test"/> with the view of <paramref name="dtm"/> initialised in a shown form, and releases it.</summary>
-        private static void ShowView(IDtm dtm, Action<Telnelin.FDT.RS6045UI.RS6045View, Form> test)
-        {
-            using (var form = new Form())
-            {
-                var view = new Telnelin.FDT.RS6045UI.RS6045View();
-                form.Controls.Add(view);
-                ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), Call, dtm);
-                form.Show();
-                Application.DoEvents();
-                test(view, form);
-                ((IDtmActiveXControl)view).PrepareToRelease();
-            }
-        }
-
-        private static IEnumerable<Control> Descendants(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (Control c in Descendants(child)) yield return c;
-            }
         }
 
         private static TabReiter Tab(Control view, string text)
@@ -201,7 +177,7 @@ namespace RS6045.Tests
                 run.Lookup.LookFor<Telnelin.RS6045.AuthenticationService.RS6045AuthenticationService>()
                     .UserLevelChangeRequest(Telnelin.AuthenticationService.eUserLevel.Maintenance, "maint", r => result = r);
                 Assert.True(GatewayRun.Wait(() => result != null));
-                ShowView(run.Dtm, (view, form) =>
+                ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
                 {
                     var page = Page<Alrotra.PlutoUI.Diagnosis.DeviceAccessListCtrl>(view, "Diagnosis");
                     form.Controls.Add(page);
@@ -232,7 +208,7 @@ namespace RS6045.Tests
                     return result;
                 };
                 logIn("maint");
-                ShowView(run.Dtm, (view, form) =>
+                ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
                 {
                     var page = Page<Telnelin.RS6045UI.Settings.ChangePwdCtrl>(view, "Settings");
                     form.Controls.Add(page);
@@ -271,7 +247,7 @@ namespace RS6045.Tests
                     return new[] { errors.DataList.Count, accesses.DataList.Count };
                 };
                 Assert.Equal(new[] { 2, 1 }, logs());
-                ShowView(run.Dtm, (view, form) =>
+                ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
                 {
                     using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
                     {
@@ -339,7 +315,7 @@ namespace RS6045.Tests
                 var parameters = misc.ParamContainer.GetParameters();
                 parameters.First(p => p.ID.Item == "UDPFormat").Data.StoreValue("active");
                 parameters.First(p => p.ID.Item == "DestinationPort").Data.StoreValue(port.ToString());
-                ShowView(run.Dtm, (view, form) =>
+                ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
                 {
                     var settings = Tab(view, "Process").TreeNodes.OfType<LeTreeNode>().Select(n => n.Content.AppContent)
                         .First(t => t != null && t.Type == typeof(Telnelin.RS6045UI.Process.UdpViewerSettingsCtrl)).Parameter.OfType<Telnelin.RS6045UI.Process.UdpViewerSettingsData>().Single();
@@ -369,7 +345,7 @@ namespace RS6045.Tests
             {
                 var misc = Telnelin.ModelDataService.ModelServiceSelector.LookFor(run.Lookup, "Misc");
                 Assert.True(GatewayRun.Wait(() => misc.ParamContainer.HasModel()), "no model");
-                ShowView(run.Dtm, (view, form) =>
+                ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
                 {
                     var page = Page<Telnelin.RS6045UI.Settings.MiscUdpModCtrl>(view, "Settings");
                     form.Controls.Add(page);

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Jigfdt.COMInterop;
 using Jigfdt.Fdt100;
 using Xunit;
+using static RS6045.Tests.GatewayRun;
 
 namespace RS6045.Tests
 {
@@ -57,15 +58,6 @@ namespace RS6045.Tests
             Assert.Equal(new[] { "Identification", "Process", "Configuration", "Diagnosis", "Settings", "Service", "Development" },
                 tabs.Select(t => t.Trim()).ToArray(), StringComparer.OrdinalIgnoreCase);
             Assert.Equal("Identification", checkedTab, StringComparer.OrdinalIgnoreCase);
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (Control c in Descendants(child)) yield return c;
-            }
         }
     }
 }

@@ -306,7 +306,7 @@ namespace BelmeVioUI.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to No device found on the selected serial port ({0}). Please check the communication settings..
+        ///   Looks up a localized string similar to No device found on the selected serial port. Please check the communication settings..
         /// </summary>
         internal static string Reload_File_ConnectionError {
             get {
@@ -315,7 +315,7 @@ namespace BelmeVioUI.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Your device type &quot;{0}&quot; does not match the device type of the update file &quot;{1}&quot;..
+        ///   Looks up a localized string similar to The device type of the update file does not match the type of your device (see Series in Reload Information). Load it anyway?.
         /// </summary>
         internal static string Reload_File_Device_Type_Missmatch_Message {
             get {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using Ports = System.IO.Ports;
@@ -15,6 +16,7 @@ namespace Alrotra.CR50.FirmwareReload
     /// character device with its line settings left as they are, as 116's SerialTransport does.
     /// A reader thread collects what arrives and raises DataReceived for each chunk, which Mono's
     /// SerialPort does not do. 103's ReloadImplementationSerial compiles this file as well.
+    /// Close ends the reader thread before the device is closed.
     /// </summary>
     internal sealed class SerialPort : IDisposable
     {
@@ -142,6 +144,11 @@ namespace Alrotra.CR50.FirmwareReload
         public void Close()
         {
             m_open = false;
+            Thread reader = m_reader;
+            if (reader != null && reader != Thread.CurrentThread)
+            {
+                reader.Join(2 * ReadPollTimeout + 1000);
+            }
             if (m_device != null)
             {
                 m_device.Dispose();
@@ -163,11 +170,16 @@ namespace Alrotra.CR50.FirmwareReload
         {
             byte[] buffer = new byte[4096];
             Stream stream = m_stream;
+            FileStream device = m_device;
             while (m_open)
             {
                 int count;
                 try
                 {
+                    if (device != null && !Readable(device))
+                    {
+                        continue;
+                    }
                     count = stream.Read(buffer, 0, buffer.Length);
                 }
                 catch (TimeoutException)
@@ -195,6 +207,24 @@ namespace Alrotra.CR50.FirmwareReload
                     handler(this, CreateEventArgs());
                 }
             }
+        }
+
+        private const int ReadPollTimeout = 100;
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct PollFd { public int Fd; public short Events; public short REvents; }
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int poll(ref PollFd fd, uint count, int timeout);
+
+        /// <summary>
+        /// Waits up to ReadPollTimeout for input on the character device: a read blocked in it would
+        /// outlive the close and take the next bytes that the port opened after it waits for.
+        /// </summary>
+        private static bool Readable(FileStream device)
+        {
+            PollFd fd = new PollFd { Fd = (int)device.SafeFileHandle.DangerousGetHandle(), Events = 1 };
+            return poll(ref fd, 1, ReadPollTimeout) > 0;
         }
 
         /// <summary>The framework's event argument has no public constructor.</summary>

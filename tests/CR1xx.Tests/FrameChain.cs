@@ -16,7 +16,8 @@ namespace CR1xx.Tests
     /// examples/FdtFrame does it (persistence InitNew, Environment, InitNew(CR110), Config, the bus
     /// information's port set through Get/SetParameters, SetCommunication with the communication
     /// DTM's channel, OnAddChild). OpenView shows the view of a function as the frame shows it. The
-    /// DTM asks and reports through message boxes: they are answered Yes and their texts kept.
+    /// DTM asks and reports through message boxes: they are answered Yes (No where the text holds
+    /// AnswerNoTo) and their texts kept.
     /// </summary>
     internal sealed class FrameChain : IFdtContainer, IFdtTopology, IDisposable
     {
@@ -25,6 +26,7 @@ namespace CR1xx.Tests
         private readonly List<string> m_boxes = new List<string>();
         private readonly Thread m_boxAnswerer;
         private volatile bool m_stop;
+        public volatile string AnswerNoTo;
 
         public FrameChain(string port)
         {
@@ -170,7 +172,8 @@ namespace CR1xx.Tests
                         string text = string.Join(" | ", form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                             .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form)).Where(s => !string.IsNullOrEmpty(s)));
                         lock (m_boxes) m_boxes.Add(form.Text + ": " + text);
-                        form.DialogResult = DialogResult.Yes;
+                        string no = AnswerNoTo;
+                        form.DialogResult = no != null && text.Contains(no) ? DialogResult.No : DialogResult.Yes;
                     }));
                 }
                 Thread.Sleep(100);

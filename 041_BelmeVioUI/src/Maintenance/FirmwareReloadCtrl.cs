@@ -244,11 +244,15 @@ namespace BelmeVioUI.Maintenance
 
         private void ReleaseDtmCommunication()
         {
-            // Clears the busy state before preparing and releasing the connection. The flag is set
-            // last, since StartReload waits for it.
-            _dtmCommunicationBase.SetBusy(false);
-            _dtmCommunicationBase._PrepareToReleaseCommunication();
-            _dtmCommunicationBase._ReleaseCommunication();
+            // Clears the busy state before preparing and releasing the connection. A DTM that an
+            // earlier reload of this page released holds no communication to release. The flag is
+            // set last, since StartReload waits for it.
+            if (CdmDTMStateMachine.IsCommunicationSetOrHigher(_dtmCommunicationBase.GetState()))
+            {
+                _dtmCommunicationBase.SetBusy(false);
+                _dtmCommunicationBase._PrepareToReleaseCommunication();
+                _dtmCommunicationBase._ReleaseCommunication();
+            }
             _communicationReleased = true;
         }
 

@@ -59,6 +59,27 @@ namespace BCL148.Tests
         }
 
         [Fact]
+        public void Upload_KeepsTheReadersNonZeroControlValueInItsField()
+        {
+            // scans without data (address 9) 44, which checks the page's enable box
+            using (var device = new Device("--set 9=2C"))
+            using (var frame = new Frame(device.Host))
+            {
+                var page = new DecodeControlCtrl(frame.View.GetLookup()) { Parent = new Panel() };
+                var scans = page.Controls.Find("scansWithoutDataCtrl", true).Cast<Ixmerix.UIControlLibrary.NumericParamCtrl>().Single();
+                var enabled = page.Controls.Find("scansWithoutDataEnabledCheck", true).Cast<CheckBox>().Single();
+                Assert.False(enabled.Checked);
+
+                Assert.True(frame.Dtm.UploadRequest(Guid.NewGuid().ToString("D"), ""));
+                Assert.True(frame.WaitForBox("successfully received"), string.Join("\n", frame.Boxes));
+                Assert.True(frame.Pump(() => enabled.Checked), "the page did not take the uploaded value");
+                Assert.Equal(44, scans.EditCtrl.Value);
+                var parameter = (Alrotra.PT.Parameter.DataModel.ByteParameter)frame.View.GetLookup().LookFor<ParameterDataService>().GetParameterById(scans.Id);
+                Assert.Equal(44, parameter.TempValue);
+            }
+        }
+
+        [Fact]
         public void Terminal_ShowsTheReadersAnswerToTheVersionRequest()
         {
             using (var device = new Device("--version \"BCL148 V 9.99\""))

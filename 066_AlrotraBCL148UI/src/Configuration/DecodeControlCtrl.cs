@@ -195,10 +195,14 @@ namespace Alrotra.BCL148UI.Configuration
       // Decode Time Control
 
       decodeDelayTimeCtrl.EditCtrl.Enabled = decodeDelayTimeEnabledCheck.Checked;
-      // A value of zero means the condition is off, so unchecking writes 0 and checking writes the
-      // smallest nonzero value, 1 (100 ms at "* 100 ms"). The ValueChanged handler then derives
-      // the same checked state, so the two handlers settle instead of looping.
-      decodeDelayTimeCtrl.EditCtrl.Value = decodeDelayTimeCtrl.EditCtrl.Enabled ? 1 : 0;
+      // A value of zero means the condition is off, so unchecking writes 0; checking an empty field
+      // writes the smallest nonzero value, 1 (100 ms at "* 100 ms"), and keeps a value it already
+      // holds (an uploaded one checks the box too). The ValueChanged handler then derives the same
+      // checked state, so the two handlers settle instead of looping.
+      if (!decodeDelayTimeCtrl.EditCtrl.Enabled)
+        decodeDelayTimeCtrl.EditCtrl.Value = 0;
+      else if (decodeDelayTimeCtrl.EditCtrl.Value == 0)
+        decodeDelayTimeCtrl.EditCtrl.Value = 1;
 
       UpdateFunctionLinks();
     }
@@ -215,7 +219,10 @@ namespace Alrotra.BCL148UI.Configuration
     private void OnDecodeTimeoutTimeEnabledCheckCheckedChanged(object sender, EventArgs eventArgs)
     {
       decodeTimeoutTimeCtrl.EditCtrl.Enabled = decodeTimeoutTimeEnabledCheck.Checked;
-      decodeTimeoutTimeCtrl.EditCtrl.Value = decodeTimeoutTimeCtrl.EditCtrl.Enabled ? 1 : 0;
+      if (!decodeTimeoutTimeCtrl.EditCtrl.Enabled)
+        decodeTimeoutTimeCtrl.EditCtrl.Value = 0;
+      else if (decodeTimeoutTimeCtrl.EditCtrl.Value == 0)
+        decodeTimeoutTimeCtrl.EditCtrl.Value = 1;
       UpdateFunctionLinks();
     }
 
@@ -231,8 +238,11 @@ namespace Alrotra.BCL148UI.Configuration
     private void OnScansWithoutDataEnabledCheckCheckedChanged(object sender, EventArgs eventArgs)
     {
       scansWithoutDataCtrl.EditCtrl.Enabled = scansWithoutDataEnabledCheck.Checked;
-      // Checking the box starts the scan count at 10, not 1. Zero still means off.
-      scansWithoutDataCtrl.EditCtrl.Value = scansWithoutDataCtrl.EditCtrl.Enabled ? 10 : 0;
+      // Checking the box on an empty field starts the scan count at 10, not 1. Zero still means off.
+      if (!scansWithoutDataCtrl.EditCtrl.Enabled)
+        scansWithoutDataCtrl.EditCtrl.Value = 0;
+      else if (scansWithoutDataCtrl.EditCtrl.Value == 0)
+        scansWithoutDataCtrl.EditCtrl.Value = 10;
       UpdateFunctionLinks();
     }
 

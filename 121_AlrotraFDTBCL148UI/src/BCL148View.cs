@@ -212,7 +212,7 @@ namespace Alrotra.FDT.BCL148UI
         /// <summary>
         /// The Configuration tab: 066's configuration pages under the node names they select
         /// each other by (Config-Decode, Config-Decode-Properties, Config-Output-Properties,
-        /// Config-Control, Config-Sensor).
+        /// Config-Control, Config-Sensor, Config-FramingProtocol).
         /// </summary>
         public void InitializeSubNavConfig(TabReiter tabReiter)
         {
@@ -226,7 +226,9 @@ namespace Alrotra.FDT.BCL148UI
             tabReiter.TreeNodes.Add(node);
 
             tabReiter.TreeNodes.Add(CreateNode("Control", "Config-Control", typeof(DecodeControlCtrl)));
-            tabReiter.TreeNodes.Add(CreateNode("Host Interface", "Config-HostInterface", typeof(HostInterfaceCtrl)));
+            node = CreateNode("Host Interface", "Config-HostInterface", typeof(HostInterfaceCtrl));
+            node.Nodes.Add(CreateNode("Framing Protocol", "Config-FramingProtocol", typeof(FramingProtocolCtrl)));
+            tabReiter.TreeNodes.Add(node);
             tabReiter.TreeNodes.Add(CreateNode("Sensor", "Config-Sensor", typeof(IOSensorCtrl)));
             tabReiter.TreeNodes.Add(CreateNode("System", "Config-System", typeof(SystemCtrl)));
         }

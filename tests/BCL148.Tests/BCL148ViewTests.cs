@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,16 +19,8 @@ namespace BCL148.Tests
         [Fact]
         public void AfterAnUploadTheViewShowsTheReadValuesInItsPages()
         {
-            var dtm = new CdmDTMCore();
-            dtm.InitNew();
-            Assert.True(dtm.Environment("bcl148", null));
-            Assert.True(dtm.InitNew(BCL148DtmTests.DeviceType));
-            dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
-
             // The frame opens function 1 in the view; the view hosts a page on its lookup, as its tree does.
-            var view = new BCL148View();
-            Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"),
-                "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"1\"/></FDT>", dtm));
+            var view = OpenView();
             var page = new SystemCtrl(view.GetLookup());
             page.Parent = new Panel();
             var startCode = (SelectParamCtrl)page.Controls.Find("startCodeCharacterCtrl", true).Single();
@@ -42,6 +35,70 @@ namespace BCL148.Tests
             while (startCode.EditCtrl.SelectedIndex != 1 && watch.Elapsed < TimeSpan.FromSeconds(10))
                 Application.DoEvents();
             Assert.Equal(1, startCode.EditCtrl.SelectedIndex);
+        }
+
+        [Fact]
+        public void HostInterfacesFramingButtonOpensTheFramingPageWithTheLayoutsValues()
+        {
+            var view = OpenView();
+            var form = new Form { Size = new System.Drawing.Size(1000, 700) };
+            form.Controls.Add(view);
+            form.Show();
+            try
+            {
+                var tree = view.GetLookup().LookFor<DtmArea>().DtmClientArea.NavContent;
+                tree.SelectedNode = tree.Nodes.Find("Config-HostInterface", true).Single();
+                HostInterfaceCtrl host = null;
+                Assert.True(Pump(() => (host = Descendants(view).OfType<HostInterfaceCtrl>().FirstOrDefault()) != null), "no Host Interface page");
+
+                ((Button)host.Controls.Find("framingProtocolBtn", true).Single()).PerformClick();
+
+                Assert.Equal("Config-FramingProtocol", tree.SelectedNode.Name);
+                SelectParamCtrl prefix = null;
+                Assert.True(Pump(() => (prefix = Descendants(view).OfType<FramingProtocolCtrl>().SelectMany(p => Descendants(p))
+                    .OfType<SelectParamCtrl>().FirstOrDefault(c => c.Id == "communication.serial_0.framing.tx.prefix1")) != null), "no framing page");
+                // the default image's transmit frame: STX ... CR LF
+                Assert.Equal("STX", prefix.EditCtrl.Text);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>The DTM as the frame brings it up, and its view initialised on function 1.</summary>
+        private static BCL148View OpenView()
+        {
+            var dtm = new CdmDTMCore();
+            dtm.InitNew();
+            Assert.True(dtm.Environment("bcl148", null));
+            Assert.True(dtm.InitNew(BCL148DtmTests.DeviceType));
+            dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
+            var view = new BCL148View();
+            Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"),
+                "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"1\"/></FDT>", dtm));
+            return view;
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control descendant in Descendants(child))
+                    yield return descendant;
+            }
+        }
+
+        private static bool Pump(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.Elapsed > TimeSpan.FromSeconds(10)) return false;
+                Application.DoEvents();
+            }
+            return true;
         }
     }
 }

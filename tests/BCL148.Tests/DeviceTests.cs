@@ -59,6 +59,26 @@ namespace BCL148.Tests
         }
 
         [Fact]
+        public void Download_WritesAFramingPageValueIntoTheReadersImage()
+        {
+            using (var device = new Device(""))
+            using (var frame = new Frame(device.Host))
+            {
+                var page = new FramingProtocolCtrl(frame.View.GetLookup()) { Parent = new Panel() };
+                var prefix = page.Controls.Find("tx_prefix2Ctrl", true).Cast<Ixmerix.UIControlLibrary.SelectParamCtrl>().Single();
+                // the user's pick: ETX
+                prefix.EditCtrl.SelectedIndex = 3;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(prefix.EditCtrl, new object[] { EventArgs.Empty });
+
+                Assert.True(frame.Dtm.DownloadRequest(Guid.NewGuid().ToString("D"), ""));
+                Assert.True(frame.WaitForBox("successfully transferred"), string.Join("\n", frame.Boxes));
+                var parameter = frame.View.GetLookup().LookFor<ParameterDataService>().GetParameterById(prefix.Id);
+                Assert.Equal(3, device.Image()[(int)parameter.Address]);
+            }
+        }
+
+        [Fact]
         public void Upload_KeepsTheReadersNonZeroControlValueInItsField()
         {
             // scans without data (address 9) 44, which checks the page's enable box
@@ -106,6 +126,9 @@ namespace BCL148.Tests
             private readonly Process m_device;
             private readonly List<string> m_log = new List<string>();
 
+            /// <summary>The DTM's parameter image (BCL148V6100.std).</summary>
+            private const int ImageSize = 141;
+
             public readonly string Host;
 
             public Device(string arguments)
@@ -117,8 +140,8 @@ namespace BCL148.Tests
                 for (int i = 0; i < 50 && !(File.Exists(Host) && File.Exists(dev)); i++) Thread.Sleep(100);
                 string dir = AppDomain.CurrentDomain.BaseDirectory;
                 while (!Directory.Exists(Path.Combine(dir, "stubs", "devices", "BCL148"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-                m_device = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" --size 120 {2}",
-                    Path.Combine(dir, "stubs", "devices", "BCL148", "bin", "Debug", "BCL148Device.exe"), dev, arguments))
+                m_device = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" --size {2} {3}",
+                    Path.Combine(dir, "stubs", "devices", "BCL148", "bin", "Debug", "BCL148Device.exe"), dev, ImageSize, arguments))
                 { UseShellExecute = false, RedirectStandardOutput = true });
                 m_device.OutputDataReceived += (s, e) => { if (e.Data != null) lock (m_log) { m_log.Add(e.Data); Monitor.PulseAll(m_log); } };
                 m_device.BeginOutputReadLine();
@@ -128,7 +151,7 @@ namespace BCL148.Tests
             /// <summary>The image as the stand-in's "image from..to: hex" lines wrote it.</summary>
             public byte[] Image()
             {
-                var image = new byte[120];
+                var image = new byte[ImageSize];
                 lock (m_log)
                 {
                     foreach (string line in m_log.Where(l => l.StartsWith("image ")))

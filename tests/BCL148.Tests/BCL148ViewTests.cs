@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Alrotra.BCL148UI.Configuration;
 using Alrotra.FDT.BCL148DTM;
@@ -64,6 +65,23 @@ namespace BCL148.Tests
             {
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void AnOutputModeButtonShowsItsModesValue()
+        {
+            var view = OpenView();
+            var service = view.GetLookup().LookFor<ParameterDataService>();
+            // the value as an upload writes it: the mode word 2 (number of good read labels)
+            service.TempData.AssignData(new byte[] { 2, 0 }, 0, (int)service.GetParameterById("output.title_header_modes.mode1").Address);
+
+            var page = new OutputFormatCtrl(view.GetLookup());
+            page.Parent = new Panel();
+
+            var button = (Telnelin.SplitButton.SplitButton)page.Controls.Find("messageHeaderMode1Button", true).Single();
+            Assert.Equal(2, button.ImageIndex);
+            var toolTip = (ToolTip)typeof(OutputFormatCtrl).GetField("toolTip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+            Assert.Equal(service.GetString("no_of_good_read_label"), toolTip.GetToolTip(button));
         }
 
         /// <summary>The DTM as the frame brings it up, and its view initialised on function 1.</summary>

@@ -127,7 +127,7 @@ namespace BCL148.Tests
             private readonly List<string> m_log = new List<string>();
 
             /// <summary>The DTM's parameter image (BCL148V6100.std).</summary>
-            private const int ImageSize = 141;
+            private const int ImageSize = 157;
 
             public readonly string Host;
 

@@ -11,6 +11,7 @@ using Alrotra.PT.Parameter;
 using Interop.dtmMANAGERSatellite_01;
 using Ixmerix.UIControlLibrary;
 using Jigfdt.Fdt100;
+using TestSupport;
 using Xunit;
 
 namespace BCL148.Tests
@@ -20,68 +21,77 @@ namespace BCL148.Tests
         [Fact]
         public void AfterAnUploadTheViewShowsTheReadValuesInItsPages()
         {
-            // The frame opens function 1 in the view; the view hosts a page on its lookup, as its tree does.
-            var view = OpenView();
-            var page = new SystemCtrl(view.GetLookup());
-            page.Parent = new Panel();
-            var startCode = (SelectParamCtrl)page.Controls.Find("startCodeCharacterCtrl", true).Single();
-            Assert.Equal(0, startCode.EditCtrl.SelectedIndex);
+            UiThread.Run(() =>
+            {
+                // The frame opens function 1 in the view; the view hosts a page on its lookup, as its tree does.
+                var view = OpenView();
+                var page = new SystemCtrl(view.GetLookup());
+                page.Parent = new Panel();
+                var startCode = (SelectParamCtrl)page.Controls.Find("startCodeCharacterCtrl", true).Single();
+                Assert.Equal(0, startCode.EditCtrl.SelectedIndex);
 
-            // The upload writes what the device sent into the data service, then the DTM tells the view.
-            var service = view.GetLookup().LookFor<ParameterDataService>();
-            service.TempData.AssignData(new byte[] { 1 }, 0, (int)service.GetParameterById("system.start_code_char").Address);
-            ((IUpdateUI)view).UpdateUI(UpdateReason.UploadFinished, null);
+                // The upload writes what the device sent into the data service, then the DTM tells the view.
+                var service = view.GetLookup().LookFor<ParameterDataService>();
+                service.TempData.AssignData(new byte[] { 1 }, 0, (int)service.GetParameterById("system.start_code_char").Address);
+                ((IUpdateUI)view).UpdateUI(UpdateReason.UploadFinished, null);
 
-            var watch = Stopwatch.StartNew();
-            while (startCode.EditCtrl.SelectedIndex != 1 && watch.Elapsed < TimeSpan.FromSeconds(10))
-                Application.DoEvents();
-            Assert.Equal(1, startCode.EditCtrl.SelectedIndex);
+                var watch = Stopwatch.StartNew();
+                while (startCode.EditCtrl.SelectedIndex != 1 && watch.Elapsed < TimeSpan.FromSeconds(10))
+                    Application.DoEvents();
+                Assert.Equal(1, startCode.EditCtrl.SelectedIndex);
+            });
         }
 
         [Fact]
         public void HostInterfacesFramingButtonOpensTheFramingPageWithTheLayoutsValues()
         {
-            var view = OpenView();
-            var form = new Form { Size = new System.Drawing.Size(1000, 700) };
-            form.Controls.Add(view);
-            form.Show();
-            try
+            UiThread.Run(() =>
             {
-                var tree = view.GetLookup().LookFor<DtmArea>().DtmClientArea.NavContent;
-                tree.SelectedNode = tree.Nodes.Find("Config-HostInterface", true).Single();
-                HostInterfaceCtrl host = null;
-                Assert.True(Pump(() => (host = Descendants(view).OfType<HostInterfaceCtrl>().FirstOrDefault()) != null), "no Host Interface page");
+                var view = OpenView();
+                var form = new Form { Size = new System.Drawing.Size(1000, 700) };
+                form.Controls.Add(view);
+                form.Show();
+                try
+                {
+                    var tree = view.GetLookup().LookFor<DtmArea>().DtmClientArea.NavContent;
+                    tree.SelectedNode = tree.Nodes.Find("Config-HostInterface", true).Single();
+                    HostInterfaceCtrl host = null;
+                    Assert.True(Pump(() => (host = Descendants(view).OfType<HostInterfaceCtrl>().FirstOrDefault()) != null), "no Host Interface page");
 
-                ((Button)host.Controls.Find("framingProtocolBtn", true).Single()).PerformClick();
+                    ((Button)host.Controls.Find("framingProtocolBtn", true).Single()).PerformClick();
 
-                Assert.Equal("Config-FramingProtocol", tree.SelectedNode.Name);
-                SelectParamCtrl prefix = null;
-                Assert.True(Pump(() => (prefix = Descendants(view).OfType<FramingProtocolCtrl>().SelectMany(p => Descendants(p))
-                    .OfType<SelectParamCtrl>().FirstOrDefault(c => c.Id == "communication.serial_0.framing.tx.prefix1")) != null), "no framing page");
-                // the default image's transmit frame: STX ... CR LF
-                Assert.Equal("STX", prefix.EditCtrl.Text);
-            }
-            finally
-            {
-                form.Close();
-            }
+                    Assert.Equal("Config-FramingProtocol", tree.SelectedNode.Name);
+                    SelectParamCtrl prefix = null;
+                    Assert.True(Pump(() => (prefix = Descendants(view).OfType<FramingProtocolCtrl>().SelectMany(p => Descendants(p))
+                        .OfType<SelectParamCtrl>().FirstOrDefault(c => c.Id == "communication.serial_0.framing.tx.prefix1")) != null), "no framing page");
+                    // the default image's transmit frame: STX ... CR LF
+                    Assert.Equal("STX", prefix.EditCtrl.Text);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            });
         }
 
         [Fact]
         public void AnOutputModeButtonShowsItsModesValue()
         {
-            var view = OpenView();
-            var service = view.GetLookup().LookFor<ParameterDataService>();
-            // the value as an upload writes it: the mode word 2 (number of good read labels)
-            service.TempData.AssignData(new byte[] { 2, 0 }, 0, (int)service.GetParameterById("output.title_header_modes.mode1").Address);
+            UiThread.Run(() =>
+            {
+                var view = OpenView();
+                var service = view.GetLookup().LookFor<ParameterDataService>();
+                // the value as an upload writes it: the mode word 2 (number of good read labels)
+                service.TempData.AssignData(new byte[] { 2, 0 }, 0, (int)service.GetParameterById("output.title_header_modes.mode1").Address);
 
-            var page = new OutputFormatCtrl(view.GetLookup());
-            page.Parent = new Panel();
+                var page = new OutputFormatCtrl(view.GetLookup());
+                page.Parent = new Panel();
 
-            var button = (Telnelin.SplitButton.SplitButton)page.Controls.Find("messageHeaderMode1Button", true).Single();
-            Assert.Equal(2, button.ImageIndex);
-            var toolTip = (ToolTip)typeof(OutputFormatCtrl).GetField("toolTip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
-            Assert.Equal(service.GetString("no_of_good_read_label"), toolTip.GetToolTip(button));
+                var button = (Telnelin.SplitButton.SplitButton)page.Controls.Find("messageHeaderMode1Button", true).Single();
+                Assert.Equal(2, button.ImageIndex);
+                var toolTip = (ToolTip)typeof(OutputFormatCtrl).GetField("toolTip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                Assert.Equal(service.GetString("no_of_good_read_label"), toolTip.GetToolTip(button));
+            });
         }
 
         /// <summary>The DTM as the frame brings it up, and its view initialised on function 1.</summary>

@@ -14,6 +14,7 @@ using Alrotra.FDT.BCL148UI;
 using Alrotra.PT.Parameter;
 using Jigfdt.COMInterop;
 using Jigfdt.Fdt100;
+using TestSupport;
 using Xunit;
 
 namespace BCL148.Tests
@@ -28,94 +29,109 @@ namespace BCL148.Tests
         [Fact]
         public void Download_WritesAPageValueIntoTheReadersImage()
         {
-            using (var device = new Device(""))
-            using (var frame = new Frame(device.Host))
+            UiThread.Run(() =>
             {
-                var parameters = frame.View.GetLookup().LookFor<ParameterDataService>();
-                var type = parameters.GetParameterById("decode.code2.type");
-                ((Alrotra.PT.Parameter.DataModel.ByteSelection)type).TempValue = 7;
+                using (var device = new Device(""))
+                using (var frame = new Frame(device.Host))
+                {
+                    var parameters = frame.View.GetLookup().LookFor<ParameterDataService>();
+                    var type = parameters.GetParameterById("decode.code2.type");
+                    ((Alrotra.PT.Parameter.DataModel.ByteSelection)type).TempValue = 7;
 
-                Assert.True(frame.Dtm.DownloadRequest(Guid.NewGuid().ToString("D"), ""));
-                Assert.True(frame.WaitForBox("successfully transferred"), string.Join("\n", frame.Boxes));
-                Assert.Equal(7, device.Image()[(int)type.Address]);
-            }
+                    Assert.True(frame.Dtm.DownloadRequest(Guid.NewGuid().ToString("D"), ""));
+                    Assert.True(frame.WaitForBox("successfully transferred"), string.Join("\n", frame.Boxes));
+                    Assert.Equal(7, device.Image()[(int)type.Address]);
+                }
+            });
         }
 
         [Fact]
         public void Upload_ShowsTheReadersValueInTheOpenPage()
         {
-            using (var device = new Device("--set 11=02"))
-            using (var frame = new Frame(device.Host))
+            UiThread.Run(() =>
             {
-                var page = new DecodeTableCtrl(frame.View.GetLookup()) { Parent = new Panel() };
-                var code1 = (Ixmerix.UIControlLibrary.SelectParamCtrl)typeof(DecodeTableCtrl).GetField("code1TypeCtrl",
-                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(page);
-                Assert.Equal(0, code1.EditCtrl.SelectedIndex);
+                using (var device = new Device("--set 11=02"))
+                using (var frame = new Frame(device.Host))
+                {
+                    var page = new DecodeTableCtrl(frame.View.GetLookup()) { Parent = new Panel() };
+                    var code1 = (Ixmerix.UIControlLibrary.SelectParamCtrl)typeof(DecodeTableCtrl).GetField("code1TypeCtrl",
+                        System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(page);
+                    Assert.Equal(0, code1.EditCtrl.SelectedIndex);
 
-                Assert.True(frame.Dtm.UploadRequest(Guid.NewGuid().ToString("D"), ""));
-                Assert.True(frame.WaitForBox("successfully received"), string.Join("\n", frame.Boxes));
-                Assert.True(frame.Pump(() => code1.EditCtrl.SelectedIndex == 2), "the page shows " + code1.EditCtrl.SelectedIndex);
-            }
+                    Assert.True(frame.Dtm.UploadRequest(Guid.NewGuid().ToString("D"), ""));
+                    Assert.True(frame.WaitForBox("successfully received"), string.Join("\n", frame.Boxes));
+                    Assert.True(frame.Pump(() => code1.EditCtrl.SelectedIndex == 2), "the page shows " + code1.EditCtrl.SelectedIndex);
+                }
+            });
         }
 
         [Fact]
         public void Download_WritesAFramingPageValueIntoTheReadersImage()
         {
-            using (var device = new Device(""))
-            using (var frame = new Frame(device.Host))
+            UiThread.Run(() =>
             {
-                var page = new FramingProtocolCtrl(frame.View.GetLookup()) { Parent = new Panel() };
-                var prefix = page.Controls.Find("tx_prefix2Ctrl", true).Cast<Ixmerix.UIControlLibrary.SelectParamCtrl>().Single();
-                // the user's pick: ETX
-                prefix.EditCtrl.SelectedIndex = 3;
-                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(prefix.EditCtrl, new object[] { EventArgs.Empty });
+                using (var device = new Device(""))
+                using (var frame = new Frame(device.Host))
+                {
+                    var page = new FramingProtocolCtrl(frame.View.GetLookup()) { Parent = new Panel() };
+                    var prefix = page.Controls.Find("tx_prefix2Ctrl", true).Cast<Ixmerix.UIControlLibrary.SelectParamCtrl>().Single();
+                    // the user's pick: ETX
+                    prefix.EditCtrl.SelectedIndex = 3;
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(prefix.EditCtrl, new object[] { EventArgs.Empty });
 
-                Assert.True(frame.Dtm.DownloadRequest(Guid.NewGuid().ToString("D"), ""));
-                Assert.True(frame.WaitForBox("successfully transferred"), string.Join("\n", frame.Boxes));
-                var parameter = frame.View.GetLookup().LookFor<ParameterDataService>().GetParameterById(prefix.Id);
-                Assert.Equal(3, device.Image()[(int)parameter.Address]);
-            }
+                    Assert.True(frame.Dtm.DownloadRequest(Guid.NewGuid().ToString("D"), ""));
+                    Assert.True(frame.WaitForBox("successfully transferred"), string.Join("\n", frame.Boxes));
+                    var parameter = frame.View.GetLookup().LookFor<ParameterDataService>().GetParameterById(prefix.Id);
+                    Assert.Equal(3, device.Image()[(int)parameter.Address]);
+                }
+            });
         }
 
         [Fact]
         public void Upload_KeepsTheReadersNonZeroControlValueInItsField()
         {
-            // scans without data (address 9) 44, which checks the page's enable box
-            using (var device = new Device("--set 9=2C"))
-            using (var frame = new Frame(device.Host))
+            UiThread.Run(() =>
             {
-                var page = new DecodeControlCtrl(frame.View.GetLookup()) { Parent = new Panel() };
-                var scans = page.Controls.Find("scansWithoutDataCtrl", true).Cast<Ixmerix.UIControlLibrary.NumericParamCtrl>().Single();
-                var enabled = page.Controls.Find("scansWithoutDataEnabledCheck", true).Cast<CheckBox>().Single();
-                Assert.False(enabled.Checked);
+                // scans without data (address 9) 44, which checks the page's enable box
+                using (var device = new Device("--set 9=2C"))
+                using (var frame = new Frame(device.Host))
+                {
+                    var page = new DecodeControlCtrl(frame.View.GetLookup()) { Parent = new Panel() };
+                    var scans = page.Controls.Find("scansWithoutDataCtrl", true).Cast<Ixmerix.UIControlLibrary.NumericParamCtrl>().Single();
+                    var enabled = page.Controls.Find("scansWithoutDataEnabledCheck", true).Cast<CheckBox>().Single();
+                    Assert.False(enabled.Checked);
 
-                Assert.True(frame.Dtm.UploadRequest(Guid.NewGuid().ToString("D"), ""));
-                Assert.True(frame.WaitForBox("successfully received"), string.Join("\n", frame.Boxes));
-                Assert.True(frame.Pump(() => enabled.Checked), "the page did not take the uploaded value");
-                Assert.Equal(44, scans.EditCtrl.Value);
-                var parameter = (Alrotra.PT.Parameter.DataModel.ByteParameter)frame.View.GetLookup().LookFor<ParameterDataService>().GetParameterById(scans.Id);
-                Assert.Equal(44, parameter.TempValue);
-            }
+                    Assert.True(frame.Dtm.UploadRequest(Guid.NewGuid().ToString("D"), ""));
+                    Assert.True(frame.WaitForBox("successfully received"), string.Join("\n", frame.Boxes));
+                    Assert.True(frame.Pump(() => enabled.Checked), "the page did not take the uploaded value");
+                    Assert.Equal(44, scans.EditCtrl.Value);
+                    var parameter = (Alrotra.PT.Parameter.DataModel.ByteParameter)frame.View.GetLookup().LookFor<ParameterDataService>().GetParameterById(scans.Id);
+                    Assert.Equal(44, parameter.TempValue);
+                }
+            });
         }
 
         [Fact]
         public void Terminal_ShowsTheReadersAnswerToTheVersionRequest()
         {
-            using (var device = new Device("--version \"BCL148 V 9.99\""))
-            using (var frame = new Frame(device.Host))
+            UiThread.Run(() =>
             {
-                var host = new Form();
-                var terminal = new TerminalCtrl(frame.View.GetLookup());
-                host.Controls.Add(terminal);
-                host.Show();
-                var output = terminal.Controls.Find("terminalOutput", true).Single();
-                ((Button)terminal.Controls.Find("versionBtn", true).Single()).PerformClick();
+                using (var device = new Device("--version \"BCL148 V 9.99\""))
+                using (var frame = new Frame(device.Host))
+                {
+                    var host = new Form();
+                    var terminal = new TerminalCtrl(frame.View.GetLookup());
+                    host.Controls.Add(terminal);
+                    host.Show();
+                    var output = terminal.Controls.Find("terminalOutput", true).Single();
+                    ((Button)terminal.Controls.Find("versionBtn", true).Single()).PerformClick();
 
-                Assert.True(frame.Pump(() => output.Text.Contains("BCL148 V 9.99")), output.Text);
-                Assert.Contains("PC     -> V", output.Text);
-                host.Close();
-            }
+                    Assert.True(frame.Pump(() => output.Text.Contains("BCL148 V 9.99")), output.Text);
+                    Assert.Contains("PC     -> V", output.Text);
+                    host.Close();
+                }
+            });
         }
 
         /// <summary>The stand-in on one end of a socat pty pair; it prints each part of its image it writes.</summary>

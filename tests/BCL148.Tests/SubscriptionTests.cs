@@ -9,6 +9,7 @@ using Alrotra.Serial.TransactionService;
 using Alrotra.StdProtocol;
 using Jigfdt.Fdt100;
 using Telnelin.TransactionService;
+using TestSupport;
 using Xunit;
 
 namespace BCL148.Tests
@@ -42,38 +43,41 @@ namespace BCL148.Tests
         [Fact]
         public void A_subscribed_job_receives_every_response_the_channel_delivers_after_the_subscription()
         {
-            var dtm = new CdmDTMCore();
-            dtm.InitNew();
-            Assert.True(dtm.Environment("bcl148", null));
-            Assert.True(dtm.InitNew(BCL148DtmTests.DeviceType));
-            dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
-            var view = new BCL148View();
-            Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"),
-                "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"1\"/></FDT>", dtm));
-            var service = view.GetLookup().LookFor<ISerialTransactionService>();
+            UiThread.Run(() =>
+            {
+                var dtm = new CdmDTMCore();
+                dtm.InitNew();
+                Assert.True(dtm.Environment("bcl148", null));
+                Assert.True(dtm.InitNew(BCL148DtmTests.DeviceType));
+                dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
+                var view = new BCL148View();
+                Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"),
+                    "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"1\"/></FDT>", dtm));
+                var service = view.GetLookup().LookFor<ISerialTransactionService>();
 
-            var channel = new Channel();
-            Assert.True(dtm.SetCommunication(channel));
-            var watch = Stopwatch.StartNew();
-            while (!((IConnectionState)service).Connected && watch.Elapsed < TimeSpan.FromSeconds(20))
-                Application.DoEvents();
-            Assert.True(((IConnectionState)service).Connected);
+                var channel = new Channel();
+                Assert.True(dtm.SetCommunication(channel));
+                var watch = Stopwatch.StartNew();
+                while (!((IConnectionState)service).Connected && watch.Elapsed < TimeSpan.FromSeconds(20))
+                    Application.DoEvents();
+                Assert.True(((IConnectionState)service).Connected);
 
-            var received = new BlockingCollection<string>();
-            service.TransactionRequest(Guid.NewGuid().ToString("D"), new byte[0], null,
-                c => { if (c.Exception == null && c.RecvTele != null) received.Add(Encoding.ASCII.GetString(c.RecvTele)); },
-                0, eRequestType.Subscribe);
-            string invokeId;
-            Assert.True(channel.Transactions.TryTake(out invokeId, 20000), "the subscription sent no request");
+                var received = new BlockingCollection<string>();
+                service.TransactionRequest(Guid.NewGuid().ToString("D"), new byte[0], null,
+                    c => { if (c.Exception == null && c.RecvTele != null) received.Add(Encoding.ASCII.GetString(c.RecvTele)); },
+                    0, eRequestType.Subscribe);
+                string invokeId;
+                Assert.True(channel.Transactions.TryTake(out invokeId, 20000), "the subscription sent no request");
 
-            foreach (string data in new[] { "V 1.00", "S" })
-                channel.Events.OnTransactionResponse(invokeId, new TransactionResponse("channel-1", Encoding.ASCII.GetBytes(data), true).Serialize());
+                foreach (string data in new[] { "V 1.00", "S" })
+                    channel.Events.OnTransactionResponse(invokeId, new TransactionResponse("channel-1", Encoding.ASCII.GetBytes(data), true).Serialize());
 
-            string first, second;
-            Assert.True(received.TryTake(out first, 20000), "no response reached the subscriber");
-            Assert.True(received.TryTake(out second, 20000), "the second response did not reach the subscriber");
-            Assert.Equal(new[] { "V 1.00", "S" }, new[] { first, second });
-            service.UnsubscribeChannel();
+                string first, second;
+                Assert.True(received.TryTake(out first, 20000), "no response reached the subscriber");
+                Assert.True(received.TryTake(out second, 20000), "the second response did not reach the subscriber");
+                Assert.Equal(new[] { "V 1.00", "S" }, new[] { first, second });
+                service.UnsubscribeChannel();
+            });
         }
     }
 }

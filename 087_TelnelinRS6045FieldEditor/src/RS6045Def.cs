@@ -21,9 +21,10 @@ namespace Telnelin.RS6045.FieldEditor
         Included = UserDefined, Modified = UserDefined, BSTATE_DELETED_WEEK = UserDefined,
         Mcd = Referenz, Active = Referenz, BS_REFERENCE = Referenz, MARKED = UserDefined,
         Marked = UserDefined, isEndPoint = UserDefined, Configured = Referenz, CheckedOK = Referenz,
-        // Names 102 (RS6045UI) uses: Checked as CheckedOK, System (a point the device set) as Referenz;
+        // Names 102 (RS6045UI) uses: Checked (a point the user set, which the field pair export writes)
+        // as the editor and the importers mark it, System (a point the device set) as Referenz;
         // the mirror/reflector flags and the temporary mark have no value in any source: PLACEHOLDER bits.
-        Checked = CheckedOK, System = Referenz, MIRRORED = 0x02, REFLECTOR = 0x04, e_BeamTmp = 0x08,
+        Checked = UserDefined, System = Referenz, MIRRORED = 0x02, REFLECTOR = 0x04, e_BeamTmp = 0x08,
     }
 
     /// <summary>What the editor shows: the fields, or the proposed fields of a dialog.</summary>

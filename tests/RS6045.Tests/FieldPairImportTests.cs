@@ -20,7 +20,8 @@ namespace RS6045.Tests
     {
         /// <summary>
         /// A field pair file, read and written as the import writes it (its progress dialog up while the
-        /// shown editor zooms and scrolls to each field), ends and leaves the pair's fields in the model.
+        /// shown editor zooms and scrolls to each field), ends and leaves the pair's fields in the model;
+        /// the field pair export writes the pair's points again.
         /// </summary>
         [Fact]
         public void Imported_field_pairs_are_written_through_the_shown_field_editor()
@@ -33,7 +34,7 @@ namespace RS6045.Tests
                 string[] before = config.ParamContainer.GetParameters().Where(p => p.ID.Item == "PFCont" || p.ID.Item == "WFCont")
                     .Take(2).Select(p => p.Data.StringValue).ToArray();
                 string file = Path.Combine(Path.GetTempPath(), "rs6045-fp-" + Guid.NewGuid().ToString("N") + ".csv");
-                string points = string.Concat(new[] { 20, 100, 180, 250 }.Select(a => a + ";{0};;\n"));
+                string points = string.Concat(new[] { -100, -20, 60, 120 }.Select(a => a + ";{0};;\n"));
                 File.WriteAllText(file, "ProtMode: 2;;;\n;;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Warnf + ";;;\nAngle;Distance;X;Y\n"
                     + string.Format(points, 2500) + ";;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Safef + ";;;\nAngle;Distance;X;Y\n"
                     + string.Format(points, 1500));
@@ -66,6 +67,14 @@ namespace RS6045.Tests
                     .Take(2).Select(p => p.Data.StringValue).ToArray();
                 Assert.NotEqual(before[0], after[0]);
                 Assert.NotEqual(before[1], after[1]);
+
+                // The export (Export Field Pairs) gives back the file's points of the pair, so its file imports to the same pair.
+                var pair = new FieldPairsExporter(lookup).GetFieldsPairsData().FieldInfoCollection.Single(f => f.FieldNumber == 1);
+                foreach (var field in new[] { eFieldType.Warnf, eFieldType.Safef })
+                {
+                    Assert.Equal(new[] { -100, -20, 60, 120 }, pair.FieldTypeInfo[field].Select(p => (int)Math.Round(p.Angle.Value)).ToArray());
+                    Assert.All(pair.FieldTypeInfo[field], p => Assert.InRange(p.Distance.Value, field == eFieldType.Warnf ? 2490 : 1490, field == eFieldType.Warnf ? 2510 : 1510));
+                }
             });
         }
     }

@@ -642,16 +642,23 @@ namespace Telnelin.FDT.RS6045UI
 
                 if (m_typeIdentService.SetTypeIdentification(typeIdent, eTypeOrigin.fromUi))
                 {
-                    // The models' content-changed updates reach registered views only: chosen while
-                    // OnInitialize opens the Configuration tab, this view is not registered yet, so it
-                    // builds its Configuration and Settings navigation from the loaded models itself.
-                    foreach (IModelDataService service in new[] { m_configService, m_miscService, m_commService, m_pnCommService, m_pnImService })
-                    {
-                        if (service != null && service.ParamContainer.HasModel())
-                        {
-                            SynchronizedUpdateUi(new UpdateUiArgs(26, service.ParamContainer));
-                        }
-                    }
+                    BuildModelNavigation();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the Configuration and Settings navigation from the loaded models, as their content
+        /// changed: the models' configuration changes do not reach the view as content changed (26),
+        /// so a type chosen here, or set elsewhere (the RS4 import's device selection), builds it so.
+        /// </summary>
+        private void BuildModelNavigation()
+        {
+            foreach (IModelDataService service in new[] { m_configService, m_miscService, m_commService, m_pnCommService, m_pnImService })
+            {
+                if (service != null && service.ParamContainer.HasModel())
+                {
+                    SynchronizedUpdateUi(new UpdateUiArgs(26, service.ParamContainer));
                 }
             }
         }
@@ -2330,6 +2337,14 @@ namespace Telnelin.FDT.RS6045UI
                         m_tsbExport2File.Enabled = m_typeIdentService.DtmTypeIdent.IsDefined();
 
                         DisplayTypeIdentification();
+
+                        // A type set while the view showed no model (the RS4 import's device
+                        // selection) leaves the Configuration without nodes: built as after a
+                        // chosen device.
+                        if (m_configService != null && m_configService.ParamContainer.HasModel() && m_tabConfig.TreeNodes.Count == 0)
+                        {
+                            BuildModelNavigation();
+                        }
                         break;
                     case 28: // model saved
                         if (m_eventClient != null)

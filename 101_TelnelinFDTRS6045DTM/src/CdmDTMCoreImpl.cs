@@ -451,7 +451,14 @@ namespace Telnelin.FDT.RS6045DTM
         private void TypeIdentificationChanged(TypeIdentification typeIdent, IManagedDevice2 md, bool initDefault)
         {
             foreach (DtmModelDataService service in new[] { m_commService, m_configService, m_miscService, m_pnCommService, m_pnImService })
+            {
                 service.InitializeModel(md, initDefault);
+                // A type set without defaults and before any stored data (as the RS4 import sets it
+                // from its device selection) leaves a model without values: it starts from its
+                // defaults, as after a chosen device; stored data read later replaces them.
+                if (service.ParamContainer.HasModel() && service.ParamContainer.GetRootParameterSet() == null)
+                    service.ParamContainer.InitializeDefaultValues();
+            }
             m_uiLookupHandler.UpdateUI((int)Option.MODEL_SYNCHRONIZED, typeIdent);
         }
 

@@ -20,22 +20,6 @@ namespace Pluto.Tests
             "<DtmDeviceType xmlns=\"x-schema:FDTDataTypesSchema.xml\" deviceTypeInformation=\"RSL 200\"><VersionInformation version=\"1.0.0.0\"/>"
             + "<BusCategories><BusCategory busCategory=\"B2AB08D9-54E9-4c38-960B-3B446DCBAA5C\" busCategoryName=\"LeStdProtocol\"/></BusCategories></DtmDeviceType>";
 
-        private sealed class Stream : UCOMIStream
-        {
-            public readonly MemoryStream Data = new MemoryStream();
-            public void Read(byte[] pv, int cb, IntPtr pcbRead) { int n = Data.Read(pv, 0, cb); if (pcbRead != IntPtr.Zero) Marshal.WriteInt32(pcbRead, n); }
-            public void Write(byte[] pv, int cb, IntPtr pcbWritten) { Data.Write(pv, 0, cb); if (pcbWritten != IntPtr.Zero) Marshal.WriteInt32(pcbWritten, cb); }
-            public void Seek(long dlibMove, int dwOrigin, IntPtr plibNewPosition) { long p = Data.Seek(dlibMove, (SeekOrigin)dwOrigin); if (plibNewPosition != IntPtr.Zero) Marshal.WriteInt64(plibNewPosition, p); }
-            public void SetSize(long libNewSize) { Data.SetLength(libNewSize); }
-            public void CopyTo(UCOMIStream pstm, long cb, IntPtr pcbRead, IntPtr pcbWritten) { throw new NotSupportedException(); }
-            public void Commit(int grfCommitFlags) { }
-            public void Revert() { }
-            public void LockRegion(long libOffset, long cb, int dwLockType) { }
-            public void UnlockRegion(long libOffset, long cb, int dwLockType) { }
-            public void Stat(out STATSTG pstatstg, int grfStatFlag) { pstatstg = new STATSTG { cbSize = Data.Length, type = 2 }; }
-            public void Clone(out UCOMIStream ppstm) { throw new NotSupportedException(); }
-        }
-
         private static CdmDTMCore StartNew()
         {
             // As the frame calls it: persistence InitNew, Environment, InitNew(device type), Config.
@@ -86,14 +70,14 @@ namespace Pluto.Tests
         [Fact]
         public void TheProjectSavedIsLoadedIntoANewInstance()
         {
-            var saved = new Stream();
+            var saved = new GatewayRun.ComStream();
             ((UCOMIPersistStreamInit)StartNew()).Save(saved, true);
 
             var second = new CdmDTMCore();
             saved.Data.Position = 0;
             ((UCOMIPersistStreamInit)second).Load(saved);
             Assert.True(second.Environment("pluto", null));
-            var again = new Stream();
+            var again = new GatewayRun.ComStream();
             ((UCOMIPersistStreamInit)second).Save(again, true);
 
             // The bus information of the new device (its LAN address and port from the template

@@ -77,6 +77,23 @@ namespace RS6045.Tests
             });
         }
 
+        /// <summary>An IStream over memory: what a frame hands the DTM's persistence to save a data set to and load it from.</summary>
+        public sealed class ComStream : System.Runtime.InteropServices.UCOMIStream
+        {
+            public readonly MemoryStream Data = new MemoryStream();
+            public void Read(byte[] pv, int cb, IntPtr pcbRead) { int n = Data.Read(pv, 0, cb); if (pcbRead != IntPtr.Zero) System.Runtime.InteropServices.Marshal.WriteInt32(pcbRead, n); }
+            public void Write(byte[] pv, int cb, IntPtr pcbWritten) { Data.Write(pv, 0, cb); if (pcbWritten != IntPtr.Zero) System.Runtime.InteropServices.Marshal.WriteInt32(pcbWritten, cb); }
+            public void Seek(long dlibMove, int dwOrigin, IntPtr plibNewPosition) { long p = Data.Seek(dlibMove, (SeekOrigin)dwOrigin); if (plibNewPosition != IntPtr.Zero) System.Runtime.InteropServices.Marshal.WriteInt64(plibNewPosition, p); }
+            public void SetSize(long libNewSize) { Data.SetLength(libNewSize); }
+            public void CopyTo(System.Runtime.InteropServices.UCOMIStream pstm, long cb, IntPtr pcbRead, IntPtr pcbWritten) { throw new NotSupportedException(); }
+            public void Commit(int grfCommitFlags) { }
+            public void Revert() { }
+            public void LockRegion(long libOffset, long cb, int dwLockType) { }
+            public void UnlockRegion(long libOffset, long cb, int dwLockType) { }
+            public void Stat(out System.Runtime.InteropServices.STATSTG pstatstg, int grfStatFlag) { pstatstg = new System.Runtime.InteropServices.STATSTG { cbSize = Data.Length, type = 2 }; }
+            public void Clone(out System.Runtime.InteropServices.UCOMIStream ppstm) { throw new NotSupportedException(); }
+        }
+
         private static Control s_uiThread;
 
         /// <summary>

@@ -28,6 +28,12 @@ namespace RS6045.Tests
         /// <summary>Runs <paramref name="test"/> with the initialised view in a shown form, on the tests' UI thread.</summary>
         private static void WithView(Action<Telnelin.FDT.RS6045UI.RS6045View, Form> test)
         {
+            WithView((dtm, view, form) => test(view, form));
+        }
+
+        /// <summary>As above, <paramref name="test"/> also given the DTM.</summary>
+        private static void WithView(Action<IDtm, Telnelin.FDT.RS6045UI.RS6045View, Form> test)
+        {
             Exception error = null;
             var done = new ManualResetEvent(false);
             GatewayRun.OnUiThread(() =>
@@ -40,7 +46,7 @@ namespace RS6045.Tests
                     ((IDtm)dtm).InitNew("RSL 400");
                     ((IDtm)dtm).Config("<FDT/>");
                     ((IDtm)dtm).SetLanguage(1033);
-                    ShowView((IDtm)dtm, test);
+                    ShowView<Telnelin.FDT.RS6045UI.RS6045View>((IDtm)dtm, (view, form) => test((IDtm)dtm, view, form));
                 }
                 catch (Exception ex) { error = ex; }
                 finally { done.Set(); }
@@ -437,6 +443,43 @@ namespace RS6045.Tests
                 var button = (ToolStripSplitButton)Tab(view, "Configuration").Content.ToolStripItems.Single(i => i is ToolStripSplitButton);
                 ToolStripItem import = button.DropDownItems.OfType<Telnelin.RS6045UI.ConfigurationFromRS4.TSMIItemImportRS4Config>().Single();
                 Assert.NotNull(OpensForm<Telnelin.DevicePool.UI.DeviceSelection>(() => import.PerformClick()));
+            });
+        }
+
+        /// <summary>
+        /// Configuration tab without a model: the RS4 import's device selection (answered with the RSL 420,
+        /// the reset question with No) sets the type as the import does; the view builds the Configuration
+        /// and Settings nodes and the models hold values, as after a chosen device, and the data set saved
+        /// then loads into a new DTM (as --load does).
+        /// </summary>
+        [Fact]
+        public void The_RS4_import_on_a_project_without_device_builds_the_configuration_and_its_data_set_loads()
+        {
+            WithView((dtm, view, form) =>
+            {
+                var button = (ToolStripSplitButton)Tab(view, "Configuration").Content.ToolStripItems.Single(i => i is ToolStripSplitButton);
+                ToolStripItem import = button.DropDownItems.OfType<Telnelin.RS6045UI.ConfigurationFromRS4.TSMIItemImportRS4Config>().Single();
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f != form && f.Modal && f.Visible).ToList()
+                        .ForEach(f => f.DialogResult = f is Telnelin.DevicePool.UI.DeviceSelection ? DialogResult.OK : DialogResult.No);
+                    timer.Start();
+                    import.PerformClick();
+                }
+                Pump(() => Tab(view, "Settings").TreeNodes.Count > 3);
+                Assert.Contains(Tab(view, "Configuration").TreeNodes.OfType<LeTreeNode>(), n => n.Name == "AdmParamCtrl");
+                Assert.True(Tab(view, "Settings").TreeNodes.Count > 3);
+                foreach (string model in new[] { "Config", "Misc", "Comm" })
+                    Assert.NotEmpty(Telnelin.ModelDataService.ModelServiceSelector.LookFor(view.GetLookup(), model).ParamContainer.GetParameters());
+
+                var saved = new ComStream();
+                ((UCOMIPersistStreamInit)dtm).Save(saved, true);
+                saved.Data.Position = 0;
+                var loaded = new Telnelin.FDT.RS6045DTM.CdmDTMCore();
+                ((UCOMIPersistStreamInit)loaded).Load(saved);
+                Assert.True(((IDtm)loaded).Environment("loaded", null));
+                ((IDtm)loaded).Config("<FDT/>");
+                ((IDtm)loaded).PrepareToRelease();
             });
         }
     }

@@ -482,5 +482,35 @@ namespace RS6045.Tests
                 ((IDtm)loaded).PrepareToRelease();
             });
         }
+
+        /// <summary>
+        /// Configuration tab, admin page: the configuration an upload reads into the model (as 101's upload
+        /// sets the model's Xml) shows when the page is shown again, its name in place of the one shown before.
+        /// </summary>
+        [Fact]
+        public void The_admin_page_shows_the_configuration_name_of_an_upload()
+        {
+            WithView((view, form) =>
+            {
+                var type = new Alrotra.StdProtocol.BusInformation.TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
+                Assert.True(view.GetLookup().LookFor<Telnelin.RS6045.DeviceIdentityServiceImpl.TypeIdentService>()
+                    .SetTypeIdentification(type, Telnelin.RS6045.DeviceIdentityService.eTypeOrigin.fromUi));
+                var config = Telnelin.ModelDataService.ModelServiceSelector.LookFor(view.GetLookup(), "Config");
+                var name = config.GetParameterById("R:1[1].ConfigName");
+                name.Data.StringValue = "uploaded";
+                string uploaded = config.Xml;
+                name.Data.StringValue = "before";
+                Pump(() => Tab(view, "Configuration").TreeNodes.Count > 0);
+                var page = Page<Telnelin.RS6045UI.Configuration.AdmParamCtrl>(view, "Configuration");
+                var box = Descendants(page).OfType<TextParamCtrl>().First();
+                form.Controls.Add(page);
+                Assert.Equal("before", box.EditCtrl.Text);
+                form.Controls.Remove(page);
+                config.Xml = uploaded;
+                form.Controls.Add(page);
+                Assert.Equal("uploaded", box.EditCtrl.Text);
+                form.Controls.Remove(page);
+            });
+        }
     }
 }

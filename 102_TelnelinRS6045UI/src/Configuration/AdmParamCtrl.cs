@@ -22,6 +22,7 @@ namespace Telnelin.RS6045UI.Configuration
         private readonly IModelDataService m_configService;
         private Label m_configTime;
         private Label m_signature;
+        private readonly System.Collections.Generic.List<TextParamCtrl> m_texts = new System.Collections.Generic.List<TextParamCtrl>();
 
         public AdmParamCtrl(Lookup lookup, string projectName)
             : base(lookup)
@@ -46,8 +47,8 @@ namespace Telnelin.RS6045UI.Configuration
         }
 
         /// <summary>
-        /// The configuration time and signature are those of the configuration held now, so an
-        /// upload or a download between two visits shows on the next one.
+        /// The texts, the configuration time and the signature are those of the configuration held
+        /// now, so an upload or a download between two visits shows on the next one.
         /// </summary>
         protected override void OnParentChanged(System.EventArgs e)
         {
@@ -60,6 +61,10 @@ namespace Telnelin.RS6045UI.Configuration
 
         private void UpdateInfo()
         {
+            if (m_configService != null)
+            {
+                m_texts.ForEach(m_configService.EditCtrlSetValue);
+            }
             if (m_configTime == null) return;
             m_configTime.Text = m_configService.ParamContainer.ConfigTime.ToLocalTime().ToString(m_cultureSwitcher.Language);
             m_signature.Text = FormatTool.FormatSignature(m_configService.ParamContainer.ConfigurationSignature);
@@ -72,6 +77,7 @@ namespace Telnelin.RS6045UI.Configuration
             ctrl.EditCtrl.UseSystemPasswordChar = masked;
             layout.Controls.Add(ctrl);
             layout.SetColumnSpan(ctrl, 2);
+            m_texts.Add(ctrl);
             if (m_configService != null)
             {
                 m_configService.BindParamCtrl(ctrl);

@@ -16,7 +16,11 @@ namespace Telnelin.UIControlLibrary
   {
     public Action<DivSelectParamCtrl, ComboBox> ActivateChangeCtrlCB;
     public Action<DivSelectParamCtrl> RefreshValueCB;
-    public Func<string, string, byte[]> PrepareDivDisplayCB;
+    /// <summary>
+    /// Returns the bytes to show for an entry key, and through md5Key the encoded value to store.
+    /// </summary>
+    public delegate byte[] PrepareDivDisplayDel(string id, string stringValue, out byte[] md5Key);
+    public PrepareDivDisplayDel PrepareDivDisplayCB;
     /// <summary>Decides for an entry key and the current value whether the entry is offered.</summary>
     public Func<string, string, bool> InspectItemCB;
     /// <summary>Called after the list was closed, to move the focus away from it.</summary>
@@ -96,7 +100,8 @@ namespace Telnelin.UIControlLibrary
         ComboBoxItem<string> item = EditCtrl.SelectedItem as ComboBoxItem<string>;
         if (m_valueChanged && item != null)
         {
-          byte[] encValue = PrepareDivDisplayCB(Id, item.Content);
+          byte[] md5Key;
+          byte[] encValue = PrepareDivDisplayCB(Id, item.Content, out md5Key);
 
           base.ActivateDisplayCtrlBase(false);
 
@@ -106,7 +111,7 @@ namespace Telnelin.UIControlLibrary
           m_editCtrl = null;
 
           string paramNameStr;
-          ParamNameCtrl.EncText = StoreDivValueCB(Id, m_gdiPTxtValue.Text, (byte[])m_gdiPTxtValue.EncText.Clone(), out paramNameStr);
+          ParamNameCtrl.EncText = StoreDivValueCB(Id, m_gdiPTxtValue.Text, md5Key, out paramNameStr);
           ParamNameCtrl.Text = paramNameStr;
         }
         else

@@ -256,6 +256,26 @@ namespace Telnelin.UIControlLibrary
             TabStop = true;
         }
 
+        private const int WM_LBUTTONDOWN = 0x0201;
+
+        /// <summary>
+        /// A left click enters the field as Tab does, before the click is handled further: the
+        /// row may then replace and dispose the field, and the click ends there (Mono would
+        /// otherwise go on to capture the mouse for the disposed field).
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == WM_LBUTTONDOWN && CanSelect)
+            {
+                Select();
+                if (IsDisposed)
+                {
+                    return;
+                }
+            }
+            base.WndProc(ref m);
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             Focus();

@@ -173,6 +173,44 @@ namespace Pluto.Tests
             return page;
         }
 
+        /// <summary>
+        /// Protective function page: a click on the field pair activation's shown value opens its
+        /// selection as Tab does; the entry picked is stored in the Config model, and the field shows
+        /// it as text and decoded alike, until confirmed.
+        /// </summary>
+        [Fact]
+        public void A_clicked_value_opens_its_selection_and_the_entry_picked_is_stored()
+        {
+            WithRsl210((tab, form) =>
+            {
+                tab.Checked = true;
+                LeTreeNode node = tab.TreeNodes.OfType<LeTreeNode>().First(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(ProtFuncParamCtrl));
+                node.TreeView.SelectedNode = node;
+                Application.DoEvents();
+                var page = Descendants(form).OfType<ProtFuncParamCtrl>().Single();
+                var row = Descendants(page).OfType<DivSelectParamCtrl>().Single();
+                Assert.True(Wait(() => row.DisplayCtrl != null), "the value is not shown");
+                Send(row.DisplayCtrl, WM_LBUTTONDOWN, 1);
+                ComboBox editor = row.EditCtrl;
+                Assert.NotNull(editor);
+
+                editor.SelectedIndex = editor.SelectedIndex == 0 ? 1 : 0;
+                string picked = editor.Text;
+                // as the drop-down list does for the entry clicked
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(editor, new object[] { EventArgs.Empty });
+                page.SelectNextControl(editor, true, true, true, true);
+                Assert.True(Wait(() => row.DisplayCtrl != null), "the editor stays open");
+
+                Assert.Equal(picked, row.DisplayCtrl.Text);
+                row.DisplayCtrl.ChangeDataSource(eDataSource.EncodedValue, DateTime.Now);
+                Assert.Equal(picked, row.DisplayCtrl.RenderText);
+                var view = form.Controls.OfType<Alrotra.FDT.PlutoUI.PlutoView>().Single();
+                var config = Telnelin.ModelDataService.ModelServiceSelector.LookFor(view.GetLookup(), "Config");
+                Assert.Equal(picked, config.GetParameterById(row.Id).Data.ToString());
+                Descendants(form).OfType<BtnConfirm>().Single(b => b.Visible && b.Enabled).PerformClick();
+            });
+        }
+
         /// <summary>The admin node (first of the tree) shows the configuration's name from the RSL 210's description.</summary>
         [Fact]
         public void The_admin_page_shows_the_configuration_name()

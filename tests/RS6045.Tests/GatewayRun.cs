@@ -207,6 +207,15 @@ namespace RS6045.Tests
             return true;
         }
 
+        public const int WM_LBUTTONDOWN = 0x0201, WM_CHAR = 0x0102;
+
+        /// <summary>Hands <paramref name="control"/> a window message (a click at x, y or a typed character) as the window system delivers it.</summary>
+        public static void Send(Control control, int msg, int wParam, int x = 2, int y = 2)
+        {
+            Message m = Message.Create(control.Handle, msg, (IntPtr)wParam, (IntPtr)((y << 16) | x));
+            typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { m });
+        }
+
         public void AssociateLookup(Lookup lookup) { Lookup = lookup; }
         public bool Init(string invokeId, string functionCall, IDtm dtm) { return true; }
         public bool PrepareToRelease() { return true; }

@@ -12,6 +12,7 @@ namespace BelmeVioUI
     public class SplitButton : Button
     {
         private const int SplitWidth = 14;
+        private const int WM_CONTEXTMENU = 0x007B;
 
         public string ID { get; set; }
 
@@ -20,17 +21,19 @@ namespace BelmeVioUI
             get { return new Rectangle(Width - SplitWidth, 0, SplitWidth, Height); }
         }
 
-        public override Size GetPreferredSize(Size proposedSize)
+        public SplitButton()
         {
-            Size size = base.GetPreferredSize(proposedSize);
-            return new Size(size.Width + SplitWidth, size.Height);
+            // Room for the split part, which the preferred size then holds. (Adding it to the
+            // preferred size widened the button at each layout under Mono, whose preferred size of
+            // a GrowOnly button already holds the current width.)
+            Padding = new Padding(0, 0, SplitWidth, 0);
         }
 
         protected override void OnMouseDown(MouseEventArgs mevent)
         {
             if (mevent.Button == MouseButtons.Left && ContextMenuStrip != null && SplitRectangle.Contains(mevent.Location))
             {
-                ContextMenuStrip.Show(this, new Point(0, Height));
+                ShowContextMenuStrip();
                 return;
             }
             base.OnMouseDown(mevent);
@@ -40,11 +43,23 @@ namespace BelmeVioUI
         {
             if (kevent.KeyCode == Keys.Down && ContextMenuStrip != null)
             {
-                ContextMenuStrip.Show(this, new Point(0, Height));
+                ShowContextMenuStrip();
                 kevent.Handled = true;
                 return;
             }
             base.OnKeyDown(kevent);
+        }
+
+        /// <summary>
+        /// Opens the menu at the button's bottom left corner as a right click does (WM_CONTEXTMENU),
+        /// which makes this button the menu's SourceControl; Mono's ContextMenuStrip.Show(control,
+        /// point) leaves SourceControl null.
+        /// </summary>
+        private void ShowContextMenuStrip()
+        {
+            Point corner = PointToScreen(new Point(0, Height - 1));
+            Message m = Message.Create(Handle, WM_CONTEXTMENU, Handle, (IntPtr)((corner.Y << 16) | (corner.X & 0xFFFF)));
+            WndProc(ref m);
         }
 
         protected override void OnPaint(PaintEventArgs pevent)

@@ -56,9 +56,10 @@ namespace Ixmerix.UIControlLibrary
       {
          if( AutoSelect )
          {
-            base.Select();
-            // Selects the whole text on entry when AutoSelect is set.
-            Select( 0, Text.Length );
+            // Selects the whole text on entry when AutoSelect is set, once the entering message is
+            // handled: under Mono a click's caret is placed after this, and selecting the control
+            // again here (it is being selected) entered it again, endlessly.
+            BeginInvoke( new MethodInvoker( () => Select( 0, Text.Length ) ) );
             if( MouseButtons == MouseButtons.Left )
             {
                // A mouse click that entered the control would immediately move the caret and undo

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,6 +12,7 @@ namespace Telnelin.SplitButton
     public class SplitButton : Button
     {
         private const int ArrowAreaWidth = 14;
+        private const int WM_CONTEXTMENU = 0x007B;
 
         public string ID { get; set; }
 
@@ -28,10 +30,22 @@ namespace Telnelin.SplitButton
             if (_arrowPressed)
             {
                 _arrowPressed = false;
-                ContextMenuStrip.Show(this, new Point(0, Height));
+                ShowContextMenuStrip();
                 return;
             }
             base.OnClick(e);
+        }
+
+        /// <summary>
+        /// Opens the menu at the button's bottom left corner as a right click does (WM_CONTEXTMENU),
+        /// which makes this button the menu's SourceControl; Mono's ContextMenuStrip.Show(control,
+        /// point) leaves SourceControl null.
+        /// </summary>
+        private void ShowContextMenuStrip()
+        {
+            Point corner = PointToScreen(new Point(0, Height - 1));
+            Message m = Message.Create(Handle, WM_CONTEXTMENU, Handle, (IntPtr)((corner.Y << 16) | (corner.X & 0xFFFF)));
+            WndProc(ref m);
         }
 
         protected override void OnPaint(PaintEventArgs pevent)

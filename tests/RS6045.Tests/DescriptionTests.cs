@@ -173,6 +173,45 @@ namespace RS6045.Tests
             });
         }
 
+        /// <summary>
+        /// Configuration, Bank 1 of the RSL 420 chosen offline: a click on the max. relative velocity's
+        /// shown value opens its editor as Tab does; the value raised there is shown and stored in the
+        /// Config model.
+        /// </summary>
+        [Fact]
+        public void A_clicked_bank_value_opens_its_editor_and_the_value_raised_is_stored()
+        {
+            GatewayRun.Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            {
+                var type = new TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
+                Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
+                GatewayRun.ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
+                {
+                    var tab = GatewayRun.Descendants(view).OfType<Ixmerix.UIControlLibrary.TabReiter>().Single(t => string.Equals(t.Text.Trim(), "Configuration", StringComparison.OrdinalIgnoreCase));
+                    tab.Checked = true;
+                    Func<System.Windows.Forms.TreeNode, System.Collections.Generic.IEnumerable<System.Windows.Forms.TreeNode>> all = null;
+                    all = n => new[] { n }.Concat(n.Nodes.Cast<System.Windows.Forms.TreeNode>().SelectMany(all));
+                    var node = tab.TreeNodes.OfType<Ixmerix.UIControlLibrary.LeTreeNode>().SelectMany(all).OfType<Ixmerix.UIControlLibrary.LeTreeNode>()
+                        .First(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(Telnelin.RS6045UI.Configuration.KBParamCtrl));
+                    node.TreeView.SelectedNode = node;
+                    var row = (Telnelin.UIControlLibrary.DivNumericParamCtrl)form.Controls.Find("m_divNumRelVelocity", true).Single();
+                    Assert.True(GatewayRun.Wait(() => row.DisplayCtrl != null), "the value is not shown");
+
+                    GatewayRun.Send(row.DisplayCtrl, GatewayRun.WM_LBUTTONDOWN, 1);
+                    var editor = row.EditCtrl;
+                    Assert.NotNull(editor);
+                    string raised = (editor.Value + editor.Increment).ToString();
+                    editor.UpButton();
+                    editor.Parent.SelectNextControl(editor, true, true, true, true);
+                    Assert.True(GatewayRun.Wait(() => row.DisplayCtrl != null), "the editor stays open");
+
+                    Assert.Equal(raised, row.DisplayCtrl.Text);
+                    Assert.Equal(raised, ModelServiceSelector.LookFor(run.Lookup, "Config").GetParameterById(row.Id).Data.StringValue);
+                    GatewayRun.Descendants(form).OfType<Telnelin.UIControlLibrary.BtnConfirm>().Single(b => b.Visible && b.Enabled).PerformClick();
+                });
+            });
+        }
+
         /// <summary>The field editor's store (RS6045Editor.FinishFieldChange): every beam at the radius.</summary>
         internal static string StoreField(IParameter field, ushort radius, FieldAccessProfile profile)
         {

@@ -150,16 +150,17 @@ namespace Pluto.Tests
 
         /// <summary>
         /// The view with the RSL 210 chosen as Device selection chooses it (offline; the models load
-        /// from its device descriptions and the view builds its Configuration tree).
+        /// from its device descriptions and the view builds its Configuration tree), on its Configuration
+        /// tab or the one named.
         /// </summary>
-        private static void WithRsl210(Action<TabReiter, Form> test)
+        private static void WithRsl210(Action<TabReiter, Form> test, string tabName = "Configuration")
         {
             GatewayRun.Offline(new CdmDTMCore(), DeviceType, run =>
             {
                 var type = new Alrotra.StdProtocol.BusInformation.TypeIdentification("RSL 200", "LE", "RSL 210") { ConfVersion = "1.0" };
                 Assert.True(run.Lookup.LookFor<Telnelin.RS6045.DeviceIdentityServiceImpl.TypeIdentService>()
                     .SetTypeIdentification(type, Telnelin.RS6045.DeviceIdentityService.eTypeOrigin.MANUAL));
-                ShowView<Alrotra.FDT.PlutoUI.PlutoView>(run.Dtm, (view, form) => test(Descendants(view).OfType<TabReiter>().Single(t => string.Equals(t.Text.Trim(), "Configuration", StringComparison.OrdinalIgnoreCase)), form));
+                ShowView<Alrotra.FDT.PlutoUI.PlutoView>(run.Dtm, (view, form) => test(Descendants(view).OfType<TabReiter>().Single(t => string.Equals(t.Text.Trim(), tabName, StringComparison.OrdinalIgnoreCase)), form));
             });
         }
 
@@ -264,6 +265,20 @@ namespace Pluto.Tests
                     Assert.Equal("192.168.60.3", ((IpParamCtrl)page.Controls.Find("m_ipAddress", true).Single()).EditCtrl.Text);
                 }
             });
+        }
+
+        /// <summary>
+        /// Settings, UDP telegrams: 102's page opens on the RSL 210's shipped Misc description with the
+        /// destination name's default (its check of an empty name formats a message string.Format refuses).
+        /// </summary>
+        [Fact]
+        public void The_UDP_page_opens_with_the_shipped_description()
+        {
+            WithRsl210((tab, form) =>
+            {
+                var page = ConfigPage(tab, t => t == typeof(Telnelin.RS6045UI.Settings.MiscUdpModCtrl), form);
+                Assert.Equal("localhost", ((TextParamCtrl)Descendants(page).Single(c => c.Name == "m_txtDestName")).EditCtrl.Text);
+            }, "Settings");
         }
 
         /// <summary>The switching order lists the protection function's field pair input mode and switch time.</summary>

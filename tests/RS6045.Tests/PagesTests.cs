@@ -425,9 +425,17 @@ namespace RS6045.Tests
         {
             WithView((view, form) =>
             {
+                form.Width = 1100;
+                view.Width = 1000;   // the tool strip shows Help and Language, not in its overflow
+                Application.DoEvents();
                 var help = Descendants(view).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<LeToolStripSplitButton>()).Single(b => b.Name == "Help");
                 ToolStripItem about = help.DropDownItems[1];
                 Assert.NotNull(OpensForm<AboutDlg>(() => about.PerformClick()));
+                // picked in the open drop-down (its ItemClicked), About goes onto the button, whose arrow still opens Help and About
+                Assert.NotNull(OpensForm<AboutDlg>(() => typeof(ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(help.DropDown, new object[] { new ToolStripItemClickedEventArgs(about) })));
+                Assert.Equal(about.Text, help.Text);
+                Assert.Same(help, help.Owner.GetItemAt(help.Bounds.Right - 3, help.Bounds.Top + help.Bounds.Height / 2));
             });
         }
 

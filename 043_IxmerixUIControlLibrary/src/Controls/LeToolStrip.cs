@@ -285,6 +285,9 @@ namespace Ixmerix.UIControlLibrary
             Image = e.ClickedItem.Image;
             Text = e.ClickedItem.Text;
             Tag = e.ClickedItem;
+            // Under Mono the new text moves the button over its right-aligned neighbour, whose item
+            // then takes the clicks on the arrow, until the tool strip is laid out again.
+            if (Owner != null) { Owner.PerformLayout(); }
 
             ToolStripMenuItem tsm = e.ClickedItem as ToolStripMenuItem;
             if (tsm != null)

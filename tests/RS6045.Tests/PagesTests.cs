@@ -419,6 +419,27 @@ namespace RS6045.Tests
             });
         }
 
+        /// <summary>Diagnosis > display: each LED of the device display stands whole within its group and panels.</summary>
+        [Fact]
+        public void The_display_page_shows_every_LED()
+        {
+            WithView((view, form) =>
+            {
+                var page = Page<Telnelin.RS6045UI.Process.DisplayAndInfoCtrl>(view, "Diagnosis");
+                form.Controls.Add(page);
+                Application.DoEvents();
+                var group = Descendants(page).OfType<LeGroupBox>().Single(g => g.Name == "m_gbDisplay");
+                var leds = Descendants(group).OfType<Telnelin.RS6045UI.Process.LedCtrl>().ToList();
+                Assert.Equal(6, leds.Count);
+                Assert.All(leds, led =>
+                {
+                    for (Control c = led.Parent; c != group.Parent; c = c.Parent)
+                        Assert.True(c.RectangleToScreen(c.ClientRectangle).Contains(led.RectangleToScreen(led.ClientRectangle)), led.Name + " is cut off by " + c.Name);
+                });
+                form.Controls.Remove(page);
+            });
+        }
+
         /// <summary>The Help split button's About item opens the about box.</summary>
         [Fact]
         public void The_About_item_of_the_Help_button_opens_the_about_box()

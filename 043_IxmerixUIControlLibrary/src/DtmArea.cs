@@ -23,6 +23,8 @@ namespace Ixmerix.UIControlLibrary
         private Lookup m_lookup;
         private TabReiter m_currentTab;
         private ToolStripItemList m_shownItems = new ToolStripItemList();
+        private ToolStripItemList m_pageItems = new ToolStripItemList();
+        private Control m_shownControl;
         private DtmAppContentBase m_activeContent;
         private Control m_defaultAppColumn;
 
@@ -198,6 +200,21 @@ namespace Ixmerix.UIControlLibrary
                 m_activeContent.Active = false;
             }
 
+            // A page puts its own items into the tool strip each time it gets its parent; they
+            // leave with it, as its buttons leave the action area.
+            Control shownControl = (areaControl != null) ? areaControl : appControl;
+            if (shownControl != m_shownControl)
+            {
+                foreach (ToolStripItem item in m_pageItems)
+                {
+                    m_ToolStrip.Items.Remove(item);
+                }
+                m_pageItems = new ToolStripItemList();
+                m_shownControl = shownControl;
+            }
+            ToolStripItem[] before = new ToolStripItem[m_ToolStrip.Items.Count];
+            m_ToolStrip.Items.CopyTo(before, 0);
+
             if (areaControl != null)
             {
                 areaControl.Dock = DockStyle.Fill;
@@ -219,6 +236,14 @@ namespace Ixmerix.UIControlLibrary
                 informControl.Dock = DockStyle.Fill;
             }
             m_DtmClientArea.RightColumn.TopPanel.Content = informControl;
+
+            foreach (ToolStripItem item in m_ToolStrip.Items)
+            {
+                if (Array.IndexOf(before, item) < 0)
+                {
+                    m_pageItems.Add(item);
+                }
+            }
 
             ToolStripItemList tabItems = (m_currentTab != null) ? m_currentTab.Content.ToolStripItems : null;
             ShowToolStripItems(tabItems, (node != null) ? content.ToolStripItems : null);

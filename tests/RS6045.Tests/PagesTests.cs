@@ -461,6 +461,38 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Process > Measure contour, then Configuration > Field pair 1: the contour page's tool strip items
+        /// leave with it and the field editor's (protective and warning field, draw tools) are shown.
+        /// </summary>
+        [Fact]
+        public void The_field_editor_shows_its_tool_strip_items_after_the_measured_contour()
+        {
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                var config = Telnelin.ModelDataService.ModelServiceSelector.LookFor(run.Lookup, "Config");
+                Assert.True(GatewayRun.Wait(() => config.ParamContainer.HasModel()), "no model");
+                ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
+                {
+                    Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                    all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                    Func<ToolStripItem[]> items = () => view.ToolStrip.Items.Cast<ToolStripItem>().ToArray();
+                    Tab(view, "Process").Checked = true;
+                    ToolStripItem[] before = items();
+                    view.DtmClientArea.NavContent.SelectedNode = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>()
+                        .First(n => n.Content.AppArea != null && n.Content.AppArea.Type == typeof(Telnelin.RS6045UI.Process.MeasureContourCtrl));
+                    ToolStripItem[] contourItems = items().Except(before).ToArray();
+                    Assert.NotEmpty(contourItems);
+                    Tab(view, "Configuration").Checked = true;
+                    var fieldPair = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>().First(n => n.Text == "Field pair 1");
+                    view.DtmClientArea.NavContent.SelectedNode = fieldPair;
+                    Assert.NotEmpty(fieldPair.Content.ToolStripItems);
+                    Assert.Empty(fieldPair.Content.ToolStripItems.Except(items()));
+                    Assert.Empty(contourItems.Intersect(items()));
+                });
+            });
+        }
+
+        /// <summary>
         /// Configuration tab without a model: the "Import RS4 configuration" item starts the RS4
         /// import, which first asks for the device type.
         /// </summary>

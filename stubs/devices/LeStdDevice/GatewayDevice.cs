@@ -9,9 +9,9 @@
 //   up to the one logged in, 0x014E deletes a configuration image or empties the access or error log)
 //   0x32 RS command (u16 command, 2 reserved, data) -> command + 1 (a few RSL 400 types: the command), SB1, SB2,
 //                                                      data (SB1 bit 0: refused)
-// The RS commands it knows are answered from its identity, its history and the configuration images it
-// keeps (a download is kept and returned on upload; one it cannot take or give is refused, SB1 bit 0); any other
-// command is acknowledged without data.
+// The RS commands it knows are answered from its identity, its history, its state (the measured contour and the
+// monitored field pair, 0x0024) and the configuration images it keeps (a download is kept and returned on upload;
+// one it cannot take or give is refused, SB1 bit 0); any other command is acknowledged without data.
 // Identity: the start options (family, type, serial, a password per user level); version, MAC address and
 // history: gateway.txt beside it.
 using System;
@@ -49,6 +49,9 @@ namespace LeStdDevice
         // calibration, shock acknowledge, LED overwrite) under the request's own code; everything else is command + 1.
         private static readonly ushort[] s_sameCodeRsl400 = { 0x0038, 0x014E, 0x026E, 0xFF10, 0xFF12 };
         private readonly byte[] m_challenge = new byte[16];
+        // Protection function A's bank (high nibble) and first field pair (low nibble) in the state image, and the
+        // counter of its monitored field pair in the measured contour's info bytes.
+        private const byte SelectedFieldPairA = 0x01, MonitoredCounterA = 1;
         private uint m_requestedLevel, m_level, m_scanNo;
         private System.Threading.Timer m_udpTimer;
 
@@ -151,6 +154,7 @@ namespace LeStdDevice
                 {
                     case 0x0006: body = SharpZip.CompressData(Identity().ToString(SaveOptions.DisableFormatting), "DeviceIdent.xml", FwConstants.ZPW); break;
                     case 0x0020: body = Contour(BitConverter.ToUInt16(data, 0), BitConverter.ToUInt16(data, 2), BitConverter.ToUInt16(data, 4)); break;
+                    case 0x0024: body = MonitoredFieldPair(data); break;
                     case 0x0030: body = Xml(DeviceStates()); break;
                     case 0x0032: body = Xml(HourCounter()); break;
                     case 0x0034: body = ErrorLog(); break;
@@ -311,7 +315,7 @@ namespace LeStdDevice
             image[1] = 1;
             BitConverter.GetBytes(++m_scanNo).CopyTo(image, 8);
             image[12] = 0xE0;
-            image[13] = 0x01;
+            image[13] = SelectedFieldPairA;
             image[15] = 0xF0;
             return image;
         }
@@ -404,6 +408,46 @@ namespace LeStdDevice
         }
 
         /// <summary>
+        /// The monitored field pair of protection function A (RSL 400; the RSL 200's field record), as the state image
+        /// selects it: the state words (bank, field pair, the counter the measured contour reports), the request's
+        /// protection function (reserved on the RSL 200), start, stop and resolution, then per beam the protective and
+        /// warning field radius (mm) of the pair in the kept safety configuration (0 while none was downloaded) and
+        /// their attributes (no reference contour): 6 bytes a beam, 8 on the RSL 200 (a second warning field, none here).
+        /// </summary>
+        private byte[] MonitoredFieldPair(byte[] data)
+        {
+            ushort start = BitConverter.ToUInt16(data, 2), stop = BitConverter.ToUInt16(data, 4), resolution = Math.Max((ushort)1, BitConverter.ToUInt16(data, 6));
+            string pair = (IsPluto ? ".FR:" : ".FP:") + (SelectedFieldPairA & 0x0F) + "[";
+            ushort[] pf = Radii("PFCont", pair), wf = Radii("WFCont", pair);
+            uint state = (uint)(IsPluto ? SelectedFieldPairA & 0x0F : SelectedFieldPairA) << 24 | (uint)MonitoredCounterA << 8;
+            var record = new MemoryStream();
+            byte[] head = BitConverter.GetBytes(state).Concat(new byte[4]).Concat(data.Take(2))
+                .Concat(new[] { start, stop, resolution }.SelectMany(BitConverter.GetBytes)).ToArray();
+            record.Write(head, 0, head.Length);
+            for (int i = 0, count = 1 + (stop - start + resolution - 1) / resolution; i < count; i++)
+            {
+                int beam = start + i * resolution;
+                var values = new List<ushort> { beam < pf.Length ? pf[beam] : (ushort)0, beam < wf.Length ? wf[beam] : (ushort)0 };
+                if (IsPluto)
+                    values.Add(0);
+                byte[] entry = values.SelectMany(BitConverter.GetBytes).Concat(new byte[2]).ToArray();
+                record.Write(entry, 0, entry.Length);
+            }
+            return record.ToArray();
+        }
+
+        /// <summary>The radius of each beam of a field contour in the kept safety configuration (FieldBeams: radius, status, CRC-8 a beam).</summary>
+        private ushort[] Radii(string item, string pair)
+        {
+            XElement image;
+            string value = !m_images.TryGetValue("SafetyConfig", out image) ? null : image.Elements("Parameter")
+                .Where(p => ((string)p.Attribute("name") ?? "").StartsWith(item + ".") && ((string)p.Attribute("name")).Contains(pair))
+                .Select(p => (string)p.Element("Value")).FirstOrDefault();
+            byte[] beams = string.IsNullOrEmpty(value) ? new byte[0] : Convert.FromBase64String(value);
+            return Enumerable.Range(0, beams.Length / 4).Select(i => BitConverter.ToUInt16(beams, 4 * i)).ToArray();
+        }
+
+        /// <summary>
         /// The measured contour of beams start..stop (every resolution-th, and stop): state image, the beam description,
         /// four info bytes, then distance (mm) and attribute per beam: a rectangular room around the scanner.
         /// </summary>
@@ -412,7 +456,7 @@ namespace LeStdDevice
             resolution = Math.Max((ushort)1, resolution);
             double delta = IsPluto ? 0.2 : 0.1, first = IsPluto ? 227.6 : 225;
             var contour = new MemoryStream();
-            byte[] head = StateImage().Concat(new[] { start, stop, resolution, (ushort)0 }.SelectMany(BitConverter.GetBytes)).Concat(new byte[] { 0, 1, 0, 0 }).ToArray();
+            byte[] head = StateImage().Concat(new[] { start, stop, resolution, (ushort)0 }.SelectMany(BitConverter.GetBytes)).Concat(new byte[] { 0, MonitoredCounterA, 0, 0 }).ToArray();
             contour.Write(head, 0, head.Length);
             for (int i = 0, count = 1 + (stop - start + resolution - 1) / resolution; i < count; i++)
             {

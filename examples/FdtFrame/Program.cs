@@ -4,7 +4,7 @@
 // SetCommunication with the communication DTM's channel, GetFunctions), and then either prints the
 // functions (--list) or creates the user interface of one function, Init's it and shows it in a
 // Form. On close the DTM's data set is saved to the file given with --save (or --load), so that
-// a configuration made once is there the next time.
+// a configuration made once is there the next time, and the DTMs and their communication are released.
 //
 //   FdtFrame <DtmProgId> [--list] [--function <id>] [--device-type <name>] [--load <file>]
 //            [--save <file>] [--comm <ProgId>] [--comm-device-type <name>] [--channel <index>] [--dir <folder>]...
@@ -91,11 +91,23 @@ namespace FdtFrame
             }
             if (o.InvokeId != null)
                 form.Shown += (s, e) => Check(((IDtm)dtm).InvokeFunctionRequest(Guid.NewGuid().ToString("D"), callOf(o.InvokeId.Value)), "InvokeFunctionRequest");
-            form.FormClosing += (s, e) => ((IDtmActiveXControl)control).PrepareToRelease();
-            Application.Run(form);
-
-            string saveFile = o.SaveFile ?? o.LoadFile;
-            if (saveFile != null) frame.Save(dtm, saveFile);
+            // On closing, while the UI thread still runs (the DTMs post to it as they disconnect): the view,
+            // the data set, then the device DTM's communication and the DTMs are released, as a frame does.
+            form.FormClosing += (s, e) =>
+            {
+                ((IDtmActiveXControl)control).PrepareToRelease();
+                string saveFile = o.SaveFile ?? o.LoadFile;
+                if (saveFile != null) frame.Save(dtm, saveFile);
+                if (channel != null && ((IDtm)dtm).PrepareToReleaseCommunication()) ((IDtm)dtm).ReleaseCommunication();
+                ((IDtm)dtm).PrepareToRelease();
+                if (comm != null) ((IDtm)comm).PrepareToRelease();
+            };
+            // A DTM may still show a message box after its release: the box's loop takes the quit message, and Mono
+            // drops a quit sent again to the main form's destroyed window. So the loop has no main form and, once
+            // the form is closed, ends when it falls idle.
+            form.FormClosed += (s, e) => Application.Idle += (s2, e2) => Application.ExitThread();
+            form.Show();
+            Application.Run();
             return 0;
         }
 

@@ -108,6 +108,9 @@ namespace FdtFrame
             form.FormClosed += (s, e) => Application.Idle += (s2, e2) => Application.ExitThread();
             form.Show();
             Application.Run();
+            // A DTM thread that ends only after the release (an error box on its late disconnect) waits for the ended
+            // UI thread for good; the data set is written and the DTMs are released, so the process ends without it.
+            Environment.Exit(0);
             return 0;
         }
 

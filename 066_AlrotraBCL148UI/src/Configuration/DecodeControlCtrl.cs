@@ -199,10 +199,7 @@ namespace Alrotra.BCL148UI.Configuration
       // writes the smallest nonzero value, 1 (100 ms at "* 100 ms"), and keeps a value it already
       // holds (an uploaded one checks the box too). The ValueChanged handler then derives the same
       // checked state, so the two handlers settle instead of looping.
-      if (!decodeDelayTimeCtrl.EditCtrl.Enabled)
-        decodeDelayTimeCtrl.EditCtrl.Value = 0;
-      else if (decodeDelayTimeCtrl.EditCtrl.Value == 0)
-        decodeDelayTimeCtrl.EditCtrl.Value = 1;
+      SetEnabledValue(decodeDelayTimeCtrl.EditCtrl, 1);
 
       UpdateFunctionLinks();
     }
@@ -219,10 +216,7 @@ namespace Alrotra.BCL148UI.Configuration
     private void OnDecodeTimeoutTimeEnabledCheckCheckedChanged(object sender, EventArgs eventArgs)
     {
       decodeTimeoutTimeCtrl.EditCtrl.Enabled = decodeTimeoutTimeEnabledCheck.Checked;
-      if (!decodeTimeoutTimeCtrl.EditCtrl.Enabled)
-        decodeTimeoutTimeCtrl.EditCtrl.Value = 0;
-      else if (decodeTimeoutTimeCtrl.EditCtrl.Value == 0)
-        decodeTimeoutTimeCtrl.EditCtrl.Value = 1;
+      SetEnabledValue(decodeTimeoutTimeCtrl.EditCtrl, 1);
       UpdateFunctionLinks();
     }
 
@@ -239,10 +233,7 @@ namespace Alrotra.BCL148UI.Configuration
     {
       scansWithoutDataCtrl.EditCtrl.Enabled = scansWithoutDataEnabledCheck.Checked;
       // Checking the box on an empty field starts the scan count at 10, not 1. Zero still means off.
-      if (!scansWithoutDataCtrl.EditCtrl.Enabled)
-        scansWithoutDataCtrl.EditCtrl.Value = 0;
-      else if (scansWithoutDataCtrl.EditCtrl.Value == 0)
-        scansWithoutDataCtrl.EditCtrl.Value = 10;
+      SetEnabledValue(scansWithoutDataCtrl.EditCtrl, 10);
       UpdateFunctionLinks();
     }
 
@@ -250,6 +241,18 @@ namespace Alrotra.BCL148UI.Configuration
     {
       scansWithoutDataCtrl.EditCtrl.Enabled = scansWithoutDataCtrl.EditCtrl.Value > decimal.Zero;
       scansWithoutDataEnabledCheck.Checked = scansWithoutDataCtrl.EditCtrl.Enabled;
+    }
+
+    /// <summary>
+    /// The enable boxes' rule: an unchecked box writes 0 (off); a checked one writes its start value
+    /// into an empty field and keeps a value the field already holds.
+    /// </summary>
+    private static void SetEnabledValue(NumericUpDown editCtrl, decimal startValue)
+    {
+      if (!editCtrl.Enabled)
+        editCtrl.Value = 0;
+      else if (editCtrl.Value == 0)
+        editCtrl.Value = startValue;
     }
 
     private void OnSensorFunctionImageClick(object sender, EventArgs e)

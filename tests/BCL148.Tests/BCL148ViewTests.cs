@@ -24,7 +24,7 @@ namespace BCL148.Tests
             UiThread.Run(() =>
             {
                 // The frame opens function 1 in the view; the view hosts a page on its lookup, as its tree does.
-                var view = OpenView();
+                var view = OpenView(out _);
                 var page = new SystemCtrl(view.GetLookup());
                 page.Parent = new Panel();
                 var startCode = (SelectParamCtrl)page.Controls.Find("startCodeCharacterCtrl", true).Single();
@@ -47,7 +47,7 @@ namespace BCL148.Tests
         {
             UiThread.Run(() =>
             {
-                var view = OpenView();
+                var view = OpenView(out _);
                 var form = new Form { Size = new System.Drawing.Size(1000, 700) };
                 form.Controls.Add(view);
                 form.Show();
@@ -79,7 +79,7 @@ namespace BCL148.Tests
         {
             UiThread.Run(() =>
             {
-                var view = OpenView();
+                var view = OpenView(out _);
                 var service = view.GetLookup().LookFor<ParameterDataService>();
                 // the value as an upload writes it: the mode word 2 (number of good read labels)
                 service.TempData.AssignData(new byte[] { 2, 0 }, 0, (int)service.GetParameterById("output.title_header_modes.mode1").Address);
@@ -95,9 +95,9 @@ namespace BCL148.Tests
         }
 
         /// <summary>The DTM as the frame brings it up, and its view initialised on function 1.</summary>
-        private static BCL148View OpenView()
+        internal static BCL148View OpenView(out CdmDTMCore dtm)
         {
-            var dtm = new CdmDTMCore();
+            dtm = new CdmDTMCore();
             dtm.InitNew();
             Assert.True(dtm.Environment("bcl148", null));
             Assert.True(dtm.InitNew(BCL148DtmTests.DeviceType));

@@ -45,14 +45,8 @@ namespace BCL148.Tests
         {
             UiThread.Run(() =>
             {
-                var dtm = new CdmDTMCore();
-                dtm.InitNew();
-                Assert.True(dtm.Environment("bcl148", null));
-                Assert.True(dtm.InitNew(BCL148DtmTests.DeviceType));
-                dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
-                var view = new BCL148View();
-                Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"),
-                    "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"1\"/></FDT>", dtm));
+                CdmDTMCore dtm;
+                var view = BCL148ViewTests.OpenView(out dtm);
                 var service = view.GetLookup().LookFor<ISerialTransactionService>();
 
                 var channel = new Channel();

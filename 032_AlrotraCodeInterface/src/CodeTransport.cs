@@ -233,6 +233,7 @@ namespace Alrotra.CodeInterface
                 _device.CloseDevice();
                 _device.OnReceiveData -= _device_OnReceiveData;
                 _device = null;
+                FireOnDisconnect();
             }
         }
 

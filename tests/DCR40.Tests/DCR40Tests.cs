@@ -41,6 +41,26 @@ namespace DCR40.Tests
         }
 
         [Fact]
+        public void Disconnect_IsAnsweredWithoutATimeout()
+        {
+            using (DeviceOnPty device = new DeviceOnPty())
+            using (FrameChain frame = new FrameChain(device.Host))
+            {
+                // the DTM's PrepareToReleaseCommunication (the frame's close) asks the same way; the
+                // answer comes before the request's timeout (3 s) ends
+                IDisconnectCommand answer = null;
+                ((ITransactionService)frame.Transactions).DisconnectRequest(c => answer = c);
+                DateTime end = DateTime.Now.AddSeconds(2);
+                while (answer == null && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.NotNull(answer);
+            }
+        }
+
+        [Fact]
         public void Download_WritesAChangedPageValueIntoTheReader()
         {
             using (DeviceOnPty device = new DeviceOnPty())

@@ -558,6 +558,11 @@ namespace Alrotra.FDT.BCL148DTM
 
 		private void DownloadResponse(ITransactionCommand command)
 		{
+			if (m_MainSyncContext != null && m_MainSyncContext != SynchronizationContext.Current)
+			{
+				m_MainSyncContext.Send(e => DownloadResponse(command), null);
+				return;
+			}
 			downloadHandler.EvaluateResponse(command.RecvTele);
 			switch (downloadHandler.State)
 			{
@@ -647,6 +652,11 @@ namespace Alrotra.FDT.BCL148DTM
 
 		private void UploadResponse(ITransactionCommand command)
 		{
+			if (m_MainSyncContext != null && m_MainSyncContext != SynchronizationContext.Current)
+			{
+				m_MainSyncContext.Send(e => UploadResponse(command), null);
+				return;
+			}
 			uploadHandler.EvaluateResponse(command.RecvTele);
 			switch (uploadHandler.State)
 			{

@@ -134,6 +134,27 @@ namespace BCL148.Tests
             });
         }
 
+        [Fact]
+        public void Upload_WithTheTerminalShown_ShowsItsBoxOnTheUiThread()
+        {
+            UiThread.Run(() =>
+            {
+                using (var device = new Device(""))
+                using (var frame = new Frame(device.Host))
+                {
+                    // the terminal writes the upload's telegrams on the UI thread, the box must come there too
+                    var host = new Form();
+                    host.Controls.Add(new TerminalCtrl(frame.View.GetLookup()));
+                    host.Show();
+
+                    Assert.True(frame.Dtm.UploadRequest(Guid.NewGuid().ToString("D"), ""));
+                    Assert.True(frame.WaitForBox("successfully received"), string.Join("\n", frame.Boxes));
+                    Assert.Contains(frame.Boxes, b => b.Contains("successfully received") && b.EndsWith(" | thread " + Thread.CurrentThread.ManagedThreadId));
+                    host.Close();
+                }
+            });
+        }
+
         /// <summary>The stand-in on one end of a socat pty pair; it prints each part of its image it writes.</summary>
         private sealed class Device : IDisposable
         {
@@ -192,7 +213,8 @@ namespace BCL148.Tests
 
         /// <summary>
         /// The communication DTM and the BCL148 DTM brought up as the frame does, the BCL148's port set in its
-        /// bus information, its view initialised; the DTM's message boxes are answered Yes and their texts kept.
+        /// bus information, its view initialised; the DTM's message boxes are answered Yes and their texts kept, each
+        /// with the thread it runs on.
         /// </summary>
         private sealed class Frame : IFdtContainer, IFdtTopology, IDisposable
         {
@@ -215,7 +237,7 @@ namespace BCL148.Tests
                             box.BeginInvoke(new Action(() =>
                             {
                                 lock (Boxes) Boxes.Add(string.Join(" | ", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                                    .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box))));
+                                    .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box))) + " | thread " + Thread.CurrentThread.ManagedThreadId);
                                 box.DialogResult = DialogResult.Yes;
                             }));
                         }

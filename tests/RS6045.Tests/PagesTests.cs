@@ -102,6 +102,34 @@ namespace RS6045.Tests
             return seen;
         }
 
+        /// <summary>Runs <paramref name="action"/>; the text of the first message box it shows is returned ("" for none) and the box closed (null: no box).</summary>
+        private static string BoxText(Action action)
+        {
+            string text = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box == null || text != null) return;
+                    text = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box) ?? "";
+                    box.Close();
+                };
+                timer.Start();
+                action();
+            }
+            return text;
+        }
+
+        /// <summary>Sets the RSL 420 as the view's device type, as the device selection does offline, and waits for the Configuration nodes.</summary>
+        private static void ChooseRsl420(Control view)
+        {
+            var type = new Alrotra.StdProtocol.BusInformation.TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
+            Assert.True(((Telnelin.FDT.RS6045UI.RS6045View)view).GetLookup().LookFor<Telnelin.RS6045.DeviceIdentityServiceImpl.TypeIdentService>()
+                .SetTypeIdentification(type, Telnelin.RS6045.DeviceIdentityService.eTypeOrigin.fromUi));
+            Pump(() => Tab(view, "Configuration").TreeNodes.Count > 0);
+        }
+
         private static byte[] Reply(ushort cmd, IEnumerable<byte[]> entries)
         {
             var data = new List<byte>(BitConverter.GetBytes(cmd)) { 0, 0 };
@@ -571,6 +599,27 @@ namespace RS6045.Tests
                 form.Controls.Add(page);
                 Assert.Equal("uploaded", box.EditCtrl.Text);
                 form.Controls.Remove(page);
+            });
+        }
+
+        /// <summary>
+        /// Configuration tab, safety parameters page with a value changed and not confirmed: closing the
+        /// view (its release, as the frame closes it) warns with a text.
+        /// </summary>
+        [Fact]
+        public void Closing_the_view_with_an_unconfirmed_value_warns_with_a_text()
+        {
+            WithView((view, form) =>
+            {
+                ChooseRsl420(view);
+                Tab(view, "Configuration").Checked = true;
+                view.DtmClientArea.NavContent.SelectedNode = Tab(view, "Configuration").TreeNodes.OfType<LeTreeNode>().Single(n => n.Name == "OSSDParamCtrl");
+                var value = Descendants(view.DtmClientArea.AppPanel).OfType<Telnelin.UIControlLibrary.DivParamCtrlBase>().First();
+                value.SetModified();
+                string text = BoxText(() => ((IDtmActiveXControl)view).PrepareToRelease());
+                value.ConfirmRequired = false;
+                Assert.NotNull(text);
+                Assert.NotEqual("", text);
             });
         }
     }

@@ -574,22 +574,21 @@ namespace RS6045.Tests
 
         /// <summary>
         /// Configuration tab, admin page: the configuration an upload reads into the model (as 101's upload
-        /// sets the model's Xml) shows when the page is shown again, its name in place of the one shown before.
+        /// sets the model's Xml) shows when the page is shown again, its name in place of the one shown before,
+        /// and at once when it is read while the page is shown.
         /// </summary>
         [Fact]
         public void The_admin_page_shows_the_configuration_name_of_an_upload()
         {
             WithView((view, form) =>
             {
-                var type = new Alrotra.StdProtocol.BusInformation.TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
-                Assert.True(view.GetLookup().LookFor<Telnelin.RS6045.DeviceIdentityServiceImpl.TypeIdentService>()
-                    .SetTypeIdentification(type, Telnelin.RS6045.DeviceIdentityService.eTypeOrigin.fromUi));
+                ChooseRsl420(view);
                 var config = Telnelin.ModelDataService.ModelServiceSelector.LookFor(view.GetLookup(), "Config");
                 var name = config.GetParameterById("R:1[1].ConfigName");
                 name.Data.StringValue = "uploaded";
                 string uploaded = config.Xml;
                 name.Data.StringValue = "before";
-                Pump(() => Tab(view, "Configuration").TreeNodes.Count > 0);
+                string before = config.Xml;
                 var page = Page<Telnelin.RS6045UI.Configuration.AdmParamCtrl>(view, "Configuration");
                 var box = Descendants(page).OfType<TextParamCtrl>().First();
                 form.Controls.Add(page);
@@ -598,7 +597,46 @@ namespace RS6045.Tests
                 config.Xml = uploaded;
                 form.Controls.Add(page);
                 Assert.Equal("uploaded", box.EditCtrl.Text);
+                config.Xml = before;
+                Assert.Equal("before", box.EditCtrl.Text);
                 form.Controls.Remove(page);
+            });
+        }
+
+        /// <summary>
+        /// Settings tab, event log page: the view's export writes the data set with Fault active; with
+        /// its box unticked, Import From File (the component selection confirmed) ticks it again.
+        /// </summary>
+        [Fact]
+        public void The_event_log_page_shows_the_value_of_an_import()
+        {
+            WithView((view, form) =>
+            {
+                ChooseRsl420(view);
+                var misc = Telnelin.ModelDataService.ModelServiceSelector.LookFor(view.GetLookup(), "Misc");
+                misc.GetParameterById("M:1.TraceModASet:1.TraceEventFault").Data.StringValue = "active";
+                string file = Path.Combine(Path.GetTempPath(), "rs6045-import-" + Guid.NewGuid().ToString("N") + ".xml");
+                try
+                {
+                    new Telnelin.FDT.RS6045UI.File.DtmExport2File(view.GetLookup(), view).Write2File(file);
+                    var page = Page<Telnelin.RS6045UI.Settings.MiscTraceModCtrl>(view, "Settings");
+                    var fault = (CheckParamCtrl)Descendants(page).Single(c => c.Name == "m_chkEventFault");
+                    form.Controls.Add(page);
+                    fault.CheckBox.Checked = false;
+                    Assert.Equal("inactive", misc.GetParameterById("M:1.TraceModASet:1.TraceEventFault").Data.StringValue);
+                    using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                    {
+                        timer.Tick += (s, e) => Application.OpenForms.OfType<Telnelin.UIControlLibrary.Dialog.ComponentSelector>().ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                        timer.Start();
+                        new Telnelin.FDT.RS6045UI.File.DtmImportFromFile(view.GetLookup(), view).ReadFromFile(file);
+                    }
+                    Assert.True(fault.CheckBox.Checked);
+                    form.Controls.Remove(page);
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
             });
         }
 

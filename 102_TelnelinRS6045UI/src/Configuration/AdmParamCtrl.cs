@@ -48,7 +48,8 @@ namespace Telnelin.RS6045UI.Configuration
 
         /// <summary>
         /// The texts, the configuration time and the signature are those of the configuration held
-        /// now, so an upload or a download between two visits shows on the next one.
+        /// now, so an upload or a download between two visits shows on the next one; one read into
+        /// the model while the page is shown (upload, import) shows at once.
         /// </summary>
         protected override void OnParentChanged(System.EventArgs e)
         {
@@ -57,6 +58,19 @@ namespace Telnelin.RS6045UI.Configuration
             {
                 UpdateInfo();
             }
+            if (m_configTime != null)
+            {
+                m_configService.ParamContainer.ConfigurationChanged -= Config_ConfigurationChanged;
+                if (Parent != null)
+                {
+                    m_configService.ParamContainer.ConfigurationChanged += Config_ConfigurationChanged;
+                }
+            }
+        }
+
+        private void Config_ConfigurationChanged(object paramContainer)
+        {
+            UpdateInfo();
         }
 
         private void UpdateInfo()

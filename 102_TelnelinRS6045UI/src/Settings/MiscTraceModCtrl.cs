@@ -91,6 +91,9 @@ namespace Telnelin.RS6045UI.Settings
                     m_parentAppPanel.ActionArea.Hide();
                 }
 
+                // The boxes show the model's values, also those an upload or import read in
+                // while the page was not shown.
+                Misc_ConfigurationChanged(null);
                 // Marks are reset before subscribing, and only when nothing is unsaved, so
                 // reattaching the page keeps the modified marks of pending changes.
                 ResetAllParamStates();
@@ -98,11 +101,13 @@ namespace Telnelin.RS6045UI.Settings
                 // because delegates compare equal by target and method.
                 m_eventClient.Misc_ParameterValueChanged += new Action<IParameter>(Parameter_ValueChanged);
                 m_eventClient.OnAfterSave += new Action(ResetAllParamStates);
+                m_miscService.ParamContainer.ConfigurationChanged += Misc_ConfigurationChanged;
             }
             else
             {
                 m_eventClient.Misc_ParameterValueChanged -= new Action<IParameter>(Parameter_ValueChanged);
                 m_eventClient.OnAfterSave -= new Action(ResetAllParamStates);
+                m_miscService.ParamContainer.ConfigurationChanged -= Misc_ConfigurationChanged;
             }
         }
         #endregion
@@ -181,6 +186,18 @@ namespace Telnelin.RS6045UI.Settings
             }
             m_chkEventFault.CheckBox.CheckedChanged +=
                 new EventHandler(EventX_CheckedChanged);
+        }
+
+        /// <summary>
+        /// Sets the four boxes from the Misc model, as it holds them now (a configuration read in
+        /// by an upload or import).
+        /// </summary>
+        private void Misc_ConfigurationChanged(object paramContainer)
+        {
+            foreach (CheckParamCtrl chkCtrl in new[] { m_chkEventOSSD, m_chkEventPfVio, m_chkEventFpSeq, m_chkEventFault })
+            {
+                UpdateChkEventX(m_miscService.GetParameterById(chkCtrl.Id), chkCtrl);
+            }
         }
 
         /// <summary>

@@ -1312,8 +1312,10 @@ namespace Alrotra.FDT.PlutoUI
                             {
                                 // While this tab is the selected one, the visible tree gets the
                                 // node at the same index, so the tab's list and the shown tree
-                                // stay in step.
-                                DtmClientArea.NavContent.Nodes.Insert(i + 1, newProtSetNode);
+                                // stay in step (or at its end: the shown tree may hold fewer nodes,
+                                // as when the device chosen in the selection another tab's check
+                                // opens builds this tree while its empty one is still shown).
+                                DtmClientArea.NavContent.Nodes.Insert(System.Math.Min(i + 1, DtmClientArea.NavContent.Nodes.Count), newProtSetNode);
                             }
                         }
                     }

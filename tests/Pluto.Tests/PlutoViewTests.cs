@@ -292,5 +292,32 @@ namespace Pluto.Tests
                 Assert.Equal(new[] { "static", "FP1Sel", "0" }, values);
             });
         }
+
+        /// <summary>
+        /// Offline, Device selection cancelled on the Configuration tab, then the RSL 210 chosen when the
+        /// Diagnosis tab opens it again: the Configuration tree is built whole, as when chosen first.
+        /// </summary>
+        [Fact]
+        public void A_device_chosen_after_a_cancelled_selection_gives_the_whole_configuration_tree()
+        {
+            // the device type by name, as the frame's --device-type (its DTM information gives the OEM)
+            GatewayRun.Offline(new CdmDTMCore(), "RSL 200", run => ShowView<Alrotra.FDT.PlutoUI.PlutoView>(run.Dtm, (view, form) =>
+            {
+                Func<string, TabReiter> tab = name => Descendants(view).OfType<TabReiter>().Single(t => string.Equals(t.Text.Trim(), name, StringComparison.OrdinalIgnoreCase));
+                var answers = new Queue<DialogResult>(new[] { DialogResult.Cancel, DialogResult.OK });
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.OfType<Telnelin.DevicePool.UI.DeviceSelection>().Where(f => f.Visible && f.DialogResult == DialogResult.None && answers.Count > 0).ToList()
+                        .ForEach(f => f.DialogResult = answers.Dequeue());
+                    timer.Start();
+                    tab("Configuration").Checked = true;
+                    tab("Diagnosis").Checked = true;
+                }
+                Assert.Empty(answers);
+                var types = Nodes(view, "Configuration").Select(n => n.Content.AppContent == null ? null : n.Content.AppContent.Type).ToList();
+                Assert.Contains(typeof(FieldRecordSwitchCtrl), types);
+                Assert.Contains(typeof(ReflModParamCtrl), types);
+            }));
+        }
     }
 }

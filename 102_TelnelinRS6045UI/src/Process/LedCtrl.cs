@@ -216,8 +216,10 @@ namespace Telnelin.RS6045UI.Process
         protected override void OnMove(EventArgs e)
         {
             // The handle is recreated so the transparent window picks up the background at its new
-            // position. base.OnMove is not called, so the Move event is not raised.
-            RecreateHandle();
+            // position, once the move is done (Mono still uses the handle after raising Move).
+            // base.OnMove is not called, so the Move event is not raised.
+            if (IsHandleCreated)
+                BeginInvoke(new MethodInvoker(RecreateHandle));
         }
 
         /// <summary>

@@ -235,7 +235,11 @@ namespace Ixmerix.UIControlLibrary
             {
                 informControl.Dock = DockStyle.Fill;
             }
+            // The panel is hidden while its content changes, so the contents taken out and put in
+            // see their visibility change (they set the header and follow their editor while shown).
+            m_DtmClientArea.RightColumn.TopPanelVisible = false;
             m_DtmClientArea.RightColumn.TopPanel.Content = informControl;
+            m_DtmClientArea.RightColumn.TopPanelVisible = informControl != null;
 
             foreach (ToolStripItem item in m_ToolStrip.Items)
             {

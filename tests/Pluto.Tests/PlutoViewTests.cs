@@ -319,5 +319,30 @@ namespace Pluto.Tests
                 Assert.Contains(typeof(ReflModParamCtrl), types);
             }));
         }
+
+        /// <summary>
+        /// Process tab, "Display representation": its information content, the LEDs and field states,
+        /// shows in the right column's top panel (which the view hides when it starts) with each LED's
+        /// disc on screen; the next node, which has none, hides the panel.
+        /// </summary>
+        [Fact]
+        public void The_display_representation_shows_its_info_pane_with_the_LEDs()
+        {
+            WithView((view, form) =>
+            {
+                form.ClientSize = new System.Drawing.Size(1200, 800);
+                view.Dock = DockStyle.Fill;
+                Descendants(view).OfType<TabReiter>().Single(t => string.Equals(t.Text.Trim(), "Process", StringComparison.OrdinalIgnoreCase)).Checked = true;
+                Application.DoEvents();
+                var info = Descendants(view).OfType<Alrotra.PlutoUI.Process.MeasureContourInfoCtrl>().Single();
+                var leds = Descendants(info).OfType<Alrotra.Ui.Technical.Led.LedCtrl>().ToList();
+                Assert.Equal(5, leds.Count);
+                Assert.All(leds, led => Assert.True(led.Visible && view.RectangleToScreen(view.ClientRectangle).Contains(led.RectangleToScreen(new System.Drawing.Rectangle(0, 0, led.Height, led.Height))), led.Name + " is not on screen"));
+                var next = Nodes(view, "Process").ElementAt(1);
+                next.TreeView.SelectedNode = next;
+                Application.DoEvents();
+                Assert.False(((DtmArea)view).DtmClientArea.RightColumn.TopPanel.Visible);
+            });
+        }
     }
 }

@@ -36,7 +36,7 @@ namespace RS6045.Tests
         {
             OnUiThread(() =>
             {
-                var gateway = new GatewayDevice(family, type, Serial, new Dictionary<uint, string> { { 10, "maint" } },
+                var gateway = new GatewayDevice(family, type, Serial, new Dictionary<uint, string> { { 10, "maint" }, { 15, "commission" } },
                     Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.txt"));
                 string[] templates = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xml"), "ComConfig.*.Templ.xml");
                 string[] texts = templates.Select(File.ReadAllText).ToArray();

@@ -403,7 +403,7 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
                                     m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), 
                                         setSignSafetyConfigReq.Serialize(),
                                         null,
-                                        OnSetSignSafetyConfigTransactionCB,
+                                        OnMainContext(OnSetSignSafetyConfigTransactionCB),
                                         setSignSafetyConfigReq.Header2Type,
                                         setSignSafetyConfigReq.Header2Dest,
                                         wdTime);
@@ -415,7 +415,7 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
                                     m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), 
                                         setSafetyConfigReq.Serialize(),
                                         null,
-                                        OnSetSafetyConfigTransactionCB,
+                                        OnMainContext(OnSetSafetyConfigTransactionCB),
                                         setSafetyConfigReq.Header2Type,
                                         setSafetyConfigReq.Header2Dest,
                                         wdTime);
@@ -439,7 +439,7 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
                                 m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), 
                                     setMiscConfigReq.Serialize(),
                                     null,
-                                    OnSetMiscConfigTransactionCB,
+                                    OnMainContext(OnSetMiscConfigTransactionCB),
                                     setMiscConfigReq.Header2Type,
                                     setMiscConfigReq.Header2Dest);
                                 retVal = true;
@@ -455,7 +455,7 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
                                 m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), 
                                     setComConfigReq.Serialize(),
                                     null,
-                                    OnSetCommConfigTransactionCB,
+                                    OnMainContext(OnSetCommConfigTransactionCB),
                                     setComConfigReq.Header2Type,
                                     setComConfigReq.Header2Dest);
                                 retVal = true;

@@ -188,7 +188,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                     #region Show AWAITING CONFIG on device display
                     TeleShowTextOnDisplayReq txtReq = new TeleShowTextOnDisplayReq((byte)TeleShowTextOnDisplayReq.ePartsOfDisplay.LowerRow, 60000, "AWAITING CONFIG");
                     m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), txtReq.Serialize(),
-                                                      null, OnShowTextOnDisplayTransactionCB,
+                                                      null, OnMainContext(OnShowTextOnDisplayTransactionCB),
                                                       txtReq.Header2Type, txtReq.Header2Dest);
                     #endregion
 
@@ -275,7 +275,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                     }
                     TeleShowTextOnDisplayReq txtReq = new TeleShowTextOnDisplayReq((byte)TeleShowTextOnDisplayReq.ePartsOfDisplay.LowerRow, additionalTimeout, "DOWNLOAD CONFIG");
                     m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), txtReq.Serialize(),
-                                                      null, OnShowTextOnDisplayTransactionCB,
+                                                      null, OnMainContext(OnShowTextOnDisplayTransactionCB),
                                                       txtReq.Header2Type, txtReq.Header2Dest);
                     #endregion
                 }
@@ -471,7 +471,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                                 {
                                     telegram = new TeleSetSignSafetyConfigReq(modelService.Xml);
                                     m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), telegram.Serialize(),
-                                                                      null, OnSetSignSafetyConfigTransactionCB,
+                                                                      null, OnMainContext(OnSetSignSafetyConfigTransactionCB),
                                                                       telegram.Header2Type, telegram.Header2Dest, timeout);
                                     isSubCallPerformed = true;
                                 }
@@ -479,7 +479,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                                 {
                                     telegram = new TeleSetSafetyConfigReq(modelService.Xml);
                                     m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), telegram.Serialize(),
-                                                                      null, OnSetSafetyConfigTransactionCB,
+                                                                      null, OnMainContext(OnSetSafetyConfigTransactionCB),
                                                                       telegram.Header2Type, telegram.Header2Dest, timeout);
                                     isSubCallPerformed = true;
                                 }
@@ -502,7 +502,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                             {
                                 telegram = new TeleSetMiscConfigReq(modelService.Xml);
                                 m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), telegram.Serialize(),
-                                                                  null, OnSetMiscConfigTransactionCB,
+                                                                  null, OnMainContext(OnSetMiscConfigTransactionCB),
                                                                   telegram.Header2Type, telegram.Header2Dest);
                                 return true;
                             }
@@ -517,7 +517,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                             {
                                 telegram = new TeleSetComConfigReq(modelService.Xml);
                                 m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), telegram.Serialize(),
-                                                                  null, OnSetCommConfigTransactionCB,
+                                                                  null, OnMainContext(OnSetCommConfigTransactionCB),
                                                                   telegram.Header2Type, telegram.Header2Dest);
                                 return true;
                             }
@@ -532,7 +532,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                             {
                                 telegram = new TeleSetPnComConfigReq(modelService.Xml);
                                 m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), telegram.Serialize(),
-                                                                  null, OnSetPnCommConfigTransactionCB,
+                                                                  null, OnMainContext(OnSetPnCommConfigTransactionCB),
                                                                   telegram.Header2Type, telegram.Header2Dest);
                                 return true;
                             }
@@ -547,7 +547,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                             {
                                 telegram = new TeleSetPnImConfigReq(modelService.Xml);
                                 m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), telegram.Serialize(),
-                                                                  null, OnSetPnImConfigTransactionCB,
+                                                                  null, OnMainContext(OnSetPnImConfigTransactionCB),
                                                                   telegram.Header2Type, telegram.Header2Dest);
                                 return true;
                             }

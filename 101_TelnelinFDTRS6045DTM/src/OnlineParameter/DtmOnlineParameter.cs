@@ -253,6 +253,22 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
         }
 
         /// <summary>
+        /// The transaction's callback run on the UI's context, where the progress dialog is modal, so
+        /// the boxes it shows come on the UI thread (shown on the DTM's thread, a box took neither
+        /// Return nor a click and the frame hung).
+        /// </summary>
+        protected TransactionCB OnMainContext(TransactionCB callback)
+        {
+            return command =>
+            {
+                if (m_MainSyncContext != null && m_MainSyncContext != SynchronizationContext.Current)
+                    m_MainSyncContext.Send(e => callback(command), null);
+                else
+                    callback(command);
+            };
+        }
+
+        /// <summary>
         /// Closing goes through SynchronizedClose because the dialog may be shown on another
         /// thread.
         /// </summary>

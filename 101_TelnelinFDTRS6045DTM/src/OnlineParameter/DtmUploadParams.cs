@@ -194,7 +194,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                             m_transService.TransactionRequest(System.Guid.NewGuid().ToString("D"),
                                                               transReq.Serialize(),
                                                               null,
-                                                              OnGetSafetyConfigTransactionCB,
+                                                              OnMainContext(OnGetSafetyConfigTransactionCB),
                                                               transReq.Header2Type,
                                                               transReq.Header2Dest,
                                                               timeOut);
@@ -206,7 +206,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                             m_transService.TransactionRequest(System.Guid.NewGuid().ToString("D"),
                                                               transReq.Serialize(),
                                                               null,
-                                                              OnGetMiscConfigTransactionCB,
+                                                              OnMainContext(OnGetMiscConfigTransactionCB),
                                                               transReq.Header2Type,
                                                               transReq.Header2Dest);
                         }
@@ -217,7 +217,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                             m_transService.TransactionRequest(System.Guid.NewGuid().ToString("D"),
                                                               transReq.Serialize(),
                                                               null,
-                                                              OnGetCommConfigTransactionCB,
+                                                              OnMainContext(OnGetCommConfigTransactionCB),
                                                               transReq.Header2Type,
                                                               transReq.Header2Dest);
                         }
@@ -228,7 +228,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                             m_transService.TransactionRequest(System.Guid.NewGuid().ToString("D"),
                                                               transReq.Serialize(),
                                                               null,
-                                                              OnGetPnCommConfigTransactionCB,
+                                                              OnMainContext(OnGetPnCommConfigTransactionCB),
                                                               transReq.Header2Type,
                                                               transReq.Header2Dest);
                         }
@@ -239,7 +239,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                             m_transService.TransactionRequest(System.Guid.NewGuid().ToString("D"),
                                                               transReq.Serialize(),
                                                               null,
-                                                              OnGetPnImConfigTransactionCB,
+                                                              OnMainContext(OnGetPnImConfigTransactionCB),
                                                               transReq.Header2Type,
                                                               transReq.Header2Dest);
                         }

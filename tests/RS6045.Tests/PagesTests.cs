@@ -575,7 +575,7 @@ namespace RS6045.Tests
         /// <summary>
         /// Configuration tab, admin page: the configuration an upload reads into the model (as 101's upload
         /// sets the model's Xml) shows when the page is shown again, its name in place of the one shown before,
-        /// and at once when it is read while the page is shown.
+        /// and at once when it is read while the page is shown; so does the signature a download writes.
         /// </summary>
         [Fact]
         public void The_admin_page_shows_the_configuration_name_of_an_upload()
@@ -599,6 +599,8 @@ namespace RS6045.Tests
                 Assert.Equal("uploaded", box.EditCtrl.Text);
                 config.Xml = before;
                 Assert.Equal("before", box.EditCtrl.Text);
+                config.ParamContainer.ConfigurationSignature = "0123abcd";   // as the download writes the device's
+                Assert.Equal(Telnelin.Common.Utils.FormatTool.FormatSignature("0123abcd"), Descendants(page).OfType<Label>().Last().Text);
                 form.Controls.Remove(page);
             });
         }

@@ -49,7 +49,8 @@ namespace Telnelin.RS6045UI.Configuration
         /// <summary>
         /// The texts, the configuration time and the signature are those of the configuration held
         /// now, so an upload or a download between two visits shows on the next one; one read into
-        /// the model while the page is shown (upload, import) shows at once.
+        /// the model while the page is shown (upload, import) shows at once, as does the signature
+        /// a download writes (on the UI's context) with the configuration time it set.
         /// </summary>
         protected override void OnParentChanged(System.EventArgs e)
         {
@@ -61,9 +62,11 @@ namespace Telnelin.RS6045UI.Configuration
             if (m_configTime != null)
             {
                 m_configService.ParamContainer.ConfigurationChanged -= Config_ConfigurationChanged;
+                m_configService.ParamContainer.ConfigurationSignatureChanged -= Config_ConfigurationChanged;
                 if (Parent != null)
                 {
                     m_configService.ParamContainer.ConfigurationChanged += Config_ConfigurationChanged;
+                    m_configService.ParamContainer.ConfigurationSignatureChanged += Config_ConfigurationChanged;
                 }
             }
         }

@@ -521,6 +521,44 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Configuration > Field pair 1: the field editor's information (radius, angle, position) shows
+        /// in the right column's top panel, each value box inside the pane (scrolled to it), and the boxes
+        /// follow the mouse moved over the editor.
+        /// </summary>
+        [Fact]
+        public void A_field_pairs_info_pane_shows_its_value_boxes_inside_the_pane()
+        {
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                var config = Telnelin.ModelDataService.ModelServiceSelector.LookFor(run.Lookup, "Config");
+                Assert.True(GatewayRun.Wait(() => config.ParamContainer.HasModel()), "no model");
+                ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
+                {
+                    form.ClientSize = new System.Drawing.Size(1200, 800);
+                    view.Dock = DockStyle.Fill;
+                    Tab(view, "Configuration").Checked = true;
+                    Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                    all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                    view.DtmClientArea.NavContent.SelectedNode = all(view.DtmClientArea.NavContent.Nodes).First(n => n.Text == "Field pair 1");
+                    Application.DoEvents();
+                    var info = Descendants(view).OfType<Telnelin.RS6045UI.Fields.SFEditorInfoCtrl>().Single();
+                    var canvas = Descendants(view).OfType<Telnelin.FieldEditorImpl.CanvasLayer.CCanvas>().Single();
+                    Send(canvas, 0x0200, 0, canvas.Width / 2, canvas.Height / 3);   // WM_MOUSEMOVE
+                    var boxes = Descendants(info).OfType<ReadOnlyTextBox>().ToList();
+                    Assert.Equal(4, boxes.Count);
+                    Assert.False(info.HorizontalScroll.Visible, "the pane scrolls sideways");
+                    foreach (var box in boxes)
+                    {
+                        info.ScrollControlIntoView(box);
+                        Application.DoEvents();
+                        Assert.True(box.Visible && box.Text.Length > 0, box.Name + " shows no value");
+                        Assert.True(info.RectangleToScreen(info.ClientRectangle).Contains(box.RectangleToScreen(box.ClientRectangle)), box.Name + " lies outside the pane");
+                    }
+                });
+            });
+        }
+
+        /// <summary>
         /// Configuration tab without a model: the "Import RS4 configuration" item starts the RS4
         /// import, which first asks for the device type.
         /// </summary>

@@ -510,6 +510,11 @@ namespace RS6045.Tests
                         .First(n => n.Content.AppArea != null && n.Content.AppArea.Type == typeof(Telnelin.RS6045UI.Process.MeasureContourCtrl));
                     ToolStripItem[] contourItems = items().Except(before).ToArray();
                     Assert.NotEmpty(contourItems);
+                    Assert.Equal("PROTECTION FUNCTION A", view.DtmClientArea.RightColumn.TopPanel.Header.Text);
+                    Tab(view, "Diagnosis").Checked = true;
+                    view.DtmClientArea.NavContent.SelectedNode = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>()
+                        .First(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(Telnelin.RS6045UI.Diagnosis.DeviceEventListCtrl));
+                    Assert.Equal("EVENT LOG INFO", view.DtmClientArea.RightColumn.TopPanel.Header.Text);
                     Tab(view, "Configuration").Checked = true;
                     var fieldPair = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>().First(n => n.Text == "Field pair 1");
                     view.DtmClientArea.NavContent.SelectedNode = fieldPair;

@@ -72,6 +72,19 @@ namespace Telnelin.RS6045UI.Diagnosis
         }
 
         /// <summary>
+        /// The header is set each time the control becomes visible: the page asks for it before
+        /// the control is put into the right column.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+            {
+                ShowHeaderText();
+            }
+        }
+
+        /// <summary>
         /// Leaves a single placeholder row of dashes instead of an empty grid.
         /// </summary>
         public void ResetDisplay()

@@ -10,6 +10,7 @@ using Ixmerix.UIControlLibrary;
 namespace Telnelin.RS6045UI.Process {
     public class MeasureContourInfoCtrl : ProcessInfoBaseCtrl, IProcessInfoBaseCtrl {
         private int m_defaultCtrlWidth;
+        private eProtSetIdent m_selectedProtSet = eProtSetIdent.ProtSetA;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label m_lblSfState;
@@ -33,13 +34,21 @@ namespace Telnelin.RS6045UI.Process {
             m_defaultCtrlWidth = m_txtSelectedFp.Width;
         }
 
+        /// <summary>
+        /// The header is set each time the control becomes visible: the page initialises it
+        /// before it is put into the right column.
+        /// </summary>
         protected override void OnVisibleChanged(EventArgs e) {
             base.OnVisibleChanged(e);
+            if (Visible) {
+                ShowHeaderText(m_selectedProtSet);
+            }
         }
 
         #region IProcessInfoBaseCtrl Members
 
         public void InitDisplay(eProtSetIdent selectedProtSet) {
+            m_selectedProtSet = selectedProtSet;
             ShowHeaderText(selectedProtSet);
         }
 

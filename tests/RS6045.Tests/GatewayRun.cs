@@ -32,12 +32,12 @@ namespace RS6045.Tests
         public Lookup Lookup;
         private readonly Dictionary<string, object> m_dtms = new Dictionary<string, object>();
 
-        public static void Run(IDtm dtm, string deviceType, string family, string type, Action<GatewayRun> test)
+        public static void Run(IDtm dtm, string deviceType, string family, string type, Action<GatewayRun> test, params string[] features)
         {
             OnUiThread(() =>
             {
-                var gateway = new GatewayDevice(family, type, Serial, new Dictionary<uint, string> { { 10, "maint" }, { 15, "commission" } },
-                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.txt"));
+                var gateway = new GatewayDevice(family, type, Serial, new Dictionary<uint, string> { { 10, "maint" }, { 15, "commission" }, { 25, "expert" } },
+                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.txt"), features);
                 string[] templates = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xml"), "ComConfig.*.Templ.xml");
                 string[] texts = templates.Select(File.ReadAllText).ToArray();
                 using (var lan = new LanDevice(0, Serial, gateway.Answer, family))

@@ -705,5 +705,45 @@ namespace RS6045.Tests
                 Assert.NotEqual("", text);
             });
         }
+
+        /// <summary>
+        /// Process tab, Simulate mode of a device whose identity reports the feature (SimMod), logged in as Expert:
+        /// Activate, answered Yes, switches the device to simulation and the node gets its sub nodes (Measure contour,
+        /// EA representation); Deactivate, answered Yes, returns it to safe operation and they leave.
+        /// </summary>
+        [Fact]
+        public void Simulate_mode_activated_shows_its_sub_nodes_and_deactivated_removes_them()
+        {
+            GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
+            {
+                Telnelin.AuthenticationService.eULChangeResult? result = null;
+                run.Lookup.LookFor<Telnelin.RS6045.AuthenticationService.RS6045AuthenticationService>()
+                    .UserLevelChangeRequest(Telnelin.AuthenticationService.eUserLevel.Expert, "expert", r => result = r);
+                Assert.True(GatewayRun.Wait(() => result != null));
+                ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
+                {
+                    TabReiter tab = Tab(view, "Process");
+                    tab.Checked = true;
+                    Func<LeTreeNode> simulate = () => tab.TreeNodes.OfType<LeTreeNode>()
+                        .FirstOrDefault(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(Alrotra.PlutoUI.Process.SimulateModeCtrl));
+                    Assert.True(GatewayRun.Wait(() => simulate() != null && simulate().TreeView != null), "no Simulate mode node");
+                    LeTreeNode node = simulate();
+                    node.TreeView.SelectedNode = node;
+                    Control page = node.Content.AppContent.Control;
+                    Func<string, Button> button = name => Descendants(page).OfType<Button>().Single(b => b.Name == name);
+                    using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                    {
+                        // each question is answered Yes
+                        timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
+                        timer.Start();
+                        Assert.True(GatewayRun.Wait(() => button("m_activateBtn").Enabled), "Activate is not offered");
+                        button("m_activateBtn").PerformClick();
+                        Assert.True(GatewayRun.Wait(() => node.Nodes.Count == 2 && button("m_deactivateBtn").Enabled), "no simulation");
+                        button("m_deactivateBtn").PerformClick();
+                        Assert.True(GatewayRun.Wait(() => node.Nodes.Count == 0 && button("m_activateBtn").Enabled), "the simulation goes on");
+                    }
+                });
+            }, "SimMod");
+        }
     }
 }

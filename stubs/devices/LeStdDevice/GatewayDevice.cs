@@ -10,10 +10,11 @@
 //   0x32 RS command (u16 command, 2 reserved, data) -> command + 1 (a few RSL 400 types: the command), SB1, SB2,
 //                                                      data (SB1 bit 0: refused)
 // The RS commands it knows are answered from its identity, its history, its state (the measured contour and the
-// monitored field pair, 0x0024) and the configuration images it keeps (a download is kept and returned on upload;
+// monitored field pair, 0x0024), its operating mode (0x014A: 1 safe operation, 2 simulation, whose field pair
+// 0x014C selects) and the configuration images it keeps (a download is kept and returned on upload;
 // one it cannot take or give is refused, SB1 bit 0); any other command is acknowledged without data.
-// Identity: the start options (family, type, serial, a password per user level); version, MAC address and
-// history: gateway.txt beside it.
+// Identity: the start options (family, type, serial, a password per user level, the features it reports, e.g.
+// SimMod); version, MAC address and history: gateway.txt beside it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -35,6 +36,7 @@ namespace LeStdDevice
         private const byte ClientAddress = 0x0A;   // the TCP connection's address the gateway hands out
         private readonly string m_family, m_type, m_serial;
         private readonly Dictionary<uint, string> m_passwords;
+        private readonly string[] m_features;
         private readonly Dictionary<string, string> m_data = new Dictionary<string, string>();
         private readonly List<string[]> m_errors = new List<string[]>(), m_events = new List<string[]>();
         // The access log: per connection and per user level change, the access id (the level granted, 0 when none
@@ -52,15 +54,19 @@ namespace LeStdDevice
         // Protection function A's bank (high nibble) and first field pair (low nibble) in the state image, and the
         // counter of its monitored field pair in the measured contour's info bytes.
         private const byte SelectedFieldPairA = 0x01, MonitoredCounterA = 1;
+        // The operating mode (1 safe operation, 2 simulation) and the field pair (RSL 200: field record) selected for
+        // the simulation, which protection function A monitors while it runs.
+        private byte m_opMode = 1, m_simulatedFieldPair = SelectedFieldPairA;
         private uint m_requestedLevel, m_level, m_scanNo;
         private System.Threading.Timer m_udpTimer;
 
-        public GatewayDevice(string family, string type, string serial, Dictionary<uint, string> passwords, string dataFile)
+        public GatewayDevice(string family, string type, string serial, Dictionary<uint, string> passwords, string dataFile, params string[] features)
         {
             m_family = family;
             m_type = type;
             m_serial = serial;
             m_passwords = passwords;
+            m_features = features;
             foreach (string line in File.ReadAllLines(dataFile))
             {
                 string[] kv = line.Split(new[] { '=' }, 2);
@@ -162,6 +168,8 @@ namespace LeStdDevice
                     case 0x0038: body = EventLog(); break;
                     case 0x0104: body = ChangePassword(data); break;
                     case 0x014E: body = DeleteFile(data); break;
+                    case 0x014A: body = ActivateOpMode(data); break;
+                    case 0x014C: body = SimulateSelection(data); break;
                     case 0x02A4: body = Xml(new XElement("ExtShockFeature", new XElement("CurrentStatus", m_data["extShockStatus"]))); break;
                     case 0x010A: case 0x010C: case 0x0112: case 0x0118: body = KeepImage(command, data); break;
                     case 0x010E: case 0x0114: case 0x011A: body = Image(command); break;
@@ -241,7 +249,7 @@ namespace LeStdDevice
                 {
                     uint scan = ++m_scanNo;
                     var head = new UdpExtStateImageType1 { Header1 = new Header1(), Header2 = new Header2(), ID = 1, BlockNo = 0, ScanNo = scan,
-                        StateImage1 = new StateImageType1 { OperationMode = 1, _Bits = StateImage().Skip(2).ToArray() },
+                        StateImage1 = new StateImageType1 { OperationMode = m_opMode, _Bits = StateImage().Skip(2).ToArray() },
                         BeamDescription = new BeamDescription { Start = start, Stop = stop, Resolution = step } };
                     byte[] contour = Contour(start, stop, step);
                     int count = (contour.Length - 32) / 4;
@@ -300,6 +308,8 @@ namespace LeStdDevice
             if (m_images.TryGetValue("SafetyConfig", out safety))
                 ident.Add(new XElement("ConfigTime", (string)safety.Element("ConfigTime")), new XElement("ConfigTimeDisplay", (string)safety.Element("ConfigTimeDisplay")),
                     new XElement("Signature", (string)safety.Element("Signature")));
+            if (m_features.Length > 0)
+                ident.Add(new XElement("Features", m_features.Select(f => new XElement(f, "true"))));
             if (IsPluto)
                 ident.Add(new XElement("EvalUnitSnr", m_serial), new XElement("MeasHeadSnr", m_serial + "M"), new XElement("MeasHeadFwVersion", m_data["version"]));
             else
@@ -307,17 +317,43 @@ namespace LeStdDevice
             return ident;
         }
 
-        /// <summary>The 20-byte state image: type, operating mode 1 (safety), the bits; protection function A active with its fields free.</summary>
+        /// <summary>The field pair protection function A monitors: the simulated one while the simulation runs.</summary>
+        private byte SelectedFieldPair { get { return m_opMode == 2 ? m_simulatedFieldPair : SelectedFieldPairA; } }
+
+        /// <summary>
+        /// The 20-byte state image: type, operating mode, the bits; protection function A active with its fields free
+        /// and its selected field pair (RSL 200: the selected field record, a 16-bit number at the same place).
+        /// </summary>
         private byte[] StateImage()
         {
             var image = new byte[20];
             image[0] = (byte)(IsPluto ? 21 : 1);
-            image[1] = 1;
+            image[1] = m_opMode;
             BitConverter.GetBytes(++m_scanNo).CopyTo(image, 8);
-            image[12] = 0xE0;
-            image[13] = SelectedFieldPairA;
+            image[12] = (byte)(IsPluto ? SelectedFieldPair & 0x0F : 0xE0);
+            image[13] = (byte)(IsPluto ? 0 : SelectedFieldPair);
             image[15] = 0xF0;
             return image;
+        }
+
+        /// <summary>An operating mode change (ActivateOpMode XML: OpMode 2 starts the simulation, 1 returns to safe operation).</summary>
+        private byte[] ActivateOpMode(byte[] data)
+        {
+            byte mode = (byte)(uint)XElement.Parse(Encoding.UTF8.GetString(data).TrimStart('\uFEFF')).Element("OpMode");
+            if (mode != 1 && mode != 2)
+                throw new InvalidOperationException("operating mode " + mode + " is not known");
+            m_opMode = mode;
+            Console.WriteLine(mode == 2 ? "simulation active" : "safe operation");
+            return new byte[0];
+        }
+
+        /// <summary>The simulation's field pair (SimulateSelection XML: FieldRecord, PinCount): the field pair of bank 0, or the RSL 200's field record.</summary>
+        private byte[] SimulateSelection(byte[] data)
+        {
+            XElement selection = XElement.Parse(Encoding.UTF8.GetString(data).TrimStart('\uFEFF'));
+            m_simulatedFieldPair = (byte)((uint)selection.Element("FieldRecord") & 0x0F);
+            Console.WriteLine("simulated field pair {0} ({1} pins)", m_simulatedFieldPair, (uint)selection.Element("PinCount"));
+            return new byte[0];
         }
 
         private XElement DeviceStates()
@@ -417,9 +453,9 @@ namespace LeStdDevice
         private byte[] MonitoredFieldPair(byte[] data)
         {
             ushort start = BitConverter.ToUInt16(data, 2), stop = BitConverter.ToUInt16(data, 4), resolution = Math.Max((ushort)1, BitConverter.ToUInt16(data, 6));
-            string pair = (IsPluto ? ".FR:" : ".FP:") + (SelectedFieldPairA & 0x0F) + "[";
+            string pair = (IsPluto ? ".FR:" : ".FP:") + (SelectedFieldPair & 0x0F) + "[";
             ushort[] pf = Radii("PFCont", pair), wf = Radii("WFCont", pair);
-            uint state = (uint)(IsPluto ? SelectedFieldPairA & 0x0F : SelectedFieldPairA) << 24 | (uint)MonitoredCounterA << 8;
+            uint state = (uint)(IsPluto ? SelectedFieldPair & 0x0F : SelectedFieldPair) << 24 | (uint)MonitoredCounterA << 8;
             var record = new MemoryStream();
             byte[] head = BitConverter.GetBytes(state).Concat(new byte[4]).Concat(data.Take(2))
                 .Concat(new[] { start, stop, resolution }.SelectMany(BitConverter.GetBytes)).ToArray();

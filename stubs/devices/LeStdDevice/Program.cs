@@ -5,9 +5,9 @@
 //   LeStdDevice lan <port> [name=00A0B1C2] [family] [oemId=LE]
 //       EmbGW over TCP on 127.0.0.1:<port>, and mDNS answers for _le_std_prot._tcp.local on loopback
 //       (the OEM, and the device family, e.g. "RSL 400", when given, in the TXT record)
-//   LeStdDevice gateway <port> <family> <type> <serial> [<user level>=<password>]...
+//   LeStdDevice gateway <port> <family> <type> <serial> [<user level>=<password>]... [<feature>]...
 //       the same LAN device as the gateway of an RSL 400 or RSL 200 (GatewayDevice), e.g.
-//       gateway 9990 "RSL 400" "RSL 420" 00A0B1C2 10=maint 20=service
+//       gateway 9990 "RSL 400" "RSL 420" 00A0B1C2 10=maint 20=service SimMod
 // Runs until Enter is pressed or stdin closes.
 using System;
 using System.Globalization;
@@ -30,7 +30,7 @@ namespace LeStdDevice
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: LeStdDevice serial <pty> [bccMode] [prefixHex] [postfixHex] | lan <port> [name] [family] [oemId] | gateway <port> <family> <type> <serial> [<level>=<password>]...");
+                Console.Error.WriteLine("usage: LeStdDevice serial <pty> [bccMode] [prefixHex] [postfixHex] | lan <port> [name] [family] [oemId] | gateway <port> <family> <type> <serial> [<level>=<password>]... [<feature>]...");
                 return 2;
             }
             ParameterTable table = new ParameterTable();
@@ -43,8 +43,9 @@ namespace LeStdDevice
             }
             else if (args[0] == "gateway")
             {
-                var passwords = args.Skip(5).Select(a => a.Split(new[] { '=' }, 2)).ToDictionary(a => uint.Parse(a[0], CultureInfo.InvariantCulture), a => a[1]);
-                var gateway = new GatewayDevice(args[2], args[3], args[4], passwords, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.txt"));
+                var passwords = args.Skip(5).Where(a => a.Contains("=")).Select(a => a.Split(new[] { '=' }, 2)).ToDictionary(a => uint.Parse(a[0], CultureInfo.InvariantCulture), a => a[1]);
+                var gateway = new GatewayDevice(args[2], args[3], args[4], passwords, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gateway.txt"),
+                    args.Skip(5).Where(a => !a.Contains("=")).ToArray());
                 LanDevice lan = new LanDevice(int.Parse(args[1], CultureInfo.InvariantCulture), args[4], gateway.Answer, args[2]);
                 device = lan;
                 Console.WriteLine("gateway of an {0} {1} on 127.0.0.1:{2}", args[2], args[3], lan.Port);

@@ -101,7 +101,8 @@ namespace Ixmerix.UIControlLibrary
 
         /// <summary>
         /// True only for a tab that should be visible but is currently hidden by ScrollHide, i.e.
-        /// m_bVisible is true while base.Visible is false.
+        /// m_bVisible is true while base.Visible is false in a shown tab bar (base.Visible is false
+        /// for every tab while the bar's form is not shown yet).
         /// </summary>
         public bool ScrollInvisible
         {
@@ -111,7 +112,7 @@ namespace Ixmerix.UIControlLibrary
                 {
                     return false;
                 }
-                if (base.Visible)
+                if (base.Visible || (Parent != null && !Parent.Visible))
                 {
                     return false;
                 }
@@ -123,9 +124,9 @@ namespace Ixmerix.UIControlLibrary
         {
             get
             {
-                // A tab hidden by scrolling still reports its real width so scroll layout can
-                // count it, while a tab hidden on purpose reports 0 and takes no space.
-                if (base.Visible || ScrollInvisible)
+                // A tab hidden by scrolling or by its unshown form still reports its real width so
+                // scroll layout can count it, while a tab hidden on purpose reports 0 and takes no space.
+                if (base.Visible || m_bVisible)
                 {
                     return base.Width;
                 }

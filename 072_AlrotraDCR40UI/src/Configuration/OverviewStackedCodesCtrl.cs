@@ -124,7 +124,7 @@ namespace Alrotra.DCR40UI.Configuration
             // 
             // codeGS1DataBarBtn
             // 
-            codeGS1DataBarBtn.Location = new Point(320, 24);
+            codeGS1DataBarBtn.Location = new Point(420, 24);
             codeGS1DataBarBtn.Name = "codeGS1DataBarBtn";
             codeGS1DataBarBtn.Size = new Size(35, 23);
             codeGS1DataBarBtn.TabIndex = 2;

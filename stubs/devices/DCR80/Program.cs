@@ -53,10 +53,14 @@ namespace DCR80Device
                         break;
                 }
             }
+            // The replies go out through a second stream on the port's handle: Mono's FileStream keeps one
+            // buffer for reading and writing, which the reader thread and Reply would share (a reply then
+            // went out twice, and the DTM took the copy as the answer to its next command).
             using (FileStream port = new FileStream(args[0], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+            using (FileStream replies = new FileStream(port.SafeFileHandle, FileAccess.Write, 1))
             {
                 Console.WriteLine("ready on " + args[0]);
-                reader.Run(port);
+                reader.Run(port, replies);
             }
             return 0;
         }
@@ -73,6 +77,7 @@ namespace DCR80Device
         private readonly List<string> m_pictures = new List<string>();
         private readonly List<byte> m_in = new List<byte>();
         private int m_pictureCount;
+        /// <summary>The stream Reply writes to: not the one the reader thread reads from.</summary>
         private Stream m_port;
 
         public string Version = "DCR80 V1.00";
@@ -98,9 +103,9 @@ namespace DCR80Device
             m_registers[register] = value;
         }
 
-        public void Run(Stream port)
+        public void Run(Stream port, Stream replies)
         {
-            m_port = port;
+            m_port = replies;
             Thread input = new Thread(() =>
             {
                 byte[] buffer = new byte[4096];

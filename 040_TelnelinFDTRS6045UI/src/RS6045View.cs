@@ -58,7 +58,6 @@ using Telnelin.Documentation;
 using LeResources = Ixmerix.UIControlLibrary.Properties.Resources;
 using TelnelinResources = Telnelin.UIControlLibrary.Properties.Resources;
 using RsResources = Telnelin.RS6045UI.Properties.Resources;
-using SimulateModeCtrl = Alrotra.PlutoUI.Process.SimulateModeCtrl;
 using DeviceErrorListCtrl = Alrotra.PlutoUI.Diagnosis.DeviceErrorListCtrl;
 using ServiceAccessListCtrl = Alrotra.PlutoUI.Service.ServiceAccessListCtrl;
 using ResetDeviceItem = Alrotra.PlutoUI.Diagnosis.ResetDeviceItem;

@@ -707,15 +707,30 @@ namespace RS6045.Tests
         }
 
         /// <summary>
-        /// Process tab, Simulate mode of a device whose identity reports the feature (SimMod), logged in as Expert:
-        /// Activate, answered Yes, switches the device to simulation and the node gets its sub nodes (Measure contour,
-        /// EA representation); Deactivate, answered Yes, returns it to safe operation and they leave.
+        /// Process tab, Simulate mode of a device whose identity reports the feature (SimMod) and which holds the loaded
+        /// configuration (downloaded and read back as the upload reads it), logged in as Expert: Activate, answered Yes,
+        /// switches the device to simulation and the node gets its sub nodes (Measure contour, EA representation), whose
+        /// info pane offers the active field pairs and shows the one the device reports; Deactivate, answered Yes, returns
+        /// it to safe operation and they leave.
         /// </summary>
         [Fact]
         public void Simulate_mode_activated_shows_its_sub_nodes_and_deactivated_removes_them()
         {
             GatewayRun.Run(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", "RSL 400", "RSL 420", run =>
             {
+                var config = Telnelin.ModelDataService.ModelServiceSelector.LookFor(run.Lookup, "Config");
+                var type = run.Lookup.LookFor<Telnelin.RS6045.DeviceIdentityServiceImpl.TypeIdentService>().DtmTypeIdent;
+                Assert.True(GatewayRun.Wait(() => type.DevType == "RSL 420" && config.ParamContainer.HasModel()), "no model");
+                var service = run.Lookup.LookFor<Telnelin.RS6045.TransactionService.IRS6045TransactionService>();
+                var download = new TeleSetSafetyConfigReq(config.Xml);
+                Assert.Null(DescriptionTests.Transaction(service, download.Serialize(), download.Header2Type, download.Header2Dest).Exception);
+                var upload = new TeleGetSafetyConfigReq();
+                var uploaded = new TeleGetSafetyConfigRes();
+                uploaded.Deserialize(DescriptionTests.Transaction(service, upload.Serialize(), upload.Header2Type, upload.Header2Dest).RecvData);
+                config.Xml = uploaded.Content.XmlConfigData;
+                var identity = run.Lookup.LookFor<Telnelin.RS6045.DeviceIdentityService.IDeviceIdentityService<Alrotra.Telegrams.RS.Common.Ident.IdentParamsRsl400>>();
+                identity.UpdateDeviceIdentity();
+                Assert.True(GatewayRun.Wait(() => identity.DeviceIdentData.IdentParams.ChecksumConfig == config.ParamContainer.ConfigurationChecksum), "the device's configuration is not the loaded one");
                 Telnelin.AuthenticationService.eULChangeResult? result = null;
                 run.Lookup.LookFor<Telnelin.RS6045.AuthenticationService.RS6045AuthenticationService>()
                     .UserLevelChangeRequest(Telnelin.AuthenticationService.eUserLevel.Expert, "expert", r => result = r);
@@ -725,7 +740,7 @@ namespace RS6045.Tests
                     TabReiter tab = Tab(view, "Process");
                     tab.Checked = true;
                     Func<LeTreeNode> simulate = () => tab.TreeNodes.OfType<LeTreeNode>()
-                        .FirstOrDefault(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(Alrotra.PlutoUI.Process.SimulateModeCtrl));
+                        .FirstOrDefault(n => n.Content.AppContent != null && typeof(Alrotra.PlutoUI.Process.SimulateModeCtrl).IsAssignableFrom(n.Content.AppContent.Type));
                     Assert.True(GatewayRun.Wait(() => simulate() != null && simulate().TreeView != null), "no Simulate mode node");
                     LeTreeNode node = simulate();
                     node.TreeView.SelectedNode = node;
@@ -739,6 +754,16 @@ namespace RS6045.Tests
                         Assert.True(GatewayRun.Wait(() => button("m_activateBtn").Enabled), "Activate is not offered");
                         button("m_activateBtn").PerformClick();
                         Assert.True(GatewayRun.Wait(() => node.Nodes.Count == 2 && button("m_deactivateBtn").Enabled), "no simulation");
+
+                        var contour = (LeTreeNode)node.Nodes[0];
+                        node.TreeView.SelectedNode = contour;
+                        Control info = contour.Content.InformContent.Control;
+                        var choice = Descendants(info).OfType<ComboBox>().Single();
+                        var shown = Descendants(info).OfType<TextBox>().Single(t => t.Name == "m_txtSelectedFp");
+                        Assert.True(GatewayRun.Wait(() => choice.Enabled && choice.Items.Count > 2), "no field pairs to choose");
+                        Assert.True(GatewayRun.Wait(() => shown.Text.EndsWith(".1")), "not the device's field pair: " + shown.Text);
+
+                        node.TreeView.SelectedNode = node;
                         button("m_deactivateBtn").PerformClick();
                         Assert.True(GatewayRun.Wait(() => node.Nodes.Count == 0 && button("m_activateBtn").Enabled), "the simulation goes on");
                     }

@@ -157,4 +157,26 @@ namespace Telnelin.RS6045UI.Process
         {
         }
     }
+
+    /// <summary>
+    /// Simulate mode (108's page) with the RS6045's own parts: its identity (RSL 400) for the
+    /// configuration comparison, and its measured contour, EA representation and SimulateModeInfoCtrl
+    /// (the field pair choice, sent through SimulateModeCommon) below the node while the simulation runs.
+    /// </summary>
+    public class SimulateModeCtrl : Alrotra.PlutoUI.Process.SimulateModeCtrl
+    {
+        public SimulateModeCtrl(Lookup lookup)
+            : base(lookup, typeof(MeasureContourCtrl), typeof(EACtrl), typeof(SimulateModeInfoCtrl))
+        {
+        }
+
+        protected override Alrotra.Telegrams.RS.Common.CIdentParams DeviceIdentParams
+        {
+            get
+            {
+                var identity = m_lookup.LookFor<Telnelin.RS6045.DeviceIdentityService.IDeviceIdentityService<Alrotra.Telegrams.RS.Common.Ident.IdentParamsRsl400>>();
+                return identity != null ? identity.DeviceIdentData.IdentParams : null;
+            }
+        }
+    }
 }

@@ -48,6 +48,7 @@ namespace Alrotra.PlutoUI.Process
         private IModelDataService m_pnCommService = null;
         private CultureSwitcher m_cultureSwitcher = null;        
         private ParameterAccessProfile m_parameterAccessProfile = null;
+        private readonly Type m_contourCtrlType, m_eaCtrlType, m_infoCtrlType;
 
         private System.ComponentModel.IContainer components = null;
         private Ixmerix.UIControlLibrary.LeGroupBox m_gbSim;
@@ -68,8 +69,20 @@ namespace Alrotra.PlutoUI.Process
         /// Constructor
         /// </summary>
         public SimulateModeCtrl(Lookup lookup)
+            : this(lookup, typeof(MeasureContourCtrl), typeof(EACtrl), typeof(SimulateModeInfoCtrl))
+        {
+        }
+
+        /// <summary>
+        /// With the pages of the simulation's sub nodes (measured contour, EA representation, their
+        /// info pane): the RS6045's page hands in its own.
+        /// </summary>
+        protected SimulateModeCtrl(Lookup lookup, Type contourCtrlType, Type eaCtrlType, Type infoCtrlType)
             : base(lookup, 500)
         {
+            m_contourCtrlType = contourCtrlType;
+            m_eaCtrlType = eaCtrlType;
+            m_infoCtrlType = infoCtrlType;
             if (m_lookup != null)
             {
                 m_transService = m_lookup.LookFor<IRS6045TransactionService>();
@@ -95,8 +108,9 @@ namespace Alrotra.PlutoUI.Process
             // Note: This has to be done AFTER InitializeComponent() as some called subroutines reset the color to nonEditable!
             m_currentModeTB.BackColor = Ixmerix.UIControlLibrary.Konstanten.colorGroupBoxBack;
 
+            // the texts of this page's resources, also for the RS6045's page built on it
             if (m_cultureSwitcher != null)
-                m_cultureSwitcher.ApplyLanguage((Control)this);
+                m_cultureSwitcher.ApplyLanguage(this, typeof(SimulateModeCtrl));
 
             // Starts in the not-connected state with both buttons disabled and no simulation nodes
             // until the first poll answers.
@@ -169,15 +183,16 @@ namespace Alrotra.PlutoUI.Process
                         btnActivateEnabled = true;
                         btnDeactivateEnabled = false;
 
-                        if( m_identityService != null && m_configService != null )
+                        CIdentParams identParams = DeviceIdentParams;
+                        if( identParams != null && m_configService != null )
                         {
                             // Activation stays disabled unless checksum, signature and
                             // configuration time read from the device all equal those of the
                             // loaded configuration, so the device is not switched into simulation
                             // with a different configuration.
-                            if (!m_identityService.DeviceIdentData.IdentParams.ChecksumConfig.Equals( m_configService.ParamContainer.ConfigurationChecksum)
-                                    || !m_identityService.DeviceIdentData.IdentParams.Signature.Equals(m_configService.ParamContainer.ConfigurationSignature)
-                                    || !m_identityService.DeviceIdentData.IdentParams.ConfigTime.Equals(m_configService.ParamContainer.ConfigTime) )
+                            if (!identParams.ChecksumConfig.Equals( m_configService.ParamContainer.ConfigurationChecksum)
+                                    || !identParams.Signature.Equals(m_configService.ParamContainer.ConfigurationSignature)
+                                    || !identParams.ConfigTime.Equals(m_configService.ParamContainer.ConfigTime) )
                             {
                                 strMessage = Resources.ResourceManager.GetString("MessageSimulateModeCanNotActivate", m_cultureSwitcher.Language);
                                 btnActivateEnabled = false;
@@ -263,15 +278,15 @@ namespace Alrotra.PlutoUI.Process
                     this.AssignedNode.Nodes.Clear();
 
                     LeTreeNode simulateModeMeasurecontourNode = new LeTreeNode(Resources.ResourceManager.GetString("NodeMeasureContourRepresentation", m_cultureSwitcher.Language));
-                    simulateModeMeasurecontourNode.Content.AppArea = new ControlTag(typeof(MeasureContourCtrl), new object[] { m_lookup });
-                    simulateModeMeasurecontourNode.Content.InformContent = new ControlTag(typeof(SimulateModeInfoCtrl), new object[] { m_lookup });
+                    simulateModeMeasurecontourNode.Content.AppArea = new ControlTag(m_contourCtrlType, new object[] { m_lookup });
+                    simulateModeMeasurecontourNode.Content.InformContent = new ControlTag(m_infoCtrlType, new object[] { m_lookup });
                     simulateModeMeasurecontourNode.Content.HelpId = HelpID.CreateHtmlID("Process-SimulateMeaContRepresentation");
                     simulateModeMeasurecontourNode.Content.QuickHelpId = HelpID.CreateQuickHtmlID("Process-SimulateMeaContRepresentation");
                     this.AssignedNode.Nodes.Add(simulateModeMeasurecontourNode);
 
                     LeTreeNode simulateModeEvalAreaNode = new LeTreeNode(Resources.ResourceManager.GetString("NodeEARepresentation", m_cultureSwitcher.Language));
-                    simulateModeEvalAreaNode.Content.AppContent = new ControlTag(typeof(EACtrl), new object[] { m_lookup });
-                    simulateModeEvalAreaNode.Content.InformContent = new ControlTag(typeof(SimulateModeInfoCtrl), new object[] { m_lookup });
+                    simulateModeEvalAreaNode.Content.AppContent = new ControlTag(m_eaCtrlType, new object[] { m_lookup });
+                    simulateModeEvalAreaNode.Content.InformContent = new ControlTag(m_infoCtrlType, new object[] { m_lookup });
                     simulateModeEvalAreaNode.Content.HelpId = HelpID.CreateHtmlID("Process-SimulateEARepresentation");
                     simulateModeEvalAreaNode.Content.QuickHelpId = HelpID.CreateQuickHtmlID("Process-SimulateEARepresentation");
                     this.AssignedNode.Nodes.Add(simulateModeEvalAreaNode);
@@ -434,6 +449,14 @@ namespace Alrotra.PlutoUI.Process
             }
 
             
+        }
+
+        /// <summary>
+        /// The identity the loaded configuration is compared with (the RS6045's page gives its own).
+        /// </summary>
+        protected virtual CIdentParams DeviceIdentParams
+        {
+            get { return m_identityService != null ? m_identityService.DeviceIdentData.IdentParams : null; }
         }
 
         private void m_deactivateBtn_Click(object sender, EventArgs e)

@@ -86,7 +86,7 @@ namespace Pluto.Tests
             return field.Data.StringValue;
         }
 
-        private static ITransactionCommand Transaction(IRS6045TransactionService service, byte[] telegram, eEmbGWTeleType type, eEmbGWAddress destination)
+        internal static ITransactionCommand Transaction(IRS6045TransactionService service, byte[] telegram, eEmbGWTeleType type, eEmbGWAddress destination)
         {
             ITransactionCommand answer = null;
             service.TransactionRequest(Guid.NewGuid().ToString("D"), telegram, null, c => answer = c, type, destination, 30000);

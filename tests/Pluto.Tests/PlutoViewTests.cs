@@ -281,6 +281,77 @@ namespace Pluto.Tests
             }, "Settings");
         }
 
+        /// <summary>
+        /// Process tab, Simulate mode of an RSL 210 that reports the feature (SimMod) and holds the loaded configuration
+        /// (field records selected by two inputs, downloaded and read back as the upload reads it), logged in as Expert:
+        /// once activated, the sub node's info pane offers the active field records, and the one chosen there
+        /// (SimulateSelection with the pins of the input mode) is the one the device then reports.
+        /// </summary>
+        [Fact]
+        public void A_field_record_chosen_in_the_simulation_is_the_one_the_device_reports()
+        {
+            GatewayRun.Run(new CdmDTMCore(), DeviceType, "RSL 200", "RSL 210", run =>
+            {
+                var config = Telnelin.ModelDataService.ModelServiceSelector.LookFor(run.Lookup, "Config");
+                var type = run.Lookup.LookFor<Telnelin.RS6045.DeviceIdentityServiceImpl.TypeIdentService>().DtmTypeIdent;
+                Assert.True(Wait(() => type.DevType == "RSL 210" && config.ParamContainer.HasModel()), "no model");
+                var inputMod = config.GetParameterById("R:1[1].CModAset:1[1].FRInputModSet:1[1].FRInputMod").Data;
+                // as the protective function page stores the entry picked
+                inputMod.CalculateChecksum("FRInputMod2EAs");
+                inputMod.VerifyChecksum("FRInputMod2EAs");
+                inputMod.StoreValue("FRInputMod2EAs", inputMod.ComputeEncodedValue("FRInputMod2EAs"));
+                var service = run.Lookup.LookFor<Telnelin.RS6045.TransactionService.IRS6045TransactionService>();
+                var download = new Alrotra.Telegrams.RS.Common.TeleSetSafetyConfigReq(config.Xml);
+                Assert.Null(PlutoDescriptionTests.Transaction(service, download.Serialize(), download.Header2Type, download.Header2Dest).Exception);
+                var upload = new Telnelin.RS6045.Telegrams.TeleGetSafetyConfigReq();
+                var uploaded = new Telnelin.RS6045.Telegrams.TeleGetSafetyConfigRes();
+                uploaded.Deserialize(PlutoDescriptionTests.Transaction(service, upload.Serialize(), upload.Header2Type, upload.Header2Dest).RecvData);
+                config.Xml = uploaded.Content.XmlConfigData;
+                var identity = run.Lookup.LookFor<Telnelin.RS6045.DeviceIdentityService.IDeviceIdentityService<Alrotra.Telegrams.RS.Common.Ident.IdentParamsRsl200>>();
+                identity.UpdateDeviceIdentity();
+                Assert.True(Wait(() => identity.DeviceIdentData.IdentParams.ChecksumConfig == config.ParamContainer.ConfigurationChecksum), "the device's configuration is not the loaded one");
+                Telnelin.AuthenticationService.eULChangeResult? result = null;
+                run.Lookup.LookFor<Telnelin.RS6045.AuthenticationService.RS6045AuthenticationService>()
+                    .UserLevelChangeRequest(Telnelin.AuthenticationService.eUserLevel.Expert, "expert", r => result = r);
+                Assert.True(Wait(() => result != null));
+                ShowView<Alrotra.FDT.PlutoUI.PlutoView>(run.Dtm, (view, form) =>
+                {
+                    TabReiter tab = Descendants(view).OfType<TabReiter>().Single(t => string.Equals(t.Text.Trim(), "Process", StringComparison.OrdinalIgnoreCase));
+                    tab.Checked = true;
+                    Func<LeTreeNode> simulate = () => tab.TreeNodes.OfType<LeTreeNode>()
+                        .FirstOrDefault(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(Alrotra.PlutoUI.Process.SimulateModeCtrl));
+                    Assert.True(Wait(() => simulate() != null && simulate().TreeView != null), "no Simulate mode node");
+                    LeTreeNode node = simulate();
+                    node.TreeView.SelectedNode = node;
+                    Control page = node.Content.AppContent.Control;
+                    Func<string, Button> button = name => Descendants(page).OfType<Button>().Single(b => b.Name == name);
+                    using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                    {
+                        // each question is answered Yes
+                        timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
+                        timer.Start();
+                        Assert.True(Wait(() => button("m_activateBtn").Enabled), "Activate is not offered");
+                        button("m_activateBtn").PerformClick();
+                        Assert.True(Wait(() => node.Nodes.Count == 2), "no simulation");
+                        var contour = (LeTreeNode)node.Nodes[0];
+                        node.TreeView.SelectedNode = contour;
+                        Control info = contour.Content.InformContent.Control;
+                        var choice = Descendants(info).OfType<ComboBox>().Single();
+                        var shown = Descendants(info).OfType<TextBox>().Single(t => t.Name == "m_txtSelectedFp");
+                        Assert.True(Wait(() => choice.Enabled && choice.Items.Count > 2), "no field records to choose");
+                        Assert.True(Wait(() => shown.Text == "1"), "not the first field record: " + shown.Text);
+                        // the third, chosen as the user commits a selection
+                        choice.SelectedIndex = 2;
+                        typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(choice, new object[] { EventArgs.Empty });
+                        Assert.True(Wait(() => shown.Text == "3"), "the device does not report the chosen field record: " + shown.Text);
+                        node.TreeView.SelectedNode = node;
+                        button("m_deactivateBtn").PerformClick();
+                        Assert.True(Wait(() => node.Nodes.Count == 0), "the simulation goes on");
+                    }
+                });
+            }, "SimMod");
+        }
+
         /// <summary>The switching order lists the protection function's field pair input mode and switch time.</summary>
         [Fact]
         public void The_switching_order_lists_the_input_mode_of_the_protection_function()
@@ -289,7 +360,7 @@ namespace Pluto.Tests
             {
                 var page = (FieldRecordSwitchCtrl)ConfigPage(tab, t => t == typeof(FieldRecordSwitchCtrl), form);
                 var values = page.AssignedSignalsGrid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value).ToArray();
-                Assert.Equal(new[] { "static", "FP1Sel", "0" }, values);
+                Assert.Equal(new[] { "inactive", "FP1Sel", "0" }, values);
             });
         }
 

@@ -22,13 +22,12 @@ namespace Alrotra.PlutoUI.Configuration
             Controls.Add(AssignedSignalsGrid);
             AssignedSignalsGrid.BringToFront();
 
-            // The input mode set (and its switch time set) lies below each protection function
-            // (ProtSet), as ProtFuncParamCtrl binds it.
+            // The input mode set (and its switch time set) lies beside the protection functions
+            // (CModAset), one a protection function, as ProtFuncParamCtrl binds it.
             IParameterSet cModAset = m_configService != null ? m_configService.GetParameterSetById("R:1[1].CModAset:1[1]") : null;
             if (cModAset != null)
             {
-                foreach (IParameterSet inputModSet in cModAset.ParameterSets.Where(s => s.ID.Path.Last().Scope.Equals("ProtSet"))
-                    .SelectMany(s => s.ParameterSets).Where(s => s.ID.Path.Last().Scope.Equals("FRInputModSet")))
+                foreach (IParameterSet inputModSet in cModAset.ParameterSets.Where(s => s.ID.Path.Last().Scope.Equals("FRInputModSet")))
                 {
                     foreach (IParameter parameter in new[] { inputModSet }.Concat(inputModSet.ParameterSets).SelectMany(s => s.Parameters).Where(p => p.Active))
                     {

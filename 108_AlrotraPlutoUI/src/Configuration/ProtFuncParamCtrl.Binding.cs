@@ -6,8 +6,9 @@ namespace Alrotra.PlutoUI.Configuration
     public partial class ProtFuncParamCtrl
     {
         /// <summary>
-        /// Binds the field record input mode and its switch time (below the protection function's
-        /// FRInputModSet) to the configuration.
+        /// Binds the field record input mode and its switch time to the configuration: the input mode
+        /// set lies beside the protection functions (CModAset), its instance the protection function's,
+        /// as 034's validator reads it back.
         /// </summary>
         private void InitializeBinding()
         {
@@ -16,7 +17,9 @@ namespace Alrotra.PlutoUI.Configuration
                 return;
             }
 
-            string inputModSet = m_configService.CreateRawPath(m_IdBase, m_parameterAccessProfile.ParameterFRInputModSet, 1);
+            Path protSet;
+            PathTool.ConvertPath(m_IdBase, out protSet);
+            string inputModSet = m_configService.CreateRawPath("R:1[1].CModAset:1[1]", m_parameterAccessProfile.ParameterFRInputModSet, protSet.GetInstance("ProtSet"));
             m_divFRModSelect.Id = PathTool.JoinPath(inputModSet, m_parameterAccessProfile.ParameterFRInputMod);
             m_configService.BindParamCtrl(m_divFRModSelect);
             BindParamCtrl(m_divFRModSelect);

@@ -710,8 +710,8 @@ namespace RS6045.Tests
         /// Process tab, Simulate mode of a device whose identity reports the feature (SimMod) and which holds the loaded
         /// configuration (downloaded and read back as the upload reads it), logged in as Expert: Activate, answered Yes,
         /// switches the device to simulation and the node gets its sub nodes (Measure contour, EA representation), whose
-        /// info pane offers the active field pairs and shows the one the device reports; Deactivate, answered Yes, returns
-        /// it to safe operation and they leave.
+        /// info pane offers the active field pairs and shows the one the device reports, each box inside the pane;
+        /// Deactivate, answered Yes, returns it to safe operation and they leave.
         /// </summary>
         [Fact]
         public void Simulate_mode_activated_shows_its_sub_nodes_and_deactivated_removes_them()
@@ -737,6 +737,8 @@ namespace RS6045.Tests
                 Assert.True(GatewayRun.Wait(() => result != null));
                 ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
                 {
+                    form.ClientSize = new System.Drawing.Size(1200, 800);
+                    view.Dock = DockStyle.Fill;
                     TabReiter tab = Tab(view, "Process");
                     tab.Checked = true;
                     Func<LeTreeNode> simulate = () => tab.TreeNodes.OfType<LeTreeNode>()
@@ -762,6 +764,14 @@ namespace RS6045.Tests
                         var shown = Descendants(info).OfType<TextBox>().Single(t => t.Name == "m_txtSelectedFp");
                         Assert.True(GatewayRun.Wait(() => choice.Enabled && choice.Items.Count > 2), "no field pairs to choose");
                         Assert.True(GatewayRun.Wait(() => shown.Text.EndsWith(".1")), "not the device's field pair: " + shown.Text);
+                        var pane = (ScrollableControl)info;
+                        Assert.False(pane.HorizontalScroll.Visible, "the pane scrolls sideways");
+                        foreach (Control box in new Control[] { choice, shown })
+                        {
+                            pane.ScrollControlIntoView(box);
+                            Application.DoEvents();
+                            Assert.True(pane.RectangleToScreen(pane.ClientRectangle).Contains(box.RectangleToScreen(box.ClientRectangle)), box.Name + " lies outside the pane");
+                        }
 
                         node.TreeView.SelectedNode = node;
                         button("m_deactivateBtn").PerformClick();

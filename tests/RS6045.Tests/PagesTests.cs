@@ -489,7 +489,7 @@ namespace RS6045.Tests
         }
 
         /// <summary>
-        /// Process > Measure contour, then Configuration > Field pair 1: the contour page's tool strip items
+        /// Process > Measure contour, then Configuration > Field pair 1.1: the contour page's tool strip items
         /// leave with it and the field editor's (protective and warning field, draw tools) are shown.
         /// </summary>
         [Fact]
@@ -516,7 +516,7 @@ namespace RS6045.Tests
                         .First(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(Telnelin.RS6045UI.Diagnosis.DeviceEventListCtrl));
                     Assert.Equal("EVENT LOG INFO", view.DtmClientArea.RightColumn.TopPanel.Header.Text);
                     Tab(view, "Configuration").Checked = true;
-                    var fieldPair = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>().First(n => n.Text == "Field pair 1");
+                    var fieldPair = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>().First(n => n.Text == "Field pair 1.1");
                     view.DtmClientArea.NavContent.SelectedNode = fieldPair;
                     Assert.NotEmpty(fieldPair.Content.ToolStripItems);
                     Assert.Empty(fieldPair.Content.ToolStripItems.Except(items()));
@@ -526,7 +526,7 @@ namespace RS6045.Tests
         }
 
         /// <summary>
-        /// Configuration > Field pair 1: the field editor's information (radius, angle, position) shows
+        /// Configuration > Field pair 1.1: the field editor's information (radius, angle, position) shows
         /// in the right column's top panel, each value box inside the pane (scrolled to it), and the boxes
         /// follow the mouse moved over the editor.
         /// </summary>
@@ -544,7 +544,7 @@ namespace RS6045.Tests
                     Tab(view, "Configuration").Checked = true;
                     Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
                     all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-                    view.DtmClientArea.NavContent.SelectedNode = all(view.DtmClientArea.NavContent.Nodes).First(n => n.Text == "Field pair 1");
+                    view.DtmClientArea.NavContent.SelectedNode = all(view.DtmClientArea.NavContent.Nodes).First(n => n.Text == "Field pair 1.1");
                     Application.DoEvents();
                     var info = Descendants(view).OfType<Telnelin.RS6045UI.Fields.SFEditorInfoCtrl>().Single();
                     var canvas = Descendants(view).OfType<Telnelin.FieldEditorImpl.CanvasLayer.CCanvas>().Single();
@@ -710,8 +710,9 @@ namespace RS6045.Tests
         /// Process tab, Simulate mode of a device whose identity reports the feature (SimMod) and which holds the loaded
         /// configuration (downloaded and read back as the upload reads it), logged in as Expert: Activate, answered Yes,
         /// switches the device to simulation and the node gets its sub nodes (Measure contour, EA representation), whose
-        /// info pane offers the active field pairs and shows the one the device reports, each box inside the pane;
-        /// Deactivate, answered Yes, returns it to safe operation and they leave.
+        /// info pane offers the active field pairs and shows the one the device reports, each box inside the pane, and
+        /// the field pair chosen there (Field pair 1.3) is the one the device then reports; Deactivate, answered Yes,
+        /// returns it to safe operation and they leave.
         /// </summary>
         [Fact]
         public void Simulate_mode_activated_shows_its_sub_nodes_and_deactivated_removes_them()
@@ -772,6 +773,10 @@ namespace RS6045.Tests
                             Application.DoEvents();
                             Assert.True(pane.RectangleToScreen(pane.ClientRectangle).Contains(box.RectangleToScreen(box.ClientRectangle)), box.Name + " lies outside the pane");
                         }
+                        choice.SelectedIndex = 2;
+                        typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(choice, new object[] { EventArgs.Empty });
+                        Assert.True(GatewayRun.Wait(() => shown.Text == "1.3"), "not the chosen field pair: " + shown.Text);
 
                         node.TreeView.SelectedNode = node;
                         button("m_deactivateBtn").PerformClick();

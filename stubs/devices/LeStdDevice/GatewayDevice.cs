@@ -347,10 +347,20 @@ namespace LeStdDevice
             return new byte[0];
         }
 
-        /// <summary>The simulation's field pair (SimulateSelection XML: FieldRecord, PinCount): the field pair of bank 0, or the RSL 200's field record.</summary>
+        /// <summary>
+        /// The simulation's field pair: the RSL 400's bank and field pair (SimulateSelBankFp XML: ProtSet, Bank, Fp,
+        /// ProtMod), or the RSL 200's field record (SimulateSelection XML: FieldRecord, PinCount).
+        /// </summary>
         private byte[] SimulateSelection(byte[] data)
         {
             XElement selection = XElement.Parse(Encoding.UTF8.GetString(data).TrimStart('\uFEFF'));
+            if (selection.Element("Fp") != null)
+            {
+                m_simulatedFieldPair = (byte)(((uint)selection.Element("Bank") & 0x0F) << 4 | ((uint)selection.Element("Fp") & 0x0F));
+                Console.WriteLine("simulated field pair {0}.{1} of protective function {2} ({3})", (uint)selection.Element("Bank"),
+                    (uint)selection.Element("Fp"), (string)selection.Element("ProtSet"), (string)selection.Element("ProtMod"));
+                return new byte[0];
+            }
             m_simulatedFieldPair = (byte)((uint)selection.Element("FieldRecord") & 0x0F);
             Console.WriteLine("simulated field pair {0} ({1} pins)", m_simulatedFieldPair, (uint)selection.Element("PinCount"));
             return new byte[0];

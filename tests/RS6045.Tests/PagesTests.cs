@@ -709,10 +709,10 @@ namespace RS6045.Tests
         /// <summary>
         /// Process tab, Simulate mode of a device whose identity reports the feature (SimMod) and which holds the loaded
         /// configuration (downloaded and read back as the upload reads it), logged in as Expert: Activate, answered Yes,
-        /// switches the device to simulation and the node gets its sub nodes (Measure contour, EA representation), whose
-        /// info pane offers the active field pairs and shows the one the device reports, each box inside the pane, and
-        /// the field pair chosen there (Field pair 1.3) is the one the device then reports; Deactivate, answered Yes,
-        /// returns it to safe operation and they leave.
+        /// switches the device to simulation on the first field pair (1.1) and the node gets its sub nodes (Measure contour,
+        /// EA representation), whose info pane offers the active field pairs and shows the one the device reports, each box
+        /// inside the pane, and the field pair chosen there (Field pair 1.3) is the one the device then reports;
+        /// Deactivate, answered Yes, returns it to safe operation and they leave.
         /// </summary>
         [Fact]
         public void Simulate_mode_activated_shows_its_sub_nodes_and_deactivated_removes_them()
@@ -764,7 +764,7 @@ namespace RS6045.Tests
                         var choice = Descendants(info).OfType<ComboBox>().Single();
                         var shown = Descendants(info).OfType<TextBox>().Single(t => t.Name == "m_txtSelectedFp");
                         Assert.True(GatewayRun.Wait(() => choice.Enabled && choice.Items.Count > 2), "no field pairs to choose");
-                        Assert.True(GatewayRun.Wait(() => shown.Text.EndsWith(".1")), "not the device's field pair: " + shown.Text);
+                        Assert.True(GatewayRun.Wait(() => shown.Text == "1.1"), "not the first field pair, which the simulation starts with: " + shown.Text);
                         var pane = (ScrollableControl)info;
                         Assert.False(pane.HorizontalScroll.Visible, "the pane scrolls sideways");
                         foreach (Control box in new Control[] { choice, shown })

@@ -160,8 +160,9 @@ namespace Telnelin.RS6045UI.Process
 
     /// <summary>
     /// Simulate mode (108's page) with the RS6045's own parts: its identity (RSL 400) for the
-    /// configuration comparison, and its measured contour, EA representation and SimulateModeInfoCtrl
-    /// (the field pair choice, sent through SimulateModeCommon) below the node while the simulation runs.
+    /// configuration comparison, its first active field pair sent when the simulation starts, and its measured
+    /// contour, EA representation and SimulateModeInfoCtrl (the field pair choice, sent through SimulateModeCommon)
+    /// below the node while the simulation runs.
     /// </summary>
     public class SimulateModeCtrl : Alrotra.PlutoUI.Process.SimulateModeCtrl
     {
@@ -177,6 +178,16 @@ namespace Telnelin.RS6045UI.Process
                 var identity = m_lookup.LookFor<Telnelin.RS6045.DeviceIdentityService.IDeviceIdentityService<Alrotra.Telegrams.RS.Common.Ident.IdentParamsRsl400>>();
                 return identity != null ? identity.DeviceIdentData.IdentParams : null;
             }
+        }
+
+        protected override void SendFirstSimulateSelection()
+        {
+            var configService = Telnelin.ModelDataService.ModelServiceSelector.LookFor(m_lookup, "Config");
+            var parameterAccessProfile = m_lookup.LookFor<Telnelin.FieldEditor.ParameterAccessProfile>();
+            var fps = SimulateModeCommon.EnumerateFPs(1, configService, parameterAccessProfile);
+            if (fps != null && fps.Length != 0)
+                SimulateModeCommon.SendSimulateSelBankFpReq(fps[0], new Telnelin.TransactionService.TransactionCB(OnSimulateSelBankFpTransactionCB),
+                    m_lookup, m_transService, configService, parameterAccessProfile);
         }
     }
 }

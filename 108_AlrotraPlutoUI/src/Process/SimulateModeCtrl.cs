@@ -432,14 +432,7 @@ namespace Alrotra.PlutoUI.Process
             if (m_transService != null && m_transService.Connected)
             {
                 // Prepare fixed frame switchover to simulation mode place holder
-                ComboBoxItem<Telnelin.Parameter.Path>[] enFRs = SimulateModeCommon.EnumerateFRs(1, m_configService, m_parameterAccessProfile);
-
-                // Sending 'SIM_SEL_BNK_FP' request
-                if (enFRs != null && enFRs.Length != 0)
-                {
-                    SimulateModeCommon.SendSimulateSelBankFrReq(enFRs[0], new TransactionCB(OnSimulateSelBankFpTransactionCB), m_lookup,
-                                        m_transService, m_configService, m_parameterAccessProfile);
-                }
+                SendFirstSimulateSelection();
 
                 // Send 'SIM_OPMODE_ACTIVE' 
                 TeleActivateOpModeReq request = new TeleActivateOpModeReq(eOpMode.SIM_OPMODE_ACTIVE);
@@ -457,6 +450,22 @@ namespace Alrotra.PlutoUI.Process
         protected virtual CIdentParams DeviceIdentParams
         {
             get { return m_identityService != null ? m_identityService.DeviceIdentData.IdentParams : null; }
+        }
+
+        /// <summary>
+        /// The simulation starts with the first field record of protective function 1 (the RS6045's page sends its
+        /// first field pair).
+        /// </summary>
+        protected virtual void SendFirstSimulateSelection()
+        {
+            ComboBoxItem<Telnelin.Parameter.Path>[] enFRs = SimulateModeCommon.EnumerateFRs(1, m_configService, m_parameterAccessProfile);
+
+            // Sending 'SIM_SEL_BNK_FP' request
+            if (enFRs != null && enFRs.Length != 0)
+            {
+                SimulateModeCommon.SendSimulateSelBankFrReq(enFRs[0], new TransactionCB(OnSimulateSelBankFpTransactionCB), m_lookup,
+                                    m_transService, m_configService, m_parameterAccessProfile);
+            }
         }
 
         private void m_deactivateBtn_Click(object sender, EventArgs e)
@@ -517,7 +526,7 @@ namespace Alrotra.PlutoUI.Process
         /// OnSimulateSelBankFpTransactionCB
         /// </summary>
         /// <param name="command"></param>
-        private void OnSimulateSelBankFpTransactionCB(ITransactionCommand command)
+        protected void OnSimulateSelBankFpTransactionCB(ITransactionCommand command)
         {
             if (command == null)
                 return;

@@ -182,12 +182,10 @@ namespace Telnelin.RS6045UI.Process
 
         protected override void SendFirstSimulateSelection()
         {
-            var configService = Telnelin.ModelDataService.ModelServiceSelector.LookFor(m_lookup, "Config");
-            var parameterAccessProfile = m_lookup.LookFor<Telnelin.FieldEditor.ParameterAccessProfile>();
-            var fps = SimulateModeCommon.EnumerateFPs(1, configService, parameterAccessProfile);
+            var fps = SimulateModeCommon.EnumerateFPs(1, m_configService, m_parameterAccessProfile);
             if (fps != null && fps.Length != 0)
                 SimulateModeCommon.SendSimulateSelBankFpReq(fps[0], new Telnelin.TransactionService.TransactionCB(OnSimulateSelBankFpTransactionCB),
-                    m_lookup, m_transService, configService, parameterAccessProfile);
+                    m_lookup, m_transService, m_configService, m_parameterAccessProfile);
         }
     }
 }

@@ -44,10 +44,10 @@ namespace Alrotra.PlutoUI.Process
         private object m_lockWaitOnCyclicResponse = new object();        
         private bool m_waitOnCyclicResponse = false;
         private Telnelin.RS6045.DeviceIdentityService.IDeviceIdentityService<IdentParamsRsl200> m_identityService = null;
-        private IModelDataService m_configService = null;
+        protected IModelDataService m_configService = null;
         private IModelDataService m_pnCommService = null;
         private CultureSwitcher m_cultureSwitcher = null;        
-        private ParameterAccessProfile m_parameterAccessProfile = null;
+        protected ParameterAccessProfile m_parameterAccessProfile = null;
         private readonly Type m_contourCtrlType, m_eaCtrlType, m_infoCtrlType;
 
         private System.ComponentModel.IContainer components = null;

@@ -45,6 +45,33 @@ namespace MC6040.Tests
         }
 
         /// <summary>
+        /// The Introduction page's viewer shows the quick help page QHID_MSI-MD.htm from the help
+        /// folder that the DTM information names beside the DTM.
+        /// </summary>
+        [Fact]
+        public void Introduction_page_shows_the_help_page_beside_the_DTM()
+        {
+            UiThread.Run(() =>
+            {
+                using (var chain = new FrameChain())
+                using (var form = new Form())
+                {
+                    Control view = OpenView(chain, form);
+                    var page = Descendants(view).OfType<Ixmerix.UIControlLibrary.TabReiter>()
+                        .SelectMany(tab => tab.TreeNodes.Cast<Ixmerix.UIControlLibrary.LeTreeNode>())
+                        .Select(node => node.Content.AppContent == null ? null : node.Content.AppContent.Control)
+                        .OfType<Alrotra.MC6040UI.Identification.IntroCtrl>().Single();
+                    var viewer = Descendants(page).OfType<Telnelin.Help.HtmlHelpViewer>().Single();
+                    string dtmDir = Path.GetDirectoryName(chain.Dtm.GetType().Assembly.Location);
+
+                    Assert.Equal(Path.Combine(dtmDir, "Help", "QHID_MSI-MD.htm"), viewer.Url.LocalPath);
+                    Assert.True(File.Exists(viewer.Url.LocalPath));
+                    ((IDtmActiveXControl)view).PrepareToRelease();
+                }
+            });
+        }
+
+        /// <summary>
         /// The data logger (the view hands it to the adapter) writes a row when a logged value
         /// changes: the stand-in's voltage goes from 24.0 V to 22.5 V.
         /// </summary>

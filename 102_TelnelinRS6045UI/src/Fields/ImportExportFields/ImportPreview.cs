@@ -22,8 +22,8 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
             RichTextBox box = new RichTextBox { Dock = DockStyle.Fill, ReadOnly = true };
             RichTextBoxExt.AppendTaggedText(box, htmlContent);
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
-            Button no = new Button { Text = Properties.Resources.ResourceManager.GetString("ImportPreviewNo", language), DialogResult = DialogResult.No };
-            Button yes = new Button { Text = Properties.Resources.ResourceManager.GetString("ImportPreviewYes", language), DialogResult = DialogResult.Yes };
+            Button no = new Button { AutoSize = true, Text = Properties.Resources.ResourceManager.GetString("ImportPreviewNo", language), DialogResult = DialogResult.No };
+            Button yes = new Button { AutoSize = true, Text = Properties.Resources.ResourceManager.GetString("ImportPreviewYes", language), DialogResult = DialogResult.Yes };
             buttons.Controls.Add(no);
             buttons.Controls.Add(yes);
             Controls.Add(box);

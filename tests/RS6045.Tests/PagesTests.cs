@@ -710,8 +710,9 @@ namespace RS6045.Tests
         /// Process tab, Simulate mode of a device whose identity reports the feature (SimMod) and which holds the loaded
         /// configuration (downloaded and read back as the upload reads it), logged in as Expert: Activate, answered Yes,
         /// switches the device to simulation on the first field pair (1.1) and the node gets its sub nodes (Measure contour,
-        /// EA representation), whose info pane offers the active field pairs and shows the one the device reports, each box
-        /// inside the pane, and the field pair chosen there (Field pair 1.3) is the one the device then reports;
+        /// EA representation), whose info pane shows the protection function's header, offers the active field pairs and
+        /// shows the one the device reports, each box inside the pane, and the field pair chosen there (Field pair 1.3) is
+        /// the one the device then reports;
         /// Deactivate, answered Yes, returns it to safe operation and they leave.
         /// </summary>
         [Fact]
@@ -761,6 +762,7 @@ namespace RS6045.Tests
                         var contour = (LeTreeNode)node.Nodes[0];
                         node.TreeView.SelectedNode = contour;
                         Control info = contour.Content.InformContent.Control;
+                        Assert.Equal("PROTECTION FUNCTION A", view.DtmClientArea.RightColumn.TopPanel.Header.Text);
                         var choice = Descendants(info).OfType<ComboBox>().Single();
                         var shown = Descendants(info).OfType<TextBox>().Single(t => t.Name == "m_txtSelectedFp");
                         Assert.True(GatewayRun.Wait(() => choice.Enabled && choice.Items.Count > 2), "no field pairs to choose");

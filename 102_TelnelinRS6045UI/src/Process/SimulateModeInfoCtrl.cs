@@ -73,9 +73,17 @@ namespace Telnelin.RS6045UI.Process
 
         #region Event-handler
 
+        /// <summary>
+        /// The header is set each time the control becomes visible: the page initialises it
+        /// before it is put into the right column.
+        /// </summary>
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
+            if (Visible)
+            {
+                ShowHeaderText(m_selectedProtSet);
+            }
         }
 
         //store eventhandler references on parent changing

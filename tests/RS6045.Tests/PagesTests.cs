@@ -686,6 +686,28 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Configuration > Bank 1 > Signal modification: the field pair choice names each field pair (Field pair 1.1..),
+        /// so its entries differ.
+        /// </summary>
+        [Fact]
+        public void The_signal_modifications_field_pair_choice_names_each_field_pair()
+        {
+            WithView((view, form) =>
+            {
+                ChooseRsl420(view);
+                Tab(view, "Configuration").Checked = true;
+                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+                view.DtmClientArea.NavContent.SelectedNode = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>()
+                    .First(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(Telnelin.RS6045UI.Configuration.SigModParamCtrl));
+                var choice = Descendants(view.DtmClientArea.AppPanel).OfType<SelectParamCtrl>().First(c => c.Name == "m_selectFPnr1");
+                var entries = choice.EditCtrl.Items.OfType<Ixmerix.UIControlLibrary.Utils.ComboBoxItem<Telnelin.Parameter.IParameter>>().Where(i => i.Content != null).ToList();
+                Assert.True(entries.Count > 1, "no field pairs to choose");
+                Assert.All(entries, i => Assert.Equal("Field pair 1." + i.Content.ID.Path.GetInstance("FP"), i.DisplayMember));
+            });
+        }
+
+        /// <summary>
         /// Configuration tab, safety parameters page with a value changed and not confirmed: closing the
         /// view (its release, as the frame closes it) warns with a text.
         /// </summary>

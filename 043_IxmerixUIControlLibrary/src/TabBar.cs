@@ -231,7 +231,9 @@ namespace Ixmerix.UIControlLibrary
         }
 
         /// <summary>
-        /// Scrolls first so the picked tab is placed on the visible row, then selects it.
+        /// Checks the picked tab as a click on it does, its veto asked first (Select checks no radio
+        /// button under Mono), then scrolls it onto the visible row; the tab bar's resize while it
+        /// scrolls brings back the tab that is selected then.
         /// </summary>
         public void OverflowMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
@@ -243,8 +245,8 @@ namespace Ixmerix.UIControlLibrary
 
                 if (tabReiter != null)
                 {
+                    tabReiter.Checked = true;
                     ScrollToItem(tabReiter);
-                    tabReiter.Select();
                 }
             }
         }

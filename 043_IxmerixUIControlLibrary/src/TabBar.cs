@@ -232,8 +232,8 @@ namespace Ixmerix.UIControlLibrary
 
         /// <summary>
         /// Checks the picked tab as a click on it does, its veto asked first (Select checks no radio
-        /// button under Mono), then scrolls it onto the visible row; the tab bar's resize while it
-        /// scrolls brings back the tab that is selected then.
+        /// button under Mono), then scrolls it onto the visible row (the tab bar's resize while it
+        /// scrolls brings back the tab that is selected then) and gives it the focus.
         /// </summary>
         public void OverflowMenu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
@@ -247,6 +247,7 @@ namespace Ixmerix.UIControlLibrary
                 {
                     tabReiter.Checked = true;
                     ScrollToItem(tabReiter);
+                    tabReiter.Select();
                 }
             }
         }

@@ -30,10 +30,7 @@ namespace MC6040.Tests
                 using (var form = new Form())
                 {
                     Control view = OpenView(chain, form);
-                    var page = Descendants(view).OfType<Ixmerix.UIControlLibrary.TabReiter>()
-                        .SelectMany(tab => tab.TreeNodes.Cast<Ixmerix.UIControlLibrary.LeTreeNode>())
-                        .Select(node => node.Content.AppContent == null ? null : node.Content.AppContent.Control)
-                        .OfType<Alrotra.MC6040UI.Identification.DeviceIdentData>().Single();
+                    var page = Page<Alrotra.MC6040UI.Identification.DeviceIdentData>(view);
                     var version = Descendants(page).OfType<Ixmerix.UIControlLibrary.TextParamCtrl>().Single(c => c.Id == Constants.ParamSwVersion);
                     page.Active = true;
 
@@ -57,10 +54,7 @@ namespace MC6040.Tests
                 using (var form = new Form())
                 {
                     Control view = OpenView(chain, form);
-                    var page = Descendants(view).OfType<Ixmerix.UIControlLibrary.TabReiter>()
-                        .SelectMany(tab => tab.TreeNodes.Cast<Ixmerix.UIControlLibrary.LeTreeNode>())
-                        .Select(node => node.Content.AppContent == null ? null : node.Content.AppContent.Control)
-                        .OfType<Alrotra.MC6040UI.Identification.IntroCtrl>().Single();
+                    var page = Page<Alrotra.MC6040UI.Identification.IntroCtrl>(view);
                     var viewer = Descendants(page).OfType<Telnelin.Help.HtmlHelpViewer>().Single();
                     string dtmDir = Path.GetDirectoryName(chain.Dtm.GetType().Assembly.Location);
 
@@ -164,6 +158,15 @@ namespace MC6040.Tests
             form.Controls.Add(view);
             Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), FunctionCall, (IDtm)chain.Dtm));
             return view;
+        }
+
+        /// <summary>The page of type T that one of the view's tab nodes holds.</summary>
+        private static T Page<T>(Control view)
+        {
+            return Descendants(view).OfType<Ixmerix.UIControlLibrary.TabReiter>()
+                .SelectMany(tab => tab.TreeNodes.Cast<Ixmerix.UIControlLibrary.LeTreeNode>())
+                .Select(node => node.Content.AppContent == null ? null : node.Content.AppContent.Control)
+                .OfType<T>().Single();
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control control)

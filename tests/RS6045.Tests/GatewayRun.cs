@@ -162,6 +162,12 @@ namespace RS6045.Tests
             }
         }
 
+        /// <summary>The tree nodes in <paramref name="nodes"/> and under them, depth first.</summary>
+        public static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
         private GatewayRun Start(IDtm dtm, string deviceType)
         {
             var comm = new CommDtm();

@@ -501,22 +501,20 @@ namespace RS6045.Tests
                 Assert.True(GatewayRun.Wait(() => config.ParamContainer.HasModel()), "no model");
                 ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
                 {
-                    Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
-                    all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
                     Func<ToolStripItem[]> items = () => view.ToolStrip.Items.Cast<ToolStripItem>().ToArray();
                     Tab(view, "Process").Checked = true;
                     ToolStripItem[] before = items();
-                    view.DtmClientArea.NavContent.SelectedNode = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>()
+                    view.DtmClientArea.NavContent.SelectedNode = Nodes(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>()
                         .First(n => n.Content.AppArea != null && n.Content.AppArea.Type == typeof(Telnelin.RS6045UI.Process.MeasureContourCtrl));
                     ToolStripItem[] contourItems = items().Except(before).ToArray();
                     Assert.NotEmpty(contourItems);
                     Assert.Equal("PROTECTION FUNCTION A", view.DtmClientArea.RightColumn.TopPanel.Header.Text);
                     Tab(view, "Diagnosis").Checked = true;
-                    view.DtmClientArea.NavContent.SelectedNode = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>()
+                    view.DtmClientArea.NavContent.SelectedNode = Nodes(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>()
                         .First(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(Telnelin.RS6045UI.Diagnosis.DeviceEventListCtrl));
                     Assert.Equal("EVENT LOG INFO", view.DtmClientArea.RightColumn.TopPanel.Header.Text);
                     Tab(view, "Configuration").Checked = true;
-                    var fieldPair = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>().First(n => n.Text == "Field pair 1.1");
+                    var fieldPair = Nodes(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>().First(n => n.Text == "Field pair 1.1");
                     view.DtmClientArea.NavContent.SelectedNode = fieldPair;
                     Assert.NotEmpty(fieldPair.Content.ToolStripItems);
                     Assert.Empty(fieldPair.Content.ToolStripItems.Except(items()));
@@ -542,9 +540,7 @@ namespace RS6045.Tests
                     form.ClientSize = new System.Drawing.Size(1200, 800);
                     view.Dock = DockStyle.Fill;
                     Tab(view, "Configuration").Checked = true;
-                    Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
-                    all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-                    view.DtmClientArea.NavContent.SelectedNode = all(view.DtmClientArea.NavContent.Nodes).First(n => n.Text == "Field pair 1.1");
+                    view.DtmClientArea.NavContent.SelectedNode = Nodes(view.DtmClientArea.NavContent.Nodes).First(n => n.Text == "Field pair 1.1");
                     Application.DoEvents();
                     var info = Descendants(view).OfType<Telnelin.RS6045UI.Fields.SFEditorInfoCtrl>().Single();
                     var canvas = Descendants(view).OfType<Telnelin.FieldEditorImpl.CanvasLayer.CCanvas>().Single();
@@ -696,9 +692,7 @@ namespace RS6045.Tests
             {
                 ChooseRsl420(view);
                 Tab(view, "Configuration").Checked = true;
-                Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
-                all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
-                view.DtmClientArea.NavContent.SelectedNode = all(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>()
+                view.DtmClientArea.NavContent.SelectedNode = Nodes(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>()
                     .First(n => n.Content.AppContent != null && n.Content.AppContent.Type == typeof(Telnelin.RS6045UI.Configuration.SigModParamCtrl));
                 var choice = Descendants(view.DtmClientArea.AppPanel).OfType<SelectParamCtrl>().First(c => c.Name == "m_selectFPnr1");
                 var entries = choice.EditCtrl.Items.OfType<Ixmerix.UIControlLibrary.Utils.ComboBoxItem<Telnelin.Parameter.IParameter>>().Where(i => i.Content != null).ToList();

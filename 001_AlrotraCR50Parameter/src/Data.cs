@@ -230,13 +230,13 @@ namespace Alrotra.CR50.Parameter
         {
             get 
             {
-                // Reads StringValue, which is not overridden here, so it returns the base field
-                // and not the validated m_value that getValue returns.
-                return this.StringValue;
+                // Reads getValue, so it returns the validated m_value and not the base field
+                // behind StringValue.
+                return this.getValue();
             }
             set 
             {
-                this.StringValue = value;
+                this.setValue(value);
             }
         }
 

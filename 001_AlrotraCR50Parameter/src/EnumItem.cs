@@ -59,7 +59,7 @@ namespace Alrotra.CR50.Parameter
 
 
         public EnumItem()
-            : this(string.Empty, string.Empty, string.Empty, false, null) {
+            : this(string.Empty, 0L, string.Empty, string.Empty, false, null) {
         }
 
         public EnumItem(string id, string stringValue, string command)

@@ -14,11 +14,10 @@ namespace Alrotra.CR50.Parameter.General
         #region [--- Constructors ---]
 
         /// <summary>
-        /// Registers under the key "PowerUpBeeper", the same key PowerUpBeeper uses, so a lookup by
-        /// that id cannot tell the two apart.
+        /// Registers under its own key "BeepOnBEL", so a lookup by that id finds this parameter.
         /// </summary>
         public BeepOnBEL(Lookup lookup, ParameterRegisterInfo register)
-            : base(lookup, "PowerUpBeeper", register)
+            : base(lookup, "BeepOnBEL", register)
         {
             commands = new Dictionary<long, string>
             {

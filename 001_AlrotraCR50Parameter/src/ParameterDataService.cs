@@ -406,7 +406,7 @@ namespace Alrotra.CR50.Parameter
                 // NumericUpDown throws ArgumentOutOfRangeException for a value outside
                 // Minimum..Maximum, so TempValue has to lie within the limits applied at bind
                 // time. A null or empty TempValue yields 0 through Convert.ToDecimal.
-                paramCtrl.EditCtrl.Value = Convert.ToDecimal(par.TempValue);
+                paramCtrl.EditCtrl.Value = Convert.ToDecimal(par.TempValue, CultureInfo.InvariantCulture);
                 paramCtrl.ParamStatus.DifferntFromDefault = (par.TempValue != par.DefaultValue);
                 paramCtrl.ParamStatus.Modified = (par.CurrentValue != par.TempValue);
             }
@@ -1100,10 +1100,10 @@ namespace Alrotra.CR50.Parameter
             Parameter par = GetParameterById(paramCtrl.Id);
             if (par != null)
             {
-                // The decimal is stored with the current culture's formatting, so 1.5 becomes
-                // "1,5" under a comma culture. The status flags below compare that text with the
-                // stored strings as written.
-                par.TempValue = paramCtrl.EditCtrl.Value.ToString();
+                // The decimal is stored with invariant formatting, so 1.5 stays "1.5" under a
+                // comma culture. The status flags below compare that text with the stored
+                // strings as written.
+                par.TempValue = paramCtrl.EditCtrl.Value.ToString(CultureInfo.InvariantCulture);
                 this.IsDirty = true;
                 // The status is refreshed here directly, not through UpdateParamCtrl. Re-assigning
                 // Value while the control is raising ValueChanged is avoided that way.

@@ -486,10 +486,9 @@ namespace Alrotra.CR50.Parameter
                 }
                 case "MsiPlesseyCheckDigit":
                 {
-                    // Mask 0x3b includes bits 0x20 and 0x10 that overlap the 0x60 read-check field
-                    // in the same byte, so this reads true only when all of 0x3b is set, and that
-                    // makes the read check read as "one" or "three".
-                    ParameterRegisterInfo info105 = new ParameterRegisterInfo(11, 1, 0x3b);
+                    // Mask 0x1b stays clear of the 0x60 read-check field in the same byte, and
+                    // this reads true only when all of 0x1b is set.
+                    ParameterRegisterInfo info105 = new ParameterRegisterInfo(11, 1, 0x1b);
                     return new MsiPlessey.MsiPlesseyCheckDigit(base.Lookup, info105);
                 }
                 case "MsiPlesseyDataRedundantCheck":

@@ -62,6 +62,22 @@ namespace CR50.Tests
         }
 
         [Fact]
+        public void Upload_MsiPlesseyCheckDigit_IsReadWhateverTheReadCheck()
+        {
+            // LR03: double check digit, not transmitted; CB70: read check off (the 0x60 bits of the same byte)
+            using (DeviceOnPty device = new DeviceOnPty("--apply LR03,CB70"))
+            using (FrameChain frame = new FrameChain(device.Host))
+            {
+                Assert.True(frame.Dtm.UploadRequest(Guid.NewGuid().ToString("D"), ""));
+                Assert.True(frame.Boxes.WaitFor("Parameter Upload Finished"), string.Join("\n", frame.Boxes.Texts));
+
+                ParameterDataService parameters = frame.Lookup().LookFor<ParameterDataService>();
+                Assert.Equal("1", Param(parameters, "msiPlessey_checkDigit").TempValue);
+                Assert.Equal("0", Param(parameters, "msiPlessey_dataRedundantCheck").TempValue);
+            }
+        }
+
+        [Fact]
         public void Download_CommandTheReaderLacks_IsNakedShownAsErrorAndStops()
         {
             using (DeviceOnPty device = new DeviceOnPty("--lack QC13"))

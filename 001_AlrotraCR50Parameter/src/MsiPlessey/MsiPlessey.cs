@@ -66,27 +66,27 @@ namespace Alrotra.CR50.Parameter.MsiPlessey
 		public override void updateFromDevice(ref byte[] settings)
 		{
 			// Only a missing data register leaves TempValue untouched. Any masked value outside
-			// the six cases falls to noCheckCharacter. For example, a masked value of 0x31
-			// (110001) selects calculateSingleAndTransmit.
+			// the six cases falls to noCheckCharacter. For example, a masked value of 0x11
+			// (010001) selects calculateSingleAndTransmit.
 			if (DataRegister != null)
 				switch (DataRegister.Data[ByteOffset] & BitMask)
 				{
-					case 0x22:
+					case 0x02:
 						TempValue = (long) EMsiPlesseyCheckDigit.calculateDoubleCheckDigtButNotTransmit;
 						break;
-					case 0x20:
+					case 0x00:
 						TempValue = (long) EMsiPlesseyCheckDigit.noCheckCharacter;
 						break;
-					case 0x2A:  //05: (XX)_2 == 101010
+					case 0x0A:  //05: (XX)_2 == 001010
 						TempValue = (long) EMsiPlesseyCheckDigit.calculateDoubleCheckDigtTransmitOnlyFirst;
 						break;
-					case 0x32:
+					case 0x12:
 						TempValue = (long) EMsiPlesseyCheckDigit.calculateDoubleCheckDigtTransmitBoth;
 						break;
-					case 0x21:
+					case 0x01:
 						TempValue = (long) EMsiPlesseyCheckDigit.calculateSingleButNotTransmit;
 						break;
-					case 0x31:
+					case 0x11:
 						TempValue = (long)EMsiPlesseyCheckDigit.calculateSingleAndTransmit;
 						break;
 					// Unlike the 2 of 5, Code 39 and Code 93 readers, this sets a value for

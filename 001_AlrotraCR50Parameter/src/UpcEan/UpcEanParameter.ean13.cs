@@ -242,7 +242,7 @@ namespace Alrotra.CR50.Parameter.UpcEan
     public class UpcEanAddendumMandatory : BoolParameterType
     {
         public UpcEanAddendumMandatory(Lookup lookup, ParameterRegisterInfo register)
-            : base(lookup, "UpcEanEnabled", register)
+            : base(lookup, "UpcEanAddendumMandatory", register)
         {
             commands = new Dictionary<long, string>
             {

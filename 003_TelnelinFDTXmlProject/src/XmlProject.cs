@@ -180,6 +180,7 @@ namespace Telnelin.FDT.XmlProject
           {
             // If this element already belongs to another tree, LINQ to XML adds a copy rather than
             // moving it.
+            scanIdentXml.SetValues();
             scanIdentifications.Add(scanIdentXml.XElement);
           }
         }

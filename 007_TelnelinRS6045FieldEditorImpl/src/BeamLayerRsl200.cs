@@ -991,7 +991,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
         public void FindClosestBeamIndices(int beamIndex, FieldBeams fieldBeams, ref int indexPlus, ref int indexMinus)
         {
             // when beam index is not in problematic area search will return never working indices and leads to program crash
-            if (beamIndex < m_firstInOverlap - 1 || beamIndex > m_lastInOverlap + 1)
+            if (m_firstInOverlap < 0 || beamIndex < m_firstInOverlap - 1 || beamIndex > m_lastInOverlap + 1)
             {
                 indexPlus = beamIndex;
                 indexMinus = beamIndex;

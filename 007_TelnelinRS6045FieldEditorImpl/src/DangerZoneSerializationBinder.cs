@@ -8,7 +8,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
 {
     /// <summary>
     /// Restricts deserialization of danger zone data to the contour types; any other type name
-    /// binds to null instead of a resolved type.
+    /// is rejected with a SerializationException.
     /// </summary>
     public class DangerZoneSerializationBinder : SerializationBinder
     {
@@ -30,6 +30,11 @@ namespace Telnelin.RS6045.FieldEditorImpl
             else if (typeName.Equals(typeof(List<PolyLineD>).FullName))
             {
                 desiredType = typeof(List<PolyLineD>);
+            }
+
+            if (desiredType == null)
+            {
+                throw new SerializationException("Type not allowed in danger zone data: " + typeName);
             }
 
             return desiredType;

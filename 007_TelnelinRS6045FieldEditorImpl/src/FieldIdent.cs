@@ -94,9 +94,8 @@ namespace Telnelin.RS6045.FieldEditorImpl
                     return 1;
                 }
 
-                // The difference is cast to ushort, so a negative difference becomes a large
-                // positive value; types 1 and 2 give 65535, not -1.
-                return (ushort)((int)Type - (int)otherFieldIdent.Type);
+                // The difference is kept signed, so types 1 and 2 give -1.
+                return (int)Type - (int)otherFieldIdent.Type;
             }
 
             return retVal;            

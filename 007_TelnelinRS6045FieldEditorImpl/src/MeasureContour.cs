@@ -29,6 +29,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
 
         private PointD[] m_meaPointsSI;
         private Point[] m_meaPointsVP;
+        private int[] m_sortOrder;
         #endregion
 
         #region Private auxiliary fields
@@ -172,12 +173,14 @@ namespace Telnelin.RS6045.FieldEditorImpl
                 Dictionary<int, double> dictSorted = sortByAngle.ToDictionary(x => x.Key, y => y.Value);
 
                 PointD[] sortedPoints = new PointD[m_meaPointsSI.Length];
+                m_sortOrder = new int[m_meaPointsSI.Length];
                 int j = 0;
                 foreach (var item in dictSorted)
                 {
                     // Points are cloned, so the sorted array shares no instances with the unsorted
                     // one.
                     sortedPoints[j] = (PointD)m_meaPointsSI[item.Key].Clone();
+                    m_sortOrder[j] = item.Key;
                     j++;
                 }
 
@@ -450,23 +453,25 @@ namespace Telnelin.RS6045.FieldEditorImpl
             {
                 pen.LineJoin = LineJoin.Bevel;
 
-                // Segment i runs from point i-1 to point i and takes its colour from sample i.
+                // Segment i runs from point i-1 to point i and takes its colour from the sample
+                // of point i.
                 // Reflector marks take priority over protective-field violations, which take
                 // priority over warning-field violations.
                 for (int i = 1; i < m_meaPointsVP.Length; i++)
                 {
-                    if(m_dispMeaValues[i].ReflectorMark && DisplayReflector)
+                    DispMeaVal meaVal = m_dispMeaValues[m_sortOrder[i]];
+                    if(meaVal.ReflectorMark && DisplayReflector)
                     {
                         pen.Color = colorTable.GetColor("ReflectorLine");
                         pen.Width = 4;
                     }                    
-                    else if(m_dispMeaValues[i].PfViolated || m_dispMeaValues[i].PfRefConViolated)
+                    else if(meaVal.PfViolated || meaVal.PfRefConViolated)
                     {
                         pen.Color = colorTable.GetColor("MeasureContourPFViolation");
                         pen.Width = 2;
                     }
-                    else if(m_dispMeaValues[i].WfViolated || m_dispMeaValues[i].Wf2Violated || 
-                            m_dispMeaValues[i].WfRefConViolated || m_dispMeaValues[i].Wf2RefConViolated )
+                    else if(meaVal.WfViolated || meaVal.Wf2Violated || 
+                            meaVal.WfRefConViolated || meaVal.Wf2RefConViolated )
                     {
                         pen.Color = colorTable.GetColor("MeasureContourWFViolation");
                         pen.Width = 2;
@@ -477,9 +482,8 @@ namespace Telnelin.RS6045.FieldEditorImpl
                         pen.Width = 2;
                     }
 
-                    // Values are indexed in their unsorted order while the points are sorted by
-                    // angle, so a colour matches its segment only when the input already arrives
-                    // in angle order.
+                    // Values are looked up through the sort order of the points, so each colour
+                    // matches its segment whatever order the input arrives in.
                     g.DrawLine(pen, m_meaPointsVP[i - 1], m_meaPointsVP[i]);
                 }
             }

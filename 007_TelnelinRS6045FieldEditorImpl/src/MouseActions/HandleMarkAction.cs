@@ -199,13 +199,14 @@ namespace Telnelin.RS6045.FieldEditorImpl.MouseActions
             }
             else if (lowerIndex >= 0 && upperIndex < 0)
             {
-                // lowerIndex + 1 is an array index, which assumes array order matches sort order
-                // here.
-                RemoveSegment(destBeams, selectedField.BeamData, lowerIndex + 1, curIndex);
+                // The segment starts at the beam that follows lowerIndex in sort order.
+                RemoveSegment(destBeams, selectedField.BeamData,
+                    selectedField.BeamData.GetIndexBySortedIndex(selectedField.BeamData[lowerIndex].SortedIndex + 1), curIndex);
             }
             else if (lowerIndex < 0 && upperIndex >= 0)
             {
-                RemoveSegment(destBeams, selectedField.BeamData, curIndex, upperIndex - 1);
+                RemoveSegment(destBeams, selectedField.BeamData, curIndex,
+                    selectedField.BeamData.GetIndexBySortedIndex(selectedField.BeamData[upperIndex].SortedIndex - 1));
             }
             else
             {

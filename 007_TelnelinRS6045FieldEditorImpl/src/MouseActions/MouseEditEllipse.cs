@@ -89,11 +89,14 @@ namespace Telnelin.RS6045.FieldEditorImpl.MouseActions
                 pR.X = MIN_ELLIPSE_WIDTH;
             }
 
-            // Y has no lower bound, so a cursor on the X axis gives B = 0 and the intersection
-            // math divides by zero.
+            // A cursor on the X axis would give B = 0, so Y then takes the same lower bound as X.
             if (Math.Abs(pR.Y) > m_selectedField.MaxRadius)
             {
                 pR.Y = m_selectedField.MaxRadius;
+            }
+            else if (pR.Y == 0)
+            {
+                pR.Y = MIN_ELLIPSE_WIDTH;
             }
 
             for (int i = 0; i < m_changedBeams.Length; i++)

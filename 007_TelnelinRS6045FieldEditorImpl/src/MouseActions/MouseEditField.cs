@@ -156,7 +156,7 @@ namespace Telnelin.RS6045.FieldEditorImpl.MouseActions
 
             // The line starts at the sorted neighbour before the edit, or at the field start point
             // when the edit begins at sorted index 0 or the copy is not valid.
-            if (startIdx != 0 && m_changedBeams.Valid)
+            if (m_changedBeams[startIdx].SortedIndex != 0 && m_changedBeams.Valid)
             {
                 int idx = m_changedBeams.GetIndexBySortedIndex(m_changedBeams[startIdx].SortedIndex - 1);
                 polyLineVP[0] = TransformBeam2VP(idx, m_changedBeams[idx].Radius);

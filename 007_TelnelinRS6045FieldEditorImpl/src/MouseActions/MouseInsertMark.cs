@@ -72,7 +72,7 @@ namespace Telnelin.RS6045.FieldEditorImpl.MouseActions
       m_selectedIndex = -1;
       PointD p = m_transformVP.TransformVP2E(e.Location);
       BeamValue bv = new BeamValue();
-      if (m_beamLayer.MapPoint2Beam270(p, ref bv) && m_selectedField.BeamData.Length > 0)
+      if (m_selectedField != null && m_beamLayer.MapPoint2Beam270(p, ref bv) && m_selectedField.BeamData.Length > 0)
       {
         FieldBeam selectedBeam = m_selectedField.BeamData[bv.Index];
 

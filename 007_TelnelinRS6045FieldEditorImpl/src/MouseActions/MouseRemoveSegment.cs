@@ -37,8 +37,10 @@ namespace Telnelin.RS6045.FieldEditorImpl.MouseActions
 				return;
 			}
 
-			int firstIdx = Math.Min(m_curBeam.Index, m_storedBeam.Index);
-			int lastIdx = Math.Max(m_curBeam.Index, m_storedBeam.Index);
+			int curSorted = m_selectedField.BeamData[m_curBeam.Index].SortedIndex;
+			int storedSorted = m_selectedField.BeamData[m_storedBeam.Index].SortedIndex;
+			int firstIdx = Math.Min(curSorted, storedSorted);
+			int lastIdx = Math.Max(curSorted, storedSorted);
 
 		    // For the RSL200 identity, a range end falling strictly between 678 and 721 is widened
 		    // to that whole span, so an erase never ends inside it.

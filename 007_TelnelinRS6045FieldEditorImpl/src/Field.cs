@@ -166,16 +166,18 @@ namespace Telnelin.RS6045.FieldEditorImpl
             m_beamData = beamData;
             // Beams with radius 0 keep their previous SortedAngle; only beams with a positive
             // radius get a new angle before the sort indices are computed.
-            for (int i = 0; i < m_beamData.Length; i++)
+            for (int i = 0; m_beamData != null && i < m_beamData.Length; i++)
             {
                 if (m_beamData[i].Radius > 0)
                 {
                     m_beamData[i].SortedAngle = beamLayer.CalculateSortedAngleForPoint(beamLayer.Convert2XY(i, m_beamData[i].Radius));
                 }
             }
-            // This call uses beamLayer and m_beamData before the null check below, so that check
-            // only protects the allocation step.
-            beamLayer.CalculateSortIndices(m_beamData);
+            // Empty field data (null) has no beams to sort and leaves the field without points.
+            if (m_beamData != null)
+            {
+                beamLayer.CalculateSortIndices(m_beamData);
+            }
 
             if (beamLayer != null && m_beamData != null)
             {

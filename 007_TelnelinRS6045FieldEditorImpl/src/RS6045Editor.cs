@@ -329,14 +329,14 @@ namespace Telnelin.RS6045.FieldEditorImpl
 
         protected override void OnParentChanged(EventArgs e)
         {
-            if (Parent != null)
+            if (m_eventClient != null && Parent != null)
             {
                 // The parameter event is subscribed only while the control has a parent and
-                // removed when the parent is cleared, so a detached editor gets no updates. With a
-                // null lookup, m_eventClient is null and this throws.
+                // removed when the parent is cleared, so a detached editor gets no updates.
+                m_eventClient.Config_ParameterValueChanged -= new Action<IParameter>(Parameter_ValueChanged);
                 m_eventClient.Config_ParameterValueChanged += new Action<IParameter>(Parameter_ValueChanged);
             }
-            else
+            else if (m_eventClient != null)
             {
                 m_eventClient.Config_ParameterValueChanged -= new Action<IParameter>(Parameter_ValueChanged);
             }
@@ -904,15 +904,17 @@ namespace Telnelin.RS6045.FieldEditorImpl
             try
             {
                 IParameter param;
-                // When the stored contour is empty, beams is null, so CheckCrc throws. The general
-                // catch then reports a load error for that field.
+                // When the stored contour is empty, beams is null and no CRC check is done.
                 FieldBeams beams = ReadFieldBeams(field.Ident.Id, out param);
                 field.Ident.Name = param.Name;
                 field.LoadBeamData(m_beamLayer, beams);
                 field.Ident.EncodedName = param.EncodedName;
                 // The CRC is checked after loading, so a field with bad beam CRCs is still shown
                 // and the error is reported in addition.
-                beams.CheckCrc();
+                if (beams != null)
+                {
+                    beams.CheckCrc();
+                }
             }
             catch (InvalidBeamException ex)
             {

@@ -31,7 +31,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
 
             PolyLineD polyLine = null;
 
-            if (beamLayer == null)
+            if (beamLayer == null || beamData == null)
             {
                 return;
             }

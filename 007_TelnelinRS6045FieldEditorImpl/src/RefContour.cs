@@ -33,6 +33,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
 
             if (beamLayer == null || beamData == null)
             {
+                m_polyLinesVP = null;
                 return;
             }
 

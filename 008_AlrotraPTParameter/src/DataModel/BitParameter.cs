@@ -69,9 +69,13 @@ namespace Alrotra.PT.Parameter.DataModel
 		public bool TempValue
 		{
 			get { return base.DataService.TempData.GetBitValue((int)Address, bitPosition) == 1; }
-			// The bit is written as 0xFF or 0x00 together with the bit position. Unlike the other
-			// parameter types, this setter does not set IsDirty.
-			set { base.DataService.TempData.SetBitValue((int)Address, (byte)(value ? 0xFF : 0x00), bitPosition); }
+			// The bit is written as 0xFF or 0x00 together with the bit position. Like the other
+			// parameter types, this setter sets IsDirty.
+			set
+			{
+				base.DataService.TempData.SetBitValue((int)Address, (byte)(value ? 0xFF : 0x00), bitPosition);
+				base.DataService.IsDirty = true;
+			}
 		}
 
         /// <summary>

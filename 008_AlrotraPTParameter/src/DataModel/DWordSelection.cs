@@ -85,9 +85,9 @@ namespace Alrotra.PT.Parameter.DataModel
 		{
 			foreach (SelectionItem item in this.SelectionItems)
 			{
-                // Only the low 16 bits are compared, so values that differ only in the upper 16
-                // bits match the same item.
-                if ((ushort)item.Value == (ushort)value)
+                // The full 32-bit value is compared, so values that differ only in the upper 16
+                // bits match different items.
+                if ((int)item.Value == value)
 					return item;
 			}
 			return null;

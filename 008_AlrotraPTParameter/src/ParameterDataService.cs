@@ -102,9 +102,9 @@ namespace Alrotra.PT.Parameter
             this.languageService = new ParameterLanguageService(this.lookup, languageResourceManager);
             this.dataStorage = this.lookup.LookFor<DataStorage>();
 
-            // A positive base size uses the constructor that takes set size and byte order;
+            // A positive set size uses the constructor that takes set size and byte order;
             // otherwise those two arguments are not passed on.
-            if (parameterBaseSize > 0)
+            if (parameterSetSize > 0)
             {
             this.storedParameterData = new DataSet(DataSetType.Stored, this.parameterBaseSize, parameterSetSize, isBigEndian);
             this.temporaryParameterData = new DataSet(DataSetType.Temporary, this.parameterBaseSize, parameterSetSize, isBigEndian);
@@ -823,9 +823,8 @@ namespace Alrotra.PT.Parameter
                 }
             }
 
-            // Plain assignment rather than +=, so this replaces any other ValueChangedCB handlers
-            // on the control and leaves exactly this service's handler attached.
-            paramCtrl.ValueChangedCB = this.NumericParamCtrl_ValueChanged;
+            // Reattached with +=, so any other ValueChangedCB handlers on the control are kept.
+            paramCtrl.ValueChangedCB += this.NumericParamCtrl_ValueChanged;
             return parameter;
         }
 
@@ -893,8 +892,9 @@ namespace Alrotra.PT.Parameter
             this.defaultSettingsFile = parameterLayoutFileName;
             this.parameterRoot = null;
             // The dictionary is cleared before Init registers the new layout, because
-            // RegisterParameter throws on a duplicate key; registerMap is not cleared here.
+            // RegisterParameter throws on a duplicate key; registerMap is cleared as well.
             this.parameterDictionary.Clear();
+            this.registerMap.Clear();
 
             this.Init();
         }
@@ -1076,11 +1076,12 @@ namespace Alrotra.PT.Parameter
                                 {
                                     c.TempValue = (char)(cb.Checked ? c.Maximum : c.Minimum);
                                 }
+
+                                this.IsDirty = true;
                             }
                         }
 
-                        // For selection parameters IsDirty is not set here; only the BitParameter
-                        // branch above marks the set dirty.
+                        // Both the BitParameter and the selection branches mark the set dirty.
                         this.UpdateParamCtrl(paramCtrl, parameter);
                     }
                 }

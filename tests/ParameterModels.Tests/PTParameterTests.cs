@@ -56,6 +56,14 @@ namespace ParameterModels.Tests
         }
 
         [Fact]
+        public void AfterReInitARegisterIsDownloadedFromTheNewLayoutOnly()
+        {
+            ParameterDataService service = Load();
+            service.ReInit("Test", "1.0"); // as the version choice does: TestV0100 again
+            Assert.Equal("64", Download(service, 0x02)); // the delay's default 100, not summed twice
+        }
+
+        [Fact]
         public void BoundControlRefusesAValueOutsideTheLayoutRange()
         {
             ParameterDataService service = Load();

@@ -166,7 +166,7 @@ namespace Telnelin.UIControlLibrary
 
             if (this.Collapsed)
             {
-                e.Graphics.SetClip(Rectangle.Empty);
+                e.Graphics.SetClip(new Rectangle(0, 0, this.ClientRectangle.Width, m_szBlank.Height));
 
                 if (Application.RenderWithVisualStyles)
                 {

@@ -393,30 +393,42 @@ namespace Telnelin.UIControlLibrary
 
                 if (Interlocked.Exchange(ref m_lock, 1) == 0)
                 {
-                    if (m_parentAppPanel != null)
+                    try
                     {
-                        if (m_parentAppPanel.TipPanel.ToggleEx == true)
+                        if (m_parentAppPanel != null)
                         {
-                            m_parentAppPanel.TipPanel.ToggleEx = false;
-                            BeginInvoke(new Action(() => { m_parentAppPanel.HideTipPanel(); }));
+                            if (m_parentAppPanel.TipPanel.ToggleEx == true)
+                            {
+                                m_parentAppPanel.TipPanel.ToggleEx = false;
+                                BeginInvoke(new Action(() => { m_parentAppPanel.HideTipPanel(); }));
+                            }
                         }
                     }
-                    Interlocked.Exchange(ref m_lock, 0);
+                    finally
+                    {
+                        Interlocked.Exchange(ref m_lock, 0);
+                    }
                 }
             }
             catch (ToggleDataSourceException)
             {
                 if (Interlocked.Exchange(ref m_lock, 1) == 0)
                 {
-                    if (m_parentAppPanel != null)
+                    try
                     {
-                        if (m_parentAppPanel.TipPanel.ToggleEx == false)
+                        if (m_parentAppPanel != null)
                         {
-                            m_parentAppPanel.TipPanel.ToggleEx = true;
-                            BeginInvoke(new Action(() => { HandleToggleRenderModeException(); }));
+                            if (m_parentAppPanel.TipPanel.ToggleEx == false)
+                            {
+                                m_parentAppPanel.TipPanel.ToggleEx = true;
+                                BeginInvoke(new Action(() => { HandleToggleRenderModeException(); }));
+                            }
                         }
                     }
-                    Interlocked.Exchange(ref m_lock, 0);
+                    finally
+                    {
+                        Interlocked.Exchange(ref m_lock, 0);
+                    }
                 }
 
             }

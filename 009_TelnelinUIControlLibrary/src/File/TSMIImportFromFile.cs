@@ -17,12 +17,12 @@ namespace Telnelin.UIControlLibrary.File
             }
 
             // Name matches the resource key used for the text below. The text uses the culture
-            // switcher's language, so it depends on a lookup being passed in.
+            // switcher's language when a lookup provides one, else the current UI culture.
             Name = "ToolImportFromFile";
             DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
             Alignment = ToolStripItemAlignment.Left;
             Image = Resources.ImportFromFile32;
-            Text = Telnelin.UIControlLibrary.Properties.Resources.ResourceManager.GetString("ToolImportFromFile", m_cultureSwitcher.Language);
+            Text = Telnelin.UIControlLibrary.Properties.Resources.ResourceManager.GetString("ToolImportFromFile", m_cultureSwitcher != null ? m_cultureSwitcher.Language : null);
         }
     }
 }

@@ -148,11 +148,12 @@ namespace Alrotra.FramingProtocol
                         count = (uint)recvStream.Length;
                         if (count > 0)
                         {
-                            resp = CreateResponse(recvStream, count);
+                            TransactionResponse next = CreateResponse(recvStream, count);
                             // An incomplete frame ends the loop. The buffered bytes stay in the
                             // stream until more data arrives.
-                            if (resp == null)
+                            if (next == null)
                                 break; // if no message was created -> request for more
+                            resp = next;
                         }
 
                         // sent process data if requested
@@ -239,10 +240,10 @@ namespace Alrotra.FramingProtocol
 			int fidx = 0;
 			int idx = Array.FindIndex<byte>(array,startIndex,count, delegate(byte b)
 				{
-					// Rolling match: fidx counts how many pattern bytes matched so far and resets
-					// to 0 on a mismatch, without re-checking the mismatching byte as a new start.
+					// Rolling match: fidx counts how many pattern bytes matched so far. On a mismatch
+					// the mismatching byte is re-checked as a new start of the pattern.
 					// The match ends at the returned index, so the start is idx - fidx + 1.
-					fidx = (b == pattern[fidx]) ? fidx + 1 : 0;
+					fidx = (b == pattern[fidx]) ? fidx + 1 : ((b == pattern[0]) ? 1 : 0);
 					return (fidx == pattern.Length);
 				});
 			return (idx < 0) ? -1 : idx - fidx + 1;

@@ -55,6 +55,20 @@ namespace Comm.Tests
         }
 
         [Fact]
+        public void FramingProtocol_AnswerEndingInCR_BeforeTheNextFramesStart_IsKept()
+        {
+            IProtocol protocol = Create("Alrotra.FramingProtocol");
+            IFramingProtocol framing = (IFramingProtocol)protocol;
+            framing.SetPrefix(new Collection<string> { "02" });
+            framing.SetPostfix(new Collection<string> { "0D", "0A" });
+
+            MemoryStream stream = Received(0x02, 0x4F, 0x0D, 0x0D, 0x0A, 0x02, 0x4B);
+            TransactionResponse response = protocol.Deserialize(stream, new TransactionRequest(new byte[] { 0x41 }), null);
+            Assert.Equal(new byte[] { 0x4F, 0x0D }, response.Data);
+            Assert.Equal(2, stream.Length);
+        }
+
+        [Fact]
         public void MX1020Protocol_StatusRequestWaitsForLengthFrame_CommandTakesAck()
         {
             IProtocol protocol = Create("Alrotra.MX1020Protocol");

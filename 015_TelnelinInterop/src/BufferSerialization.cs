@@ -116,6 +116,24 @@ namespace Telnelin.Interop
         }
 
 
+        private static object DeserializeNested(MemoryStream stream, Type type)
+        {
+            // Nested records are padded relative to their own start, as Serialize writes them.
+            using (var nestedStream = new MemoryStream())
+            {
+                long remaining = stream.Length - stream.Position;
+                if (remaining > 0)
+                {
+                    nestedStream.Write(stream.GetBuffer(), (int) stream.Position, (int) remaining);
+                }
+                nestedStream.Seek(0, SeekOrigin.Begin);
+
+                var value = Deserialize(nestedStream, type);
+                stream.Seek(nestedStream.Position, SeekOrigin.Current);
+                return value;
+            }
+        }
+
         private static void DeserializeField(MemoryStream stream, int pack, OrderedFieldInfo fieldInfo, object instance)
         {
             if (StructIgnore.Get(fieldInfo.MemberInfo.MemberInfo) != null)
@@ -243,7 +261,7 @@ namespace Telnelin.Interop
                     Array arrayData = Array.CreateInstance(fieldInfo.MemberInfo.WrappedType.GetElementType(), new[] {structArrayAttribute.Size});
                     for (int i = 0; i < structArrayAttribute.Size; ++i)
                     {
-                        arrayData.SetValue(Deserialize(stream, fieldInfo.MemberInfo.WrappedType.GetElementType()), i);
+                        arrayData.SetValue(DeserializeNested(stream, fieldInfo.MemberInfo.WrappedType.GetElementType()), i);
                     }
                     fieldInfo.MemberInfo.SetValue(instance, arrayData);
                 }
@@ -254,7 +272,7 @@ namespace Telnelin.Interop
                     // must be the last member.
                     while (stream.Position < stream.Length)
                     {
-                        arrayObjects.Add(Deserialize(stream, fieldInfo.MemberInfo.WrappedType.GetElementType()));
+                        arrayObjects.Add(DeserializeNested(stream, fieldInfo.MemberInfo.WrappedType.GetElementType()));
                     }
 
                     if (arrayObjects.Count > structArrayAttribute.Size)
@@ -273,7 +291,7 @@ namespace Telnelin.Interop
             }
             else
             {
-                var value = Deserialize(stream, fieldInfo.MemberInfo.WrappedType);
+                var value = DeserializeNested(stream, fieldInfo.MemberInfo.WrappedType);
                 // Null means the member's type has no StructAttribute.
                 if (value == null)
                 {
@@ -305,7 +323,7 @@ namespace Telnelin.Interop
             }
             else if (structArrayAttribute.ArrayType == ArrayType.DynamicSize)
             {
-                if (remainingLength > structArrayAttribute.Size)
+                if (structArrayAttribute.Size > 0 && remainingLength > structArrayAttribute.Size)
                 {
                     throw new Exception(string.Format("Cannot deserialize data (length: {0}) to field '{1}' (length: {2}): Field buffer too small.", remainingLength, fieldInfo.MemberInfo.Name, structArrayAttribute.Size));
                 }
@@ -347,9 +365,8 @@ namespace Telnelin.Interop
             }
 
             int charSize = (isUnicode ? 2 : 1);
-            // The whole remainder must be a whole number of characters, even for fixed arrays
-            // followed by other members.
-            if (remainingLength % charSize != 0)
+            // A dynamic array's remainder must be a whole number of characters.
+            if (structArrayAttribute.ArrayType == ArrayType.DynamicSize && remainingLength % charSize != 0)
             {
                 throw new Exception(string.Format("Buffer size: '{0}' is not an multiple of '{1}'", remainingLength, charSize));
             }
@@ -373,9 +390,8 @@ namespace Telnelin.Interop
                     : Encoding.ASCII.GetChars(stream.GetBuffer(), (int) stream.Position, (int) requiredLength));
 
                 stream.Seek(requiredLength, SeekOrigin.Current);
-                // Copies requiredLength characters, which is twice Size for Unicode; with a
-                // decoded length below that, or any length above Size, Array.Copy throws.
-                Array.Copy(tempArray, dataArray, requiredLength);
+                // Copies at most Size decoded characters.
+                Array.Copy(tempArray, dataArray, Math.Min(tempArray.Length, dataArray.Length));
             }
             else if (structArrayAttribute.ArrayType == ArrayType.DynamicSize)
             {
@@ -384,15 +400,13 @@ namespace Telnelin.Interop
                     throw new Exception(string.Format("Cannot deserialize data (length: {0}) to '{1}' field '{2}' (length: {3}): Buffer too small.", remainingLength, structArrayAttribute.ArrayType, fieldInfo.MemberInfo.MemberInfo.Name, requiredLength));
                 }
 
-                dataArray = new char[remainingLength/charSize];
-
                 // start fill-up data
                 char[] tempArray = (isUnicode
                     ? Encoding.UTF8.GetChars(stream.GetBuffer(), (int) stream.Position, (int) remainingLength)
                     : Encoding.ASCII.GetChars(stream.GetBuffer(), (int) stream.Position, (int) remainingLength));
 
                 stream.Seek(remainingLength, SeekOrigin.Current);
-                Array.Copy(tempArray, dataArray, remainingLength);
+                dataArray = tempArray;
             }
             else
             {
@@ -406,8 +420,8 @@ namespace Telnelin.Interop
         {
             long remainingLength = (stream.Length - stream.Position);
 
-            // Like char arrays, the entire remainder must divide by the element size.
-            if (remainingLength % sizeOfArrayItem != 0)
+            // Like char arrays, a dynamic array's remainder must divide by the element size.
+            if (structArrayAttribute.ArrayType == ArrayType.DynamicSize && remainingLength % sizeOfArrayItem != 0)
             {
                 throw new Exception(string.Format("Buffer size: '{0}' is not an multiple of '{1}'", remainingLength, sizeOfArrayItem));
             }
@@ -503,7 +517,7 @@ namespace Telnelin.Interop
                     {
                         int count = 0;
                         // Each element is serialized as its own record with its own trailing
-                        // padding, and a fixed-size struct array is not padded out to Size.
+                        // padding, and a fixed-size struct array is filled up to Size with default elements.
                         foreach (object arrayItem in (IEnumerable) fieldInfo.MemberInfo.GetValue(instance))
                         {
                             if (++count > structArrayAttribute.Size)
@@ -518,6 +532,14 @@ namespace Telnelin.Interop
                             }
 
                             WriteBytes(stream, data);
+                        }
+
+                        if (structArrayAttribute.ArrayType == ArrayType.FixedSize)
+                        {
+                            for (; count < structArrayAttribute.Size; ++count)
+                            {
+                                WriteBytes(stream, Serialize(Activator.CreateInstance(fieldInfo.MemberInfo.WrappedType.GetElementType())));
+                            }
                         }
                     }
                 }

@@ -37,6 +37,8 @@ namespace Telnelin.Interop
 				attributes[typeof(ComCategoryAttribute)] as
 						  ComCategoryAttribute;
 
+			if (catAtt == null) return;
+
 			//Add registry entries foreach category
 			//the type is in.
 			foreach (string category in catAtt.Categories)
@@ -72,6 +74,8 @@ namespace Telnelin.Interop
 			var catAtt =
 				attributes[typeof(ComCategoryAttribute)] as
 						  ComCategoryAttribute;
+
+			if (catAtt == null) return;
 
 			//Remove Registry Entries foreach category
 			//the type is in.

@@ -74,6 +74,13 @@ namespace BelmeVioUI.Configuration
             }
             else
             {
+                if(_toolStripItems != null)
+                {
+                    foreach(ToolStripItem toolStripItem in _toolStripItems.ToArray())
+                    {
+                        _toolStripService.Items.Remove(toolStripItem);
+                    }
+                }
                 _eventClient.OnAfterSave -= OnAfterSave;
                 _eventClient.OnParameterValueChanged -= OnParmeterValueChanged;
             }
@@ -146,7 +153,7 @@ namespace BelmeVioUI.Configuration
 
         private void ResetAllVaildModifiedStates()
         {
-            // Only numeric and check controls have their flag cleared here.
+            // Numeric, check and selection controls have their flag cleared here.
             foreach(Control item in _parameterControls.Values)
             {
                 NumericParamCtrl numCtrl = item as NumericParamCtrl;
@@ -158,6 +165,11 @@ namespace BelmeVioUI.Configuration
                 if(checkParamCtrl != null)
                 {
                     checkParamCtrl.ParamStatus.Modified = false;
+                }
+                SelectParamCtrl selCtrl = item as SelectParamCtrl;
+                if(selCtrl != null)
+                {
+                    selCtrl.ParamStatus.Modified = false;
                 }
             }
         }

@@ -94,6 +94,14 @@ namespace BelmeVioUI.Configuration
       }
       else
       {
+        if (toolStripItems != null)
+        {
+          foreach (ToolStripItem item in toolStripItems.ToArray())
+          {
+            toolStripService.Items.Remove(item);
+          }
+        }
+
         eventClient.OnAfterSave  -= OnAfterSave;
         eventClient.OnParameterValueChanged -= OnParmeterValueChanged;
       }

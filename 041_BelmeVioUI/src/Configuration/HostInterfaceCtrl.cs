@@ -80,6 +80,14 @@ namespace BelmeVioUI.Configuration
             {
                 this.eventClient.OnAfterSave -= this.OnAfterSave;
                 this.eventClient.OnParameterValueChanged -= OnParmeterValueChanged;
+
+                if(this.toolStripItems != null)
+                {
+                    foreach (ToolStripItem item in this.toolStripItems)
+                    {
+                        this.toolStripService.Items.Remove(item);
+                    }
+                }
             }
 
             base.OnParentChanged(e);

@@ -254,14 +254,14 @@ namespace BelmeVioUI.Configuration
 
             SelectedVersionStorage version = lookup.LookFor<SelectedVersionStorage>();
 
-            // Messages are offered only for BCL95 with major at least 1 and minor at least 5, or
-            // BCL92 with both at least 1. The sensor version must pass, and so must the selected
+            // Messages are offered only for BCL95 from major.minor 1.5, or BCL92 from major.minor
+            // 1.1. The sensor version must pass, and so must the selected
             // version unless none is selected.
-            if ((strName.Contains("BCL95") && ((SensorVersion.Major >= 1 && SensorVersion.Minor >= 5) &&
-                (version.SelectedVersion == null || (version.SelectedVersion.Major >= 1 && version.SelectedVersion.Minor >= 5))))
+            if ((strName.Contains("BCL95") && ((SensorVersion.Major > 1 || (SensorVersion.Major == 1 && SensorVersion.Minor >= 5)) &&
+                (version.SelectedVersion == null || (version.SelectedVersion.Major > 1 || (version.SelectedVersion.Major == 1 && version.SelectedVersion.Minor >= 5)))))
                 ||
-                (strName.Contains("BCL92") && ((SensorVersion.Major >= 1 && SensorVersion.Minor >= 1) &&
-                (version.SelectedVersion == null || (version.SelectedVersion.Major >= 1 && version.SelectedVersion.Minor >= 1)))))
+                (strName.Contains("BCL92") && ((SensorVersion.Major > 1 || (SensorVersion.Major == 1 && SensorVersion.Minor >= 1)) &&
+                (version.SelectedVersion == null || (version.SelectedVersion.Major > 1 || (version.SelectedVersion.Major == 1 && version.SelectedVersion.Minor >= 1))))))
             {
                 this.activationMessage.Id = "io_switch." + channel + ".activation_message";             
                 this.activationMessage.ParamNameCtrl.Text = this.dataService.GetString(this.activationMessage.Id);

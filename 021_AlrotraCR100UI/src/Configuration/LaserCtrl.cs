@@ -54,6 +54,7 @@ namespace Alrotra.CR100UI.Configuration
         private Label reflectorPositionLabel;
         private NumericParamCtrl reflectorPositionCtrl;
         private int graphOffset = 3;
+        private bool updatingControls;
         #endregion
 
         #region Constructors
@@ -230,6 +231,7 @@ namespace Alrotra.CR100UI.Configuration
 
         private void UpdateParameterControls()
         {
+            updatingControls = true;
             foreach (Control control in parameterControls.Values)
             {
                 SelectParamCtrl selectParamCtrl = control as SelectParamCtrl;
@@ -248,6 +250,7 @@ namespace Alrotra.CR100UI.Configuration
                     }
                 }
             }
+            updatingControls = false;
         }
         #endregion
 
@@ -372,8 +375,8 @@ namespace Alrotra.CR100UI.Configuration
             // stop's minimum is 5, so each has room for the other. Setting Value here raises
             // ValueChanged again. The recursive call finds a valid pair and redraws, which is why
             // only the else branch refreshes.
-            if (Math.Abs(startPositionCtrl.EditCtrl.Value - stopPositionCtrl.EditCtrl.Value) < 4 ||
-                        startPositionCtrl.EditCtrl.Value >= stopPositionCtrl.EditCtrl.Value)
+            if (!updatingControls && (Math.Abs(startPositionCtrl.EditCtrl.Value - stopPositionCtrl.EditCtrl.Value) < 4 ||
+                        startPositionCtrl.EditCtrl.Value >= stopPositionCtrl.EditCtrl.Value))
             {
                 // The edited control is told apart by value, not by reference. A change that
                 // matches start's value pulls start down to stop - 4; any other change pushes that

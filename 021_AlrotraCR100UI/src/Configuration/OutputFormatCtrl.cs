@@ -121,6 +121,14 @@ namespace Alrotra.CR100UI.Configuration
             {
                 this.eventClient.OnAfterSave -= OnAfterSave;
                 this.eventClient.OnParameterValueChanged -= OnParmeterValueChanged;
+
+                if (this.toolStripItems != null)
+                {
+                    foreach (ToolStripItem item in this.toolStripItems.ToArray())
+                    {
+                        this.toolStripService.Items.Remove(item);
+                    }
+                }
             }
 
             base.OnParentChanged(eventAgrs);
@@ -561,7 +569,12 @@ namespace Alrotra.CR100UI.Configuration
 
         private void UpdateFormatMonitor()
         {
+            List<Control> oldMonitorControls = this.outputFormatMonitorPanel.Controls.Cast<Control>().ToList();
             this.outputFormatMonitorPanel.Controls.Clear();
+            foreach (Control oldMonitorControl in oldMonitorControls)
+            {
+                oldMonitorControl.Dispose();
+            }
 
             Size groupSize = new Size(30, 30);
             Size imageMargin = new Size(10, 10);

@@ -180,9 +180,9 @@ namespace BelmeVioUI.Configuration
             Version seletedVersion = versionStorage.SelectedVersion;
             /* In 1.3 related devices, the different result timeout is available */
             if (_deviceType.Contains("BCL95")
-                && ((_versionInfo.major >= 1 && _versionInfo.minor >= 3
+                && (((_versionInfo.major > 1 || (_versionInfo.major == 1 && _versionInfo.minor >= 3))
                      && ((seletedVersion == null ||
-                          (seletedVersion.Major >= 1 && seletedVersion.Minor >= 3))))
+                          (seletedVersion.Major > 1 || (seletedVersion.Major == 1 && seletedVersion.Minor >= 3)))))
                     ) || _deviceType.Contains("BCL92"))
             {
                 // The timeout control is bound and added to parameterControls only in this branch.
@@ -427,11 +427,12 @@ namespace BelmeVioUI.Configuration
         /// 
         private void OnDiffResultTimoutCheckCheckedChanged(object sender, EventArgs eventArgs)
         {
-            // Ticking the box sets a 3000 ms timeout, and unticking it sets 0. Setting Value
+            // Ticking the box while the timeout is 0 sets a 3000 ms timeout, and unticking it sets 0. Setting Value
             // raises ValueChanged, which derives the same enabled state from the new value. The
             // check state then already matches, so the handlers stop there.
             this.diffResultTimoutCtrl.EditCtrl.Enabled = this.diffResultTimoutCheck.Checked;
-            this.diffResultTimoutCtrl.EditCtrl.Value = this.diffResultTimoutCtrl.EditCtrl.Enabled ? 3000 : 0;
+            if (this.diffResultTimoutCheck.Checked != (this.diffResultTimoutCtrl.EditCtrl.Value > 0))
+                this.diffResultTimoutCtrl.EditCtrl.Value = this.diffResultTimoutCtrl.EditCtrl.Enabled ? 3000 : 0;
         }
         private void OnDiffResultTimoutCtrlDataValueChanged(object sender, EventArgs eventArgs)
         {

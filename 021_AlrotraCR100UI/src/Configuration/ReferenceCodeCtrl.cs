@@ -141,6 +141,14 @@ namespace Alrotra.CR100UI.Configuration
             }
             else
             {
+                if (toolStripItems != null)
+                {
+                    foreach (var item in toolStripItems.ToArray())
+                    {
+                        toolStripService.Items.Remove(item);
+                    }
+                }
+
                 eventClient.OnAfterSave -= OnAfterSave;
                 eventClient.OnParameterValueChanged -= OnParmeterValueChanged;
             }

@@ -81,11 +81,11 @@ namespace Alrotra.CR100UI.Configuration
             InitializeTabCod93Settings();
 
             // && binds tighter than ||, so a BCL92 gets the IATA tab whatever its version. A BCL95
-            // needs Major >= 1 and Minor >= 5, checked separately, on both the device and the
+            // needs version 1.5 or higher on both the device and the
             // selected version. A null SelectedVersion lets the device version decide alone.
             // ResetAllVaildModifiedStates and UpdateParameterControls repeat this exact condition
             // and touch the IATA controls only when it holds, so all three must change together.
-            if( (_isBCL95 && _versionInfo.Major >= 1 && _versionInfo.Minor >= 5 && (_selectedVersionStorage.SelectedVersion == null || (_selectedVersionStorage.SelectedVersion.Major >= 1 && _selectedVersionStorage.SelectedVersion.Minor >= 5))) || _isBCL92)
+            if( (_isBCL95 && (_versionInfo.Major > 1 || (_versionInfo.Major == 1 && _versionInfo.Minor >= 5)) && (_selectedVersionStorage.SelectedVersion == null || _selectedVersionStorage.SelectedVersion.Major > 1 || (_selectedVersionStorage.SelectedVersion.Major == 1 && _selectedVersionStorage.SelectedVersion.Minor >= 5))) || _isBCL92)
             {
                 // Supported with 1.5 and higher
                 InitializeTabCode2of5IataSettings();
@@ -459,7 +459,7 @@ namespace Alrotra.CR100UI.Configuration
             }
 
             // Supported with 1.5 and higher
-            if (_isBCL95 && _versionInfo.Major >= 1 && _versionInfo.Minor >= 5 && (_selectedVersionStorage.SelectedVersion == null || (_selectedVersionStorage.SelectedVersion.Major >= 1 && _selectedVersionStorage.SelectedVersion.Minor >= 5)) || _isBCL92)
+            if ((_isBCL95 && (_versionInfo.Major > 1 || (_versionInfo.Major == 1 && _versionInfo.Minor >= 5)) && (_selectedVersionStorage.SelectedVersion == null || _selectedVersionStorage.SelectedVersion.Major > 1 || (_selectedVersionStorage.SelectedVersion.Major == 1 && _selectedVersionStorage.SelectedVersion.Minor >= 5))) || _isBCL92)
             {
                 // This is the same condition as in the constructor, so these controls are touched
                 // only when the IATA tab was set up.
@@ -496,6 +496,7 @@ namespace Alrotra.CR100UI.Configuration
 
             codabarCheckSumVerifyCtrl.ParamStatus.Modified = false;
             codabarCheckSumTransmitCtrl.ParamStatus.Modified = false;
+            codabarStatStopTransmissionCtrl.ParamStatus.Modified = false;
             
             code93CheckSumVerifyCtrl.ParamStatus.Modified = false;
             code93CheckSumTransmitCtrl.ParamStatus.Modified = false;
@@ -530,7 +531,7 @@ namespace Alrotra.CR100UI.Configuration
             }
 
             // Supported with 1.5 and higher
-            if (_isBCL95 && _versionInfo.Major >= 1 && _versionInfo.Minor >= 5 && (_selectedVersionStorage.SelectedVersion == null || (_selectedVersionStorage.SelectedVersion.Major >= 1 && _selectedVersionStorage.SelectedVersion.Minor >= 5)) || _isBCL92)
+            if ((_isBCL95 && (_versionInfo.Major > 1 || (_versionInfo.Major == 1 && _versionInfo.Minor >= 5)) && (_selectedVersionStorage.SelectedVersion == null || _selectedVersionStorage.SelectedVersion.Major > 1 || (_selectedVersionStorage.SelectedVersion.Major == 1 && _selectedVersionStorage.SelectedVersion.Minor >= 5))) || _isBCL92)
             {
                 // This is guarded by the same version test that decided whether the IATA tab was
                 // bound.

@@ -496,6 +496,7 @@ namespace BelmeVioUI.Configuration
 
             codabarCheckSumVerifyCtrl.ParamStatus.Modified = false;
             codabarCheckSumTransmitCtrl.ParamStatus.Modified = false;
+            codabarStatStopTransmissionCtrl.ParamStatus.Modified = false;
 
             code93CheckSumVerifyCtrl.ParamStatus.Modified = false;
             code93CheckSumTransmitCtrl.ParamStatus.Modified = false;

@@ -87,9 +87,8 @@ namespace Alrotra.CR100UI.Maintenance
                 searchIndex = sourceString.IndexOf(typePattern);
                 if (searchIndex != -1)
                 {
-                    // Scans the whole string, not only past the match; a V, v, T or t before the
-                    // match skips the fields, yet the method still returns true.
-                    finalIndex = sourceString.IndexOfAny(new char[] { 'V', 'v', 'T', 't'});
+                    // Scans from the match onward for a V, v, T or t.
+                    finalIndex = sourceString.IndexOfAny(new char[] { 'V', 'v', 'T', 't'}, searchIndex);
                     isFound = true;
                     break;
                 }

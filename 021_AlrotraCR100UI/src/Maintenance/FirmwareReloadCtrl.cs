@@ -409,7 +409,7 @@ namespace Alrotra.CR100UI.Maintenance
 			deviceDefinition.BootLoaderInfoFileName = "b_info.mot";
 			deviceDefinition.BootLoaderReadFileName = "b_read.mot";
 			deviceDefinition.BootLoaderWriteFileName = "b_write.mot";
-			deviceDefinition.BootLoaderInfoFileName = "b_erase.mot";
+			deviceDefinition.BootLoaderEraseFileName = "b_erase.mot";
 			deviceDefinition.BootLoaderConfigFileName = "b_config.mot";
 			deviceDefinition.BootLoaderKernelFileName = "b_kernel.mot";
 

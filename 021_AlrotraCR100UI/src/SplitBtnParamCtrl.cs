@@ -57,6 +57,7 @@ namespace Alrotra.CR100UI
             set
             {
                 splitBtn.ContextMenuStrip = value;
+                if (value == null) return;
                 splitBtn.ContextMenuStrip.ItemClicked += new ToolStripItemClickedEventHandler(ContextMenuStripItem_Click);
 
                 if (value.ImageList != null)

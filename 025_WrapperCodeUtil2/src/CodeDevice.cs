@@ -254,7 +254,7 @@ namespace Wrapper.CodeUtil2
     {
       XmlCommSettings commSettings = null;
 
-      // Uses a 65535-byte buffer, read back in full, so the XML can end in NUL padding.
+      // Uses a 65535-byte buffer, read back in full and cut at the first NUL.
       IntPtr xmlString = Marshal.AllocHGlobal(Constants.MaxPacketSize);
       try
       {
@@ -263,6 +263,9 @@ namespace Wrapper.CodeUtil2
         if (result == Result.Code_OK)
         {
           string xml = Marshal.PtrToStringAnsi(xmlString, Constants.MaxPacketSize);
+          int nul = xml.IndexOf('\0');
+          if (nul >= 0)
+            xml = xml.Substring(0, nul);
           commSettings = XmlSerialization.DeserializeFromString<XmlCommSettings>(xml);
         }
         else
@@ -288,12 +291,14 @@ namespace Wrapper.CodeUtil2
 
     public void SetCommSettings(XmlCommSettings xmlSettings)
     {
-      IntPtr xmlString = Marshal.StringToHGlobalAnsi(XmlSerialization.SerializeToString(xmlSettings));
+      string xml = XmlSerialization.SerializeToString(xmlSettings);
+      IntPtr xmlString = Marshal.StringToHGlobalAnsi(xml);
 
       try
       {
-        // The native result code is not checked here.
-        LibWrap.SetCommSettings(_handle, xmlString, (UIntPtr) Constants.ReaderInfoSize);
+        var result = (Result)LibWrap.SetCommSettings(_handle, xmlString, (UIntPtr)((ulong)xml.Length + 1));
+        if (result != Result.Code_OK)
+          throw new CodeCoException(result);
       }
       catch (CodeCoException)
       {

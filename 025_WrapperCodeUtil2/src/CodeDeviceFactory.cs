@@ -146,12 +146,16 @@ namespace Wrapper.CodeUtil2
 
 		protected void Cb_DeviceNotification(int status, IntPtr xmlString, UIntPtr xmlStringLength)
 		{
-			// The cached list is replaced before handlers run, so they see the new state.
-			string rawXml = Marshal.PtrToStringAnsi(xmlString, (int)(uint)xmlStringLength);
-			SetXml(rawXml);
-			// Any status other than CODE_DEVICE_ADD is reported as DeviceRemoved.
-			var why = status == (int) DeviceNotificationEvent.CODE_DEVICE_ADD ? DeviceNotificationHandlerArgs.State.DeviceAdded : DeviceNotificationHandlerArgs.State.DeviceRemoved;
-			FireDeviceNotification(new DeviceNotificationHandlerArgs(why, _xml));
+			try
+			{
+				// The cached list is replaced before handlers run, so they see the new state.
+				string rawXml = Marshal.PtrToStringAnsi(xmlString, (int)(uint)xmlStringLength);
+				SetXml(rawXml);
+				// Any status other than CODE_DEVICE_ADD is reported as DeviceRemoved.
+				var why = status == (int) DeviceNotificationEvent.CODE_DEVICE_ADD ? DeviceNotificationHandlerArgs.State.DeviceAdded : DeviceNotificationHandlerArgs.State.DeviceRemoved;
+				FireDeviceNotification(new DeviceNotificationHandlerArgs(why, _xml));
+			}
+			catch{}
 		}
 
 		/// <summary>

@@ -182,6 +182,8 @@ namespace Alrotra.CR50.FirmwareReload
         {
             // Rerminate process           
             this.runConnectThread = false;
+            this.continueUpdateThread = false;
+            this.actTimeout.Stop();
             if (this.connectProcessThread != null)
             {
                 // Stop upload process
@@ -193,6 +195,15 @@ namespace Alrotra.CR50.FirmwareReload
                     this.connectProcessThread.Abort();
                 }
             }
+            if (this.processUpdateThread != null)
+            {
+                this.processUpdateThread.Join(1000);
+            }
+            this.CloseComPort();
+            this.isCMDReceived = false;
+            this.failtime = 0;
+            this.numOfBlocksending = 0;
+            this.transferType = TransferMode.Request_Connect;
         }
         #endregion
 
@@ -208,6 +219,7 @@ namespace Alrotra.CR50.FirmwareReload
             {
                 this.transferType = TransferMode.Request_fail;
                 this.actTimeout.Stop();
+                this.ackFailtime = 0;
                 SetStatusMessage("ACK Timeout: NO ACK resonse 5 times");
                 return;
             }
@@ -607,6 +619,7 @@ namespace Alrotra.CR50.FirmwareReload
                     {
                         SetStatusMessage(string.Format("Connection Initialized", string.Empty));
                         this.failtime = 0;
+                        this.ackFailtime = 0;
                         this.isConnectACK = true;
                         this.transferType = TransferMode.Request_BootStatus;
                         this.continueUpdateThread = true;
@@ -627,6 +640,7 @@ namespace Alrotra.CR50.FirmwareReload
                         this.continueUpdateThread = false;
                         this.isCMDReceived = false;
                         this.serialPort.Close();
+                        SetReloadFinished(-1);
 
                         this.failtime = 0;
                         this.numOfBlocksending = 0;
@@ -687,6 +701,7 @@ namespace Alrotra.CR50.FirmwareReload
                         this.continueUpdateThread = false;
                         this.isCMDReceived = false;
                         this.serialPort.Close();
+                        SetReloadFinished(-1);
                         
                         this.failtime = 0;
                         this.numOfBlocksending = 0;
@@ -698,12 +713,18 @@ namespace Alrotra.CR50.FirmwareReload
                     {                        
                         this.failtime = 0;
                         this.actTimeout.Stop();
-                        // A device already in the application returns to the connect state, where
-                        // nothing more is sent.
+                        // A device already in the application ends the reload here and returns to
+                        // the connect state.
                         if (this.bootype == BootType.Application)
                         {
                             // If we are already on Application, just finished reloading process.
+                            this.continueUpdateThread = false;
+                            this.isCMDReceived = false;
+                            this.serialPort.Close();
+                            this.numOfBlocksending = 0;
                             this.transferType = TransferMode.Request_Connect;
+                            SetReloadFinished(0);
+                            break;
                         }
                         else
                         {
@@ -726,6 +747,7 @@ namespace Alrotra.CR50.FirmwareReload
                         this.continueUpdateThread = false;
                         this.isCMDReceived = false;
                         this.serialPort.Close();
+                        SetReloadFinished(-1);
                         
                         this.failtime = 0;
                         this.numOfBlocksending = 0;
@@ -737,6 +759,7 @@ namespace Alrotra.CR50.FirmwareReload
                     {                        
                         this.failtime = 0;
                         this.actTimeout.Stop(); 
+                        this.ackFailtime = 0;
                         // Check if the file sending is finished
                         this.numOfBlocksending++;
                         // After the last block is acknowledged the finish command is sent instead

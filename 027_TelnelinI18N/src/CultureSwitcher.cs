@@ -25,6 +25,7 @@ namespace Telnelin.I18N
                 while (f.Owner != null)
                 {
                     f = f.Owner;
+                    type = f.GetType();
                 }
                 // Starting from the top-most owner lets the walk reach every owned form through
                 // its OwnedForms property, so the whole window family switches language together.
@@ -71,6 +72,7 @@ namespace Telnelin.I18N
                     // without its own resource file keeps using the manager inherited from its
                     // parent.
                     var crm = new ComponentResourceManager(controlType);
+                    crm.GetResourceSet(_cultureInfo, true, true);
                     ApplyResourceOnType(crm, control, "$this", indent);
                     // Children found below this point use this control's resources, because their
                     // keys are named after them inside this control's resource file.
@@ -107,9 +109,12 @@ namespace Telnelin.I18N
                         {
                             ApplyLanguage(resources, ctrl, ctrl.GetType(), indent);
                             // Each element is first walked with its own resources if it is a
-                            // control, then named against the parent's resources; with no
-                            // resources found so far this fails on null.
-                            ApplyResourceOnType(resources, ctrl, null, indent);
+                            // control, then named against the parent's resources when any
+                            // have been found so far.
+                            if (resources != null)
+                            {
+                                ApplyResourceOnType(resources, ctrl, null, indent);
+                            }
                         }
                         break;
 
@@ -123,8 +128,11 @@ namespace Telnelin.I18N
                         {
                             ApplyLanguage(resources, ct, ct.GetType(), indent);
                             // The recursion gets the menu itself, but the resources are reapplied
-                            // to the owning control here, not to the menu.
-                            ApplyResourceOnType(resources, control, null, indent);
+                            // to the owning control here, not to the menu, when any have been found.
+                            if (resources != null)
+                            {
+                                ApplyResourceOnType(resources, control, null, indent);
+                            }
                         }
                         break;
                     default:

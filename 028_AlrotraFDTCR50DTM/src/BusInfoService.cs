@@ -368,9 +368,9 @@ namespace Alrotra.FDT.CR50DTM
         #region UCOMIPersistStreamInit
         public void GetClassID(out Guid pClassID)
         {
-            // The implementation receives an empty Guid by value, so the caller always gets an
-            // empty class id back whatever the implementation does.
-            pClassID = new Guid();
+            // The caller receives the class id of this COM class; the implementation is passed
+            // that Guid by value.
+            pClassID = this.GetType().GUID;
             m_dtmCoreImpl._GetClassID(pClassID);
         }
 

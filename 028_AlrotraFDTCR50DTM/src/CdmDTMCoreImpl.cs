@@ -278,11 +278,12 @@ namespace Alrotra.FDT.CR50DTM
          }
 
          SetIntroductionHtml(oDeviceType.GetXML());
+         GetLookup();
          SetHelpFile(oDeviceType.GetXML(), m_cultureSwitcher.Language);
 
          dtmMANAGERWrapper.CdmPersistenceManager oPersistence = base.GetPersistenceManager();
-         // GetLookup has not necessarily been called yet, so the persistence manager and the
-         // persistence string are added only to a lookup that already exists.
+         // GetLookup has been called above, so the persistence manager and the persistence
+         // string are added to the existing lookup.
          if (m_lookup != null)
          {
             m_lookup.Add(oPersistence);
@@ -1045,6 +1046,11 @@ namespace Alrotra.FDT.CR50DTM
       {
          // The same reply from the device updates both the settings register and the parameter
          // data.
+         if (command.Exception != null)
+         {
+            FinishUpload(command.InvokeId, false);
+            return;
+         }
          m_settingsService.UpdateSettings(command.RecvTele);
          m_parameterService.UpdateSettingsFromDevice(command.RecvTele);
          
@@ -1059,7 +1065,14 @@ namespace Alrotra.FDT.CR50DTM
          try
          {
             SignalUploadFinished(invokeId, result);
-            MessageBox.Show("Parameter Upload Finished", "Upload", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (result)
+            {
+               MessageBox.Show("Parameter Upload Finished", "Upload", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else
+            {
+               MessageBox.Show("Parameter Upload Failed", "Upload", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
 
             //unlock and publish the DTM data set to make it available globally
             if (GetPersistenceManager().HasLock())

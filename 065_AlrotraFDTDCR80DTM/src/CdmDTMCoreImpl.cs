@@ -283,6 +283,7 @@ namespace Alrotra.FDT.DCR80DTM
             #endregion
 
             #region Help Documents
+            this.GetLookup();
             this.SetHelpFile(oDeviceType.GetXML(), m_cultureSwitcher.Language);
             #endregion
 

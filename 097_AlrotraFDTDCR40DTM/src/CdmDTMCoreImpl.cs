@@ -217,8 +217,9 @@ namespace Alrotra.FDT.DCR40DTM
             }
 
             SetIntroductionHtml(oDeviceType.GetXML());
-            // Help lookup uses the current culture; m_cultureSwitcher only exists if GetLookup has
-            // already run.
+            // Help lookup uses the current culture; GetLookup creates m_cultureSwitcher if it has
+            // not run yet.
+            GetLookup();
             SetHelpFile(oDeviceType.GetXML(), m_cultureSwitcher.Language);
 
             CdmPersistenceManager pPM = GetPersistenceManager();

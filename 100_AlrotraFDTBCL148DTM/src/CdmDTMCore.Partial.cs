@@ -192,6 +192,7 @@ namespace Alrotra.FDT.BCL148DTM
             }
 
 			SetIntroductionHtml(oDeviceType.GetXML());
+			GetLookup();
 			SetHelpFile(oDeviceType.GetXML(),m_cultureSwitcher.Language);
 
 			// Each persistent item is registered with the persistence manager and then given it,

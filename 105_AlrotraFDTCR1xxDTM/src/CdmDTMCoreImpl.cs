@@ -249,8 +249,7 @@ namespace Alrotra.FDT.CR1xxDTM
                 m_lookup.Add(this);
 
                 // m_cultureSwitcher is created only here, so Language returns null and
-                // Callback_SetLanguage and Callback_Initialize depend on GetLookup having been
-                // called first.
+                // Callback_SetLanguage depends on GetLookup having been called first.
                 m_cultureSwitcher = new CultureSwitcher();
                 m_lookup.Add(m_cultureSwitcher);
 
@@ -366,15 +365,14 @@ namespace Alrotra.FDT.CR1xxDTM
             }
 
             this.SetIntroductionHtml(oDeviceType.GetXML());
+            this.GetLookup();
             // Uses m_cultureSwitcher.Language, so the help file follows whatever language is
             // current when this runs.
             this.SetHelpFile(oDeviceType.GetXML(), m_cultureSwitcher.Language);
 
             var pm = GetPersistenceManager();
 
-            // m_lookup may still be null here. The persistence manager is then only registered
-            // with the frame, but the try block below passes the same null lookup to
-            // ParameterDataService.
+            // GetLookup has run above, so the persistence manager is added to the existing lookup.
             if (m_lookup != null)
                 m_lookup.Add(pm);
 

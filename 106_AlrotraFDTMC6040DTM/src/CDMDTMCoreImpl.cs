@@ -456,6 +456,7 @@ namespace Alrotra.FDT.MC6040DTM
 
             this.SetIntroductionHtml(oDeviceType.GetXML());
 
+            this.GetLookup();
             this.SetHelpFile(oDeviceType.GetXML(), this.m_cultureSwitcher.Language);
 
             // ...persistence manager...

@@ -78,6 +78,17 @@ namespace CR50.Tests
         }
 
         [Fact]
+        public void Upload_WithoutAnAnswer_IsShownAsFailed()
+        {
+            using (DeviceOnPty empty = new DeviceOnPty(null))
+            using (FrameChain frame = new FrameChain(empty.Host))
+            {
+                Assert.True(frame.Dtm.UploadRequest(Guid.NewGuid().ToString("D"), ""));
+                Assert.True(frame.Boxes.WaitFor("Parameter Upload Failed"), string.Join("\n", frame.Boxes.Texts));
+            }
+        }
+
+        [Fact]
         public void Download_CommandTheReaderLacks_IsNakedShownAsErrorAndStops()
         {
             using (DeviceOnPty device = new DeviceOnPty("--lack QC13"))

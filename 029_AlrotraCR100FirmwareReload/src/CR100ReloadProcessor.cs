@@ -231,7 +231,7 @@ namespace Alrotra.CR100.FirmwareReload
                         uiReturnValue = TestSoftwareControlBlockStopAddrssV2;
                         break;
                     }
-                case TestSoftwareControlBlockStopAddrssV2:
+                case TestSoftwareControlBlockStartAddressV2:
                     {
                         uiReturnValue = BootLoaderControlBlockStartAddressV2;
                         break;

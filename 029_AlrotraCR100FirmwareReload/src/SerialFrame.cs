@@ -236,6 +236,7 @@ namespace Alrotra.CR100.FirmwareReload
             ESerialProtocol protocol,
             EBccMode bccMode)
         {
+            serialPort = new SerialPort();
             serialConfig = new SerialConfig();
             this.DataBits = dataBits;
             this.Parity = parity;

@@ -102,8 +102,8 @@ namespace Telnelin.FDT.Xml.DTMParameter
       // changes the element names searched for.
       XNamespace nsDtm = FDT.nsDefault.Namespace;
       // Only the first match at each level is taken, although BusInformation and UserDefinedBus
-      // are arrays; a missing DtmDevice or BusInformation throws NullReferenceException here.
-      xUserDefinedBus = xRoot.Element(nsDtm + nameof(DtmDevice)).Element(nsDtm + nameof(BusInformation)).Element(nsDtm + nameof(UserDefinedBus));
+      // are arrays; a missing DtmDevice or BusInformation yields null here.
+      xUserDefinedBus = xRoot.Element(nsDtm + nameof(DtmDevice))?.Element(nsDtm + nameof(BusInformation))?.Element(nsDtm + nameof(UserDefinedBus));
       return xUserDefinedBus;
     }
 

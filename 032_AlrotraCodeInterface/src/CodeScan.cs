@@ -116,7 +116,10 @@ namespace Alrotra.CodeInterface
                     var li = localAdapterItems[i] as CodePortItem;
                     if (li != null)
                     {
-                        _logger.DebugFormat("DiscoverDevices: Trying to discover something on '{0}'...", li);
+                        if (_logger != null)
+                        {
+                            _logger.DebugFormat("DiscoverDevices: Trying to discover something on '{0}'...", li);
+                        }
 
                         if (reportsProgress != null)
                         {
@@ -188,7 +191,10 @@ namespace Alrotra.CodeInterface
                         {
                             // Per-port failures are logged and discovery moves on to the next
                             // port.
-                            _logger.DebugFormat("DiscoverDevices: Port '{0}' failed ({1}).", li, ex.Message);
+                            if (_logger != null)
+                            {
+                                _logger.DebugFormat("DiscoverDevices: Port '{0}' failed ({1}).", li, ex.Message);
+                            }
                         }
                         finally
                         {

@@ -282,6 +282,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI {
          string lastFile = string.Empty;
          CFWFieldbusCpu fwPnFieldbusInformation  = null;
          CFWInterfaceCpu fwPnInterfaceInformation  = null;
+         CFWComCpu fwComCpuInformation  = null;
          try {
             // The trimmed text must be non-empty, but the untrimmed text is what goes into
             // Information.xml, so " X " is written with its spaces.
@@ -307,6 +308,32 @@ namespace Telnelin.DevelopmentElsw.RS6045UI {
 
             if (m_cbFwComCpu.Checked && !File.Exists(m_tbFwComCpu.Text)) {
                throw new Exception(m_cbFwComCpu.Text+" '"+m_tbFwComCpu.Text+"' nicht vorhanden oder keine ausreichende Berechtigung!");
+            }
+            if (m_cbFwComCpu.Checked) {
+               // The ComCPU file carries its own XML description at the start, ended by the
+               // first zero byte. At most the first 1024 bytes are examined. If no zero byte
+               // appears there, all 1024 bytes are taken as XML.
+               using ( FileStream fsOnlineCom = File.OpenRead(m_tbFwComCpu.Text) ) {
+                  byte[] tempHeaderBuffer = new byte[1024];
+                  // The buffer starts zeroed. A file shorter than 1024 bytes therefore still
+                  // ends the scan at its end. For example, a 300-byte header followed by a 0
+                  // gives length 300.
+                  fsOnlineCom.Read(tempHeaderBuffer, 0, tempHeaderBuffer.Length);
+
+                  int length = 0;
+                  foreach ( byte temp in tempHeaderBuffer ) {
+                     if (temp.Equals((byte)0x00)) {
+                        // Found \0 character ?
+                        break;
+                     }
+                     length++;
+                  }
+
+                  using (TextReader textReader = new StringReader(Encoding.UTF8.GetString( tempHeaderBuffer, 0, length ))) {
+                     XmlSerializer serializer = new XmlSerializer(typeof (CFWComCpu));
+                     fwComCpuInformation = (CFWComCpu) serializer.Deserialize(textReader);
+                  } // using
+               }
             }
 
             if (m_cbFwPnFieldbusCpu.Checked) {
@@ -431,34 +458,11 @@ namespace Telnelin.DevelopmentElsw.RS6045UI {
 
                // Generate Firmware and Information
                if (m_cbFwComCpu.Checked) {
-                  // The ComCPU file carries its own XML description at the start, ended by the
-                  // first zero byte. At most the first 1024 bytes are examined. If no zero byte
-                  // appears there, all 1024 bytes are taken as XML.
-                  using ( FileStream fsOnlineCom = File.OpenRead(m_tbFwComCpu.Text) ) {
-                     byte[] tempHeaderBuffer = new byte[1024];
-                     // The buffer starts zeroed. A file shorter than 1024 bytes therefore still
-                     // ends the scan at its end. For example, a 300-byte header followed by a 0
-                     // gives length 300.
-                     fsOnlineCom.Read(tempHeaderBuffer, 0, tempHeaderBuffer.Length);
-
-                     int length = 0;
-                     foreach ( byte temp in tempHeaderBuffer ) {
-                        if (temp.Equals((byte)0x00)) {
-                           // Found \0 character ?
-                           break;
-                        }
-                        length++;
-                     }
-
-                     using (TextReader textReader = new StringReader(Encoding.UTF8.GetString( tempHeaderBuffer, 0, length ))) {
-                        XmlSerializer serializer = new XmlSerializer(typeof (CFWComCpu));
-                        CFWComCpu tempHeader = (CFWComCpu) serializer.Deserialize(textReader);
-                        information.FwComCpu.Company = tempHeader.Company;
-                        information.FwComCpu.Product = tempHeader.Product;
-                        information.FwComCpu.Version = tempHeader.Version;
-                        information.FwComCpu.Valid = tempHeader.Valid;
-                     } // using
-                  }
+                  // The ComCPU header was parsed during the checks above.
+                  information.FwComCpu.Company = fwComCpuInformation.Company;
+                  information.FwComCpu.Product = fwComCpuInformation.Product;
+                  information.FwComCpu.Version = fwComCpuInformation.Version;
+                  information.FwComCpu.Valid = fwComCpuInformation.Valid;
                }
                // fwPnFieldbusInformation is non-null here because the check above throws when this
                // box is checked and the version file is missing or has no version.

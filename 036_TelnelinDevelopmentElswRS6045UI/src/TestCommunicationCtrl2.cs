@@ -508,11 +508,13 @@ namespace Telnelin.DevelopmentElsw.RS6045UI
 			if (command == null)
 			{
 				infoText += "ITransactionCommand == null !!!";
+				MessageBox.Show(infoText);
 				return;
 			}
 
 			if (command.Exception != null)
 				infoText = command.Exception.Message;
+			MessageBox.Show(infoText);
 		}
 
 // ---------------------------------------------------------------------------------------

@@ -24,7 +24,7 @@ namespace Telnelin.RS6045.Telegrams.Internal.Commands
         /// Command 494; the reply is 495.
         /// </summary>
         public GetApdTableReq()
-            : base(494)
+            : base((eTeleCmd)494)
         {
         }
     }

@@ -43,7 +43,7 @@ namespace Telnelin.RS6045.Telegrams.Internal.Commands
         public AssemblyNoData Data;
 
         public SetAssemblyNoReq()
-            : base(404)
+            : base((eTeleCmd)404)
         {
             // The descriptor announces 32 ASCII characters to match the fixed buffer; AssemblyNo
             // must be set before sending.
@@ -76,7 +76,7 @@ namespace Telnelin.RS6045.Telegrams.Internal.Commands
         /// Command 406; the reply is 407.
         /// </summary>
         public GetAssemblyNoReq()
-            : base(406)
+            : base((eTeleCmd)406)
         {
         }
     }

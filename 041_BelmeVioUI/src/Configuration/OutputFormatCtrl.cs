@@ -551,7 +551,12 @@ namespace BelmeVioUI.Configuration
         /// </summary>
         private void UpdateFormatMonitor()
         {
+            var oldPictures = this.outputFormatMonitorPanel.Controls.Cast<Control>().ToList();
             this.outputFormatMonitorPanel.Controls.Clear();
+            foreach (var oldPicture in oldPictures)
+            {
+                oldPicture.Dispose();
+            }
 
             Size imageSize = new Size(30, 30);
             Size imageMargin = new Size(10, 10);

@@ -352,20 +352,20 @@ namespace Alrotra.CR100UI.Configuration
             compareMode.ParamStatus.DifferntFromDefault = false;
             compareMode.ParamStatus.Modified = false;
 
-            CompareModeValues calculatedMode = CompareModeValues.UserDefined;
+            CompareModeValues? calculatedMode = null;
             bool initialized = false;
             foreach (var criterion in propertyParameters[id].Values)
             {
                 compareMode.ParamStatus.DifferntFromDefault |= !criterion.IsDefault;
                 compareMode.ParamStatus.Modified |= criterion.IsModified;
-                // This reduces the three criteria to one shared mode. The first mode other than
-                // UserDefined is taken as the result. After that, the first criterion that differs
+                // This reduces the three criteria to one shared mode. The first criterion's mode
+                // is taken as the result. After that, the first criterion that differs
                 // from it turns the result into UserDefined and locks it there. Example: Equal,
                 // Equal, Equal gives Equal. Equal, NotEqual, Equal gives UserDefined at the second
                 // criterion, and the third is ignored.
                 if ((calculatedMode != criterion.Mode) && !initialized)
                 {
-                    if (calculatedMode != CompareModeValues.UserDefined)
+                    if (calculatedMode != null)
                     {
                         calculatedMode = CompareModeValues.UserDefined;
                         initialized = true;
@@ -379,7 +379,7 @@ namespace Alrotra.CR100UI.Configuration
 
             // The combo is indexed by the enum value, so the CompareModeValues order must match
             // the insertion order of compareModes (None is 0, UserDefined is 3).
-            compareMode.EditCtrl.SelectedItem = compareMode.EditCtrl.Items[(int)calculatedMode];
+            compareMode.EditCtrl.SelectedItem = compareMode.EditCtrl.Items[(int)(calculatedMode ?? CompareModeValues.UserDefined)];
             compareMode.EditCtrl.SelectedIndexChanged += OnCompareModeChanged;
         }
 

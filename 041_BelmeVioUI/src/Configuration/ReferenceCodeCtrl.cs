@@ -158,6 +158,13 @@ namespace BelmeVioUI.Configuration
 			}
 			else
 			{
+				if (toolStripItems != null)
+				{
+					foreach (ToolStripItem item in toolStripItems.ToArray())
+					{
+						toolStripService.Items.Remove(item);
+					}
+				}
 				eventClient.OnAfterSave -= OnAfterSave;
 				eventClient.OnParameterValueChanged -= OnParmeterValueChanged;
 			}
@@ -327,11 +334,11 @@ namespace BelmeVioUI.Configuration
 			selectParamCtrl.EditCtrl.SelectedIndexChanged -= OnCompareModeChanged;
 			selectParamCtrl.ParamStatus.DifferntFromDefault = false;
 			selectParamCtrl.ParamStatus.Modified = false;
-			// UserDefined doubles as "nothing adopted yet". The first mode that differs from it is
-			// adopted, and a later different mode switches back to UserDefined and sets flag so it
+			// Null means "nothing adopted yet". The first criterion's mode is adopted, and a later
+			// different mode switches to UserDefined and sets flag so it
 			// stays there. For example, Equal, Equal, NotEqual gives UserDefined, and None, None,
 			// None gives None.
-			CompareModeValues compareModeValues = CompareModeValues.UserDefined;
+			CompareModeValues? compareModeValues = null;
 			bool flag = false;
 			foreach (CompareCriterion value in propertyParameters[id].Values)
 			{
@@ -341,7 +348,7 @@ namespace BelmeVioUI.Configuration
 				selectParamCtrl.ParamStatus.Modified |= value.IsModified;
 				if (compareModeValues != value.Mode && !flag)
 				{
-					if (compareModeValues != CompareModeValues.UserDefined)
+					if (compareModeValues != null)
 					{
 						compareModeValues = CompareModeValues.UserDefined;
 						flag = true;
@@ -355,7 +362,7 @@ namespace BelmeVioUI.Configuration
 			// Items[(int)compareModeValues] relies on the enum's numeric values (None 0 …
 			// UserDefined 3) matching the order entries were added to compareModes, because both
 			// combo boxes are bound to that dictionary.
-			selectParamCtrl.EditCtrl.SelectedItem = selectParamCtrl.EditCtrl.Items[(int)compareModeValues];
+			selectParamCtrl.EditCtrl.SelectedItem = selectParamCtrl.EditCtrl.Items[(int)(compareModeValues ?? CompareModeValues.UserDefined)];
 			selectParamCtrl.EditCtrl.SelectedIndexChanged += OnCompareModeChanged;
 		}
 

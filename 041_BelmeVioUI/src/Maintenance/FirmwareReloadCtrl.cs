@@ -192,7 +192,8 @@ namespace BelmeVioUI.Maintenance
 
             // Without both a port and a baud rate, the file name is still shown but Start stays
             // disabled.
-            if (comPortSelectComboBox.SelectedItem == null ||
+            if (String.IsNullOrEmpty(_reloadFileName) ||
+                comPortSelectComboBox.SelectedItem == null ||
                 baudRateSelectComboBox.SelectedItem == null)
             {
                 startReloadButton.Enabled = false;

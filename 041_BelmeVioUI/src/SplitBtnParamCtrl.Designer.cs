@@ -110,6 +110,8 @@ namespace BelmeVioUI
             {
                 //map value to contexmenu of splitButton
                 splitBtn.ContextMenuStrip = value;
+                if (value == null)
+                    return;
                 //register eventhandler (no matter if exists aready or not
                 (splitBtn.ContextMenuStrip).ItemClicked +=
                    new ToolStripItemClickedEventHandler(ContextMenuStripItem_Click);

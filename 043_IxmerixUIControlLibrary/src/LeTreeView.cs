@@ -250,7 +250,7 @@ namespace Ixmerix.UIControlLibrary
                 item.ItemHandle = tv_item.ItemHandle;
                 item.Mask = TVIF_STATE;
                 item.StateMask = TVIS_STATEIMAGEMASK;
-                item.State = tv_item.State;
+                item.State = 0;
                 item.SelectedImage = tv_item.SelectedImage;
 
                 SendMessage(new HandleRef(this, this.Handle), TVM_SETITEM, 0, ref item);
@@ -318,6 +318,8 @@ namespace Ixmerix.UIControlLibrary
             }
 
             IntPtr m_hdc = IntPtr.Zero;
+            IntPtr hFont = IntPtr.Zero;
+            IntPtr oldFont = IntPtr.Zero;
 
             try
             {
@@ -333,9 +335,10 @@ namespace Ixmerix.UIControlLibrary
 
                 if (!m_useGdiPRendering)
                 {
-                    // Selects the node font into the DC and deletes the font that was selected
-                    // before.
-                    DeleteObject(SelectObject(m_hdc, font.ToHfont()));
+                    // Selects the node font into the DC; the font that was selected before is
+                    // restored and the node font deleted in the finally block.
+                    hFont = font.ToHfont();
+                    oldFont = SelectObject(m_hdc, hFont);
                     GetTextExtentPoint(m_hdc, e.Node.Text, e.Node.Text.Length, ref textSize);
                 }
 
@@ -412,7 +415,17 @@ namespace Ixmerix.UIControlLibrary
             {
                 if (m_hdc != IntPtr.Zero)
                 {
+                    if (oldFont != IntPtr.Zero)
+                    {
+                        SelectObject(m_hdc, oldFont);
+                    }
                     e.Graphics.ReleaseHdc(m_hdc);
+                }
+                // Deleted only once it was selected: where the native calls are missing (Mono),
+                // ToHfont hands out the Font's own handle and DeleteObject is not there.
+                if (oldFont != IntPtr.Zero)
+                {
+                    DeleteObject(hFont);
                 }
             }
 

@@ -57,6 +57,10 @@ namespace Ixmerix.UIControlLibrary
                     tbox.BackColor = TextBox.DefaultBackColor;
                 }
             }
+            if (ReadOnlyChangedCB != null)
+            {
+                ReadOnlyChangedCB(this);
+            }
         }
 
         private void EditCtrl_TextChanged(object sender, EventArgs e)

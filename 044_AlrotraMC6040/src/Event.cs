@@ -29,7 +29,7 @@ namespace Alrotra.MC6040
     {
       // Used by EventEntry.GetHashCode, whose value serves as the row ID in EventTable. Changing
       // this formula changes which rows count as already present.
-      return this.Num | (this.Type << 1);
+      return this.Num | (this.Type << 8);
     }
   }
 
@@ -57,9 +57,9 @@ namespace Alrotra.MC6040
     /// <returns></returns>
     public override int GetHashCode()
     {
-      // The hour counter is shifted left by one, so its top bit is lost and its other bits overlap
-      // the event value.
-      return this.Event.GetHashCode() | ((int)this.HourCounter << 1);
+      // The hour counter is rotated by 16 bits, so all its bits are kept, and the event value is
+      // combined with it by XOR.
+      return unchecked((int)((this.HourCounter << 16) | (this.HourCounter >> 16)) ^ this.Event.GetHashCode());
     }
   }
 

@@ -33,9 +33,9 @@ namespace Alrotra.MC6040
     /// <returns></returns>
     public override int GetHashCode()
     {
-      // The parts are shifted by only one or two bits, so they overlap, and the top two bits of
-      // the hour counter are lost.
-      return this.MainMode | (this.SubMode << 1) | ((int)this.HourCounter << 2);
+      // The modes fill the low 16 bits; the hour counter is rotated by 16 bits, so all its bits
+      // are kept, and combined with them by XOR.
+      return unchecked((int)((this.HourCounter << 16) | (this.HourCounter >> 16)) ^ (this.MainMode | (this.SubMode << 8)));
     }
   }
 }

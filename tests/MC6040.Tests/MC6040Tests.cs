@@ -149,6 +149,17 @@ namespace MC6040.Tests
             }
         }
 
+        /// <summary>Two events whose numbers and hour counters overlap in bits both reach the event history.</summary>
+        [Fact]
+        public void Event_history_keeps_events_whose_number_and_hours_overlap()
+        {
+            using (var chain = new FrameChain("--events U3@100,U1@101"))
+            {
+                var adapter = chain.Lookup().LookFor<MC6040DataAdapter>();
+                Assert.True(FrameChain.WaitUntil(() => adapter.EventHistory.Count == 2, 10000), "events kept: " + adapter.EventHistory.Count);
+            }
+        }
+
         private static Control OpenView(FrameChain chain, Form form)
         {
             string progId = ((IDtmActiveXInformation)chain.Dtm).GetActiveXProgId(FunctionCall);

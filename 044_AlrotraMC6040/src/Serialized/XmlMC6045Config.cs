@@ -47,11 +47,11 @@ namespace Alrotra.MC6040.Serialized
     public class XmlMC6040ConfigLayout: XmlMC6040BaseConfigLayout
     {
         /// <summary>
-        /// Items are typed as XmlMC6040ConfigLayout, not XmlMC6040Parameter, so each Parameter
-        /// element is read as a nested configuration.
+        /// Items are typed as XmlMC6040Parameter, so each Parameter element is read with its name
+        /// and Value.
         /// </summary>
         [XmlElement("Parameter")]
-        public XmlMC6040ConfigLayout[] Parameter;
+        public XmlMC6040Parameter[] Parameter;
 
         public override bool IsSignatureUsed()
         {

@@ -64,9 +64,10 @@ namespace Alrotra.TelnelinStdCom2Protocol
                         if (originalCount <= 0)
                             continue;
 
-                        response = CreateResponse(stream, originalCount);
-                        if (response == null)
+                        var next = CreateResponse(stream, originalCount);
+                        if (next == null)
                             break;
+                        response = next;
 
                         continue;
                     }
@@ -120,7 +121,11 @@ namespace Alrotra.TelnelinStdCom2Protocol
             }
             var dat = m_StreamParser.Parse();
             if (dat == null)
+            {
+                if (!m_WatchDog.IsRunning)
+                    m_WatchDog.Start();
                 return null;
+            }
 
             if (m_WatchDog.IsRunning)
             {

@@ -40,11 +40,12 @@ namespace Alrotra.TelnelinStdComProtocol
                         count = (int)(stream.Length);
                         if (count > 0)
                         {
-                            response = CreateResponse(stream, count);
-                            if (response == null)
+                            TransactionResponse next = CreateResponse(stream, count);
+                            if (next == null)
                             {
                                 break;
                             }
+                            response = next;
                             if (response != null & SendProcessDataResponse != null)
                             {
                                 response.FollowFlag = true;

@@ -130,5 +130,18 @@ namespace Comm.Tests
             Assert.Equal(telegram, protocol.Deserialize(stream, request, tag).Data);
             Assert.Equal(0, stream.Length);
         }
+
+        [Fact]
+        public void TelnelinStdCom2Protocol_TelegramFollowedByPartOfTheNext_IsReturned()
+        {
+            IProtocol protocol = Create("Alrotra.TelnelinStdCom2Protocol");
+            TransactionRequest request = new TransactionRequest(new byte[] { 0x01 });
+            byte[] head = { 0xA9, 0x01, 0x00 };
+            byte[] telegram = head.Concat(new byte[] { new Crc8(Crc8.Polynom_9B, 0x00).ComputeHash(head)[0], 0x05 }).ToArray();
+
+            MemoryStream stream = Received(telegram.Concat(new byte[] { 0xA9, 0x01 }).ToArray());
+            Assert.Equal(telegram, protocol.Deserialize(stream, request, null).Data);
+            Assert.Equal(2, stream.Length);
+        }
     }
 }

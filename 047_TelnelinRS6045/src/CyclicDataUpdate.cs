@@ -60,9 +60,19 @@ namespace Telnelin.RS6045
 
         public void OnDisposed(object sender, EventArgs e)
         {
+            if (m_eventClient != null)
+            {
+                m_eventClient.ConnectionStateChanged -= OnConnectionStateChanged;
+            }
+            m_isVisible = false;
+
             if (m_updateTimer != null && m_updateTimer.Enabled)
             {
                 m_updateTimer.Stop();
+            }
+            if (m_updateTimer != null)
+            {
+                m_updateTimer.Dispose();
             }
         }
 

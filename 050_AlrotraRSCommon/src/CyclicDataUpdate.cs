@@ -119,14 +119,19 @@ namespace Alrotra.RS.Common
         /// <param name="e">Event argurments</param>
         public void OnDisposed( object sender, EventArgs e )
         {
-            // Only stops the timer; the ConnectionStateChanged subscription stays on the event
-            // client.
+            if (m_eventClient != null)
+            {
+                m_eventClient.ConnectionStateChanged -= new Action<ConnectionStateChangedEventArgs>( OnConnectionStateChanged );
+            }
+            m_isVisible = false;
+
             if (m_updateTimer != null)
             {
                 if (m_updateTimer.Enabled)
                 {
                     m_updateTimer.Stop();
                 }
+                m_updateTimer.Dispose();
             }
         }
 

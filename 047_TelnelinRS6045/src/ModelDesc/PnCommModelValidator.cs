@@ -141,7 +141,7 @@ namespace Telnelin.RS6045.ModelDesc
         {
             // The checks run in a fixed order and only the first failure is returned, so a name
             // with several faults shows one message at a time.
-            if (!CheckDevNameExclusion(deviceName))
+            if ((null != deviceName) && !CheckDevNameExclusion(deviceName))
             {
                 return String.Format(Properties.Resources.ResourceManager.GetString("MsgPnDeviceNameInvalidChar",
                                                                             language),

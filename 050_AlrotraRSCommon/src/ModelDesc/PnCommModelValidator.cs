@@ -88,13 +88,13 @@ namespace Alrotra.RS.Common.ModelDesc
 
         /// <summary>
         /// The checks run in a fixed order and return the first message that applies. An empty
-        /// string means the name is valid. A null name throws in the regex check before the length
-        /// checks can report it.
+        /// string means the name is valid. A null name skips the regex check and is reported as
+        /// too short.
         /// </summary>
         public static string CheckDeviceName(string deviceName, CultureInfo language, bool newLine = false)
         {
             // The newLine flag only inserts a line break into the invalid-character message.
-            if (!CheckDevNameExclusion(deviceName))
+            if ((null != deviceName) && !CheckDevNameExclusion(deviceName))
             {
                 //The device name contains invalid symbols ({0})! Only [a-z],[0-9],'.','-' are allowed.
                 return string.Format(Resources.ResourceManager.GetString("MsgPnDeviceNameInvalidChar", language), (newLine == true ? Environment.NewLine : String.Empty));

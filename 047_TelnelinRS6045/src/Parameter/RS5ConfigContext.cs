@@ -94,8 +94,8 @@ namespace Telnelin.RS6045.Parameter
         }
 
         /// <summary>
-        /// Throws on a wrong layout type or a checksum mismatch; in the mismatch case the rejected
-        /// layout has already replaced the current one.
+        /// Throws on a wrong layout type or a checksum mismatch; in the mismatch case the current
+        /// layout is kept.
         /// </summary>
         public void ReadConfiguration(object objectData, Configuration configuration)
         {
@@ -103,21 +103,22 @@ namespace Telnelin.RS6045.Parameter
             XmlRS5ConfigLayout rawConfigLayout = objectData as XmlRS5ConfigLayout;
             if (rawConfigLayout == null)
                 throw new System.Exception("Invalid configuration object.");
-            m_ConfigLayout = rawConfigLayout;
 
             // Clear the external configuration list before the rebuild it.
             ExternalConfiguration.Clear();
 
             // Check the integrity of the configuration
-            string crc = m_ConfigLayout.Crc;
+            string crc = rawConfigLayout.Crc;
             // The checksum was computed with Crc empty, so it has to be empty again to reproduce
             // the same value.
-            m_ConfigLayout.Crc = string.Empty;
+            rawConfigLayout.Crc = string.Empty;
+            string calculated = XmlProtection.CalculateChecksum(rawConfigLayout, Crc32.CreateCumulativ()).ToString();
+            // Restored before the result is checked, so the caller's object keeps its Crc either way.
+            rawConfigLayout.Crc = crc;
                 
-            if (crc != XmlProtection.CalculateChecksum(m_ConfigLayout, Crc32.CreateCumulativ()).ToString())
+            if (crc != calculated)
                 throw new System.Exception("Checksum failed.");
-            // Restored so ConfigurationChecksum reports the stored value after a successful check.
-            m_ConfigLayout.Crc = crc;
+            m_ConfigLayout = rawConfigLayout;
 
             // Store and parse all parameters from the configuration into the external
             // configuration list - so the caller can access the values!

@@ -122,27 +122,29 @@ namespace Telnelin.RS6045.Parameter
                 XmlRS5SecuredConfigLayout rawConfigLayout = objectData as XmlRS5SecuredConfigLayout;
                 if (rawConfigLayout == null)
                     throw new System.Exception("Invalid configuration object.");
-                // Assigned before the check, so a layout that fails its checksum still becomes the
-                // current layout.
-                m_ConfigLayout = rawConfigLayout;
-
                 // Clear the external configuration list before the rebuild it.
                 ExternalConfiguration.Clear();
 
                 // Check the integrity of the configuration
-                string crc = m_ConfigLayout.Crc;
+                string crc = rawConfigLayout.Crc;
                 // Both fields are blanked in the same way as in WriteConfiguration, otherwise the
                 // recomputed checksum could not match.
-                m_ConfigLayout.Crc = string.Empty;
-                string signature = m_ConfigLayout.Signature;
-                m_ConfigLayout.Signature = string.Empty;
+                rawConfigLayout.Crc = string.Empty;
+                string signature = rawConfigLayout.Signature;
+                rawConfigLayout.Signature = string.Empty;
                 
-                if (crc != XmlProtection.CalculateChecksum(m_ConfigLayout, Crc32.CreateCumulativ()).ToString())
+                string calculated = XmlProtection.CalculateChecksum(rawConfigLayout, Crc32.CreateCumulativ()).ToString();
+
+                // Restored before the result is checked, so Signature and Crc are kept either way.
+                rawConfigLayout.Signature = signature;
+                rawConfigLayout.Crc = crc;
+
+                if (crc != calculated)
                     throw new System.Exception("Checksum failed.");
 
-                // Restored only on success; after a failure Signature and Crc are left empty.
-                m_ConfigLayout.Signature = signature;
-                m_ConfigLayout.Crc = crc;
+                // Assigned after the check, so a layout that fails its checksum does not become the
+                // current layout.
+                m_ConfigLayout = rawConfigLayout;
 
                 // Store and parse all parameters from the configuration into the external
                 // configuration list - so the caller can access the values!

@@ -145,26 +145,27 @@ namespace Alrotra.RS.Common.Parameter
                 throw new Exception("Invalid configuration object.");
             }
 
-            // The read layout replaces the current one even if the checksum check below fails.
-            m_ConfigLayout = xmlPC;
-
             ExternalConfiguration.Clear();
 
             // Verify checksum
-            String checksum = m_ConfigLayout.Crc;
+            String checksum = xmlPC.Crc;
             // Blanked to match the state used when writing; otherwise the hash would include the
             // stored value.
-            m_ConfigLayout.Crc = String.Empty;
+            xmlPC.Crc = String.Empty;
+            String calculated = Telnelin.Xml.XmlProtection.CalculateChecksum(xmlPC, Telnelin.Common.Checksum.Crc32.CreateCumulativ()).ToString();
+
+            // Restore checksum
+            xmlPC.Crc = checksum;
 
             // Any mismatch throws, and the external configuration stays empty because it was
             // cleared above.
-            if (checksum != Telnelin.Xml.XmlProtection.CalculateChecksum(m_ConfigLayout, Telnelin.Common.Checksum.Crc32.CreateCumulativ()).ToString())
+            if (checksum != calculated)
             {
                 throw new Exception("Checksum failed.");
             }
 
-            // Restore checksum
-            m_ConfigLayout.Crc = checksum;
+            // The read layout replaces the current one only after the check passed.
+            m_ConfigLayout = xmlPC;
 
             // Iterate configuration
             foreach (XmlRS5Parameter xmlFsp in m_ConfigLayout.Parameter)

@@ -240,27 +240,26 @@ namespace Alrotra.RS.Common.Parameter
                     throw new Exception("Invalid configuration object.");
                 }
 
-                // The loaded layout replaces the current one before the check, so on a failed
-                // checksum the context still holds the rejected layout.
-                this.m_ConfigLayout = configLayout;
-
                 // Clear the configuration
                 this.ExternalConfiguration.Clear();
 
                 // check crc
-                string configChecksum = this.m_ConfigLayout.Crc;
+                string configChecksum = configLayout.Crc;
                 // This mirrors the write order: the checksum is calculated with both Crc and
-                // Signature empty, then both are restored.
-                this.m_ConfigLayout.Crc = string.Empty;
-                string signature = this.m_ConfigLayout.Signature;
-                this.m_ConfigLayout.Signature = string.Empty;
-                if (configChecksum != XmlProtection.CalculateChecksum(this.m_ConfigLayout, Crc32.CreateCumulativ()).ToString())
+                // Signature empty, then both are restored before the result is checked.
+                configLayout.Crc = string.Empty;
+                string signature = configLayout.Signature;
+                configLayout.Signature = string.Empty;
+                string calculated = XmlProtection.CalculateChecksum(configLayout, Crc32.CreateCumulativ()).ToString();
+                configLayout.Signature = signature;
+                configLayout.Crc = configChecksum;
+                if (configChecksum != calculated)
                 {
                     throw new Exception("Checksum failed.");
                 }
 
-                this.m_ConfigLayout.Signature = signature;
-                this.m_ConfigLayout.Crc = configChecksum;
+                // The loaded layout replaces the current one only after the check passed.
+                this.m_ConfigLayout = configLayout;
 
                 // Each stored parameter is rebuilt into the same "RS5" checksum structure that
                 // CreateXmlSecuredParameter reads, so a load followed by a save keeps the

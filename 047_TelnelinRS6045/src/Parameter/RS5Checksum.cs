@@ -123,8 +123,8 @@ namespace Telnelin.RS6045.Parameter
         /// <returns>A dictionary of the computed checksums of the parameter.</returns>
         public IDictionary<string, XmlChecksum> ComputeDefault(IBaseParameter parameter, byte[] encodedName, Data defaultData, byte[] encodedDefaultData)
         {
-            // Only default checksums include the label. Compute leaves it out, so Verify would
-            // fail with a missing key on a dictionary produced by Compute.
+            // Only default checksums include the label. Compute leaves it out, so Verify checks
+            // the label only when it is present.
             IDictionary<string, XmlChecksum> checksums = new HashTable<string, XmlChecksum>();
 
             //---------- label
@@ -167,10 +167,11 @@ namespace Telnelin.RS6045.Parameter
         /// <returns>A flag which shows if the checksums are verified.</returns>
         public bool Verify(IBaseParameter parameter, byte[] encodedName, Data data, byte[] encodedData, IDictionary<string, XmlChecksum> checksums)
         {
-            // Label and value must both match before the parameter checksum is checked at all. A
-            // missing key throws instead of returning false.
+            // Label (where present) and value must both match before the parameter checksum is
+            // checked at all. Another missing key throws instead of returning false.
+            XmlChecksum label;
             var valid =
-                ComputeLabel(parameter, encodedName).Checksum.SequenceEqual(checksums[CrcLabel].Checksum)
+                (!checksums.TryGetValue(CrcLabel, out label) || ComputeLabel(parameter, encodedName).Checksum.SequenceEqual(label.Checksum))
                 && ComputeValue(data, encodedData).Checksum.SequenceEqual(checksums[CrcValue].Checksum);
 
             if (valid)

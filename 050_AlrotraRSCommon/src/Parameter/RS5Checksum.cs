@@ -125,8 +125,8 @@ namespace Alrotra.RS.Common.Parameter
 
             checksums.Add(RS5Checksum.CrcLabel, ComputeLabel(parameter, encodedName));
             checksums.Add(RS5Checksum.CrcValue, ComputeValue(defaultData, encodedDefaultData));
-            // Only defaults get a label checksum; Compute leaves it out, and Verify indexes it, so
-            // a dictionary built by Compute throws on Verify.
+            // Only defaults get a label checksum; Compute leaves it out, and Verify checks it only
+            // when it is present.
             checksums.Add(RS5Checksum.CrcParameter, ComputeParameter(true, parameter, defaultData));
 
             return checksums;
@@ -160,8 +160,11 @@ namespace Alrotra.RS.Common.Parameter
         /// <returns>True if all checksums are equal</returns>
         public bool Verify(IBaseParameter parameter, byte[] encodedName, Telnelin.Parameter.Data data, byte[] encodedData, IDictionary<string, XmlChecksum> checksums)
         {
-            // The indexer throws KeyNotFoundException if a checksum entry is missing.
-            if ((ComputeLabel(parameter, encodedName).Checksum.SequenceEqual(checksums[RS5Checksum.CrcLabel].Checksum) == true) &&
+            // The label checksum is only present on defaults; the indexer throws KeyNotFoundException
+            // if another checksum entry is missing.
+            XmlChecksum label;
+            if (((checksums.TryGetValue(RS5Checksum.CrcLabel, out label) == false) ||
+                 (ComputeLabel(parameter, encodedName).Checksum.SequenceEqual(label.Checksum) == true)) &&
                 (ComputeValue(data, encodedData).Checksum.SequenceEqual(checksums[RS5Checksum.CrcValue].Checksum) == true))
             {
                 // Accepts either form of the parameter CRC (device path or default ID), so values

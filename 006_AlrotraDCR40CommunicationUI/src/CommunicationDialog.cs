@@ -59,13 +59,23 @@ namespace Alrotra.DCR40.Communication.UI
         private void InitControls()
         {
             Dictionary<int, string> serialPortNames = new Dictionary<int, string>();
+            List<string> otherPortNames = new List<string>();
 
             foreach (string portName in System.IO.Ports.SerialPort.GetPortNames())
             {
-                // The first run of digits in the name is the sort key, e.g. "COM12" gives 12.
-                int portNumber = int.Parse(Regex.Match(portName, @"\d+").Value);
-                // Each port number must be unique, since Dictionary.Add rejects a repeated key.
-                serialPortNames.Add(portNumber, portName);
+                // The first run of digits in the name is the sort key, e.g. "COM12" gives 12. A name
+                // without a usable number, or whose number is already taken, is listed after the
+                // numbered ports. A name reported twice is listed once.
+                Match match = Regex.Match(portName, @"\d+");
+                int portNumber;
+                if (match.Success && int.TryParse(match.Value, out portNumber) && !serialPortNames.ContainsKey(portNumber))
+                {
+                    serialPortNames.Add(portNumber, portName);
+                }
+                else if (!serialPortNames.ContainsValue(portName) && !otherPortNames.Contains(portName))
+                {
+                    otherPortNames.Add(portName);
+                }
             }
 
             List<int> keyList = serialPortNames.Keys.ToList();
@@ -77,6 +87,7 @@ namespace Alrotra.DCR40.Communication.UI
             {
                 selectedPortSelect.Items.Add(serialPortNames[key]);
             }
+            selectedPortSelect.Items.AddRange(otherPortNames.ToArray());
 
             // load baud_rates to baudRateSelectControl
             foreach (SerialConfig.eBaudRate baudRate in Enum.GetValues(typeof(SerialConfig.eBaudRate)))

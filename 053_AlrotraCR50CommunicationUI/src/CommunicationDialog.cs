@@ -113,12 +113,26 @@ namespace Alrotra.CR50.Communication.UI
         {
             // Serial ports
             Dictionary<int, string> ports = new Dictionary<int, string>();
+            List<string> otherPorts = new List<string>();
             foreach (string portName in SerialPort.GetPortNames())
             {
-                // The first run of digits in the name is the sort key. A name without digits makes
-                // int.Parse throw, and two names with the same number make Add throw.
-                int nr = int.Parse(System.Text.RegularExpressions.Regex.Match(portName, @"\d+").Value);
-                ports.Add(nr, portName);
+                // The first run of digits in the name is the sort key. Names without a usable number,
+                // or whose number is already taken, are listed after the numbered ports. A name
+                // reported twice is listed once.
+                if (ports.ContainsValue(portName) || otherPorts.Contains(portName))
+                {
+                    continue;
+                }
+                System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(portName, @"\d+");
+                int nr;
+                if (match.Success && int.TryParse(match.Value, out nr) && !ports.ContainsKey(nr))
+                {
+                    ports.Add(nr, portName);
+                }
+                else
+                {
+                    otherPorts.Add(portName);
+                }
             }
 
             // Get an ordered list of the serial port numbers
@@ -130,6 +144,10 @@ namespace Alrotra.CR50.Communication.UI
             foreach (int nr in orderedPortNumbers)
             {
                 selectedPortSelect.Items.Add(ports[nr]);
+            }
+            foreach (string portName in otherPorts)
+            {
+                selectedPortSelect.Items.Add(portName);
             }
 
             // Fill in the baud rate selection

@@ -308,10 +308,12 @@ namespace Alrotra.CR100UI.Maintenance
             Dictionary<int, string> numeratedPortNames = new Dictionary<int,string>();
 
             // Ports are keyed by their number so they sort numerically; for example COM2 sorts
-            // before COM10. When two names share a number, the first one is kept.
+            // before COM10. When two names share a number, the first one is kept. A name without
+            // any digit sorts last.
             foreach (string name in SerialPort.GetPortNames())
             {
-                int portNumber = Int32.Parse(Regex.Match(name, @"\d+").Value);
+                Match digits = Regex.Match(name, @"\d+");
+                int portNumber = digits.Success ? Int32.Parse(digits.Value) : Int32.MaxValue;
                 if (!numeratedPortNames.ContainsKey(portNumber))
                     numeratedPortNames.Add(portNumber, name);
             }

@@ -136,8 +136,9 @@ namespace BelmeVioUI.Maintenance
             {
                 // The numeric part of each port name is the sort key, so COM2 is listed before
                 // COM10. Two names with the same number keep only the first. A name without any
-                // digit makes Int32.Parse throw.
-                var port = Int32.Parse(Regex.Match(portName, @"\d+").Value);
+                // digit sorts last.
+                var digits = Regex.Match(portName, @"\d+");
+                var port = digits.Success ? Int32.Parse(digits.Value) : Int32.MaxValue;
                 if (!dict.ContainsKey(port))
                 {
                     dict.Add(port, portName);

@@ -195,13 +195,23 @@ namespace Alrotra.CR50UI.Maintenance
       this.comPortSelectComboBox.Items.Clear();
 
       var portNameDict = new Dictionary<int, string>();
+      var otherPortNames = new List<string>();
 
       foreach (string portName in SerialPort.GetPortNames())
       {
-        // Each port is keyed by the first run of digits in its name. A name without digits makes
-        // int.Parse throw, and two names with the same number make Add throw.
-        int portNumber = int.Parse(Regex.Match(portName, @"\d+").Value);
-        portNameDict.Add(portNumber, portName);
+        // Each port is keyed by the first run of digits in its name. A name without a usable
+        // number, or whose number is already taken, is listed after the numbered ports. A name
+        // reported twice is listed once.
+        var match = Regex.Match(portName, @"\d+");
+        int portNumber;
+        if (match.Success && int.TryParse(match.Value, out portNumber) && !portNameDict.ContainsKey(portNumber))
+        {
+          portNameDict.Add(portNumber, portName);
+        }
+        else if (!portNameDict.ContainsValue(portName) && !otherPortNames.Contains(portName))
+        {
+          otherPortNames.Add(portName);
+        }
       }
 
       // Ports are ordered by number, not by name, so COM2 comes before COM10, which plain string
@@ -211,12 +221,13 @@ namespace Alrotra.CR50UI.Maintenance
 
       // With no ports found the combo box stays empty, so SelectedItem is null when it is later
       // passed to the reload service.
-      if (keyList.Any())
+      if (keyList.Any() || otherPortNames.Any())
       {
         foreach (var item in keyList)
         {
           this.comPortSelectComboBox.Items.Add(portNameDict[item]);
         }
+        this.comPortSelectComboBox.Items.AddRange(otherPortNames.ToArray());
 
         // The first port is selected as a default in case the configured port below is not
         // applied.

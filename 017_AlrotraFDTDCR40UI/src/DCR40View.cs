@@ -595,7 +595,10 @@ namespace Alrotra.FDT.DCR40UI
             try
             {
                 RegisterDtm();
-                Logger.Info("OnInitialize: UI on DTM registered");
+                if (Logger != null)
+                {
+                    Logger.Info("OnInitialize: UI on DTM registered");
+                }
 
                 _dtmUserConfig = GetLookup().LookFor<DataStorage>();
                 _cultureSwitcher = GetLookup().LookFor<CultureSwitcher>();
@@ -909,7 +912,10 @@ namespace Alrotra.FDT.DCR40UI
                     }
                     break;
                 default:
-                    Logger.WarnFormat("Unknown UpdateReason: {0} received", update.Reason);
+                    if (Logger != null)
+                    {
+                        Logger.WarnFormat("Unknown UpdateReason: {0} received", update.Reason);
+                    }
                     break;
             }
         }

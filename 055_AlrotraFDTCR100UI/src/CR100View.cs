@@ -154,7 +154,10 @@ namespace Alrotra.FDT.CR100UI
         // below.
         RegisterDtm();
 
-        Logger.Info("OnInitialize: UI on DTM registered");
+        if (Logger != null)
+        {
+          Logger.Info("OnInitialize: UI on DTM registered");
+        }
 
         // Retrieve DTM Configuration object
         m_DtmUserConfig = GetLookup().LookFor<DataStorage>();
@@ -1087,7 +1090,10 @@ namespace Alrotra.FDT.CR100UI
           break;
         // Logger can be null when no ILogService is registered.
         default:
-          Logger.WarnFormat("Unknown UpdateReason: {0} received", newArgs.Reason);
+          if (Logger != null)
+          {
+            Logger.WarnFormat("Unknown UpdateReason: {0} received", newArgs.Reason);
+          }
           break;
       }
     }

@@ -1016,8 +1016,9 @@ namespace Alrotra.FDT.CR50UI
                 default:
                     {
                         // Logger looks up the log service on first use and can stay null if none
-                        // is registered, in which case this line throws.
-                        Logger.WarnFormat("Unknown UpdateReason: {0} received", uiArgs.Reason);
+                        // is registered, in which case the warning is skipped.
+                        if (Logger != null)
+                            Logger.WarnFormat("Unknown UpdateReason: {0} received", uiArgs.Reason);
                         break;
                     }
             }

@@ -164,7 +164,10 @@ namespace Alrotra.FDT.CR1xxUI
             try
             {
                 RegisterDtm();
-                Logger.Info("OnInitialize: UI on DTM registered");
+                if (Logger != null)
+                {
+                    Logger.Info("OnInitialize: UI on DTM registered");
+                }
 
                 m_DtmUserConfig = GetLookup().LookFor<DataStorage>();
                 m_cultureSwitcher = GetLookup().LookFor<CultureSwitcher>();
@@ -1006,7 +1009,10 @@ namespace Alrotra.FDT.CR1xxUI
                 default:
                     // The three setting reasons listed above share this branch with unlisted
                     // reasons. They are logged as unknown and otherwise ignored.
-                    Logger.WarnFormat("Unknown UpdateReason: {0} received", arg.Reason);
+                    if (Logger != null)
+                    {
+                        Logger.WarnFormat("Unknown UpdateReason: {0} received", arg.Reason);
+                    }
                     break;
             }
         }

@@ -594,7 +594,10 @@ namespace Alrotra.FDT.MC6040UI
                 // Registration must come first, because the services read below come from the
                 // lookup and the logger used on the next line depends on it.
                 RegisterDtm();
-                Logger.Info("OnInitialize: UI on DTM registered");
+                if (Logger != null)
+                {
+                    Logger.Info("OnInitialize: UI on DTM registered");
+                }
 
                 m_DtmUserConfig = GetLookup().LookFor<DataStorage>();
                 m_Mc6040Adapter = GetLookup().LookFor<MC6040DataAdapter>();
@@ -1017,7 +1020,10 @@ namespace Alrotra.FDT.MC6040UI
                 case 23:
                     break;
                 default:
-                    Logger.WarnFormat("Unknown UpdateReason: {0} received", realArgs.Reason);
+                    if (Logger != null)
+                    {
+                        Logger.WarnFormat("Unknown UpdateReason: {0} received", realArgs.Reason);
+                    }
                     break;
             }
         }

@@ -1064,7 +1064,10 @@ namespace Alrotra.FDT.DCR80UI
                     }
                     break;
                 default:
-                    this.Logger.WarnFormat("Unknown UpdateReason: {0} received", uiArgs.Reason);
+                    if (this.Logger != null)
+                    {
+                        this.Logger.WarnFormat("Unknown UpdateReason: {0} received", uiArgs.Reason);
+                    }
                     break;
             }
         }

@@ -423,7 +423,10 @@ namespace Alrotra.FDT.BCL148UI
             try
             {
                 RegisterDtm();
-                this.Logger.Info("OnInitialize: UI on DTM registered");
+                if (this.Logger != null)
+                {
+                    this.Logger.Info("OnInitialize: UI on DTM registered");
+                }
 
                 // get lookup and query it for services
                 dtmUserConfig = GetLookup().LookFor<DataStorage>();
@@ -709,7 +712,10 @@ namespace Alrotra.FDT.BCL148UI
                     }
                     break;
                 default:
-                    this.Logger.WarnFormat("Unknown UpdateReason: {0} received", uiArgs.Reason);
+                    if (this.Logger != null)
+                    {
+                        this.Logger.WarnFormat("Unknown UpdateReason: {0} received", uiArgs.Reason);
+                    }
                     break;
             }
         }

@@ -243,6 +243,7 @@ namespace Telnelin.BTInterface
         {
             
             DiscoveryDetailEventArgs args;
+            bool completeFired = false;
 
             try
             {
@@ -302,12 +303,14 @@ namespace Telnelin.BTInterface
                     }
 
                     BTDeviceItem[] btDevs = btDevList.ToArray();
+                    completeFired = true;
                     base.FireOnDiscoveryComplete(new DiscoveryCompleteEventArgs(
                         btDevs)); 
                     
                 }
                 else
                 {
+                    completeFired = true;
                     base.FireOnDiscoveryComplete(new DiscoveryCompleteEventArgs(null));
                 }
 
@@ -319,6 +322,13 @@ namespace Telnelin.BTInterface
             {
                 if (m_logger != null)
                     m_logger.Error("Exception in wclOnDiscoveryComplete", exp);
+
+                if (!completeFired)
+                {
+                    DiscoveryCompleteEventArgs ce = new DiscoveryCompleteEventArgs(null);
+                    ce.Exception = exp;
+                    base.FireOnDiscoveryComplete(ce);
+                }
             }
             finally
             {

@@ -187,7 +187,8 @@ namespace Alrotra.FDT.CR50UI
             {
                 RegisterDtm();
 
-                Logger.Info("OnInitialize: UI on DTM registered");
+                if (Logger != null)
+                    Logger.Info("OnInitialize: UI on DTM registered");
 
                 // Convenience shortcuts
                 m_DtmUserConfig = GetLookup().LookFor<DataStorage>();

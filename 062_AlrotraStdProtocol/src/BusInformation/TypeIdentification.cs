@@ -188,7 +188,7 @@ namespace Alrotra.StdProtocol.BusInformation
         /// <returns>A hash code for this instance, suitable for use in hashing algorithms and data structures like a hash table.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked(((((DevFamily ?? "").GetHashCode() * 31) + (DevType ?? "").GetHashCode()) * 31 + (ConfVersion ?? "").GetHashCode()) * 31 + (OemId ?? "").GetHashCode());
         }
 
         /// <summary>

@@ -36,9 +36,30 @@ namespace Alrotra.StdProtocol
         public static Exception Deserialize(this byte[] data)
         {
             IFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new ExceptionBinder();
             using (MemoryStream stream = new MemoryStream(data))
             {
                 return (Exception)formatter.Deserialize(stream);
+            }
+        }
+
+        /// <summary>
+        /// Limits deserialization to exception types and the simple types they carry.
+        /// </summary>
+        private sealed class ExceptionBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type != null &&
+                    (typeof(Exception).IsAssignableFrom(type) || type.IsPrimitive || type.IsEnum ||
+                     type == typeof(string) || type == typeof(byte[]) ||
+                     type.FullName == "System.Collections.ListDictionaryInternal" ||
+                     type.FullName == "System.Collections.ListDictionaryInternal+DictionaryNode"))
+                {
+                    return type;
+                }
+                throw new SerializationException("Type not allowed: " + typeName);
             }
         }
     }

@@ -324,7 +324,8 @@ namespace Telnelin.Parameter
 
         public override bool IsEmpty()
         {
-            return this.Value != null;
+            long[][] value = this.Value;
+            return value == null || value.Length == 0;
         }
 
 		public override object Clone()

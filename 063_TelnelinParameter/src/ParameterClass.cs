@@ -56,24 +56,24 @@ namespace Telnelin.Parameter
             if (!valueTemplate.ClassType.Equals(XmlParameterClassType.Range))
                 throw new UnsupportedParameterClassException();
 
-            UpdateRangeAccelerator();
+            UpdateRangeAccelerator(valueTemplate);
         }
 
-        private void UpdateRangeAccelerator()
+        private void UpdateRangeAccelerator(XmlValueTemplate valueTemplate)
         {
             var rangeAccelerator = new System.Collections.Generic.List<RangeAccelerator>();
             // Without an accelerator definition the defaults are 2, 5, 10 and 20 steps at 1, 2, 4
             // and 6; for Step 0.5 that gives increments 1, 2.5, 5 and 10.
-            if (String.IsNullOrEmpty(ValueTemplate.Range.Accelerator))
+            if (String.IsNullOrEmpty(valueTemplate.Range.Accelerator))
             {
-                rangeAccelerator.Add(new RangeAccelerator(1, ValueTemplate.Range.Step * 2.0));
-                rangeAccelerator.Add(new RangeAccelerator(2, ValueTemplate.Range.Step * 5.0));
-                rangeAccelerator.Add(new RangeAccelerator(4, ValueTemplate.Range.Step * 10.0));
-                rangeAccelerator.Add(new RangeAccelerator(6, ValueTemplate.Range.Step * 20.0));
+                rangeAccelerator.Add(new RangeAccelerator(1, valueTemplate.Range.Step * 2.0));
+                rangeAccelerator.Add(new RangeAccelerator(2, valueTemplate.Range.Step * 5.0));
+                rangeAccelerator.Add(new RangeAccelerator(4, valueTemplate.Range.Step * 10.0));
+                rangeAccelerator.Add(new RangeAccelerator(6, valueTemplate.Range.Step * 20.0));
             }
             else
             {
-                foreach (var accelerator in Common.Utils.Conversion.TextToDoubleMatrix(ValueTemplate.Range.Accelerator))
+                foreach (var accelerator in Common.Utils.Conversion.TextToDoubleMatrix(valueTemplate.Range.Accelerator))
                 {
                     // Each row must be exactly "sec, increment"; sec is rounded by
                     // Convert.ToInt32.
@@ -117,9 +117,8 @@ namespace Telnelin.Parameter
             if (!(value >= Min) || !(value <= Max))
                 throw new Exception("Validation failed: Value out of range.");
 
-            // Exact floating remainder check: with Min 0 and Step 0.1, a value of 0.3 can fail
-            // because 0.3 % 0.1 is not 0.
-            if (((value - Min)%Step) != 0)
+            // Remainder check in decimal so fractional steps such as 0.1 are matched exactly.
+            if (((Convert.ToDecimal(value) - Convert.ToDecimal(Min))%Convert.ToDecimal(Step)) != 0)
                 throw new Exception("Validation failed: Value not a multiple of step.");
         }
 

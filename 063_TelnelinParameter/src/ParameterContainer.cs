@@ -580,7 +580,7 @@ namespace Telnelin.Parameter
 			if (m_Configuration.TryGetValue(instanceParameterID, out configurationItem))
 				return configurationItem.Data;
 
-			EnumerateParameter(parameterSet, m_XmlParameterLayout.FastFind<XmlParameter>(instanceParameterID));
+			EnumerateParameter(parameterSet, m_XmlParameterLayout.FastFind<XmlParameter>(metaParameterID));
 
 			return m_Configuration[instanceParameterID].Data;
 		}

@@ -87,11 +87,11 @@ namespace Parameter.Tests
   </ParameterSets>
 </ParameterLayout>";
 
-        private static ParameterContainer LoadContainer(ChecksumOnlyContext context)
+        private static ParameterContainer LoadContainer(ChecksumOnlyContext context, string layout = Layout)
         {
             ParameterContainer container = new ParameterContainer();
             container.ConfigurationContext = context;
-            container.XmlParameterLayout = (XmlParameterLayout)new XmlSerializer(typeof(XmlParameterLayout)).Deserialize(new StringReader(Layout));
+            container.XmlParameterLayout = (XmlParameterLayout)new XmlSerializer(typeof(XmlParameterLayout)).Deserialize(new StringReader(layout));
             container.InitializeDefaultValues();
             return container;
         }
@@ -131,6 +131,19 @@ namespace Parameter.Tests
             container.GetParameter("Root:1[1].Mode").Data.StringValue = "B";
 
             Assert.False(speed.IsAvailable());
+        }
+
+        [Fact]
+        public void ConditionOnALaterParameterEnumeratesIt()
+        {
+            // Speed, whose value references ask for Mode, comes first in its set
+            int speedAt = Layout.IndexOf("        <Parameter id='Root.Speed'");
+            string speed = Layout.Substring(speedAt, Layout.IndexOf("      </Parameters>") - speedAt);
+            string layout = Layout.Remove(speedAt, speed.Length).Insert(Layout.IndexOf("        <Parameter id='Root.Mode'"), speed);
+
+            ParameterContainer container = LoadContainer(new ChecksumOnlyContext(), layout);
+
+            Assert.Equal("10", container.GetParameter("Root:1[1].Speed").Data.StringValue);
         }
 
         [Fact]

@@ -70,11 +70,11 @@ namespace Telnelin.Parameter
 					// "3[a]x", throws FormatException.
 					if (endIndexDisplay == (instancePart.Length - 1))
 					{
-						// Empty brackets, as in "3[]", keep the raw "3[]" as Display instead of an
-						// empty string.
+						// Empty brackets, as in "3[]", give a null Display, matching what
+						// BuildString writes for a null display.
 						if ((startIndexDisplay + 1) == endIndexDisplay)
 						{
-							this.Display = instancePart;
+							this.Display = null;
 						}
 						else
 						{

@@ -34,7 +34,11 @@ namespace Telnelin.Parameter.Serialized
             set
             {
                 Import.Clear();
-                // A null array from the serializer would make this loop throw.
+                // A null array from the serializer leaves the list empty.
+                if (value == null)
+                {
+                    return;
+                }
                 foreach (var import in value)
                 {
                     Import.Add(import);

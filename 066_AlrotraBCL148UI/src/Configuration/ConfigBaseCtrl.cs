@@ -117,12 +117,12 @@ namespace Alrotra.BCL148UI.Configuration
         {
             if (this.Parent != null)
             {
-                if (toolStripItems != null)       // Show Toolstrip
+                if (toolStripItems != null && this.toolStripService != null)       // Show Toolstrip
                     this.toolStripService.Items.AddRange(toolStripItems.ToArray());
             }
             else
             {
-                if (toolStripItems != null)       // Hide Toolstrip
+                if (toolStripItems != null && this.toolStripService != null)       // Hide Toolstrip
                     foreach (ToolStripItem item in toolStripItems)
                         this.toolStripService.Items.Remove(item);
             }

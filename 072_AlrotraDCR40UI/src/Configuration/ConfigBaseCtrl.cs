@@ -122,14 +122,14 @@ namespace Alrotra.DCR40UI.Configuration
         {
             if (Parent != null)
             {
-                if (_toolStripItems != null)
+                if (_toolStripItems != null && _toolStripService != null)
                 {
                     _toolStripService.Items.AddRange(_toolStripItems.ToArray());
                 }
             }
             else
             {
-                if (_toolStripItems != null)
+                if (_toolStripItems != null && _toolStripService != null)
                 {
                     foreach (var item in _toolStripItems)
                     {

@@ -598,7 +598,10 @@ namespace Alrotra.BCL148UI.Configuration
         private void UpdateFormatMonitor()
         {
             // delete all images
+            var oldImages = outputFormatMonitorPanel.Controls.Cast<Control>().ToList();
             outputFormatMonitorPanel.Controls.Clear();
+            foreach (Control oldImage in oldImages)
+                oldImage.Dispose();
 
             // the distances between the images
             Size columnImageMargin = new Size(30, 30);

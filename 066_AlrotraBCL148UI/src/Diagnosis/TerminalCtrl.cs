@@ -176,13 +176,20 @@ namespace Alrotra.BCL148UI.Diagnosis
             {
                 // This runs on a worker thread. Each line is marshalled to the UI thread so the
                 // input box and the send path are touched only there.
-                string[] lines = System.IO.File.ReadAllLines(fileName);
-                foreach (string cmd in lines)
+                try
                 {
-                    this.Invoke(new Action<String>((data) => SendFileWorkerCallback(data)), cmd);
-                    // Lines are spaced 500 ms apart. Blank lines are sent as well, as empty
-                    // commands.
-                    Thread.Sleep(500);
+                    string[] lines = System.IO.File.ReadAllLines(fileName);
+                    foreach (string cmd in lines)
+                    {
+                        this.Invoke(new Action<String>((data) => SendFileWorkerCallback(data)), cmd);
+                        // Lines are spaced 500 ms apart. Blank lines are sent as well, as empty
+                        // commands.
+                        Thread.Sleep(500);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    logger.Error("Sending command file failed: " + fileName, ex);
                 }
 
             }

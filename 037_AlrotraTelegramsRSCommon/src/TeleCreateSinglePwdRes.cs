@@ -38,18 +38,11 @@ namespace Alrotra.Telegrams.RS.Common
             get { return m_xmlContent; }
         }
         /// <summary>
-        /// A failed parse is swallowed and keeps the empty content, so Credential is null rather
-        /// than an error being raised.
+        /// A negative or malformed response throws to the caller.
         /// </summary>
         public override void Deserialize(byte[] data)
         {
-            try
-            {
-                m_xmlContent = base.Deserialize<XmlDataContent>(data);
-            }
-            catch (Exception)
-            {
-            }
+            m_xmlContent = base.Deserialize<XmlDataContent>(data);
         }
 
         public byte[] Serialize()

@@ -41,17 +41,11 @@ namespace Telnelin.RS6045.Telegrams
     }
 
     /// <summary>
-    /// The base response handling is not called here, and every failure is swallowed.
+    /// A negative or malformed response throws to the caller.
     /// </summary>
     public override void Deserialize(byte[] data)
     {
-      try
-      {
-        m_xmlContent = base.Deserialize<XmlDataContent>(data);
-      }
-      catch (Exception)
-      { 
-      }
+      m_xmlContent = base.Deserialize<XmlDataContent>(data);
     }
 
     /// <summary>

@@ -86,7 +86,7 @@ namespace Alrotra.Telegrams.RS.Pluto
                 var values = new MeaVal[nrBeams];
                 for (int i = 0; i < nrBeams; i++, offset += 4)
                 {
-                    ushort index = (ushort)Math.Min(StartIdx + i * Resolution, TeleMeasurementDefs.BEAM_INDEX_MAX);
+                    ushort index = (ushort)Math.Min(StartIdx + i * Resolution, StopIdx);
                     values[i] = new MeaVal(BitConverter.ToUInt16(data, offset), BitConverter.ToUInt16(data, offset + 2), index);
                 }
                 MeaValues = values;

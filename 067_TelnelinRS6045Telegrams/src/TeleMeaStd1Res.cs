@@ -216,9 +216,9 @@ public class TeleMeaStd1Res : TeleResponse
 				// The last step may pass stop. Example: start 2698, stop 2699, resolution 2
 				// computes index 2700, which is clamped to 2699.
 				ushort calcIndex = (ushort) (m_startIdx + idx * m_resolution);
-				if (calcIndex > TeleMeasurementDefs.BEAM_INDEX_MAX)
+				if (calcIndex > m_stopIdx)
 				{
-					calcIndex = TeleMeasurementDefs.BEAM_INDEX_MAX;
+					calcIndex = m_stopIdx;
 				}
 				// Each value is distance first, then attribute. The beam index is derived, not
 				// read from the data.

@@ -260,7 +260,7 @@ namespace Alrotra.Telegrams.RS.Pluto
                 m_frValues = new FrVal[numBeamsDeclared];
                 for (int i = 0; i < numBeamsDeclared; i++)
                 {
-                    UInt16 beamIndex = (UInt16)(m_startIdx + (i * m_resolution));
+                    UInt16 beamIndex = (UInt16)Math.Min(m_startIdx + (i * m_resolution), m_stopIdx);
 
                     // set sensor limitation, if the declared number of beam pairs exceeds the limit
                     if (beamIndex > TeleMeasurementDefs.BEAM_INDEX_MAX)

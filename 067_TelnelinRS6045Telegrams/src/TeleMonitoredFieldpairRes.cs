@@ -152,8 +152,8 @@ namespace Telnelin.RS6045.Telegrams
 				for (int i = 0; i < nValues; i++)
 				{
 					// With a non-divisible step the last computed index can pass stopIdx, so it is
-					// clamped to BEAM_INDEX_MAX.
-					ushort beamIdx = (ushort)(m_startIdx + i * m_resolution);
+					// clamped to stopIdx.
+					ushort beamIdx = (ushort)Math.Min(m_startIdx + i * m_resolution, (int)m_stopIdx);
 					
 					if (beamIdx > TeleMeasurementDefs.BEAM_INDEX_MAX)
 						beamIdx = TeleMeasurementDefs.BEAM_INDEX_MAX;

@@ -151,7 +151,12 @@ namespace Telnelin.RS6045.Telegrams
 
          lengthOfBeams += newUdpBeamPacket.Beams.Length;
 
-         // Only an exact match assembles; a total that overshoots never completes the image.
+         // Only an exact match assembles; a total that overshoots discards the collected packets.
+         if (lengthOfBeams > ExtStateImage.BeamDescription.GetBeamCount())
+         {
+             this.m_BeamPackets.Clear();
+             return;
+         }
          if (lengthOfBeams == ExtStateImage.BeamDescription.GetBeamCount())
          {
              // Assemble the beams
@@ -265,11 +270,10 @@ namespace Telnelin.RS6045.Telegrams
        line.Add(systemImage.Timestamp.ToString(System.Globalization.CultureInfo.InvariantCulture));
        line.Add(Convert.ToString(systemImage.ExtStateImage.ScanNo, 16));
 
-       // State image fields are written only for type 1, but loading always reads a type field, so
-       // other types load out of step.
+       // The type field is always written; the remaining state image fields only for type 1.
+       line.Add(Convert.ToString(systemImage.ExtStateImage.StateImage1.TypeID, 16));
        if(systemImage.ExtStateImage.StateImage1.TypeID == 1)
        {
-         line.Add(Convert.ToString(systemImage.ExtStateImage.StateImage1.TypeID, 16));
          line.Add(Convert.ToString(systemImage.ExtStateImage.StateImage1.OperationMode, 16));
          foreach (byte b in systemImage.ExtStateImage.StateImage1.GetBytes())
          {

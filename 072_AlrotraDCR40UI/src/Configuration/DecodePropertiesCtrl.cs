@@ -83,6 +83,11 @@ namespace Alrotra.DCR40UI.Configuration
             }
             else
             {
+                if (_toolStripItems != null)
+                    // detach toolbar
+                    foreach (var item in _toolStripItems.ToArray())
+                        _toolStripService.Items.Remove(item);
+
                 _eventClient.OnAfterSave -= OnAfterSave;
                 _eventClient.OnParameterValueChanged -= OnParmeterValueChanged;
             }

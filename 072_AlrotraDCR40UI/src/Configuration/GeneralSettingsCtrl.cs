@@ -33,7 +33,10 @@ namespace Alrotra.DCR40UI.Configuration
 			}
 			InitializeToolBar();
 
-			_cultureSwitcher.ApplyLanguage(this);
+			if (_cultureSwitcher != null)
+			{
+				_cultureSwitcher.ApplyLanguage(this);
+			}
 		}
 		public ILog Logger
 		{
@@ -67,6 +70,14 @@ namespace Alrotra.DCR40UI.Configuration
             {
                 _eventClient.OnAfterSave -= OnAfterSave;
                 _eventClient.OnParameterValueChanged -= OnParmeterValueChanged;
+
+                if (_toolStripItems != null)
+                {
+                    foreach (var item in _toolStripItems.ToArray())
+                    {
+                        _toolStripService.Items.Remove(item);
+                    }
+                }
             }
             base.OnParentChanged(e);
 		}

@@ -124,6 +124,25 @@ namespace DCR40.Tests
         }
 
         [Fact]
+        public void ControlPage_RoiLeftAtItsMaximum_LeavesTheWidthAtItsMinimum()
+        {
+            using (FrameChain frame = new FrameChain(null))
+            using (DCR40View view = new DCR40View())
+            {
+                Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"),
+                    "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"1\"/></FDT>", frame.Dtm));
+                Alrotra.DCR40UI.Configuration.ControlCtrl page = new Alrotra.DCR40UI.Configuration.ControlCtrl(view.GetLookup());
+                NumericParamCtrl left = (NumericParamCtrl)page.Controls.Find("roiLeftCtrl", true)[0];
+                NumericParamCtrl width = (NumericParamCtrl)page.Controls.Find("roiWidthCtrl", true)[0];
+
+                // roi_left and roi_width both end at 100, roi_width starts at 1
+                left.EditCtrl.Value = left.EditCtrl.Maximum;
+
+                Assert.Equal(width.EditCtrl.Minimum, width.EditCtrl.Value);
+            }
+        }
+
+        [Fact]
         public void VersionSelection_Dcr55_LoadsItsLayout_AndTheSavedChoiceComesBack()
         {
             byte[] dataSet;

@@ -136,7 +136,7 @@ namespace Alrotra.DCR40UI.Configuration
                     // becomes min(500, 640 - 200) = 440. Setting the counterpart raises this
                     // handler for it in turn. When both share that Maximum, this leaves the first
                     // value as it is, because 200 + 440 fits.
-                    counterpart.Value = Math.Min(counterpart.Value, counterpart.Maximum - editControl.Value);
+                    counterpart.Value = Math.Max(counterpart.Minimum, Math.Min(counterpart.Value, counterpart.Maximum - editControl.Value));
                 }
             }
         }

@@ -256,16 +256,16 @@ namespace Alrotra.DCR40UI.Configuration
                 switch (parentname)
                 {
                     case "XOffsetCtrl":
-                        RoiWidthCtrl.EditCtrl.Value = Math.Min(RoiWidthCtrl.EditCtrl.Value, RoiWidthCtrl.EditCtrl.Maximum - ctrl.Value);
+                        RoiWidthCtrl.EditCtrl.Value = Math.Max(RoiWidthCtrl.EditCtrl.Minimum, Math.Min(RoiWidthCtrl.EditCtrl.Value, RoiWidthCtrl.EditCtrl.Maximum - ctrl.Value));
                         break;
                     case "YOffsetCtrl":
-                        RoiHeightCtrl.EditCtrl.Value = Math.Min(RoiHeightCtrl.EditCtrl.Value, RoiHeightCtrl.EditCtrl.Maximum - ctrl.Value);
+                        RoiHeightCtrl.EditCtrl.Value = Math.Max(RoiHeightCtrl.EditCtrl.Minimum, Math.Min(RoiHeightCtrl.EditCtrl.Value, RoiHeightCtrl.EditCtrl.Maximum - ctrl.Value));
                         break;
                     case "RoiWidthCtrl":
-                        XOffsetCtrl.EditCtrl.Value = Math.Min(XOffsetCtrl.EditCtrl.Value, ctrl.Maximum - ctrl.Value);
+                        XOffsetCtrl.EditCtrl.Value = Math.Max(XOffsetCtrl.EditCtrl.Minimum, Math.Min(XOffsetCtrl.EditCtrl.Value, ctrl.Maximum - ctrl.Value));
                         break;
                     case "RoiHeightCtrl":
-                        YOffsetCtrl.EditCtrl.Value = Math.Min(YOffsetCtrl.EditCtrl.Value, ctrl.Maximum - ctrl.Value);
+                        YOffsetCtrl.EditCtrl.Value = Math.Max(YOffsetCtrl.EditCtrl.Minimum, Math.Min(YOffsetCtrl.EditCtrl.Value, ctrl.Maximum - ctrl.Value));
                         break;
                     default:
                         break;

@@ -151,18 +151,25 @@ namespace Telnelin.Common.Data
 
         protected T Get<T>(String key, T defaultData, bool except)
         {
-            DataStorageItem dataStorageItem = CachedItem(key, except);
+            Object data;
+            lock (m_StorageLock)
+            {
+                DataStorageItem dataStorageItem = CachedItem(key, except);
 
-            if (dataStorageItem == null)
-                return defaultData;
+                if (dataStorageItem == null)
+                    return defaultData;
 
-            Object data = dataStorageItem.Data;
+                data = dataStorageItem.Data;
+            }
+
+            if (data == null && default(T) == null)
+                return default(T);
 
             // The check is on the stored object's exact type and no numeric conversion is tried.
             // For example, an int that was stored cannot be read as long.
             if (!(data is T))
             {
-                throw new InvalidCastException(String.Format("Value type for key '{0}' cannot be casted from '{1}' to '{2}'", key, data.GetType().Name, typeof(T).Name));
+                throw new InvalidCastException(String.Format("Value type for key '{0}' cannot be casted from '{1}' to '{2}'", key, data == null ? "null" : data.GetType().Name, typeof(T).Name));
             }
 
             return (T)data;

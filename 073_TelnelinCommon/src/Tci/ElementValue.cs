@@ -303,7 +303,7 @@ namespace Telnelin.Common.Tci
 
         public bool IsDefault()
         {
-            return m_Values[(int)ValueKind.Value].StringValue != m_Values[(int)ValueKind.Default].StringValue;
+            return m_Values[(int)ValueKind.Value].StringValue == m_Values[(int)ValueKind.Default].StringValue;
         }
 
         /// <summary>

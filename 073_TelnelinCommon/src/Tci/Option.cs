@@ -33,7 +33,7 @@ namespace Telnelin.Common.Tci
         {
             foreach (var kv in Items)
             {
-                if (kv.Value.StringValue.Equals(GetStringValue(kind)))
+                if (kv.Key.Equals(key))
                     SetStringValue(kind, kv.Value.StringValue);
             }
         }

@@ -188,7 +188,7 @@ namespace Telnelin.Common.Tci
                 {
                     // Numbers use standard .NET format strings; for example, 255 with "X2" gives
                     // "FF".
-                    value = ByteValue.ToString(Format);
+                    value = m_TypeCode == TypeCode.SByte ? SByteValue.ToString(Format) : ByteValue.ToString(Format);
                 }
                 else if (m_TypeCode == TypeCode.UInt16)
                 {
@@ -261,7 +261,7 @@ namespace Telnelin.Common.Tci
             }
             else if (m_TypeCode == TypeCode.Byte || m_TypeCode == TypeCode.SByte)
             {
-                buffer = new byte[] { ByteValue };
+                buffer = new byte[] { m_TypeCode == TypeCode.SByte ? unchecked((byte)SByteValue) : ByteValue };
             }
             else if (m_TypeCode == TypeCode.UInt16)
             {
@@ -324,7 +324,10 @@ namespace Telnelin.Common.Tci
             else if (m_TypeCode == TypeCode.Byte || m_TypeCode == TypeCode.SByte)
             {
                 // Takes the single byte at offset.
-                ByteValue = buffer[offset];
+                if (m_TypeCode == TypeCode.SByte)
+                    SByteValue = unchecked((sbyte)buffer[offset]);
+                else
+                    ByteValue = buffer[offset];
             }
             else if (m_TypeCode == TypeCode.UInt16)
             {

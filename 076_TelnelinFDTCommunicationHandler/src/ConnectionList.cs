@@ -106,14 +106,14 @@ namespace Telnelin.FDT.CommunicationHandler
       {
         ConnectRequest b = ConnectRequest.Deserialize(fieldbusFrame);
 
-        // A request reusing a system tag replaces the old connection: the old one is disposed here
-        // before a new one is built.
+        // A request reusing a system tag replaces the old connection: the old one is disposed and
+        // removed here before a new one is built.
         connection = FindConnection(b.SystemTag);
 
-        if (connection != null) connection.Dispose();
+        if (connection != null) { connection.Dispose(); RemoveConnection(b.SystemTag); connection = null; }
 
-        // Only these interfaces get a connection; any other value leaves the disposed old
-        // connection in the variable, which is then added again.
+        // Only these interfaces get a connection; any other value leaves the variable null, so
+        // nothing is added.
         if (b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.NONE
           || b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.RS232
           || b.LeStdComConfig.SelectedInterface == LeStdComConfig.eInterfaceList.USB
@@ -127,8 +127,7 @@ namespace Telnelin.FDT.CommunicationHandler
                                            protocolId, b, m_lookup);
         }
 
-        // Add would throw for an existing key; that exception is caught and logged below, and null
-        // or the prior object is returned.
+        // Add would throw for an existing key; that exception is caught and logged below.
         if (connection != null) AddConnection(connection);
       }
       catch (Exception ex)

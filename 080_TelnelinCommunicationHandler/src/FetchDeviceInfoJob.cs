@@ -40,6 +40,7 @@ namespace Telnelin.CommunicationHandler
         public event EventHandler<FetchDeviceInfoEventArgs> OnFetchCompleted;
         private LeStdConnection m_connection;
         private LeStdBusInfoXml m_leStdBusInfo;
+        private Exception m_transactionException;
 
         //**---------------------------------------------------------###
         private void FireFetchCompleted(LeStdBusInfoXml leStdBusInfo)
@@ -115,7 +116,8 @@ namespace Telnelin.CommunicationHandler
         public void OnTransactionResponse(string invokeId, TransactionResponse response)
         {
             // Any response, a timeout error included, leads to a regular disconnect. A failed
-            // query therefore still reports success if the disconnect goes through.
+            // query is kept and reported once the disconnect goes through.
+            m_transactionException = response.Exception;
             DisconnectRequest();
         }
 
@@ -133,7 +135,7 @@ namespace Telnelin.CommunicationHandler
         {
             // The bus info is reported only once the transport has closed, so the device port is
             // free again when listeners run.
-            FireFetchCompleted(m_leStdBusInfo);
+            FireFetchCompleted(new FetchDeviceInfoEventArgs(m_leStdBusInfo, m_transactionException));
             Close();
         }
 

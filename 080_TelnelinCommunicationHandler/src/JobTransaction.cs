@@ -102,7 +102,7 @@ namespace Telnelin.CommunicationHandler
                 m_conn.Timer.Stop();
             }
 
-            if (transactionResponse.FollowFlag && RequestType != eRequestType.SubscribeRequest && RequestType != eRequestType.UnsubscribeRequest)
+            if (m_timeout > 0 && transactionResponse.FollowFlag && RequestType != eRequestType.SubscribeRequest && RequestType != eRequestType.UnsubscribeRequest)
             {
                 // A partial response restarts the timer, so each further frame gets the full
                 // timeout and not only the remaining time.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Runtime.CompilerServices;
 using System.Timers;
 using log4net;
 using Alrotra.ProtocolInterface;
@@ -419,6 +420,7 @@ namespace Telnelin.CommunicationHandler
         }
 
         //**---------------------------------------------------------###
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void TransportOnDataReceived(object sender, DataReceivedEventArgs e)
         {
             // Bytes are added to the buffer before any check, so a frame split over several events
@@ -541,6 +543,7 @@ namespace Telnelin.CommunicationHandler
         #endregion
 
         //**---------------------------------------------------------###
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void RequestTimedOut(object sender, ElapsedEventArgs e)
         {
             // Stopped first so a job that is slow to complete does not trigger a second timeout.
@@ -572,9 +575,9 @@ namespace Telnelin.CommunicationHandler
                 // Partial bytes of the lost reply are dropped, so a late reply is not parsed as
                 // the answer to the next request.
                 m_recvStream.SetLength(0);
-                // The next job does not start here. It waits until another enqueue or event calls
-                // TryExecuteNextJob.
+                // The next job starts here once the timed-out job has left the queue.
                 DequeueJob();
+                TryExecuteNextJob();
 
                 if (m_logger != null)
                 {

@@ -115,6 +115,25 @@ namespace Comm.Tests
         }
 
         [Fact]
+        public void RequestQueuedBehindATimedOutOne_IsSentToo()
+        {
+            using (PtyPair pty = new PtyPair())
+            using (FramingDevice device = Device(pty))
+            {
+                device.Mute = true;
+                Callback callback = new Callback();
+                CJobHandler handler = new CJobHandler(null, Lookups.Fixed(new TestLogService()));
+                string commReference = Connect(handler, callback, pty);
+                bool accepted = false;
+                handler._TransactionRequest("t0", new TransactionRequest(commReference, Encoding.ASCII.GetBytes("GName"), 1).Serialize(), ref accepted);
+
+                Assert.IsType<TimeoutException>(Transact(handler, callback, commReference, "GName", 1).Exception);
+                Assert.IsType<TimeoutException>(TransactionResponse.Deserialize(callback.Next()).Exception);
+                handler.AbortAllConnections(false);
+            }
+        }
+
+        [Fact]
         public void Abort_ClosesTheConnectionItNames()
         {
             using (PtyPair pty = new PtyPair())

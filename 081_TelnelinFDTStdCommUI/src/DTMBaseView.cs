@@ -153,7 +153,10 @@ namespace Telnelin.FDT.StdCommUI
             try
             {
                 RegisterDtm();
-                Logger.Info("OnInitialize: UI on DTM registered");
+                if (Logger != null)
+                {
+                    Logger.Info("OnInitialize: UI on DTM registered");
+                }
 
                 m_DtmUserConfig = GetLookup().LookFor<DataStorage>();
                 m_cultureSwitcher = GetLookup().LookFor<CultureSwitcher>();

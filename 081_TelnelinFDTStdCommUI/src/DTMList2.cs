@@ -473,6 +473,8 @@ namespace Telnelin.FDT.StdCommUI
         {
             if (disposing && components != null)
                 components.Dispose();
+            if (disposing && _codeService != null)
+                ((CodeDeviceFactory)_codeService).OnDeviceNotification -= _codeService_OnDeviceNotification;
             base.Dispose(disposing);
         }
 

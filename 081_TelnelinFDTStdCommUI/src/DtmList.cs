@@ -425,6 +425,7 @@ namespace Telnelin.FDT.StdCommUI
                     // column template.
                     row.Cells[ColDeviceName] = new DataGridViewTextBoxCell();
                     row.Cells[ColDeviceName].Style = m_colDeviceName.CellTemplate.Style.Clone();
+                    row.Cells[ColDeviceName].Value = row.LeStdBusInfo.ComConfig.DevName ?? String.Empty;
                 }
 
                 // Readonlyflag

@@ -101,9 +101,9 @@ namespace Alrotra.TelnelinStdComProtocol
 
 
         /// <summary>
-        /// Advances the parser by one stage per call: sync the start, parse the device ID, collect
-        /// blocks, or emit a finished telegram. It returns null unless a whole telegram was
-        /// completed, so the caller's loop stops and later stages run on the next Deserialize call.
+        /// Advances the parser through its stages: sync the start, parse the device ID, collect
+        /// blocks, or emit a finished telegram. Each stage that succeeds goes on to the next stage
+        /// in the same call. It returns null unless a whole telegram was completed.
         /// </summary>
         private TransactionResponse CreateResponse(MemoryStream stream, int count)
         {
@@ -140,6 +140,8 @@ namespace Alrotra.TelnelinStdComProtocol
                         // which the copy below relies on.
                         CollectMemoryStream.RemoveData(stream, removedCount);
                     }
+                    if (m_StreamParser.IsStartSynced())
+                    { return CreateResponse(stream, (int)stream.Length); }
                 }
             }
             else if (m_StreamParser.IsDeviceIDParsed() == false)
@@ -149,6 +151,8 @@ namespace Alrotra.TelnelinStdComProtocol
                     if (!m_WatchDog.IsRunning)
                     { m_WatchDog.Start(); }
                 }
+                else
+                { return CreateResponse(stream, (int)stream.Length); }
             }
             else if (m_StreamParser.AllBlocksCollected() == true)
             {
@@ -172,6 +176,8 @@ namespace Alrotra.TelnelinStdComProtocol
                     if (!m_WatchDog.IsRunning)
                     { m_WatchDog.Start(); }
                 }
+                else
+                { return CreateResponse(stream, (int)stream.Length); }
             }
 
             return null;

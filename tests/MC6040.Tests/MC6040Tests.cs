@@ -160,6 +160,26 @@ namespace MC6040.Tests
             }
         }
 
+        /// <summary>A whole telegram that arrives in one piece is handed on at once by 083's reader.</summary>
+        [Fact]
+        public void Telegram_received_in_one_piece_is_handed_on_at_once()
+        {
+            byte[] telegram = { 0xA9, 1, 1, 0, 4, 0x1B, 1, 7 };
+            telegram[3] = new Telnelin.Common.Checksum.Crc8(Telnelin.Common.Checksum.Crc8.Polynom_9B, 0).ComputeHash(telegram, 0, 3)[0];
+            var stream = new MemoryStream();
+            stream.Write(telegram, 0, telegram.Length);
+            var received = new System.Collections.Generic.List<byte[]>();
+            var serializer = new Alrotra.TelnelinStdComProtocol.ProtSerializer(null)
+            {
+                ProcessDataRequest = new Alrotra.StdProtocol.TransactionRequest(),
+                SendProcessDataResponse = r => received.Add(r.Data),
+            };
+
+            serializer.Deserialize(stream, null, null);
+
+            Assert.Equal(telegram, Assert.Single(received));
+        }
+
         private static Control OpenView(FrameChain chain, Form form)
         {
             string progId = ((IDtmActiveXInformation)chain.Dtm).GetActiveXProgId(FunctionCall);

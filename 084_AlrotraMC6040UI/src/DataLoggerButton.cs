@@ -51,7 +51,7 @@ namespace Alrotra.MC6040UI
             m_ToogleTimer.Interval = 750;
 
             //Such the key of the file
-            Name = Properties.Resources.ResourceManager.GetString("Txt_DataLogger", m_CultureSwitcher.Language);   
+            Name = Properties.Resources.ResourceManager.GetString("Txt_DataLogger", m_CultureSwitcher?.Language);   
             Text = Name;
 
             // Init visualisation

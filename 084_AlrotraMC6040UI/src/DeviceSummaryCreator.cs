@@ -64,9 +64,13 @@ namespace Alrotra.MC6040UI
 
         private void m_Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The dialog closes whether or not the document was written, because DoWork ends
-            // normally even on failure.
+            // The dialog closes whether or not the document was written. A failure in DoWork
+            // arrives here as e.Error and is shown to the user.
             m_ProgressDlg.Close();
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, Properties.Resources.ResourceManager.GetString("Txt_DeviceSummary", m_CultureSwitcher.Language), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
@@ -150,11 +154,19 @@ namespace Alrotra.MC6040UI
                 FileStream fs = new FileStream(m_Filename, FileMode.Create);
                 fs.Write(document.PdfDataStream.ToArray(), 0, document.PdfDataStream.ToArray().Length);
                 fs.Close();
-                // Opens the saved PDF with the program the shell associates with the file.
-                Process.Start(m_Filename);
+                // Opens the saved PDF with the program the shell associates with the file. The
+                // summary is written by then, so a missing viewer is no failure of it.
+                try
+                {
+                    Process.Start(m_Filename);
+                }
+                catch (Exception)
+                {
+                }
             }
             catch (Exception)
             {
+                throw;
             }           
         }
 

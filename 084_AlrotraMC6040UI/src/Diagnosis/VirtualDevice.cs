@@ -59,7 +59,8 @@ namespace Alrotra.MC6040UI.Diagnosis
             InitializeBinding();
             // Applying the language after binding lets the translated texts cover the fully set-up
             // controls.
-            m_CultureSwitcher.ApplyLanguage(this);
+            if (m_CultureSwitcher != null)
+                m_CultureSwitcher.ApplyLanguage(this);
         }
 
         /// <summary>

@@ -52,7 +52,8 @@ namespace Alrotra.MC6040UI.Identification
             InitializeBinding();
 
             // Apply language!
-            m_CultureSwitcher.ApplyLanguage(this);
+            if (m_CultureSwitcher != null)
+                m_CultureSwitcher.ApplyLanguage(this);
         }
 
         private void InitializeBinding()

@@ -39,7 +39,8 @@ namespace Alrotra.MC6040UI.Identification
             }
            
             // Runs after InitializeComponent so the language reaches the controls created there.
-            m_CultureSwitcher.ApplyLanguage(this);
+            if (m_CultureSwitcher != null)
+                m_CultureSwitcher.ApplyLanguage(this);
             
         }
 

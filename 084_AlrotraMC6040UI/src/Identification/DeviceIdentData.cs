@@ -85,6 +85,11 @@ namespace Alrotra.MC6040UI.Identification
         {
             base.OnActiveStateChanged(e);
 
+            if (m_DiagnosisService == null)
+            {
+                return;
+            }
+
             if (Active == true)
             {
                 // Values are received only while the panel is active. FireAllParametersChanged

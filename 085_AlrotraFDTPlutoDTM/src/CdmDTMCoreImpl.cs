@@ -1283,15 +1283,20 @@ namespace Alrotra.FDT.PlutoDTM
             try
             {
                 // If the lock is not obtained, nothing is sent and false is returned. Once the
-                // lock is held, only FinishDownload releases it.
+                // lock is held, FinishDownload or one of the early returns below releases it.
                 if ( GetPersistenceManager().LockDataSet() )
                 {
                     SetIsCommunicating( dmLibConst.CommunicatingStatus.Communicating );
 
                     // These two early returns happen after the lock and the Communicating status
-                    // are set, and FinishDownload is not called on these paths.
+                    // are set, and FinishDownload is not called on these paths, so they release
+                    // both themselves.
                     if ( !CheckConfirmation() )
+                    {
+                        GetPersistenceManager().UnlockDataSet();
+                        SetIsCommunicating( dmLibConst.CommunicatingStatus.Idle );
                         return false;
+                    }
 
                     // download with UI
                     if ( !GetUIManager().IsOpen( RS6045UI_PROGID ) )
@@ -1300,6 +1305,8 @@ namespace Alrotra.FDT.PlutoDTM
                             Resources.ResourceManager.GetString("MsgDownloadUINotOpened", m_cultureSwitcher.Language),
                             Resources.ResourceManager.GetString("MsgDownloadCaption", m_cultureSwitcher.Language), 
                             MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        GetPersistenceManager().UnlockDataSet();
+                        SetIsCommunicating( dmLibConst.CommunicatingStatus.Idle );
                         return false;
                     }
 

@@ -296,15 +296,21 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
         {
             // This must happen before any request is issued. A callback that arrives early still
             // needs the list to be in its final state before PerformDependentCB inspects it.
+            lock (WaitForResponse)
+            {
             WaitForResponse.Clear();
 
             if (CheckedItems != null && CheckedItems.Count > 0)
             {
                 foreach (string checkedItem in CheckedItems)
                 {
-                    if (PerformTransactionRequest(checkedItem))
+                    WaitForResponse.Add(checkedItem);
+                }
+                foreach (string checkedItem in CheckedItems)
+                {
+                    if (!PerformTransactionRequest(checkedItem))
                     {
-                        WaitForResponse.Add(checkedItem);
+                        WaitForResponse.Remove(checkedItem);
                     }
                 }
             }
@@ -318,6 +324,7 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
                 {
                     m_downloadParamsCB(m_invokeId, false);
                 }
+            }
             }
         }
 
@@ -660,12 +667,17 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
         {
             // Removing a tag that is not in the list does nothing. A tag therefore counts only
             // once, even if two final callbacks arrive for it.
-            WaitForResponse.Remove(modelTag);
+            bool allDone;
+            lock (WaitForResponse)
+            {
+                WaitForResponse.Remove(modelTag);
+                allDone = WaitForResponse.Count == 0;
+            }
 
             // Bulk completion fires only after the last outstanding component has answered.
             // UpdateDeviceIdentity runs before the callback, so the caller sees the identity as it
             // stands after the download.
-            if (WaitForResponse.Count == 0 && m_downloadParamsCB != null)
+            if (allDone && m_downloadParamsCB != null)
             {
                 UpdateDeviceIdentity();
                 CloseProgressDialog();

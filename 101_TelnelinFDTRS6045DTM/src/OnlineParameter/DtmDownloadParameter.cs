@@ -367,12 +367,14 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread. Only tags whose request was actually sent are added to
+        /// Runs on a thread-pool thread. Only tags whose request was actually sent stay in
         /// WaitForResponse. Their transaction callbacks remove them again through
-        /// PerformDependentCB.
+        /// PerformDependentCB, which waits for the list while the requests go out.
         /// </summary>
         private void DownloadProcedure()
         {
+            lock (WaitForResponse)
+            {
             WaitForResponse.Clear();
 
             // Download only supports checked items (see GUI).
@@ -380,9 +382,13 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
             {
                 foreach (string modelTag in CheckedItems)
                 {
-                    if (PerformTransactionRequest(modelTag))
+                    WaitForResponse.Add(modelTag);
+                }
+                foreach (string modelTag in CheckedItems)
+                {
+                    if (!PerformTransactionRequest(modelTag))
                     {
-                        WaitForResponse.Add(modelTag);
+                        WaitForResponse.Remove(modelTag);
                     }
                 }
             }
@@ -397,6 +403,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                 {
                     m_downloadParamsCB(m_invokeId, false);
                 }
+            }
             }
         }
 
@@ -831,11 +838,16 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
         {
             // Removing a tag that is not present does nothing, so a stray response cannot push the
             // count below zero.
-            WaitForResponse.Remove(modelTag);
+            bool allDone;
+            lock (WaitForResponse)
+            {
+                WaitForResponse.Remove(modelTag);
+                allDone = WaitForResponse.Count == 0;
+            }
 
             // The device identity is refreshed before the caller is told, so callers see the new
             // state.
-            if (WaitForResponse.Count == 0 && m_downloadParamsCB != null)
+            if (allDone && m_downloadParamsCB != null)
             {
                 UpdateDeviceIdentity();
                 CloseProgressDialog();

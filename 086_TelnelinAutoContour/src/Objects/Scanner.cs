@@ -195,7 +195,7 @@ namespace Telnelin.AutoContour.Objects
                 // half width of the safety circle
                 double width = Math.Tan(alpha) * current.Length * 2;
 
-                int beamCount = (int)(clearance / width);
+                int beamCount = (width > 0) ? (int)Math.Min(clearance / width, m_Beams.Count) : m_Beams.Count;
 
                 Circle clearanceCircle = new Circle("Temp", current.End, clearance);
 
@@ -203,8 +203,8 @@ namespace Telnelin.AutoContour.Objects
                 {
                     Segment s = m_Beams[j];
                     ReadOnlyCollection<PointD> res = clearanceCircle.Intersection(s);
-                    // Intersection never returns null, but temp[i] remains null for a beam that no
-                    // circle touched, and line 975 reads its Count.
+                    // Intersection never returns null, and the loop always reaches beam i itself,
+                    // so temp[i] is set for every beam before its Count is read below.
                     if (res != null)
                     {
                         if (temp[j] == null)

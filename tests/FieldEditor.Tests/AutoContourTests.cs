@@ -62,5 +62,15 @@ namespace FieldEditor.Tests
             Assert.Equal(2000 - gap, field[layout.BeamAngles.IndexAtDeg(90)], 0);
             Assert.True(cut > 0);
         }
+
+        [Fact]
+        public void VerticalBeamTakesTheNearestPointInFrontOfItsStart()
+        {
+            var beam = new Telnelin.AutoContour.Objects.Segment("Beam", 0, 0, 0, 1000);
+
+            PointD p = beam.CloseDistantPoint(new List<PointD> { new PointD(0, -100), new PointD(0, 400) }.AsReadOnly());
+
+            Assert.Equal(400, p.Y);
+        }
     }
 }

@@ -283,6 +283,8 @@ namespace Telnelin.AutoContour.Objects
                 // A point with the same X as Start is skipped whenever End is to the left of
                 // Start.
                 if (direction != ((Start.X - point.X) > 0)) continue;
+                if (((Start.X - End.X) == 0) && ((Start.X - point.X) == 0) &&
+                    (((Start.Y - End.Y) > 0) != ((Start.Y - point.Y) > 0))) continue;
 
                 double length = Geo.SegmentLength(Start, point);
                 if (length < MaxLength)

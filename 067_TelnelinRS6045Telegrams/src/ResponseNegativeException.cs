@@ -13,7 +13,7 @@ namespace Telnelin.RS6045.Telegrams
         }
 
         /// <summary>
-        /// Throws if Details is missing from the XML, since it reads InnerXml directly.
+        /// A reply without Details shows an empty content.
         /// </summary>
         public string FormattedMessage
         {
@@ -21,7 +21,7 @@ namespace Telnelin.RS6045.Telegrams
             {
                 return String.Format("Negative Response -> Code: '{0}', Content: '{1}'",
                     NegativeResponse.ErrorId,
-                    NegativeResponse.Details.InnerXml);
+                    NegativeResponse.Details != null ? NegativeResponse.Details.InnerXml : string.Empty);
             }
         }
 

@@ -93,8 +93,8 @@ namespace Alrotra.Telegrams.RS.Base
         {
             get
             {
-                // Throws NullReferenceException when Details or the content is missing.
-                return String.Format("Negative Response -> Code: '{0}', Content: '{1}'", NegativeResponse.ErrorId, NegativeResponse.Details.InnerXml);
+                // Throws NullReferenceException when the content is missing.
+                return String.Format("Negative Response -> Code: '{0}', Content: '{1}'", NegativeResponse.ErrorId, NegativeResponse.Details != null ? NegativeResponse.Details.InnerXml : string.Empty);
             }
         }
 

@@ -40,6 +40,16 @@ namespace RS.Tests
         }
 
         [Fact]
+        public void NegativeReplyWithoutDetailsStillTellsItsCode()
+        {
+            byte[] reply = new byte[4].Concat(Encoding.UTF8.GetBytes("<NegativeResponse><ErrorId>17</ErrorId></NegativeResponse>")).ToArray();
+
+            var ex = Assert.Throws<Alrotra.Telegrams.RS.Base.ResponseNegativeException>(() => new Alrotra.Telegrams.RS.Base.TeleNegativeResponse().Deserialize(reply));
+
+            Assert.Contains("Code: '17'", ex.Message);
+        }
+
+        [Fact]
         public void IdentParamsReplyIsReadFromItsZippedXml()
         {
             string xml = "<DeviceIdent><DevType>RSL 440</DevType><EthMac>00:15:7B:01:02:03</EthMac><ConBoxSnr>12345</ConBoxSnr></DeviceIdent>";

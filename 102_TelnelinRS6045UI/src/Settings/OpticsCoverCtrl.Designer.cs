@@ -360,7 +360,7 @@ namespace Telnelin.RS6045UI.Settings {
                     if (responseNegativeExc != null)
                     {
                         message += "Negative Response -> Code: " + responseNegativeExc.NegativeResponse.ErrorId + System.Environment.NewLine;
-                        message += "Content: " + responseNegativeExc.NegativeResponse.Details.InnerXml;
+                        message += "Content: " + (responseNegativeExc.NegativeResponse.Details != null ? responseNegativeExc.NegativeResponse.Details.InnerXml : string.Empty);
                     }
                     else
                     {

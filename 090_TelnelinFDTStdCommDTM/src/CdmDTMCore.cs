@@ -278,7 +278,7 @@ namespace Telnelin.FDT.StdCommDTM
         // Called by COM clients through the persistence interfaces.
         public void GetClassID(out Guid pClassID)
         {
-            pClassID = new Guid();
+            pClassID = this.GetType().GUID;
             m_dtmCoreImpl._GetClassID(pClassID);
         }
 

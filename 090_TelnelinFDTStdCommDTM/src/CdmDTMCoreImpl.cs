@@ -477,7 +477,8 @@ namespace Telnelin.FDT.StdCommDTM
                 if ((m_MainSyncContext != null) &&
                     (m_MainSyncContext != SynchronizationContext.Current))
                 {
-                    m_MainSyncContext.Post(delegate { m_discProgDlg.ShowDialog(); }, null);
+                    var dlg = m_discProgDlg;
+                    m_MainSyncContext.Post(delegate { if (m_discProgDlg == dlg) { dlg.ShowDialog(); } }, null);
                 }
                 else
                 {

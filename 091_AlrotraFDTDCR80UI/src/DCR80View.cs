@@ -702,7 +702,10 @@ namespace Alrotra.FDT.DCR80UI
             try
             {
                 RegisterDtm();
-                this.Logger.Info("OnInitialize: UI on DTM registered");
+                if (this.Logger != null)
+                {
+                    this.Logger.Info("OnInitialize: UI on DTM registered");
+                }
 
                 // get lookup and query it for services
                 dtmUserConfig = GetLookup().LookFor<DataStorage>();

@@ -253,18 +253,18 @@ namespace Alrotra.DCR80UI.Configuration
                     case "XOffsetCtrl":
                         // The width maximum stands for the image width: with a maximum of 1280 and
                         // the X offset set to 1000, the width becomes at most 280.
-                        RoiWidthCtrl.EditCtrl.Value = Math.Min(RoiWidthCtrl.EditCtrl.Value, RoiWidthCtrl.EditCtrl.Maximum - roi.Value);
+                        RoiWidth = Math.Min(RoiWidthCtrl.EditCtrl.Value, RoiWidthCtrl.EditCtrl.Maximum - roi.Value);
                         break;
                     case "YOffsetCtrl":
-                        RoiHeightCtrl.EditCtrl.Value = Math.Min(RoiHeightCtrl.EditCtrl.Value, RoiHeightCtrl.EditCtrl.Maximum - roi.Value);
+                        RoiHeight = Math.Min(RoiHeightCtrl.EditCtrl.Value, RoiHeightCtrl.EditCtrl.Maximum - roi.Value);
                         break;
                     case "RoiWidthCtrl":
                         // Same rule from the width side: with a maximum of 1280 and the width set
                         // to 400, the X offset becomes at most 880.
-                        XOffsetCtrl.EditCtrl.Value = Math.Min(XOffsetCtrl.EditCtrl.Value, roi.Maximum - roi.Value);
+                        XOffset = Math.Min(XOffsetCtrl.EditCtrl.Value, roi.Maximum - roi.Value);
                         break;
                     case "RoiHeightCtrl":
-                        YOffsetCtrl.EditCtrl.Value = Math.Min(YOffsetCtrl.EditCtrl.Value, roi.Maximum - roi.Value);
+                        YOffset = Math.Min(YOffsetCtrl.EditCtrl.Value, roi.Maximum - roi.Value);
                         break;
                 }
             }

@@ -43,7 +43,8 @@ namespace Alrotra.DCR40UI.Configuration
             // Must run before the control is parented, because OnParentChanged adds
             // _toolStripItems only when it is already built.
             InitializeToolBar();
-            _cultureSwitcher.ApplyLanguage(this);
+            if (_cultureSwitcher != null)
+                _cultureSwitcher.ApplyLanguage(this);
         }
         #endregion Ctros
 
@@ -71,6 +72,13 @@ namespace Alrotra.DCR40UI.Configuration
             }
             else
             {
+                if (_toolStripItems != null)
+                {
+                    foreach (var item in _toolStripItems.ToArray())
+                    {
+                        _toolStripService.Items.Remove(item);
+                    }
+                }
                 _eventClient.OnAfterSave -= OnAfterSave;
                 _eventClient.OnParameterValueChanged -= OnParmeterValueChanged;
             }

@@ -50,7 +50,10 @@ namespace Alrotra.DCR80UI.Configuration
 			// The button list is built once, and the same items are added to the tool strip each
 			// time the page gets a parent.
 			this.InitializeToolBar();
-			this.cultureSwitcher.ApplyLanguage(this);
+			if (this.cultureSwitcher != null)
+			{
+				this.cultureSwitcher.ApplyLanguage(this);
+			}
 		}
 
 		protected override void OnParentChanged(EventArgs e)
@@ -71,6 +74,14 @@ namespace Alrotra.DCR80UI.Configuration
 			}
 			else
 			{
+				if (this.toolStripItems != null)
+				{
+					foreach (ToolStripItem item in this.toolStripItems.ToArray())
+					{
+						this.toolStripService.Items.Remove(item);
+					}
+				}
+
 				this.eventClient.OnAfterSave -= this.OnAfterSave;
 				this.eventClient.OnParameterValueChanged -= this.OnParmeterValueChanged;
 			}

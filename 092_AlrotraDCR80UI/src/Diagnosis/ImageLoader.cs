@@ -461,6 +461,7 @@ namespace Alrotra.DCR80UI.Diagnosis
             {
                 doneReceived = true;
                 this._responseTimeoutTimer.Stop();
+                this.ResetMessagReceiveBuffer();
             }
             return doneReceived;
         }
@@ -509,6 +510,12 @@ namespace Alrotra.DCR80UI.Diagnosis
                 }
                 case ELoaderState.RequestImage:
                 {
+                    this.RequestImage();
+                    break;
+                }
+                case ELoaderState.ImageDataReceived:
+                {
+                    this.SetState(ELoaderState.ImageDataLost);
                     this.RequestImage();
                     break;
                 }
@@ -594,7 +601,7 @@ namespace Alrotra.DCR80UI.Diagnosis
                 return;
             }
 
-            int copyBytes = Math.Min(recvData.Length - 1, this._messageReceiveBuffer.Length - this._messageReceiveBufferOffset);
+            int copyBytes = Math.Min(recvData.Length, this._messageReceiveBuffer.Length - this._messageReceiveBufferOffset);
             Array.Copy(recvData, 0, this._messageReceiveBuffer, this._messageReceiveBufferOffset, copyBytes);
             this._messageReceiveBufferOffset += copyBytes;
 
@@ -668,14 +675,13 @@ namespace Alrotra.DCR80UI.Diagnosis
 
         private void ProcessImageData(byte[] recvData)
         {
-            // The first data chunk moves RequestImage to ImageDataReceived. The timer is stopped
-            // on every chunk and not restarted, and the timeout handler only retries from
-            // RequestImage, so no timeout retry happens once data has started to arrive.
+            // The first data chunk moves RequestImage to ImageDataReceived. The timer is restarted
+            // on every chunk, so a stall after data has started to arrive requests the image again.
             if(this._state == ELoaderState.RequestImage)
             {
                 this._state = ELoaderState.ImageDataReceived;
             }
-            this._responseTimeoutTimer.Stop();
+            this.StartResponseTimer();
 
             int copyBytes = Math.Min(recvData.Length, this._imageReceiveBuffer.Length - this._imageBufferOffset);
             Array.Copy(recvData, 0, this._imageReceiveBuffer, this._imageBufferOffset, copyBytes);
@@ -800,6 +806,8 @@ namespace Alrotra.DCR80UI.Diagnosis
             }
             catch(Exception)
             {
+                this.SetState(ELoaderState.CommunicationError);
+                this.ReportResult();
             }
         }
 
@@ -834,7 +842,7 @@ namespace Alrotra.DCR80UI.Diagnosis
                 }
                 else
                 {
-                    fidx = 0;
+                    fidx = (b == pattern[0]) ? 1 : 0;
                 }
                 return fidx == pattern.Length;
             });

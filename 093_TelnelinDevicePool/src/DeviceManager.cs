@@ -33,7 +33,7 @@ namespace Telnelin.DevicePool
         public IManagedDevice2 GetLatestDevice(XmlDevice xmlDevice)
         {
             // The last entry is the highest version because GetDevices sorts in ascending order.
-            return GetDevices(xmlDevice).LastOrDefault();
+            return (GetDevices(xmlDevice) ?? new IManagedDevice2[0]).LastOrDefault();
         }
 
         public IManagedDevice GetDevice(string oemId, string deviceFamily, string deviceType)
@@ -161,7 +161,7 @@ namespace Telnelin.DevicePool
 
         public IManagedDevice2 GetDevice(XmlDevice xmlDevice, string deviceVersion)
         {
-            return PrepareResult(GetDevices(xmlDevice).Select(device => device), deviceVersion, string.Format("(DeviceFamily: '{0}' | DeviceType: '{1}').", xmlDevice.DeviceFamily, xmlDevice.DeviceType));
+            return PrepareResult((GetDevices(xmlDevice) ?? new IManagedDevice2[0]).Select(device => device), deviceVersion, string.Format("(DeviceFamily: '{0}' | DeviceType: '{1}').", xmlDevice.DeviceFamily, xmlDevice.DeviceType));
         }
 
         public IManagedDevice2 GetDevice(string oemId, string deviceFamily, string deviceType, string deviceVersion)

@@ -283,6 +283,8 @@ namespace Telnelin.DevicePool
             string focusedValue;
             // Find the alias definition
             var alias = FastFind(oemId, valueId);
+            if (alias == null)
+                return o;
                 
             // Test, if it is a resource tag
             if ((alias.DataType&XmlAliasDataType.Resource) == XmlAliasDataType.Resource)

@@ -19,6 +19,11 @@ namespace Telnelin.FDT.DTMCommon.Data
         /// </summary>
         private bool m_DirtyFlag;
 
+        /// <summary>
+        /// Serializes read-modify-write passes on config files across all instances.
+        /// </summary>
+        private static readonly object s_ConfigFileLock = new object();
+
         public CdmPersistenceManager PersistenceManager { get; set; }
 
         /// <summary>
@@ -151,40 +156,47 @@ namespace Telnelin.FDT.DTMCommon.Data
         // Method to write one file given file name
         public void Write2ConfigFile(string fileName)
         {
-            // Existing file contents are loaded first so entries written by other instances
-            // survive; only modified or missing keys are replaced.
-            SerializableStorage storage = null;
-
-            if (File.Exists(fileName))
-                // deserialize config storage
-                storage = DataSerializer.Deserialize<SerializableStorage>(fileName);
-            else
-                // make a new config storage
-                storage = new SerializableStorage();
-
-            lock (m_StorageLock)
+            lock (s_ConfigFileLock)
             {
-                foreach (KeyValuePair<string, DataStorageItem> item in m_Items)
+                // Existing file contents are loaded first so entries written by other instances
+                // survive; only modified or missing keys are replaced.
+                SerializableStorage storage = null;
+
+                if (File.Exists(fileName))
+                    // deserialize config storage
+                    storage = DataSerializer.Deserialize<SerializableStorage>(fileName);
+                else
+                    // make a new config storage
+                    storage = new SerializableStorage();
+
+                lock (m_StorageLock)
                 {
-                    // for all config storage items
-                    if (item.Value.StorageType == StorageType.Config)
+                    foreach (KeyValuePair<string, DataStorageItem> item in m_Items)
                     {
-                        // overwrite modified items, add missing items
-                        if (storage.ContainsKey(item.Key))
+                        // for all config storage items
+                        if (item.Value.StorageType == StorageType.Config)
                         {
-                            // An unmodified item that already exists in the file keeps the file
-                            // value, which may differ from the value held in memory.
-                            if (item.Value.Modified)
-                                storage[item.Key] = item.Value.Data;
+                            // overwrite modified items, add missing items
+                            if (storage.ContainsKey(item.Key))
+                            {
+                                // An unmodified item that already exists in the file keeps the file
+                                // value, which may differ from the value held in memory.
+                                if (item.Value.Modified)
+                                    storage[item.Key] = item.Value.Data;
+                            }
+                            else storage.Add(item.Key, item.Value.Data);
                         }
-                        else storage.Add(item.Key, item.Value.Data);
-                        // reset modified flag
-                        item.Value.Modified = false;
                     }
+
+                    // write out to file
+                    DataSerializer.Serialize(fileName, storage);
+
+                    // reset modified flags once the file has been written
+                    foreach (KeyValuePair<string, DataStorageItem> item in m_Items)
+                        if (item.Value.StorageType == StorageType.Config)
+                            item.Value.Modified = false;
                 }
             }
-            // write out to file
-            DataSerializer.Serialize(fileName, storage);
         }
 
         // Method to write one config file asynchron (called by thread)
@@ -193,9 +205,16 @@ namespace Telnelin.FDT.DTMCommon.Data
             // create a closure around the callback function and the fileName argument.
             ThreadPool.QueueUserWorkItem((state) =>
             {
-                // Runs on a pool thread; exceptions from deserializing or writing are not caught
-                // here.
-                Write2ConfigFile(state as string);
+                // Runs on a pool thread; exceptions from deserializing or writing are traced and
+                // the modified flags stay set for the next write.
+                try
+                {
+                    Write2ConfigFile(state as string);
+                }
+                catch (Exception ex)
+                {
+                    System.Diagnostics.Trace.TraceError(ex.ToString());
+                }
             }, fileName);
         }
         #endregion

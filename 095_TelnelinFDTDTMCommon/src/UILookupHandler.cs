@@ -63,8 +63,7 @@ namespace Telnelin.FDT.DTMCommon
         // then GetHashCode() must return the same value for these objects.
         public int GetHashCode(UILookupIdent key)
         {
-          // The hash mixes invoke id, prog id and provider although equality uses only the invoke
-          // id; equal keys with different prog id or provider can land in different buckets.
+          // The hash uses only the invoke id, matching equality, so equal keys share a bucket.
           int retVal = 0;
 
           //Check whether the object is null 
@@ -72,12 +71,6 @@ namespace Telnelin.FDT.DTMCommon
           {
               if (key.InvokeId != null)
                   retVal = key.InvokeId.GetHashCode();
-            
-              if (key.ProgId != null)
-                  retVal ^= key.ProgId.GetHashCode();
-
-              if (key.Provider != null)
-                  retVal ^= key.Provider.GetHashCode();
           }
 
           return retVal;

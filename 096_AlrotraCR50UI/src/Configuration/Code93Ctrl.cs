@@ -187,6 +187,11 @@ namespace Alrotra.CR50UI.Configuration
             {
                 components.Dispose();
             }
+            if (disposing && (eventClient != null))
+            {
+                eventClient.OnAfterSave                 -= OnAfterSave;
+                eventClient.OnParameterValueChanged     -= OnParameterValueChanged;
+            }
             base.Dispose(disposing);
         }
 

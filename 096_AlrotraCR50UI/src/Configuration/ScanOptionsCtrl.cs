@@ -390,6 +390,11 @@ namespace Alrotra.CR50UI.Configuration
             {
                 components.Dispose( );
             }
+            if ( disposing && ( eventClient != null ) )
+            {
+                eventClient.OnAfterSave -= new Action(OnAfterSave);
+                eventClient.OnParameterValueChanged -= new Action(OnParameterValueChanged);
+            }
             base.Dispose( disposing );
         }
 		

@@ -221,8 +221,8 @@ namespace Ixmerix.UIControlLibrary
         }
 
         private bool IsEndOfPage(int y, ref bool bMorePagesToPrint) {
-            // Records whether text is left at every line break, not only at the end of a page.
-            bMorePagesToPrint = (m_printOffset < m_terminalOutput.Text.Length) ? true : false;
+            // Records whether text is left when the end of the page is reached.
+            bMorePagesToPrint = (y > DataArea.Y + DataArea.Height) && (m_printOffset < m_terminalOutput.Text.Length);
             return (y > DataArea.Y + DataArea.Height);
         }
 

@@ -119,9 +119,10 @@ namespace Telnelin.Net
                 // Index 0 is the exit signal and 1 the data signal; WaitAny reports the lowest
                 // signalled index, so exit wins when both are set.
                 int index = WaitHandle.WaitAny(new WaitHandle[] { _exitSignal, _eventSignal }, UpdateRate);
-                // Reset right after waking; a packet enqueued during the drain below sets the
+                // Reset right after a data wake-up; a packet enqueued during the drain below sets the
                 // event again and is picked up next turn.
-                me._eventSignal.Reset();
+                if (index == 1)
+                    me._eventSignal.Reset();
                 if (index == WaitHandle.WaitTimeout)
                 {
                     // process it after timeout

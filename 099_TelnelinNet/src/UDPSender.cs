@@ -15,11 +15,13 @@ namespace Telnelin.Net
         private int m_RemotePort;
         private Thread m_SenderThread;
         private Queue<byte[]> m_SendQueue = new Queue<byte[]>();
+        private volatile Exception m_SenderError;
 
         public void Connect(string remoteAdress, int remotePort)
         {
             m_RemoteAddress = remoteAdress;
             m_RemotePort = remotePort;
+            m_SenderError = null;
 
             m_SenderThread = new Thread(Sender);
             m_SenderThread.Start();
@@ -27,6 +29,9 @@ namespace Telnelin.Net
 
         public void Send(byte[] data, int offset, int length)
         {
+            if (m_SenderError != null)
+                throw new InvalidOperationException("The sender thread has stopped.", m_SenderError);
+
             // The data is copied so the caller may reuse its buffer as soon as Send returns.
             byte[] sendData = new byte[length];
             Array.Copy(data, offset, sendData, 0, length);
@@ -47,7 +52,7 @@ namespace Telnelin.Net
             {
                 WaitHandle[] signals = new WaitHandle[]{m_SignalSendData, m_SignalAbort};
                 // The client is created on the worker thread; a resolve or connect failure ends
-                // the thread silently through the catch below.
+                // the thread through the catch below, which records the error for Send.
                 udpClient = new UdpClient(m_RemoteAddress, m_RemotePort);
                 while (true) // thread loop
                 {
@@ -72,8 +77,9 @@ namespace Telnelin.Net
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                m_SenderError = ex;
             }
 
             if (udpClient != null)

@@ -109,10 +109,10 @@ namespace Alrotra.FDT.BCL148DTM
                 // Get framing from SerialInterface.
                 if (framingService != null)
                 {
-                    // Prefix and postfix lists are taken from the framing service, not from the
-                    // incoming config, so a caller cannot change them through this setter.
-                    selfSerialInterface.PrefixList = framingService.PrefixList;
-                    selfSerialInterface.PostfixList = framingService.PostfixList;
+                    // Prefix and postfix lists from the incoming config are written into the
+                    // framing service, which later reads take them from.
+                    framingService.PrefixList = configSerialInterface.PrefixList;
+                    framingService.PostfixList = configSerialInterface.PostfixList;
                     // BCC mode flows the other way: the incoming value is written into the framing
                     // service as well as the stored interface, so both agree for later reads.
                     framingService.BccMode = configSerialInterface.BccMode;

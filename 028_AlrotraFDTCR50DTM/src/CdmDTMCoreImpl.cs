@@ -667,6 +667,10 @@ namespace Alrotra.FDT.CR50DTM
             {
                SetIsCommunicating(dtmMANAGERWrapper.dmLibConst.CommunicatingStatus.Busy);
             }
+            else
+            {
+               return false;
+            }
 
             DialogResult result = DialogResult.No;
             // The message box is marshalled to the main context captured in Callback_Initialize

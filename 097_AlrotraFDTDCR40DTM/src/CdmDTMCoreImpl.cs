@@ -509,11 +509,15 @@ namespace Alrotra.FDT.DCR40DTM
             bool doDownload = false;
             try
             {
-                // Download goes on to ask the user even when the lock could not be taken; the
-                // finally block only unlocks if a lock is actually held.
+                // Without the lock the download returns false with no prompt; the finally block
+                // only unlocks if a lock is actually held.
                 if (this.GetPersistenceManager().LockDataSet())
                 {
                     SetIsCommunicating(dmLibConst.CommunicatingStatus.IsCommunicating);
+                }
+                else
+                {
+                    return false;
                 }
 
                 DialogResult diaResult = DialogResult.No;

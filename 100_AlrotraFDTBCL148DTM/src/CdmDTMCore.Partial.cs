@@ -504,12 +504,15 @@ namespace Alrotra.FDT.BCL148DTM
 			bool success = false;
 			try
 			{
-				// The communicating state is set only when the lock was obtained, but the user is
-				// still asked for the download either way; on a failed lock the finally block
-				// resets the state because success stays false unless the user agrees.
+				// The communicating state is set only when the lock was obtained; without the lock
+				// the method returns false with no prompt and the finally block resets the state.
 				if (GetPersistenceManager().LockDataSet())
 				{
 					SetIsCommunicating(dmLibConst.CommunicatingStatus.eDevice);
+				}
+				else
+				{
+					return false;
 				}
 
 				var result = DialogResult.No;

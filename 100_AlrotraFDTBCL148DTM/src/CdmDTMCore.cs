@@ -470,9 +470,9 @@ namespace Alrotra.FDT.BCL148DTM
         /// </summary>
         public void GetClassID(out Guid pClassID)
         {
-            // The out parameter is set to an all-zero Guid before the call, and the implementation
+            // The out parameter is set to this class's CLSID before the call, and the implementation
             // receives it by value, so it cannot replace what the caller gets.
-            pClassID = new Guid();
+            pClassID = GetType().GUID;
             m_dtmCoreImpl._GetClassID(pClassID);
         }
 

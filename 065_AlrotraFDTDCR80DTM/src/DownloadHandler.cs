@@ -24,6 +24,7 @@ namespace Alrotra.FDT.DCR80DTM
 
         private TransactionCB responseHandler;
         private DownloadState state;
+        private bool failed;
         private string invokeId;
         private CultureInfo culture;
         private Dictionary<int, string> registerValueMap;
@@ -165,6 +166,7 @@ namespace Alrotra.FDT.DCR80DTM
                     content += Environment.NewLine + Environment.NewLine;
                     content += message;
                     type = DCRUI.DialogBox.DialogType.Info;
+                    failed = true;
                     break;
                 default:
                     return;
@@ -189,6 +191,7 @@ namespace Alrotra.FDT.DCR80DTM
                 return;
             state = DownloadState.Initializing; // Indicate initializing of process
             InvokeId = invokeId;
+            failed = false;
             // The parameter service is looked up lazily and only once; GetRegisterValues needs it
             // to be non-null.
             if ((parameterService == null) && (lookup != null))
@@ -286,7 +289,8 @@ namespace Alrotra.FDT.DCR80DTM
             // Finished is set only so ShowMessage shows the completion text; the handler then ends
             // in Idle.
             state = DownloadState.Finished;
-            ShowMessage(string.Empty);
+            if (!failed)
+                ShowMessage(string.Empty);
             state = DownloadState.Idle;
         }
 

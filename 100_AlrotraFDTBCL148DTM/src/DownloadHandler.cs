@@ -270,6 +270,7 @@ namespace Alrotra.FDT.BCL148DTM
                                                                            culture));
 
                 state = DownloadState.Finishing;
+                lastResponseStatus = -1;
                 return;
             }
 
@@ -386,7 +387,10 @@ namespace Alrotra.FDT.BCL148DTM
             bytesProcessed     = 0;
             state              = DownloadState.Finished;
 
-            ShowMessage(string.Empty);
+            if (lastResponseStatus == 0)
+            {
+                ShowMessage(string.Empty);
+            }
 
             state              = DownloadState.Idle;
         }

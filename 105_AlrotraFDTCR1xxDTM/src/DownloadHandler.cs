@@ -281,6 +281,7 @@ namespace Alrotra.FDT.CR1xxDTM
                 state = DownloadState.Error; //No response
                 ShowMessage(Resources.ResourceManager.GetString("MsgVerifyConnection", culture));
                 state = DownloadState.Finishing;
+                lastResponseStatus = -1;
             }
             else
             {
@@ -386,7 +387,10 @@ namespace Alrotra.FDT.CR1xxDTM
             startAddressBytes = 0;
             parameterIndexToProcess = 0;
             state = DownloadState.Finished;
-            ShowMessage(string.Empty);
+            if (lastResponseStatus == 0)
+            {
+                ShowMessage(string.Empty);
+            }
             state = DownloadState.Idle;
         }
 

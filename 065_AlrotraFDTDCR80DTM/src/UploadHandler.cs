@@ -23,6 +23,7 @@ namespace Alrotra.FDT.DCR80DTM
         private byte[] parameterData;
 
         private UploadState state;
+        private bool failed;
         private TransactionCB responseHandler;
         private string invokeId;
         private CultureInfo culture;
@@ -97,6 +98,7 @@ namespace Alrotra.FDT.DCR80DTM
                 return;
             state = UploadState.Initializing; // Indicate initializing of process
             InvokeId = invokeId;
+            failed = false;
             if ((parameterService == null) && (lookup != null))
             {
                 parameterService = lookup.LookFor<ParameterDataService>();
@@ -188,6 +190,7 @@ namespace Alrotra.FDT.DCR80DTM
                     content = Properties.Resources.ResourceManager.GetString("MsgCanNotLoadParameter", culture);
                     content += Environment.NewLine + Environment.NewLine;
                     content += message;
+                    failed = true;
                     break;
                 default:
                     return;
@@ -219,7 +222,8 @@ namespace Alrotra.FDT.DCR80DTM
         public void Finish()
         {
             state = UploadState.Finished;
-            ShowMessage(string.Empty);
+            if (!failed)
+                ShowMessage(string.Empty);
             state = UploadState.Idle;
         }
 

@@ -213,6 +213,7 @@ namespace Alrotra.FDT.BCL148DTM
             
                 ShowMessage(Resources.ResourceManager.GetString("MsgVerifyConnection",
                                                                 culture));
+                lastResponseStatus = -1;
 
                 state = UploadState.Finishing;
                 return;
@@ -345,7 +346,10 @@ namespace Alrotra.FDT.BCL148DTM
             bytesProcessed     = 0;
             state              = UploadState.Finished;
 
-            ShowMessage(string.Empty);
+            if (lastResponseStatus == 0)
+            {
+                ShowMessage(string.Empty);
+            }
 
             state              = UploadState.Idle;
         }

@@ -248,6 +248,7 @@ namespace Alrotra.FDT.CR1xxDTM
                 state = UploadState.Error; //No response
                 ShowMessage(Resources.ResourceManager.GetString("MsgVerifyConnection", culture));
                 state = UploadState.Finishing;
+                lastResponseStatus = -1;
             }
             else
             {
@@ -368,7 +369,10 @@ namespace Alrotra.FDT.CR1xxDTM
             startAddressBytes = 0;
             parameterIndexToProcess = 0;
             state = UploadState.Finished;
-            ShowMessage(string.Empty);
+            if (lastResponseStatus == 0)
+            {
+                ShowMessage(string.Empty);
+            }
             state = UploadState.Idle;
         }
 

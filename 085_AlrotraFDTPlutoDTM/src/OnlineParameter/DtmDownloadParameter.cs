@@ -335,6 +335,10 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
             // The callback stays stored after the call, and PerformDependentCB reports through it
             // for later completions too.
             m_downloadParamCB = onDownloadCB;
+            if (WaitForResponse.Count == 0)
+            {
+                m_downloadParamsCB = null;
+            }
 
             // When the request fails to start, no transaction callback will follow, so failure is
             // reported here synchronously.

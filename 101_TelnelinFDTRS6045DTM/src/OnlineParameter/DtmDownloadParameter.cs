@@ -415,6 +415,10 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
         public bool DownloadParam(string modelTag, DownloadParamCB onDownloadCB)
         {
             m_downloadParamCB = onDownloadCB;
+            if (WaitForResponse.Count == 0)
+            {
+                m_downloadParamsCB = null;
+            }
 
             if (!PerformTransactionRequest(modelTag))
             {

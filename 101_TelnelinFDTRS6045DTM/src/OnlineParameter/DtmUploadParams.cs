@@ -57,6 +57,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
         {
             m_invokeId = invokeId;
             m_uploadParamsCB = onUploadCB;
+            m_uploadParamCB = null;
 
             // Pass blacklist to ComponentSelector that determines which parameter should not be uploaded
             List<string> blacklist = new List<string>();
@@ -117,6 +118,7 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
         private string m_invokeId = string.Empty;
         private string m_caption = string.Empty;
         private string m_inAction = string.Empty;
+        private readonly object m_waitLock = new object();
 
         /// <summary>
         /// Sends one request per checked group and records each one sent; if none went out, closes
@@ -126,6 +128,9 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
         {
             // if we have work items we clear the "wait for response" list
             // and upload all checked work items  
+            bool noneSent;
+            lock (m_waitLock)
+            {
             WaitForResponse.Clear();
             if (CheckedItems != null && CheckedItems.Count > 0)
             {
@@ -139,8 +144,10 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
                     }
                 }
             }
+            noneSent = WaitForResponse.Count == 0;
+            }
 
-            if (WaitForResponse.Count == 0)
+            if (noneSent)
             {
                 CloseProgressDialog();
                 if (m_uploadParamsCB != null)
@@ -157,6 +164,10 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
         public bool UploadParam(String modelTag, UploadParamCB onUploadCB)
         {
             m_uploadParamCB = onUploadCB;
+            if (WaitForResponse.Count == 0)
+            {
+                m_uploadParamsCB = null;
+            }
             if (!PerformTransactionRequest(modelTag))
             {
                 if (m_uploadParamCB != null)
@@ -436,8 +447,13 @@ namespace Telnelin.FDT.RS6045DTM.OnlineParameter
         /// </summary>
         private void PerformDependentCB(String modelTag)
         {
-            WaitForResponse.Remove(modelTag);
-            if (WaitForResponse.Count == 0 && m_uploadParamsCB != null)
+            bool allAnswered;
+            lock (m_waitLock)
+            {
+                WaitForResponse.Remove(modelTag);
+                allAnswered = WaitForResponse.Count == 0;
+            }
+            if (allAnswered && m_uploadParamsCB != null)
             {
                 CloseProgressDialog();
                 m_uploadParamsCB(m_invokeId, true);

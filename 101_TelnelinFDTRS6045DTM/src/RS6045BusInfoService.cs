@@ -110,7 +110,7 @@ namespace Telnelin.FDT.RS6045DTM
             }
 
             // The sub-device list needs the alias selector, so this runs after the lookup; with a
-            // null lookup the selector is still null when it is used.
+            // null lookup the selector is still null and the list stays empty.
             CreateSubDeviceList();
         }
 
@@ -120,6 +120,7 @@ namespace Telnelin.FDT.RS6045DTM
             List<SubDeviceXml> subDeviceList = new List<SubDeviceXml>(20);
             SubDeviceXml tmpSubDev = null;
             Entry tmpEntry = null;
+            if (m_aliasSelector != null)
             foreach (XmlDevice xmlDevice in m_aliasSelector.XmlDevices)
             {
                 // Each COD alias of a device becomes its own sub-device entry, so a device with
@@ -408,6 +409,7 @@ namespace Telnelin.FDT.RS6045DTM
             else
             {
                 rval = CloneTool.Clone(m_leStdComConfig);
+                rval.Interfaces.Remove(rval.GetInterface<LANInterface>());
             }
 
             // Unlike the original merge, the LAN interface is read from the stored configuration

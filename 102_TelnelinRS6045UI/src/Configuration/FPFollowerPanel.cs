@@ -98,6 +98,11 @@ namespace Telnelin.RS6045UI.Configuration
 
         public void Clear()
         {
+            for (int i = Controls.Count - 1; i >= 0; i--)
+            {
+                if (Controls[i] != m_header)
+                    Controls[i].Dispose();
+            }
             Controls.Clear();
             // Re-adding the header keeps it at index 0 after the rows are removed.
             Controls.Add(m_header);

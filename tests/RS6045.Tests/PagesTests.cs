@@ -803,5 +803,22 @@ namespace RS6045.Tests
                 });
             }, "SimMod");
         }
+
+        /// <summary>
+        /// The field pair matrix marks the followers also while its cells have no field pair (the
+        /// sequence parameter inactive), as the configuration printout shows it.
+        /// </summary>
+        [Fact]
+        public void Field_pair_matrix_marks_followers_while_cells_have_no_field_pair()
+        {
+            var matrix = new Telnelin.RS6045UI.Configuration.FieldPairMatrix();
+            matrix.Columns.Clear();
+            matrix.Columns.Add(new Telnelin.RS6045UI.Configuration.FPMRowHeaderColumn());
+            matrix.Columns.Add(new Telnelin.RS6045UI.Configuration.FPMTemplateColumn(1));
+            matrix.Rows.Add();
+            matrix.DisplayFollowers(new long[] { 1 });
+            var cell = (Telnelin.RS6045UI.Configuration.FPMSelectableCell)matrix.Rows[0].Cells[1];
+            Assert.Equal(Telnelin.RS6045UI.Configuration.FPMSelectableCell.eContentState.Empty, cell.ContentState);
+        }
     }
 }

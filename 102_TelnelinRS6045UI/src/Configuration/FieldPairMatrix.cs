@@ -423,7 +423,7 @@ namespace Telnelin.RS6045UI.Configuration
                             cell.ContentState = FPMSelectableCell.eContentState.Empty;
                         }
 
-                        if (cell.Id.Length > 0)
+                        if (!String.IsNullOrEmpty(cell.Id) && cell.ContentState != FPMSelectableCell.eContentState.Locked)
                         {
                             long follower = ParameterPath.CreateFromPath(cell.Id).Path.GetInstance(m_parameterAccessProfile.ParameterFR);
                             // followers is indexed by follower - 1, and the entry must equal the

@@ -139,11 +139,12 @@ namespace Telnelin.RS6045UI.Configuration
                     // already chosen.
                     if (m_configService == null) return;
 
-                    // The work is queued before ShowDialog because ShowDialog blocks this thread
-                    // until CreatePdf closes the dialog from the pool thread. Swapping the two
-                    // lines would stop the PDF from being built until the dialog was closed by
-                    // hand.
-                    ThreadPool.QueueUserWorkItem(delegate { CreatePdf(fileName); });
+                    // The work is posted to this thread before ShowDialog because ShowDialog
+                    // blocks this thread until CreatePdf closes the dialog from the pool thread.
+                    // The posted message is only handled by the modal loop, so the dialog is
+                    // created and shown before the pool thread starts.
+                    m_parent.BeginInvoke(new Action(
+                        delegate { ThreadPool.QueueUserWorkItem(delegate { CreatePdf(fileName); }); }));
                     ProgressDlg.ShowDialog(m_parent);
                 }
             }

@@ -158,15 +158,16 @@ namespace Alrotra.PlutoUI.Configuration
                         if(m_configService != null)
                         {
                             /* create the PDF in a separate thread in order to
-                             * prevent GUI thread blockage. */
-                            ThreadPool.QueueUserWorkItem(new WaitCallback(delegate(Object state)
+                             * prevent GUI thread blockage. The work is posted to this thread
+                             * first: only the modal loop of ShowDialog handles it, so the dialog
+                             * is created and shown before the worker starts. */
+                            m_parent.BeginInvoke(new Action(() => ThreadPool.QueueUserWorkItem(new WaitCallback(delegate(Object state)
                             {
                                 this.CreatePdf(path);
-                            }));
+                            }))));
 
                             // ShowDialog is modal and returns only when the worker calls
-                            // SynchronizedClose, so the PDF may be finished before this line runs;
-                            // the dialog is created lazily on first access from either thread.
+                            // SynchronizedClose.
                             ProgressDlg.ShowDialog(m_parent);
                         }
                     }

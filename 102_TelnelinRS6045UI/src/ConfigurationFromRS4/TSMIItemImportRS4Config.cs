@@ -28,7 +28,7 @@ namespace Telnelin.RS6045UI.ConfigurationFromRS4
       Image = Telnelin.RS6045UI.Properties.Resources.ImportRS4Config32;
       // The caption uses the same resource key as the item name and the titles of the import
       // dialogs.
-      Text = Telnelin.RS6045UI.Properties.Resources.ResourceManager.GetString("ToolImportRS4Configuration", m_cultureSwitcher.Language);
+      Text = Telnelin.RS6045UI.Properties.Resources.ResourceManager.GetString("ToolImportRS4Configuration", m_cultureSwitcher != null ? m_cultureSwitcher.Language : null);
     }
   }
 }

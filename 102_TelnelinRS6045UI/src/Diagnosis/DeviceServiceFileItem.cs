@@ -389,7 +389,9 @@ namespace Telnelin.RS6045UI.Diagnosis
                 uint tvalueLogging2 = _dtmUserConfig.Get<uint>("Comm.Timeout.Logging");
                 if (m_transService.ConnectedInterface != eConnectedInterface.USB)
                     tvalueLogging2 *= _dtmUserConfig.Get<uint>("Comm.Timeout.FactorSlowConn");
-                m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), teleEventLogReq.Serialize(), m_lookup, new TransactionCB(OnEventLogTransactionCB), teleEventLogReq.Header2Type, teleEventLogReq.Header2Dest, tvalueLogging2);
+                // The callback acts only while the document of this run is still the current one.
+                XDocument runDoc = m_xDoc;
+                m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), teleEventLogReq.Serialize(), m_lookup, new TransactionCB(cmd => { if (ReferenceEquals(runDoc, m_xDoc)) OnEventLogTransactionCB(cmd); }), teleEventLogReq.Header2Type, teleEventLogReq.Header2Dest, tvalueLogging2);
 
                 // At this point all requests are only queued. This modal dialog blocks until
                 // finalizeDeviceServiceFile closes it or the user cancels.
@@ -1198,7 +1200,8 @@ namespace Telnelin.RS6045UI.Diagnosis
         void BtnCancel_Click(object sender, EventArgs e)
         {
             // Closing the dialog only ends the wait in RequestData. The queued requests go on, and
-            // the event log callback still writes the file when it arrives.
+            // the event log callback still writes the file when it arrives, unless a new run has
+            // started by then.
             ProgressDlg.Close();
         }
 

@@ -373,16 +373,19 @@ namespace Alrotra.PlutoUI.Diagnosis
                     // This must stay the last request, because its callback finalizes and writes
                     // the file.
                     var teleRequest = new TeleMeaStd1Req(0, 1399, 1);
+                    // The callback acts only while the document of this run is still the current one.
+                    XDocument runDoc = m_xDoc;
+                    TransactionCB onMeaStd = cmd => { if (ReferenceEquals(runDoc, m_xDoc)) OnMeaStdTransactionCB(cmd); };
                     if (m_transService.ConnectedInterface == eConnectedInterface.serial)
                     {
                         m_transService.TransactionRequest(Guid.NewGuid().ToString("D"),
-                            teleRequest.Serialize(), m_lookup, new TransactionCB(OnMeaStdTransactionCB),
+                            teleRequest.Serialize(), m_lookup, onMeaStd,
                             teleRequest.Header2Type, teleRequest.Header2Dest);
                     }
                     else
                     {
                         m_transService.TransactionRequest(Guid.NewGuid().ToString("D"),
-                            teleRequest.Serialize(), m_lookup, new TransactionCB(OnMeaStdTransactionCB),
+                            teleRequest.Serialize(), m_lookup, onMeaStd,
                             teleRequest.Header2Type, teleRequest.Header2Dest, 60);
                     }
                 }
@@ -718,7 +721,7 @@ namespace Alrotra.PlutoUI.Diagnosis
         private void BtnCancel_Click(object sender, EventArgs e)
         {
             // Cancelling only closes the dialog. Requests already sent still complete, and the
-            // last one still writes the file.
+            // last one still writes the file, unless a new run has started by then.
             ProgressDlg.Close();
         }
 

@@ -84,7 +84,7 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
                                 sb.AppendLine($"{FieldPairsImportExportCommon.FieldType} {fieldType}{separator}");
                                 sb.AppendLine(FieldPairsImportExportCommon.AngleDistanceXYLine);
 
-                                foreach (FieldUserPoint fieldUserPoint in fieldInfo.FieldTypeInfo[fieldType])
+                                foreach (FieldUserPoint fieldUserPoint in fieldInfo.FieldTypeInfo[fieldType] ?? new List<FieldUserPoint>())
                                 {
                                     // One row per checked beam, in the order: angle in degrees,
                                     // radius, X, Y.

@@ -77,5 +77,41 @@ namespace RS6045.Tests
                 }
             });
         }
+
+        /// <summary>A file that gives a field pair only its warning field imports that field.</summary>
+        [Fact]
+        public void A_field_pair_given_only_its_warning_field_is_imported()
+        {
+            GatewayRun.Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            {
+                var type = new TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
+                Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
+                IModelDataService config = ModelServiceSelector.LookFor(run.Lookup, "Config");
+                string before = config.ParamContainer.GetParameters().First(p => p.ID.Item == "WFCont").Data.StringValue;
+                string file = Path.Combine(Path.GetTempPath(), "rs6045-fp-" + Guid.NewGuid().ToString("N") + ".csv");
+                File.WriteAllText(file, "ProtMode: 2;;;\n;;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Warnf
+                    + ";;;\nAngle;Distance;X;Y\n-100;2500;;\n-20;2500;;\n60;2500;;\n120;2500;;\n");
+                var own = new LazyServiceLookup();
+                own.Add(new Alrotra.RS.Common.EventClient());
+                var lookup = new ProxyLookup(run.Lookup, own);
+                var fields = new FieldControl(lookup);
+                using (var form = new Form { Width = 800, Height = 600 })
+                using (var preview = new Timer { Interval = 200 })
+                {
+                    fields.SFEditor.Dock = DockStyle.Fill;
+                    form.Controls.Add(fields.SFEditor);
+                    form.Show();
+                    preview.Tick += (s, e) => Application.OpenForms.OfType<ImportPreview>().ToList().ForEach(shown => shown.DialogResult = DialogResult.Yes);
+                    preview.Start();
+                    var importer = new FieldPairsImporter(lookup, fields, form);
+                    const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                    object data = typeof(FieldPairsImporter).GetMethod("GetFieldPairsDataFromFile", flags).Invoke(importer, new object[] { file });
+                    File.Delete(file);
+                    Assert.True((bool)typeof(FieldPairsImporter).GetMethod("ImportFieldPairsToDtm", flags).Invoke(importer, new[] { data, file }));
+                    importer.ProgressDlg.SynchronizedClose();
+                }
+                Assert.NotEqual(before, config.ParamContainer.GetParameters().First(p => p.ID.Item == "WFCont").Data.StringValue);
+            });
+        }
     }
 }

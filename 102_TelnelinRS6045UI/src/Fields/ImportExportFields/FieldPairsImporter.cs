@@ -429,9 +429,10 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
             fieldImportFunctionalities.StartChange();
             fieldImportFunctionalities.InitializeList();
 
-            List<FieldUserPoint> userPoints = fieldInfo.FieldTypeInfo[fieldType];
+            List<FieldUserPoint> userPoints;
+            fieldInfo.FieldTypeInfo.TryGetValue(fieldType, out userPoints);
 
-            if (userPoints.Count > 0)
+            if (userPoints != null && userPoints.Count > 0)
             {
                 foreach (FieldUserPoint userPoint in userPoints)
                 {
@@ -1196,15 +1197,12 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
 
                         string line = file.ReadLine();
 
-                        // Empty lines add an empty cell to every column but do not raise Count or
+                        // Empty lines are skipped: they add no row and raise neither Count nor
                         // lineNumber. The line number in the error message counts non-empty lines
                         // only.
                         if (string.IsNullOrEmpty(line))
                         {
-                            csvFile.FirstColumn.Add(string.Empty);
-                            csvFile.SecondColumn.Add(string.Empty);
-                            csvFile.ThirdColumn.Add(string.Empty);
-                            csvFile.FourthColumn.Add(string.Empty);
+                            continue;
                         }
                         else
                         {

@@ -239,11 +239,12 @@ namespace Telnelin.RS6045UI.Identification
                     fileName = saveFileDialog.FileName;
 
                     // The PDF is built on a pool thread so the modal progress dialog below can be
-                    // shown meanwhile.
+                    // shown meanwhile. The dialog is created here, before the worker can close it.
+                    ProgressDlg progressDlg = ProgressDlg;
                     ThreadPool.QueueUserWorkItem(new WaitCallback((object o) => CreatePdf(fileName)));
                     // This blocks input on this page until the worker calls SynchronizedClose,
                     // which it does on success and on failure.
-                    ProgressDlg.ShowDialog(this);
+                    progressDlg.ShowDialog(this);
                 }
             }
             catch (Exception er)

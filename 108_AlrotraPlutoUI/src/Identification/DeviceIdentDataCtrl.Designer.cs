@@ -232,8 +232,10 @@ namespace Alrotra.PlutoUI.Identification
                     if(saveFileDialog1.FileName.Length > 0)
                     {
                         string fileName = saveFileDialog1.FileName;
+                        // The dialog is created here, before the worker can close it.
+                        var progressDlg = this.ProgressDlg;
                         System.Threading.ThreadPool.QueueUserWorkItem(o => CreatePdf(fileName));
-                        this.ProgressDlg.ShowDialog(this);
+                        progressDlg.ShowDialog(this);
                     }
                 }
             }

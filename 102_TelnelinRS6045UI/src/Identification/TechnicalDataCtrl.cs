@@ -141,7 +141,7 @@ namespace Telnelin.RS6045UI.Identification
             int row = 0;
             // Clearing before adding makes each update replace the rows instead of appending to
             // them. The row index restarts at 0 for each layout.
-            m_Layout1.Controls.Clear();
+            ClearAndDispose(m_Layout1.Controls);
             foreach (Entry pair in keyValList_Tech)
             {
                 m_Layout1.Controls.Add(GetLabel(pair.Key), 0, row);
@@ -152,7 +152,7 @@ namespace Telnelin.RS6045UI.Identification
             var keyValList_Func = GetEntryList(identityData, new string[] {"Func"});
 
             row = 0;
-            m_Layout2.Controls.Clear();
+            ClearAndDispose(m_Layout2.Controls);
             foreach (Entry pair in keyValList_Func)
             {
                 m_Layout2.Controls.Add(GetLabel(pair.Key), 0, row);
@@ -201,6 +201,17 @@ namespace Telnelin.RS6045UI.Identification
             }
             // The row order follows the order returned by GetNamedObjects.
             return entryList.ToArray();
+        }
+
+        private static void ClearAndDispose(Control.ControlCollection controls)
+        {
+            Control[] old = new Control[controls.Count];
+            controls.CopyTo(old, 0);
+            controls.Clear();
+            foreach (Control c in old)
+            {
+                c.Dispose();
+            }
         }
 
         private Label GetLabel(string text)

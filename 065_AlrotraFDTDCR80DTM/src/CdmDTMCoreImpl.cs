@@ -290,8 +290,8 @@ namespace Alrotra.FDT.DCR80DTM
             #region PersistenceManager
             CdmPersistenceManager _oPersistenceManager = GetPersistenceManager();
 
-            // The persistence manager and the persistence string are added to the lookup only if
-            // it already exists; they are registered for persistence in either case.
+            // GetLookup has run above, so the persistence manager and the persistence string are
+            // added to the lookup; they are registered for persistence too.
             if (m_lookup != null)
                 m_lookup.Add(_oPersistenceManager);
 

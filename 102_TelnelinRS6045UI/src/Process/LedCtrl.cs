@@ -239,7 +239,7 @@ namespace Telnelin.RS6045UI.Process
         {
             // The frame is drawn into an off-screen bitmap and copied in one step. Background
             // painting is skipped, so drawing directly would flicker.
-            Bitmap buffer = new Bitmap(ClientRectangle.Width, ClientRectangle.Height);
+            using (Bitmap buffer = new Bitmap(ClientRectangle.Width, ClientRectangle.Height))
             using (Graphics g = Graphics.FromImage(buffer))
             {
                 g.SmoothingMode = SmoothingMode.HighQuality;

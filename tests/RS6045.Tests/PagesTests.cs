@@ -524,6 +524,34 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Process > Measure contour, Save CSV: the export dialog closed by its window button while it collects
+        /// scans (its start after the file is chosen) ends the full-range request it switched on.
+        /// </summary>
+        [Fact]
+        public void The_contour_export_closed_while_collecting_ends_its_full_range_request()
+        {
+            WithView((view, form) =>
+            {
+                Tab(view, "Process").Checked = true;
+                view.DtmClientArea.NavContent.SelectedNode = Nodes(view.DtmClientArea.NavContent.Nodes).OfType<LeTreeNode>()
+                    .First(n => n.Content.AppArea != null && n.Content.AppArea.Type == typeof(Telnelin.RS6045UI.Process.MeasureContourCtrl));
+                var page = Descendants(view).OfType<Telnelin.RS6045UI.Process.MeasureContourCtrl>().Single();
+                var request = (Telnelin.RS6045.CyclicMeasureContourRequest)typeof(Telnelin.RS6045UI.Process.MeasureContourCtrl)
+                    .GetProperty("MeasureContourRequest", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(page);
+                var editor = Descendants(page).OfType<Telnelin.RS6045.FieldEditorImpl.RS6045Editor>().Single();
+                using (var dialog = new Telnelin.RS6045UI.Process.MeasureContourExportDlg(view.GetLookup(), editor, request))
+                {
+                    dialog.Show(form);
+                    typeof(Telnelin.RS6045UI.Process.MeasureContourExportDlg).GetMethod("StartCollectingMeasureValues",
+                        System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, null);
+                    Assert.True(request.ForceFullRange);
+                    dialog.Close();
+                    Assert.False(request.ForceFullRange, "the closed dialog keeps the full-range request on");
+                }
+            });
+        }
+
+        /// <summary>
         /// Configuration > Field pair 1.1: the field editor's information (radius, angle, position) shows
         /// in the right column's top panel, each value box inside the pane (scrolled to it), and the boxes
         /// follow the mouse moved over the editor.

@@ -301,6 +301,15 @@ namespace Telnelin.RS6045UI.Process
         }
         #endregion
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (m_autoContState == eAutoContState.Collecting)
+            {
+                this.StopCollectionMeasureValues();
+            }
+            base.OnFormClosed(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

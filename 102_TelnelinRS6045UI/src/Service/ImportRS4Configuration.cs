@@ -73,6 +73,10 @@ namespace Telnelin.RS6045UI.Service
         /// var for log4net logger
         /// </summary>
         private log4net.ILog m_logger;
+        /// <summary>
+        /// true while an import is running
+        /// </summary>
+        private bool m_importRunning;
 
         /// <summary>
         /// Required designer variable.
@@ -180,6 +184,12 @@ namespace Telnelin.RS6045UI.Service
         /// <param name="e"></param>
         private void OpenFile_Click(object sender, EventArgs e)
         {
+           // clicks during a running import are ignored
+           if (m_importRunning)
+           {
+               return;
+           }
+           m_importRunning = true;
            try
            {
                // This is checked before the dialog opens, so no file is chosen that cannot be
@@ -224,6 +234,10 @@ namespace Telnelin.RS6045UI.Service
                    m_logger.Error("Fehler bei ImportRS4Configuration:OpenFile_Click:", exc);
                }
            } 
+           finally
+           {
+               m_importRunning = false;
+           }
         }
 
 
@@ -710,7 +724,8 @@ namespace Telnelin.RS6045UI.Service
             m_tbProgressInfo.Refresh();
             // DoEvents processes pending window messages so the progress box repaints during the
             // synchronous import. Other input, including this panel's toolbar button, is also
-            // handled meanwhile.
+            // handled meanwhile; OpenFile_Click ignores a click
+            // while an import runs.
             System.Windows.Forms.Application.DoEvents();
         }
 

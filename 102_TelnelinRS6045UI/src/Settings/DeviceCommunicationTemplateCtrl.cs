@@ -94,6 +94,8 @@ namespace Telnelin.RS6045UI.Settings
         /// </summary>
         protected override void OnParentChanged(EventArgs e)
         {
+            base.OnParentChanged(e);
+
             if (Parent != null)
             {
                 // Values are refreshed and modified markers cleared first, so the page starts

@@ -542,6 +542,7 @@ namespace Telnelin.RS6045UI.Settings
             // to "011", so bits 1 and 2 are set. The stored value must be a decimal number that
             // fits in a uint, or the conversion throws.
             Array.Reverse(udpDataConfigBinArray);
+            m_udpFeaturesListBox.ItemCheck -= new System.Windows.Forms.ItemCheckEventHandler(this.m_udpFeaturesListBox_ItemCheck);
             foreach (var item in UdpFeatures.GetUdpFeatureList(m_cultureSwitcher))
             {
                 // The binary string is only as long as the highest set bit, so a feature bit
@@ -550,6 +551,7 @@ namespace Telnelin.RS6045UI.Settings
                 bool isActive = (udpDataConfigBinArray.Length > item.FeatureBit) && udpDataConfigBinArray[(int)item.FeatureBit].Equals(activeMark);
                 m_udpFeaturesListBox.Items.Add(item, isActive);
             }
+            m_udpFeaturesListBox.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.m_udpFeaturesListBox_ItemCheck);
             // set labeltext
             m_udpFeaturesLabel.Text = Telnelin.RS6045UI.Properties.Resources.ResourceManager.GetString("UDPFeatures", m_cultureSwitcher.Language);
         }

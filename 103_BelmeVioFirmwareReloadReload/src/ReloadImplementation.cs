@@ -208,6 +208,8 @@ namespace BelmeVio.FirmwareReload.Reload
             }
 
             FileStream fileStream = new FileStream(Filename, FileMode.Open, FileAccess.Read);
+            try
+            {
             
             // Set filesize for progress indication.
             FileInfo f = new FileInfo(Filename);            
@@ -399,6 +401,11 @@ namespace BelmeVio.FirmwareReload.Reload
             {
                 // Reached only after UQ succeeded and the caller's timeouts were restored.
                 throw new ReloadTimeoutException("Reload timed out");
+            }
+            }
+            finally
+            {
+                fileStream.Dispose();
             }
         }
 

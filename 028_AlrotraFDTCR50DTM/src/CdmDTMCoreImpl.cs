@@ -1162,9 +1162,10 @@ namespace Alrotra.FDT.CR50DTM
       {
          try
          {
-            // The release finishes asynchronously: DisconnectRequest queues the disconnect, and
-            // SignalPreparedToReleaseCommunication is sent later from OnDisconnectResponse.
-            bExecuteAsynchronous = true;
+            // With a worker queue the release finishes asynchronously: DisconnectRequest queues
+            // the disconnect, and SignalPreparedToReleaseCommunication is sent later from
+            // OnDisconnectResponse.
+            bExecuteAsynchronous = m_workerQueue != null;
             DisconnectRequest(null);
             return true;
          }

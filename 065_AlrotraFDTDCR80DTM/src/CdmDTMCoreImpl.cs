@@ -309,8 +309,11 @@ namespace Alrotra.FDT.DCR80DTM
             _oPersistenceManager.RegisterPersistentItem(m_busInfoService);
             m_busInfoService.PersistenceManager = _oPersistenceManager;
 
-            _oPersistenceManager.RegisterPersistentItem(parameterService);
-            parameterService.PersistenceManager = _oPersistenceManager;
+            if (parameterService != null)
+            {
+                _oPersistenceManager.RegisterPersistentItem(parameterService);
+                parameterService.PersistenceManager = _oPersistenceManager;
+            }
 
 
             #endregion

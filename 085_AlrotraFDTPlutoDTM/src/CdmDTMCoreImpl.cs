@@ -1725,9 +1725,9 @@ namespace Alrotra.FDT.PlutoDTM
                 }
                 else
                 {
-                    // Asynchronous because the disconnect goes through the worker queue, and the
+                    // Asynchronous when the disconnect goes through the worker queue, and the
                     // container is signalled later from OnDisconnectResponse.
-                    bExecuteAsynchronous = true;
+                    bExecuteAsynchronous = m_workerQueue != null;
 
                     DisconnectRequest( null );
 

@@ -245,7 +245,7 @@ namespace Alrotra.FDT.DCR40DTM
 
             #region initialize parameterService
             // A failed data model setup only shows a message. parameterService or
-            // m_selectedVersionStorage may then be null, and the registration below will throw.
+            // m_selectedVersionStorage may then be null, and the registration below skips them.
             try
             {
                 string cfgFile = "DCR40V0100.cfg";
@@ -275,11 +275,17 @@ namespace Alrotra.FDT.DCR40DTM
                     + ex.Message, "DTM Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            pPM.RegisterPersistentItem(m_selectedVersionStorage);
-            m_selectedVersionStorage.PersistenceManager = pPM;
+            if (m_selectedVersionStorage != null)
+            {
+                pPM.RegisterPersistentItem(m_selectedVersionStorage);
+                m_selectedVersionStorage.PersistenceManager = pPM;
+            }
 
-            pPM.RegisterPersistentItem(parameterService);
-            parameterService.PersistenceManager = pPM;
+            if (parameterService != null)
+            {
+                pPM.RegisterPersistentItem(parameterService);
+                parameterService.PersistenceManager = pPM;
+            }
 
             #endregion
             #region create final FUNCTIONS
@@ -298,7 +304,7 @@ namespace Alrotra.FDT.DCR40DTM
         {
             // Selection runs only once per instance; a version already restored from persistence
             // is kept as is.
-            if (m_selectedVersionStorage.SelectedVersion == null)
+            if (m_selectedVersionStorage != null && m_selectedVersionStorage.SelectedVersion == null)
             {
                 string deviceName;
                 string fullVersion;
@@ -746,11 +752,11 @@ namespace Alrotra.FDT.DCR40DTM
         {
             try
             {
-                bExecuteAsynchronous = true;
+                bExecuteAsynchronous = m_workerQueue != null;
 
-                // Release runs asynchronously: the container learns of completion through
-                // SignalPreparedToReleaseCommunication, which is called once the disconnect
-                // response arrives.
+                // With a worker queue, release runs asynchronously: the container learns of
+                // completion through SignalPreparedToReleaseCommunication, which is called once the
+                // disconnect response arrives.
                 DisconnectRequest(null);
 
                 return true;

@@ -196,8 +196,8 @@ namespace Alrotra.FDT.BCL148DTM
 			SetHelpFile(oDeviceType.GetXML(),m_cultureSwitcher.Language);
 
 			// Each persistent item is registered with the persistence manager and then given it,
-			// so later changes can be published; parameterService must have been created by
-			// GetLookup before this point.
+			// so later changes can be published; parameterService is registered only if GetLookup
+			// created it.
 			CdmPersistenceManager pm = GetPersistenceManager();
 			if (m_lookup != null)
 			{
@@ -216,8 +216,11 @@ namespace Alrotra.FDT.BCL148DTM
 			m_busInfoService.PersistenceManager = pm;
 			pm.RegisterPersistentItem(m_framingSettingsService);
 			m_framingSettingsService.PersistenceManager = pm;
-			pm.RegisterPersistentItem(parameterService);
-			parameterService.PersistenceManager = pm;
+			if (parameterService != null)
+			{
+				pm.RegisterPersistentItem(parameterService);
+				parameterService.PersistenceManager = pm;
+			}
 			CdmFunctionManager oFctMgr = GetFunctionManager();
 			oFctMgr.CreateFunction((int)FunctionID.Configuration,
 					   dmLibConst.ApplicationId.OEMSoftware,
@@ -752,7 +755,7 @@ namespace Alrotra.FDT.BCL148DTM
 		{
             try
             {
-                bExecuteAsynchronous = true;
+                bExecuteAsynchronous = m_workerQueue != null;
                 this.DisconnectRequest(null);
                 return true;
             }

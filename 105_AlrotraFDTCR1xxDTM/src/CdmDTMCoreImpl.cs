@@ -394,8 +394,8 @@ namespace Alrotra.FDT.CR1xxDTM
             m_framingSettingsService.PersistenceManager = pm;
 
             // Failures here are reported to the user in a message box and then swallowed.
-            // Execution continues to the registrations below, which use m_selectedVersionStorage
-            // and parameterService even if they were never assigned.
+            // Execution continues to the registrations below, which skip m_selectedVersionStorage
+            // and parameterService if they were never assigned.
             try
             {
                 this.parameterService = new ParameterDataService(m_lookup);
@@ -423,11 +423,17 @@ namespace Alrotra.FDT.CR1xxDTM
                               + e.Message, "DTM Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            pm.RegisterPersistentItem(m_selectedVersionStorage);
-            m_selectedVersionStorage.PersistenceManager = pm;
+            if (m_selectedVersionStorage != null)
+            {
+                pm.RegisterPersistentItem(m_selectedVersionStorage);
+                m_selectedVersionStorage.PersistenceManager = pm;
+            }
 
-            pm.RegisterPersistentItem(this.parameterService);
-            this.parameterService.PersistenceManager = pm;
+            if (this.parameterService != null)
+            {
+                pm.RegisterPersistentItem(this.parameterService);
+                this.parameterService.PersistenceManager = pm;
+            }
             
             CdmFunctionManager functionManager = this.GetFunctionManager();
 
@@ -454,6 +460,10 @@ namespace Alrotra.FDT.CR1xxDTM
         {
             // A new instance asks for its device's version; the storage reinitialises the
             // parameters for the version confirmed (an unknown device type aborts with a message).
+            // Without a storage (the data model failed to initialise) there is nothing to select.
+            if (m_selectedVersionStorage == null)
+                return;
+
             using (VersionSelectionDialog dialog = new VersionSelectionDialog(m_selectedVersionStorage, GetDeviceType().GetVerInfo_Name()))
             {
                 if (dialog.DialogResult != DialogResult.Abort)
@@ -1029,9 +1039,9 @@ namespace Alrotra.FDT.CR1xxDTM
         {
             try
             {
-                // Reported as asynchronous because the disconnect is queued. Completion is
+                // Reported as asynchronous when the disconnect is queued. Completion is
                 // signalled later through OnDisconnectResponse and TerminateCommunication.
-                bExecuteAsynchronous = true;
+                bExecuteAsynchronous = this.m_workerQueue != null;
 
                 this.DisconnectRequest(null);
 

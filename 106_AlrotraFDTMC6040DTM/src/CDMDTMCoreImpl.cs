@@ -758,9 +758,10 @@ namespace Alrotra.FDT.MC6040DTM
         {
             try
             {
-                // This reports asynchronous completion. The container is signalled later from
-                // TerminateCommunication(true), which OnDisconnectResponse and an abort both call.
-                bExecuteAsynchronous = true;
+                // This reports asynchronous completion when the disconnect is queued. The container
+                // is signalled later from TerminateCommunication(true), which OnDisconnectResponse
+                // and an abort both call.
+                bExecuteAsynchronous = this.m_workerQueue != null;
                 this.DisconnectRequest(null);
                 return true;
             }

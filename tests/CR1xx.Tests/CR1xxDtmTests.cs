@@ -52,5 +52,24 @@ namespace CR1xx.Tests
             });
             Assert.Equal("Select version of your CR110 device:", FrameChain.VersionDialogs.Skip(asked).Single());
         }
+
+        [Fact]
+        public void ReleaseCommunicationOfANeverConnectedDtmDoesNotWait()
+        {
+            // The frame releases a DTM that never got a channel: nothing is queued, so the DTM is
+            // prepared at once and the release does not wait for a disconnect that never comes.
+            FrameChain.ConfirmVersionDialogs();
+            FrameChain.OnUiThread(() =>
+            {
+                var dtm = new CdmDTMCore();
+                dtm.InitNew();
+                Assert.True(dtm.Environment("cr110", null));
+                Assert.True(dtm.InitNew(DeviceType));
+                Assert.True(dtm.PrepareToReleaseCommunication());
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                dtm.ReleaseCommunication();
+                Assert.True(watch.ElapsedMilliseconds < 10000, "the release waited " + watch.ElapsedMilliseconds + " ms");
+            });
+        }
     }
 }

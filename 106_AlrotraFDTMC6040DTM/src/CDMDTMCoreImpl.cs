@@ -320,6 +320,7 @@ namespace Alrotra.FDT.MC6040DTM
                 }
                 else if (requestType == eRequestType.Subscribe)
                 {
+                    m_LogicConnCounter = 0;
                     SubscribeChannel(invokeId, sendData, cbLookup, onTransactionCB, onSendCB);
                     return;
                 }
@@ -998,7 +999,8 @@ namespace Alrotra.FDT.MC6040DTM
                     else
                     {
                         // Threshold + 1 (4) puts the counter past the guard above. A foreign
-                        // device ID is therefore reported once, and no later telegram is parsed.
+                        // device ID is therefore reported once, and no later telegram is parsed
+                        // until the channel is subscribed again.
                         m_LogicConnCounter = (ConnCounterFailTreshold + 1);
                         string deviceIdMessage = String.Format(Alrotra.FDT.MC6040DTM.Properties.Resources.MsgWrongDeviceId, telegramParser.Header.SafeDeviceID, MC6040_DEVICE_ID);
                         ShowErrorMessage("MsgLogicConnectionCaption", deviceIdMessage);
@@ -1010,7 +1012,7 @@ namespace Alrotra.FDT.MC6040DTM
                     // Only consecutive failures count, because a telegram with the matching device
                     // ID resets the counter to zero. Example with threshold 3: failures 1 and 2
                     // are silent, failures 3 and 4 each show and log the message, and after the
-                    // fourth (counter 4) no telegram is parsed.
+                    // fourth (counter 4) no telegram is parsed until the next subscribe.
                     m_LogicConnCounter++;
                     if (m_LogicConnCounter >= ConnCounterFailTreshold)
                     {

@@ -149,6 +149,25 @@ namespace MC6040.Tests
             }
         }
 
+        /// <summary>After a foreign device id, the DTM reconnected to the right device reads its telegrams again.</summary>
+        [Fact]
+        public void Telegrams_are_read_again_after_reconnecting_to_the_right_device()
+        {
+            using (var chain = new FrameChain("--deviceId 5"))
+            {
+                Assert.True(FrameChain.WaitUntil(() => { lock (chain.Boxes) return chain.Boxes.Count > 0; }), "nothing was reported");
+                var adapter = chain.Lookup().LookFor<MC6040DataAdapter>();
+                var state = chain.Lookup().LookFor<Telnelin.TransactionService.IConnectionState>();
+                ((IDtm)chain.Dtm).PrepareToReleaseCommunication();
+                FrameChain.WaitUntil(() => state.ConnectionState == Telnelin.TransactionService.eConnectionState.Offline, 10000);
+                ((IDtm)chain.Dtm).ReleaseCommunication();
+                chain.Set("deviceId", "4");
+                chain.Dtm.SetCommunication((IFdtCommunication)chain.Comm.GetChannels()[0]);
+
+                Assert.True(FrameChain.WaitUntil(adapter.IsExchangingData), "no telegram reached the adapter after reconnecting");
+            }
+        }
+
         /// <summary>Two events whose numbers and hour counters overlap in bits both reach the event history.</summary>
         [Fact]
         public void Event_history_keeps_events_whose_number_and_hours_overlap()

@@ -43,9 +43,8 @@ namespace Alrotra.PlutoUI.Diagnosis
 
             ResetDisplay();
             PrepareViolationData(data);
+            // SelectRange in InitializeTimeSlider sets the range through OnRangeChanged.
             InitializeTimeSlider();
-            m_HourCounterRangeMin = m_timeSlider.LeRangeBar.RangeMinimum * m_HOURCOUNTERRESOLUTION;
-            m_HourCounterRangeMax = m_timeSlider.LeRangeBar.RangeMaximum * m_HOURCOUNTERRESOLUTION;
             ShowViolations();
             // ResetDisplay left the editor without fields, so the first paint has no field extent
             // to fit its zoom to (an empty extent gives an infinite zoom); the editor keeps its own.

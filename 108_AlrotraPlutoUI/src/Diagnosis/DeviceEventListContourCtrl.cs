@@ -45,8 +45,8 @@ namespace Alrotra.PlutoUI.Diagnosis
         private uint m_eventLogEntryTimestampLastItem;
 
         /// <summary>
-        /// Selected range in seconds. It is always a multiple of 60 because it is rebuilt from
-        /// slider units.
+        /// Selected range in seconds. It is rebuilt from slider units, so it is a multiple of 60,
+        /// except that the top slider unit maps to the last timestamp itself.
         /// </summary>
         private uint m_HourCounterRangeMin;
         private uint m_HourCounterRangeMax;
@@ -159,6 +159,8 @@ namespace Alrotra.PlutoUI.Diagnosis
 
             this.m_HourCounterRangeMin = rangeBar.RangeMinimum * m_HOURCOUNTERRESOLUTION;
             this.m_HourCounterRangeMax = rangeBar.RangeMaximum * m_HOURCOUNTERRESOLUTION;
+            if (rangeBar.RangeMaximum == m_eventLogEntryTimestampLastItem / m_HOURCOUNTERRESOLUTION)
+                this.m_HourCounterRangeMax = m_eventLogEntryTimestampLastItem;
 
             m_timeSlider.MinHourCounterText = Telnelin.Common.Utils.TimeTool.OperatingHours_SecondsToString(m_HourCounterRangeMin);
             m_timeSlider.MaxHourCounterText = Telnelin.Common.Utils.TimeTool.OperatingHours_SecondsToString(m_HourCounterRangeMax);

@@ -104,6 +104,7 @@ namespace Alrotra.PlutoUI.Diagnosis
                     index++;
                 }
                 iTop += m_headerHeight;
+                int iFirstRowIdx = m_rowIdx;
 
 	            while (m_rowIdx < m_dataGridView.Rows.Count) 
                 {
@@ -122,9 +123,9 @@ namespace Alrotra.PlutoUI.Diagnosis
 				    }
 
 				    // A row that does not fit is not drawn and m_rowIdx stays on it, so the next
-				    // page begins with that row. A single row taller than a whole page never fits,
-				    // and printing would keep asking for more pages.
-				    if (iTop + iHeight + 10 >= rcDataArea.Top + rcDataArea.Height) 
+				    // page begins with that row. A single row taller than a whole page is printed
+				    // anyway as the first row of its page, cut off at the page edge.
+				    if (iTop + iHeight + 10 >= rcDataArea.Top + rcDataArea.Height && m_rowIdx > iFirstRowIdx) 
                     {
                         bMorePagesNeeded = true;
 					    break;

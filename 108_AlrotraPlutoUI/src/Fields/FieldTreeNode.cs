@@ -79,9 +79,9 @@ namespace Alrotra.PlutoUI.Fields
         {
             FieldTreeNode other;
             other = o as FieldTreeNode;
-            // A missing or ident-less other node sorts before this one, so nodes without an ident
-            // collect at the start of a sorted list.
-            if ((other == null) || (other.FieldRecordIdent == null)) return 1;
+            // A missing or ident-less other node sorts before this one (two ident-less nodes are
+            // equal), so nodes without an ident collect at the start of a sorted list.
+            if ((other == null) || (other.FieldRecordIdent == null)) return ((other != null) && (m_fieldRecordIdent == null)) ? 0 : 1;
             // Only reached when the other node has an ident, so an ident-less node is always
             // ordered before one that has an ident.
             if (m_fieldRecordIdent == null) return -1;

@@ -165,14 +165,14 @@ namespace Alrotra.PlutoUI.Fields
         //****************************************************************            
         private void Remove_Click(object sender, EventArgs e)
         {
-            if (m_mapBeam == null)
+            if (m_dgvFieldPoints.SelectedRows.Count == 0)
             {
                 return;
             }
 
             // The mark is removed in m_changedBeams; FinishChange hands it on, and the follow-up
             // StartChange and grid rebuild take a fresh backup and show the new point list.
-            HandleMarkAction.RemoveMark(m_beamLayer, m_selectedField, m_changedBeams, m_mapBeam.Index);
+            HandleMarkAction.RemoveMark(m_beamLayer, m_selectedField, m_changedBeams, Convert.ToInt32(m_dgvFieldPoints.SelectedRows[0].Tag));
 
             // transfer changed and update
             FinishChange();

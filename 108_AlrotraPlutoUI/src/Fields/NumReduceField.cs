@@ -1097,8 +1097,9 @@ namespace Alrotra.PlutoUI.Fields
       if (m_chkLimitFront.Checked && m_selectedField.MinRadius > 0 && Math.Abs(front) < m_selectedField.MinRadius)
       {
         // The preset only moves away from zero when a positive MinRadius exists and the current
-        // bound lies inside it. With MinRadius = 200 and front = 50, front becomes 200.
-        front = m_selectedField.MinRadius;
+        // bound lies inside it, taking the sign of the control's range. With MinRadius = 200 and
+        // front = 50, front becomes 200, or -200 when the range is negative.
+        front = m_numLimitFront.Maximum > 0 ? m_selectedField.MinRadius : -m_selectedField.MinRadius;
       }
       // changing value order needed, otherwise exceptions are thrown for negative values
       m_numLimitFront.Value = m_numLimitFront.Maximum;
@@ -1125,13 +1126,12 @@ namespace Alrotra.PlutoUI.Fields
       // set max and current value depending on selection state
       if (m_chkLimitBack.Checked && m_selectedField.MinRadius > 0 && Math.Abs(back) < m_selectedField.MinRadius)
       {
-        back = -m_selectedField.MinRadius;
+        back = m_numLimitBack.Maximum > 0 ? m_selectedField.MinRadius : -m_selectedField.MinRadius;
       }
       // changing value order needed, otherwise exceptions are thrown for negative values
       m_numLimitBack.Value = m_numLimitBack.Maximum;
-      // Back limits are negative for some orientations, so the stored value is flipped to
-      // -MinRadius instead of +MinRadius. With MinRadius = 200 and back = -50, the preset becomes
-      // -200.
+      // As for the front, the preset takes the sign of the control's range. With MinRadius = 200
+      // and back = -50, the preset becomes -200.
       m_numLimitBack.Value = back;
       m_numLimitBack.Enabled = m_chkLimitBack.Checked;
 
@@ -1152,9 +1152,9 @@ namespace Alrotra.PlutoUI.Fields
       // set max and current value depending on selection state
       if (m_chkLimitLeft.Checked && m_selectedField.MinRadius > 0 && Math.Abs(left) < m_selectedField.MinRadius)
       {
-        // Left keeps the sign of the back branch, so a left bound that is too small is preset to
-        // -MinRadius.
-        left = -m_selectedField.MinRadius;
+        // A left bound that is too small is preset to MinRadius with the sign of the control's
+        // range.
+        left = m_numLimitLeft.Maximum > 0 ? m_selectedField.MinRadius : -m_selectedField.MinRadius;
       }
       // changing value order needed, otherwise exceptions are thrown for negative values 
       m_numLimitLeft.Value = m_numLimitLeft.Maximum;
@@ -1178,9 +1178,9 @@ namespace Alrotra.PlutoUI.Fields
       // set max and current value depending on selection state
       if (m_chkLimitRight.Checked && m_selectedField.MinRadius > 0 && Math.Abs(right) < m_selectedField.MinRadius)
       {
-        // Right keeps the sign of the front branch, so a right bound that is too small is preset
-        // to +MinRadius.
-        right = m_selectedField.MinRadius;
+        // A right bound that is too small is preset to MinRadius with the sign of the control's
+        // range.
+        right = m_numLimitRight.Maximum > 0 ? m_selectedField.MinRadius : -m_selectedField.MinRadius;
       }
       // changing value order needed, otherwise exceptions are thrown for negative values
       m_numLimitRight.Value = m_numLimitRight.Maximum;

@@ -367,10 +367,11 @@ namespace Alrotra.PlutoUI.Fields
             bool shiftXMinMaxOverLimit = false;
             bool shiftYMinMaxOverLimit = false;
 
-            // Runs at most 10 passes while either axis is still rejected. Each pass moves a
+            // Runs at most 10 passes while either axis is still rejected. A pass whose check
+            // supplies a limit takes that limit over. Otherwise each pass moves a
             // rejected axis by one whole unit: toward the requested value while its limit flag is
-            // clear, and back toward lastValidShiftX/Y once the flag is set. The flags are never
-            // cleared inside this call.
+            // clear, and back toward lastValidShiftX/Y once the flag is set. The flags are cleared
+            // only when a limit is taken over.
             for (int index = 0; (!shiftXBelowLimit || !shiftYBelowLimit) && index < 10; index++)
             {
                 shiftXBelowLimit = true;
@@ -378,12 +379,28 @@ namespace Alrotra.PlutoUI.Fields
                 int inVisionX = (int)actualShiftXValue;
                 int inVisionY = (int)actualShiftYValue;
                 // SetIfInVisionField marks only the edited axis as rejected. The other axis is
-                // checked against the spinner bounds alone. A refused call does not copy its
-                // adjusted values back into actualShiftXValue/actualShiftYValue.
+                // checked against the spinner bounds alone. A refused call that set a limit flag
+                // copies its adjusted values back, and the next pass tests them again.
                 if (SetIfInVisionField(xPositionChanged, ref inVisionX, ref inVisionY, ref shiftXMinMaxOverLimit, ref shiftYMinMaxOverLimit))
                 {
                     actualShiftXValue = inVisionX;
                     actualShiftYValue = inVisionY;
+                }
+                else if (shiftXMinMaxOverLimit | shiftYMinMaxOverLimit)
+                {
+                    actualShiftXValue = inVisionX;
+                    actualShiftYValue = inVisionY;
+                    shiftXMinMaxOverLimit = false;
+                    shiftYMinMaxOverLimit = false;
+                    if (xPositionChanged)
+                    {
+                        shiftXBelowLimit = false;
+                    }
+                    else
+                    {
+                        shiftYBelowLimit = false;
+                    }
+                    continue;
                 }
                 else
                 {

@@ -415,5 +415,30 @@ namespace Pluto.Tests
                 Assert.False(((DtmArea)view).DtmClientArea.RightColumn.TopPanel.Visible);
             });
         }
+
+        /// <summary>
+        /// Display representation: LED 4 blinking with only its blue element gives a dimmed blue off
+        /// phase, as its on phase is blue.
+        /// </summary>
+        [Fact]
+        public void A_blinking_blue_LED_4_is_dimmed_blue_in_its_off_phase()
+        {
+            WithView((view, form) =>
+            {
+                Descendants(view).OfType<TabReiter>().Single(t => string.Equals(t.Text.Trim(), "Process", StringComparison.OrdinalIgnoreCase)).Checked = true;
+                Application.DoEvents();
+                var info = Descendants(view).OfType<Alrotra.PlutoUI.Process.MeasureContourInfoCtrl>().Single();
+                var image = new byte[20];
+                image[0] = 21;
+                string xml = "<DeviceStates><StateImageData>" + Convert.ToBase64String(image) + "</StateImageData>"
+                    + "<LED4B><State>led_blink_period_0</State></LED4B><LED4G><State>led_off</State></LED4G><LedCycleTime0>250</LedCycleTime0></DeviceStates>";
+                var res = new Alrotra.Telegrams.RS.Pluto.TeleOperatingParameterRes();
+                res.Deserialize(new byte[] { 49, 0, 0, 0 }.Concat(System.Text.Encoding.UTF8.GetBytes(xml)).ToArray());
+                info.ShowInfoData(res);
+                var led4 = Descendants(info).OfType<Alrotra.Ui.Technical.Led.LedCtrl>().Single(l => l.Name == "ledCtrl4");
+                Assert.Equal(Alrotra.PlutoUI.Process.ConvertOperatingParameterValue.COLOR_STATE_BLUE, led4.Color);
+                Assert.Equal(Alrotra.PlutoUI.Process.ConvertOperatingParameterValue.COLOR_STATE_BLUE_OFF, led4.SpecialOffColor);
+            });
+        }
     }
 }

@@ -120,12 +120,11 @@ namespace Alrotra.PlutoUI.Process
                 case 3: return COLOR_STATE_BLUE_OFF;
                 case 4:
                     // When blue and green are both active, the off phase is full blue rather than
-                    // a dimmed colour. The next branch tests LED4B, whereas the on method tests
-                    // LED4G.
+                    // a dimmed colour. The next branch tests LED4G, as the on method does.
                     if (DetermineLedState(data.Content.LED4B.State) != LedCtrl.eLedState.Off && DetermineLedState(data.Content.LED4G.State) != LedCtrl.eLedState.Off)
                         return COLOR_STATE_BLUE;
                     else
-                        if (DetermineLedState(data.Content.LED4B.State) != LedCtrl.eLedState.Off)
+                        if (DetermineLedState(data.Content.LED4G.State) != LedCtrl.eLedState.Off)
                             return COLOR_STATE_GREEN_OFF;
                         else
                             return COLOR_STATE_BLUE_OFF;

@@ -72,6 +72,11 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
         {
             List<ControlViewModel> result = new List<ControlViewModel>();
 
+            if (this._applicationViews == null)
+            {
+                return result.ToArray();
+            }
+
             foreach (ApplicationViewBaseViewModel appView in this._applicationViews)
             {
                 ControlViewModel[] tmpControls = appView.FindControlsByTag(tag);

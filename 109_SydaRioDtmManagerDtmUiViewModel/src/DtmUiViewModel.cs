@@ -412,12 +412,12 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
         }
 
         /// <summary>
-        /// Re-applies the view states to the whole tree. ApplicationViews must be set, because a
-        /// null collection would throw here.
+        /// Re-applies the view states to the whole tree. Does nothing while ApplicationViews is
+        /// null.
         /// </summary>
         private void ExecuteNavigationElementStateBinding()
         {
-            if (this.AutoSetNavigationElementStates && this.ApplicationArea != null && this.Navigation != null)
+            if (this.AutoSetNavigationElementStates && this.ApplicationArea != null && this.ApplicationArea.ApplicationViews != null && this.Navigation != null)
             {
                 foreach (ApplicationViewBaseViewModel applicationView in this.ApplicationArea.ApplicationViews)
                 {
@@ -437,11 +437,14 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
             {
                 ParameterState newState = ParameterState.Normal;
 
-                foreach (ApplicationViewBaseViewModel applicationView in this.ApplicationArea.ApplicationViews)
+                if (this.ApplicationArea.ApplicationViews != null)
                 {
-                    if (applicationView.State > newState)
+                    foreach (ApplicationViewBaseViewModel applicationView in this.ApplicationArea.ApplicationViews)
                     {
-                        newState = applicationView.State;
+                        if (applicationView.State > newState)
+                        {
+                            newState = applicationView.State;
+                        }
                     }
                 }
 

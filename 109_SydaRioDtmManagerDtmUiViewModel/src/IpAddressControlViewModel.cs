@@ -34,8 +34,8 @@ namespace SydaRio.DtmManager.DtmUi.ViewModel
         /// <see cref="ParameterControlViewModel.ConvertValueToString"/>
         public override string ConvertValueToString()
         {
-            // Value.ToString() throws if no address has been set yet, because Value is then null.
-            return Value.ToString();
+            // Value is null until an address has been set; that case yields an empty string.
+            return Value == null ? string.Empty : Value.ToString();
         }
     }
 }

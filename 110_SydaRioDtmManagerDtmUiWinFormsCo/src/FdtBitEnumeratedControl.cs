@@ -48,6 +48,7 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
             // BitEnumerators, which is read only once per attach.
             UpdateProperty(null);
             CreateBitEnumerators(ViewModelElement.BitEnumerators);
+            _bitEnumeratedCheckBoxes = _bitEnumeratedCheckBoxes ?? new BitEnumeratedCheckBox[0];
             ViewModelElement.PropertyChanged += HandleViewModelElementPropertyChanged;
             StateIconControl.AttachViewModelElement(viewModelElement);
             ResizeControls();

@@ -42,5 +42,18 @@ namespace DtmUi.Tests
             Assert.Equal(ParameterState.Invalid, viewModel.State);
             Assert.Equal("Parameter value is out of range [1,65535].", viewModel.StateMessage);
         }
+
+        [Fact]
+        public void AttachingBitEnumerationWithoutEnumeratorsShowsNoBoxes()
+        {
+            BitEnumeratedControlViewModel viewModel = new BitEnumeratedControlViewModel { Label = "Reported events" };
+
+            using (FdtBitEnumeratedControl control = new FdtBitEnumeratedControl())
+            {
+                control.AttachViewModelElement(viewModel);
+
+                Assert.Empty(control.Controls.OfType<BitEnumeratedCheckBox>());
+            }
+        }
     }
 }

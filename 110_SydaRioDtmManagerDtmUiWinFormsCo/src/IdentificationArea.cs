@@ -248,7 +248,7 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
             int pictureBoxHeightMax = Height - (2 * Spacing);
             int imageWidth;
 
-            Size size = pictureBox.Image.Size;
+            Size size = (pictureBox.Image != null) ? pictureBox.Image.Size : Size.Empty;
 
             bool isSizeModeStretch = false;
             if (size.Height > pictureBoxHeightMax)

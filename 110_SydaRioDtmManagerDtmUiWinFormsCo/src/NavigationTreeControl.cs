@@ -350,6 +350,7 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
 
         private void RefreshTree()
         {
+            NavigationTreeNode.ReleaseNodeTree(Nodes);
             Nodes.Clear();
 
             if (ViewModelElement.RootElements != null)

@@ -153,9 +153,9 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
 
             if (all || propertyName == "ChildItems")
             {
-                // The child nodes are rebuilt from scratch. The old child nodes are cleared but
-                // keep their view model subscriptions, since ReleaseViewModelElement is not called
-                // on them.
+                // The child nodes are rebuilt from scratch. The old child nodes release their view
+                // model subscriptions, together with their descendants, before they are cleared.
+                ReleaseNodeTree(Nodes);
                 Nodes.Clear();
 
                 if (ViewModelElement != null && ViewModelElement.ChildItems != null)
@@ -173,6 +173,15 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
                         }
                     }
                 }
+            }
+        }
+
+        internal static void ReleaseNodeTree(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                ReleaseNodeTree(node.Nodes);
+                (node as NavigationTreeNode)?.ReleaseViewModelElement();
             }
         }
     }

@@ -19,10 +19,7 @@ namespace CR1xx.Tests
             FrameChain.ConfirmVersionDialogs();
             FrameChain.OnUiThread(() =>
             {
-                var dtm = new CdmDTMCore();
-                dtm.InitNew();
-                Assert.True(dtm.Environment("cr110", null));
-                Assert.True(dtm.InitNew(DeviceType));
+                var dtm = InitNew(DeviceType);
                 dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
 
                 var functions = XDocument.Parse(dtm.GetFunctions(string.Empty)).Descendants()
@@ -45,10 +42,7 @@ namespace CR1xx.Tests
             int asked = FrameChain.VersionDialogs.Length;
             FrameChain.OnUiThread(() =>
             {
-                var dtm = new CdmDTMCore();
-                dtm.InitNew();
-                Assert.True(dtm.Environment("cr110", null));
-                Assert.True(dtm.InitNew("CR110"));
+                InitNew("CR110");
             });
             Assert.Equal("Select version of your CR110 device:", FrameChain.VersionDialogs.Skip(asked).Single());
         }
@@ -61,15 +55,22 @@ namespace CR1xx.Tests
             FrameChain.ConfirmVersionDialogs();
             FrameChain.OnUiThread(() =>
             {
-                var dtm = new CdmDTMCore();
-                dtm.InitNew();
-                Assert.True(dtm.Environment("cr110", null));
-                Assert.True(dtm.InitNew(DeviceType));
+                var dtm = InitNew(DeviceType);
                 Assert.True(dtm.PrepareToReleaseCommunication());
                 var watch = System.Diagnostics.Stopwatch.StartNew();
                 dtm.ReleaseCommunication();
                 Assert.True(watch.ElapsedMilliseconds < 10000, "the release waited " + watch.ElapsedMilliseconds + " ms");
             });
+        }
+
+        /// <summary>A new DTM as the frame starts it: persistence InitNew, Environment, InitNew(device type).</summary>
+        private static CdmDTMCore InitNew(string deviceType)
+        {
+            var dtm = new CdmDTMCore();
+            dtm.InitNew();
+            Assert.True(dtm.Environment("cr110", null));
+            Assert.True(dtm.InitNew(deviceType));
+            return dtm;
         }
     }
 }

@@ -33,36 +33,10 @@ namespace RS6045.Tests
                 IModelDataService config = ModelServiceSelector.LookFor(run.Lookup, "Config");
                 string[] before = config.ParamContainer.GetParameters().Where(p => p.ID.Item == "PFCont" || p.ID.Item == "WFCont")
                     .Take(2).Select(p => p.Data.StringValue).ToArray();
-                string file = Path.Combine(Path.GetTempPath(), "rs6045-fp-" + Guid.NewGuid().ToString("N") + ".csv");
                 string points = string.Concat(new[] { -100, -20, 60, 120 }.Select(a => a + ";{0};;\n"));
-                File.WriteAllText(file, "ProtMode: 2;;;\n;;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Warnf + ";;;\nAngle;Distance;X;Y\n"
+                var lookup = Import(run, "ProtMode: 2;;;\n;;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Warnf + ";;;\nAngle;Distance;X;Y\n"
                     + string.Format(points, 2500) + ";;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Safef + ";;;\nAngle;Distance;X;Y\n"
                     + string.Format(points, 1500));
-                // The view's lookup: the DTM's, then its own services (the editor's event client).
-                var own = new LazyServiceLookup();
-                own.Add(new Alrotra.RS.Common.EventClient());
-                var lookup = new ProxyLookup(run.Lookup, own);
-                var fields = new FieldControl(lookup);
-                using (var form = new Form { Width = 800, Height = 600 })
-                using (var preview = new Timer { Interval = 200 })
-                {
-                    fields.SFEditor.Dock = DockStyle.Fill;
-                    form.Controls.Add(fields.SFEditor);
-                    form.Show();
-                    Application.DoEvents();
-                    preview.Tick += (s, e) =>
-                    {
-                        foreach (var shown in Application.OpenForms.OfType<ImportPreview>().ToList())
-                            shown.DialogResult = DialogResult.Yes;
-                    };
-                    preview.Start();
-                    var importer = new FieldPairsImporter(lookup, fields, form);
-                    const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                    object data = typeof(FieldPairsImporter).GetMethod("GetFieldPairsDataFromFile", flags).Invoke(importer, new object[] { file });
-                    Assert.True((bool)typeof(FieldPairsImporter).GetMethod("ImportFieldPairsToDtm", flags).Invoke(importer, new[] { data, file }));
-                    importer.ProgressDlg.SynchronizedClose();
-                    File.Delete(file);
-                }
                 string[] after = config.ParamContainer.GetParameters().Where(p => p.ID.Item == "PFCont" || p.ID.Item == "WFCont")
                     .Take(2).Select(p => p.Data.StringValue).ToArray();
                 Assert.NotEqual(before[0], after[0]);
@@ -88,30 +62,42 @@ namespace RS6045.Tests
                 Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
                 IModelDataService config = ModelServiceSelector.LookFor(run.Lookup, "Config");
                 string before = config.ParamContainer.GetParameters().First(p => p.ID.Item == "WFCont").Data.StringValue;
-                string file = Path.Combine(Path.GetTempPath(), "rs6045-fp-" + Guid.NewGuid().ToString("N") + ".csv");
-                File.WriteAllText(file, "ProtMode: 2;;;\n;;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Warnf
+                Import(run, "ProtMode: 2;;;\n;;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Warnf
                     + ";;;\nAngle;Distance;X;Y\n-100;2500;;\n-20;2500;;\n60;2500;;\n120;2500;;\n");
-                var own = new LazyServiceLookup();
-                own.Add(new Alrotra.RS.Common.EventClient());
-                var lookup = new ProxyLookup(run.Lookup, own);
-                var fields = new FieldControl(lookup);
-                using (var form = new Form { Width = 800, Height = 600 })
-                using (var preview = new Timer { Interval = 200 })
-                {
-                    fields.SFEditor.Dock = DockStyle.Fill;
-                    form.Controls.Add(fields.SFEditor);
-                    form.Show();
-                    preview.Tick += (s, e) => Application.OpenForms.OfType<ImportPreview>().ToList().ForEach(shown => shown.DialogResult = DialogResult.Yes);
-                    preview.Start();
-                    var importer = new FieldPairsImporter(lookup, fields, form);
-                    const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                    object data = typeof(FieldPairsImporter).GetMethod("GetFieldPairsDataFromFile", flags).Invoke(importer, new object[] { file });
-                    File.Delete(file);
-                    Assert.True((bool)typeof(FieldPairsImporter).GetMethod("ImportFieldPairsToDtm", flags).Invoke(importer, new[] { data, file }));
-                    importer.ProgressDlg.SynchronizedClose();
-                }
                 Assert.NotEqual(before, config.ParamContainer.GetParameters().First(p => p.ID.Item == "WFCont").Data.StringValue);
             });
+        }
+
+        /// <summary>
+        /// Imports a field pair file, as the importer does after its file dialog, into the field editor shown in
+        /// a form (the preview answered Yes); returns the view's lookup.
+        /// </summary>
+        private static ProxyLookup Import(GatewayRun run, string content)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "rs6045-fp-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(file, content);
+            // The view's lookup: the DTM's, then its own services (the editor's event client).
+            var own = new LazyServiceLookup();
+            own.Add(new Alrotra.RS.Common.EventClient());
+            var lookup = new ProxyLookup(run.Lookup, own);
+            var fields = new FieldControl(lookup);
+            using (var form = new Form { Width = 800, Height = 600 })
+            using (var preview = new Timer { Interval = 200 })
+            {
+                fields.SFEditor.Dock = DockStyle.Fill;
+                form.Controls.Add(fields.SFEditor);
+                form.Show();
+                Application.DoEvents();
+                preview.Tick += (s, e) => Application.OpenForms.OfType<ImportPreview>().ToList().ForEach(shown => shown.DialogResult = DialogResult.Yes);
+                preview.Start();
+                var importer = new FieldPairsImporter(lookup, fields, form);
+                const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                object data = typeof(FieldPairsImporter).GetMethod("GetFieldPairsDataFromFile", flags).Invoke(importer, new object[] { file });
+                File.Delete(file);
+                Assert.True((bool)typeof(FieldPairsImporter).GetMethod("ImportFieldPairsToDtm", flags).Invoke(importer, new[] { data, file }));
+                importer.ProgressDlg.SynchronizedClose();
+            }
+            return lookup;
         }
     }
 }

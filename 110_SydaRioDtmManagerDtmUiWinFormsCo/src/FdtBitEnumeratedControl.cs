@@ -48,7 +48,6 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
             // BitEnumerators, which is read only once per attach.
             UpdateProperty(null);
             CreateBitEnumerators(ViewModelElement.BitEnumerators);
-            _bitEnumeratedCheckBoxes = _bitEnumeratedCheckBoxes ?? new BitEnumeratedCheckBox[0];
             ViewModelElement.PropertyChanged += HandleViewModelElementPropertyChanged;
             StateIconControl.AttachViewModelElement(viewModelElement);
             ResizeControls();
@@ -88,12 +87,13 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
         }
 
         /// <summary>
-        /// Builds only when no set exists. Null enumerators leave the set null.
+        /// Builds only when no set exists. Null enumerators give an empty set.
         /// </summary>
         private void CreateBitEnumerators(IList<BitEnumeratorViewModel> enumerators)
         {
-            if (_bitEnumeratedCheckBoxes == null && enumerators != null)
+            if (_bitEnumeratedCheckBoxes == null)
             {
+                enumerators = enumerators ?? new BitEnumeratorViewModel[0];
 
                 _bitEnumeratedCheckBoxes = new BitEnumeratedCheckBox[enumerators.Count];
 

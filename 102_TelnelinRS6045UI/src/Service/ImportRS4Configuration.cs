@@ -724,8 +724,7 @@ namespace Telnelin.RS6045UI.Service
             m_tbProgressInfo.Refresh();
             // DoEvents processes pending window messages so the progress box repaints during the
             // synchronous import. Other input, including this panel's toolbar button, is also
-            // handled meanwhile; OpenFile_Click ignores a click
-            // while an import runs.
+            // handled meanwhile; OpenFile_Click ignores a click while an import runs.
             System.Windows.Forms.Application.DoEvents();
         }
 

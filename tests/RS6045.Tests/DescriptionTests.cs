@@ -17,7 +17,6 @@ using Telnelin.TransactionService;
 using Telnelin.Xml;
 using ExportImportXml = Telnelin.FDT.XmlProject.ExportImportXml;
 using Xunit;
-using TypeIdentification = Alrotra.StdProtocol.BusInformation.TypeIdentification;
 
 namespace RS6045.Tests
 {
@@ -39,11 +38,8 @@ namespace RS6045.Tests
         [Fact]
         public void Choosing_the_RSL_420_loads_its_models_from_the_shipped_descriptions()
         {
-            GatewayRun.Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            GatewayRun.OfflineRsl420(run =>
             {
-                var type = new TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
-                Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
-
                 IModelDataService config = ModelServiceSelector.LookFor(run.Lookup, "Config");
                 Assert.True(config.ParamContainer.HasModel());
                 Assert.True(config.ParamContainer.IsSecuredMode());
@@ -61,10 +57,8 @@ namespace RS6045.Tests
         [Fact]
         public void The_data_set_exported_to_a_file_reads_back_with_its_configuration()
         {
-            GatewayRun.Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            GatewayRun.OfflineRsl420(run =>
             {
-                var type = new TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
-                Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
                 IModelDataService config = ModelServiceSelector.LookFor(run.Lookup, "Config");
                 IParameter name = config.GetParameterById("R:1[1].ConfigName");
                 name.Data.CalculateChecksum("exported");
@@ -93,10 +87,8 @@ namespace RS6045.Tests
         [Fact]
         public void The_LAN_page_shows_the_address_of_the_Comm_model()
         {
-            GatewayRun.Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            GatewayRun.OfflineRsl420(run =>
             {
-                var type = new TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
-                Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
                 using (var page = new Telnelin.RS6045UI.Settings.DeviceCommunicationLanCtrl(run.Lookup))
                 {
                     var address = (Ixmerix.UIControlLibrary.IpParamCtrl)page.Controls.Find("m_ipAddress", true).Single();
@@ -181,10 +173,8 @@ namespace RS6045.Tests
         [Fact]
         public void A_clicked_bank_value_opens_its_editor_and_the_value_raised_is_stored()
         {
-            GatewayRun.Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            GatewayRun.OfflineRsl420(run =>
             {
-                var type = new TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
-                Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
                 GatewayRun.ShowView<Telnelin.FDT.RS6045UI.RS6045View>(run.Dtm, (view, form) =>
                 {
                     var tab = GatewayRun.Descendants(view).OfType<Ixmerix.UIControlLibrary.TabReiter>().Single(t => string.Equals(t.Text.Trim(), "Configuration", StringComparison.OrdinalIgnoreCase));

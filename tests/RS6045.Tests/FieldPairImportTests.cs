@@ -11,7 +11,6 @@ using Telnelin.RS6045UI.Fields;
 using Telnelin.RS6045UI.Fields.ImportExportFields;
 using Telnelin.Services;
 using Xunit;
-using TypeIdentification = Alrotra.StdProtocol.BusInformation.TypeIdentification;
 
 namespace RS6045.Tests
 {
@@ -26,10 +25,8 @@ namespace RS6045.Tests
         [Fact]
         public void Imported_field_pairs_are_written_through_the_shown_field_editor()
         {
-            GatewayRun.Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            GatewayRun.OfflineRsl420(run =>
             {
-                var type = new TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
-                Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
                 IModelDataService config = ModelServiceSelector.LookFor(run.Lookup, "Config");
                 string[] before = config.ParamContainer.GetParameters().Where(p => p.ID.Item == "PFCont" || p.ID.Item == "WFCont")
                     .Take(2).Select(p => p.Data.StringValue).ToArray();
@@ -56,10 +53,8 @@ namespace RS6045.Tests
         [Fact]
         public void A_field_pair_given_only_its_warning_field_is_imported()
         {
-            GatewayRun.Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            GatewayRun.OfflineRsl420(run =>
             {
-                var type = new TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
-                Assert.True(run.Lookup.LookFor<TypeIdentService>().SetTypeIdentification(type, eTypeOrigin.fromUi));
                 IModelDataService config = ModelServiceSelector.LookFor(run.Lookup, "Config");
                 string before = config.ParamContainer.GetParameters().First(p => p.ID.Item == "WFCont").Data.StringValue;
                 Import(run, "ProtMode: 2;;;\n;;;\nLocation: ProtFuncA.Bank1;;;\nFieldNumber: 1;;;\nFieldType: " + eFieldType.Warnf

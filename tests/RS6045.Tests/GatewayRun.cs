@@ -77,6 +77,18 @@ namespace RS6045.Tests
             });
         }
 
+        /// <summary>Offline, with the RSL 420 chosen as Device selection chooses it, so that its models are loaded.</summary>
+        public static void OfflineRsl420(Action<GatewayRun> test)
+        {
+            Offline(new Telnelin.FDT.RS6045DTM.CdmDTMCore(), "RSL 400", run =>
+            {
+                var type = new Alrotra.StdProtocol.BusInformation.TypeIdentification("RSL 400", "LE", "RSL 420") { ConfVersion = "1.0" };
+                Assert.True(run.Lookup.LookFor<Telnelin.RS6045.DeviceIdentityServiceImpl.TypeIdentService>()
+                    .SetTypeIdentification(type, Telnelin.RS6045.DeviceIdentityService.eTypeOrigin.fromUi));
+                test(run);
+            });
+        }
+
         /// <summary>An IStream over memory: what a frame hands the DTM's persistence to save a data set to and load it from.</summary>
         public sealed class ComStream : System.Runtime.InteropServices.UCOMIStream
         {

@@ -213,7 +213,7 @@ namespace Alrotra.PlutoUI.Diagnosis
                         m_xMessages = new XElement(MESSAGES);
 
                         {
-                            TextReader tr = new StringReader(new GeneralInformation((uint)1).SerializeXmlString());
+                            TextReader tr = new StringReader(new GeneralInformation(1).SerializeXmlString());
                             XElement element = XElement.Load(tr);
                             m_xDoc.Root.Add(element);
                         }

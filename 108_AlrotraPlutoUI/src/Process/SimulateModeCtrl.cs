@@ -212,8 +212,8 @@ namespace Alrotra.PlutoUI.Process
                     if (m_authService != null)
                         userLevel = ((IAuthenticationService<eUserLevel>)m_authService).UserLevel;
 
-                    // given user level is lower then expert
-                    if ((uint)userLevel < 20)
+                    // given user level is lower than service
+                    if (userLevel < eUserLevel.service)
                     {
                         strMessage = Resources.ResourceManager.GetString("MessageSimulateModeCanNotActivate", m_cultureSwitcher.Language);
                         btnActivateEnabled = false;

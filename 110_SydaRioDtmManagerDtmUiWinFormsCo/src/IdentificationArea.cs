@@ -196,7 +196,7 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
 
             // The DTM specific area host will be in the center between the image and the logo:
             int centerSpacing = _companyLogoBox.Left - _devicePictureBox.Right - 16;
-            int width = Math.Max(0, (int)centerSpacing / 2);
+            int width = Math.Max(0, centerSpacing / 2);
             Panel hostControl = new Panel()
             {
                 Name = DtmSpecificAreaHostId,
@@ -287,7 +287,7 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
                 {
                     Control controlHost = Controls[DtmSpecificAreaHostId];
                     int centerSpacing = _companyLogoBox.Left - _devicePictureBox.Right - 16;
-                    int width = (int)centerSpacing / 2;
+                    int width = centerSpacing / 2;
                     controlHost.Left = _companyLogoBox.Left - Spacing - width;
                     controlHost.Width = width;
                 }

@@ -23,7 +23,7 @@ namespace Alrotra.Serial.TransactionService
         /// </summary>
         public static void TransactionRequest(this ISerialTransactionService service, string invokeId, byte[] sendData, Lookup cbLookup, TransactionCB onTransactionCB, eChannelSubscribeTypes subscribeType, eRequestType requestType, SendCallback onSendCB)
         {
-            service.TransactionRequest(invokeId, sendData, cbLookup, onTransactionCB, 10, requestType, onSendCB);
+            service.TransactionRequest(invokeId, sendData, cbLookup, onTransactionCB, Alrotra.StdProtocol.TransactionRequest.DefaultTimeout, requestType, onSendCB);
         }
     }
 }

@@ -251,21 +251,21 @@ namespace BelmeVioUI.Configuration
 		/// </summary>
 		private void ResetAllVaildModifiedStates()
 		{
-			foreach (Control value in parameterControls.Values)
+			foreach (Control control in parameterControls.Values)
 			{
-				SelectParamCtrl selectParamCtrl = value as SelectParamCtrl;
+				SelectParamCtrl selectParamCtrl = control as SelectParamCtrl;
 				if (selectParamCtrl != null)
 				{
 					selectParamCtrl.ParamStatus.Modified = false;
 					continue;
 				}
-				NumericParamCtrl numericParamCtrl = value as NumericParamCtrl;
+				NumericParamCtrl numericParamCtrl = control as NumericParamCtrl;
 				if (numericParamCtrl != null)
 				{
 					numericParamCtrl.ParamStatus.Modified = false;
 					continue;
 				}
-				CheckParamCtrl checkParamCtrl = value as CheckParamCtrl;
+				CheckParamCtrl checkParamCtrl = control as CheckParamCtrl;
 				if (checkParamCtrl != null)
 				{
 					checkParamCtrl.ParamStatus.Modified = false;
@@ -284,27 +284,27 @@ namespace BelmeVioUI.Configuration
 		/// </summary>
 		private void UpdateParameterControls()
 		{
-			foreach (Control value in parameterControls.Values)
+			foreach (Control control in parameterControls.Values)
 			{
-				SelectParamCtrl selectParamCtrl = value as SelectParamCtrl;
+				SelectParamCtrl selectParamCtrl = control as SelectParamCtrl;
 				if (selectParamCtrl != null)
 				{
 					dataService.UpdateParamCtrl(selectParamCtrl);
 					continue;
 				}
-				NumericParamCtrl numericParamCtrl = value as NumericParamCtrl;
+				NumericParamCtrl numericParamCtrl = control as NumericParamCtrl;
 				if (numericParamCtrl != null)
 				{
 					dataService.UpdateParamCtrl(numericParamCtrl);
 					continue;
 				}
-				CheckParamCtrl checkParamCtrl = value as CheckParamCtrl;
+				CheckParamCtrl checkParamCtrl = control as CheckParamCtrl;
 				if (checkParamCtrl != null)
 				{
 					dataService.UpdateParamCtrl(checkParamCtrl);
 					continue;
 				}
-				TextParamCtrl textParamCtrl = value as TextParamCtrl;
+				TextParamCtrl textParamCtrl = control as TextParamCtrl;
 				if (textParamCtrl != null)
 				{
 					dataService.UpdateParamCtrl(textParamCtrl);
@@ -313,9 +313,9 @@ namespace BelmeVioUI.Configuration
 			// The output-mode index drives both this panel and StaticCanvas_Paint. Indices 3 and 4
 			// combine both comparisons in the logic module, and 4 is shown as OR. Any other index
 			// is shown as "&&", which a Label with mnemonics displays as a single "&".
-			int num = logicModeParameter.TempValueItemIndex();
-			outputLogicModule.Visible = num > 2;
-			outputLogicLabel.Text = ((num == 4) ? dataService.GetString("logical_or") : "&&");
+			int outputModeIndex = logicModeParameter.TempValueItemIndex();
+			outputLogicModule.Visible = outputModeIndex > 2;
+			outputLogicLabel.Text = ((outputModeIndex == 4) ? dataService.GetString("logical_or") : "&&");
 			UpdateCompareLink("refcomp1");
 			UpdateCompareLink("refcomp2");
 			// This must run after UpdateCompareLink, because it reads the ParamStatus flags that
@@ -335,27 +335,27 @@ namespace BelmeVioUI.Configuration
 			selectParamCtrl.ParamStatus.DifferntFromDefault = false;
 			selectParamCtrl.ParamStatus.Modified = false;
 			// Null means "nothing adopted yet". The first criterion's mode is adopted, and a later
-			// different mode switches to UserDefined and sets flag so it
+			// different mode switches to UserDefined and sets userDefinedFixed so it
 			// stays there. For example, Equal, Equal, NotEqual gives UserDefined, and None, None,
 			// None gives None.
 			CompareModeValues? compareModeValues = null;
-			bool flag = false;
-			foreach (CompareCriterion value in propertyParameters[id].Values)
+			bool userDefinedFixed = false;
+			foreach (CompareCriterion criterion in propertyParameters[id].Values)
 			{
 				// The status flags are ORed over all three criteria, so one non-default or
 				// modified criterion marks the whole comparison.
-				selectParamCtrl.ParamStatus.DifferntFromDefault |= !value.IsDefault;
-				selectParamCtrl.ParamStatus.Modified |= value.IsModified;
-				if (compareModeValues != value.Mode && !flag)
+				selectParamCtrl.ParamStatus.DifferntFromDefault |= !criterion.IsDefault;
+				selectParamCtrl.ParamStatus.Modified |= criterion.IsModified;
+				if (compareModeValues != criterion.Mode && !userDefinedFixed)
 				{
 					if (compareModeValues != null)
 					{
 						compareModeValues = CompareModeValues.UserDefined;
-						flag = true;
+						userDefinedFixed = true;
 					}
 					else
 					{
-						compareModeValues = value.Mode;
+						compareModeValues = criterion.Mode;
 					}
 				}
 			}
@@ -375,7 +375,7 @@ namespace BelmeVioUI.Configuration
 		private void InitializePropertyParameters()
 		{
 			propertyParameters = new Dictionary<string, Dictionary<string, CompareCriterion>>();
-			Dictionary<string, CompareCriterion> value = new Dictionary<string, CompareCriterion>
+			Dictionary<string, CompareCriterion> refcomp1Criteria = new Dictionary<string, CompareCriterion>
 			{
 				{
 					"compare_length",
@@ -390,8 +390,8 @@ namespace BelmeVioUI.Configuration
 					new CompareCriterion((BitParameter)dataService.GetParameterById("decoder.refcomp1.compare_info"), (ByteSelection)dataService.GetParameterById("decoder.refcomp1.info_mode"))
 				}
 			};
-			propertyParameters.Add("refcomp1", value);
-			Dictionary<string, CompareCriterion> value2 = new Dictionary<string, CompareCriterion>
+			propertyParameters.Add("refcomp1", refcomp1Criteria);
+			Dictionary<string, CompareCriterion> refcomp2Criteria = new Dictionary<string, CompareCriterion>
 			{
 				{
 					"compare_length",
@@ -406,7 +406,7 @@ namespace BelmeVioUI.Configuration
 					new CompareCriterion((BitParameter)dataService.GetParameterById("decoder.refcomp2.compare_info"), (ByteSelection)dataService.GetParameterById("decoder.refcomp2.info_mode"))
 				}
 			};
-			propertyParameters.Add("refcomp2", value2);
+			propertyParameters.Add("refcomp2", refcomp2Criteria);
 			logicModeParameter = (ByteSelection)dataService.GetParameterById("decoder.refcode.output_mode");
 			dontCareCharacterParameter = (ByteParameter)dataService.GetParameterById("decoder.refcode.dont_care_character");
 			teachInSaveModeParameter = (ByteSelection)dataService.GetParameterById("control.save_mode");
@@ -421,9 +421,9 @@ namespace BelmeVioUI.Configuration
 				OnPropertiesButtonClick(null, null);
 				return;
 			}
-			foreach (CompareCriterion value2 in propertyParameters[id].Values)
+			foreach (CompareCriterion criterion in propertyParameters[id].Values)
 			{
-				value2.Mode = value;
+				criterion.Mode = value;
 			}
 			// The combo box and status are re-derived from the parameters just written, so they
 			// show the stored result rather than the raw selection.
@@ -433,16 +433,16 @@ namespace BelmeVioUI.Configuration
 
 		private void OnCompareModeChanged(object sender, EventArgs e)
 		{
-			string text = string.Empty;
+			string compareId = string.Empty;
 			if (sender is ComboBox comboBox)
 			{
-				text = (string)comboBox.Tag;
-				if (text != string.Empty)
+				compareId = (string)comboBox.Tag;
+				if (compareId != string.Empty)
 				{
 					// Tag names the comparison ("refcomp1"/"refcomp2"). Because ValueMember is
 					// "Key", SelectedValue is the CompareModeValues key of the bound dictionary
 					// entry.
-					SetCompareProperties(text, (CompareModeValues)comboBox.SelectedValue);
+					SetCompareProperties(compareId, (CompareModeValues)comboBox.SelectedValue);
 				}
 			}
 		}
@@ -467,7 +467,7 @@ namespace BelmeVioUI.Configuration
 			SolidBrush brush = new SolidBrush(Color.FromArgb(255, 51, 51, 51));
 			Pen pen = new Pen(brush, 1f);
 			e.Graphics.Clear(BackColor);
-			int num = logicModeParameter.TempValueItemIndex();
+			int outputModeIndex = logicModeParameter.TempValueItemIndex();
 			e.Graphics.DrawLine(pen, referenceCode1GroupBox.Right, compareMode1GroupBox.Top + compareMode1GroupBox.Height / 4, compareMode1GroupBox.Left, compareMode1GroupBox.Top + compareMode1GroupBox.Height / 4);
 			e.Graphics.DrawLine(pen, decodeResultLabel.Right, decodeResultLabel.Top + decodeResultLabel.Height / 2, compareMode1GroupBox.Left - 20, decodeResultLabel.Top + decodeResultLabel.Height / 2);
 			// The bus x is taken from compareMode1GroupBox.Left even where lines reach
@@ -479,7 +479,7 @@ namespace BelmeVioUI.Configuration
 			// Index 1 routes only comparison 1 to the switch, and 2 routes only comparison 2.
 			// Indices 3 and 4 route both through the logic module. Any other index draws no output
 			// line.
-			switch (num)
+			switch (outputModeIndex)
 			{
 			case 1:
 				e.Graphics.DrawLine(pen, compareMode1GroupBox.Right, compareMode1GroupBox.Top + compareMode1GroupBox.Height / 2, compareMode1GroupBox.Right + 40, compareMode1GroupBox.Top + compareMode1GroupBox.Height / 2);

@@ -28,8 +28,7 @@ namespace Telnelin.RS6045.Telegrams.Internal
         public static CommandErrorResponse Unknown()
         {
             // UInt32.MaxValue marks an error ID that was never received from the device.
-            var result = new CommandErrorResponse() { Error = "Unknown", ErrorID = UInt32.MaxValue, };
-            return result;
+            return new CommandErrorResponse() { Error = "Unknown", ErrorID = UInt32.MaxValue, };
         }
 
         public string Error

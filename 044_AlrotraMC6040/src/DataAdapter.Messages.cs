@@ -59,8 +59,7 @@ namespace Alrotra.MC6040
          // Progress in percent over the nine summary block kinds tracked in m_Summary; integer
          // division, so 4 of 9 blocks gives 400 / 9 = 44. Reaches 100 only once all nine have been
          // added.
-         int a = 100 * m_Summary.Count / 9;
-         return a;
+         return 100 * m_Summary.Count / 9;
       }
 
       

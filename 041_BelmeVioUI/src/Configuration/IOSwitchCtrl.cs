@@ -250,7 +250,7 @@ namespace BelmeVioUI.Configuration
             string[] arrVersions = (dtmBase.GetDeviceType().GetVerInfo_Version()).Split('.');
             // The version string needs at least four dot-separated parts, each fitting an Int16.
             // Parts 3 and 2 become build and revision; only Major and Minor are read below.
-            Version SensorVersion = new Version((int)Convert.ToInt16(arrVersions[0]), (int)Convert.ToInt16(arrVersions[1]), (int)Convert.ToInt16(arrVersions[3]), (int)Convert.ToInt16(arrVersions[2]));
+            Version SensorVersion = new Version(Convert.ToInt16(arrVersions[0]), Convert.ToInt16(arrVersions[1]), Convert.ToInt16(arrVersions[3]), Convert.ToInt16(arrVersions[2]));
 
             SelectedVersionStorage version = lookup.LookFor<SelectedVersionStorage>();
 

@@ -24,8 +24,8 @@ namespace Ixmerix.UIControlLibrary
             {
                 // Height is scaled like the vertical splitter's width, by the whole-number DPI
                 // ratio, and never shrinks below the set height.
-                int dummy = (m_resizeHandle.Height * (int)(gR.DpiY / m_resizeHandle.VerticalResolution));
-                this.Height = Math.Max(this.Height, dummy);
+                int scaledHandleHeight = (m_resizeHandle.Height * (int)(gR.DpiY / m_resizeHandle.VerticalResolution));
+                this.Height = Math.Max(this.Height, scaledHandleHeight);
             }
             base.InitLayout();
         }

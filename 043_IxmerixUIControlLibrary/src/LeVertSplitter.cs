@@ -22,8 +22,8 @@ namespace Ixmerix.UIControlLibrary
             {
                 // Width is scaled by the whole-number ratio of screen DPI to image DPI; e.g. a 6
                 // px handle at 96 DPI on a 144 DPI screen gives factor 1 and stays 6.
-                int dummy = (m_resizeHandle.Width * (int)(gR.DpiX / m_resizeHandle.HorizontalResolution));
-                this.Width = Math.Max(this.Width, dummy);
+                int scaledHandleWidth = (m_resizeHandle.Width * (int)(gR.DpiX / m_resizeHandle.HorizontalResolution));
+                this.Width = Math.Max(this.Width, scaledHandleWidth);
             }
             base.InitLayout();
         }

@@ -251,57 +251,57 @@ namespace Alrotra.MC6040
                      
                      // Flags are taken from two bytes: bits 2 to 5 of byte 0 and bits 0 to 7 of
                      // byte 1; each becomes 1 or 0.
-                     long value1 = ((d.Data[0] & 0x04) == 0x04) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamWa).Data.GetLookup().LookFor<LongData>().Value = value1;
+                     long wa = ((d.Data[0] & 0x04) == 0x04) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamWa).Data.GetLookup().LookFor<LongData>().Value = wa;
 
-                     long value2 = ((d.Data[0] & 0x08) == 0x08) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamError).Data.GetLookup().LookFor<LongData>().Value = value2;
+                     long error = ((d.Data[0] & 0x08) == 0x08) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamError).Data.GetLookup().LookFor<LongData>().Value = error;
 
-                     long value3 = ((d.Data[0] & 0x10) == 0x10) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamSensor1).Data.GetLookup().LookFor<LongData>().Value = value3;
+                     long sensor1 = ((d.Data[0] & 0x10) == 0x10) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamSensor1).Data.GetLookup().LookFor<LongData>().Value = sensor1;
 
-                     long value4 = ((d.Data[1] & 0x01) == 0x01) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamBwsOssd).Data.GetLookup().LookFor<LongData>().Value = value4;
+                     long bwsOssd = ((d.Data[1] & 0x01) == 0x01) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamBwsOssd).Data.GetLookup().LookFor<LongData>().Value = bwsOssd;
 
-                     long value5 = ((d.Data[0] & 0x20) == 0x20) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamMutingEnable).Data.GetLookup().LookFor<LongData>().Value = value5;
+                     long mutingEnable = ((d.Data[0] & 0x20) == 0x20) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamMutingEnable).Data.GetLookup().LookFor<LongData>().Value = mutingEnable;
 
-                     long value6 = ((d.Data[1] & 0x02) == 0x02) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamMuting).Data.GetLookup().LookFor<LongData>().Value = value6;
+                     long muting = ((d.Data[1] & 0x02) == 0x02) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamMuting).Data.GetLookup().LookFor<LongData>().Value = muting;
 
-                     long value7 = ((d.Data[1] & 0x04) == 0x04) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamReset).Data.GetLookup().LookFor<LongData>().Value = value7;
+                     long reset = ((d.Data[1] & 0x04) == 0x04) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamReset).Data.GetLookup().LookFor<LongData>().Value = reset;
 
-                     long value8 = ((d.Data[1] & 0x08) == 0x08) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamReadyForReset).Data.GetLookup().LookFor<LongData>().Value = value8;
+                     long readyForReset = ((d.Data[1] & 0x08) == 0x08) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamReadyForReset).Data.GetLookup().LookFor<LongData>().Value = readyForReset;
 
-                     long value9 = ((d.Data[1] & 0x10) == 0x10) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamMS1).Data.GetLookup().LookFor<LongData>().Value = value9;
+                     long ms1 = ((d.Data[1] & 0x10) == 0x10) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamMS1).Data.GetLookup().LookFor<LongData>().Value = ms1;
 
-                     long value10 = ((d.Data[1] & 0x20) == 0x20) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamMS2).Data.GetLookup().LookFor<LongData>().Value = value10;
+                     long ms2 = ((d.Data[1] & 0x20) == 0x20) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamMS2).Data.GetLookup().LookFor<LongData>().Value = ms2;
 
-                     long value11 = ((d.Data[1] & 0x40) == 0x40) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamMS3).Data.GetLookup().LookFor<LongData>().Value = value11;
+                     long ms3 = ((d.Data[1] & 0x40) == 0x40) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamMS3).Data.GetLookup().LookFor<LongData>().Value = ms3;
 
-                     long value12 = ((d.Data[1] & 0x80) == 0x80) ? 1 : 0;
-                     ParameterContainer.GetParameter(Constants.ParamMS4).Data.GetLookup().LookFor<LongData>().Value = value12;
+                     long ms4 = ((d.Data[1] & 0x80) == 0x80) ? 1 : 0;
+                     ParameterContainer.GetParameter(Constants.ParamMS4).Data.GetLookup().LookFor<LongData>().Value = ms4;
 
                      // Logged only after all twelve values are set, so a block too short for byte
                      // 1 throws before any of them is logged.
                      if (m_DataLogger != null) {
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamWa),value1);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamError),value2);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamSensor1),value3);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamBwsOssd),value4);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMutingEnable),value5);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMuting),value6);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamReset),value7);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamReadyForReset),value8);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMS1),value9);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMS2),value10);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMS3),value11);
-                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMS4),value12);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamWa),wa);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamError),error);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamSensor1),sensor1);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamBwsOssd),bwsOssd);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMutingEnable),mutingEnable);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMuting),muting);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamReset),reset);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamReadyForReset),readyForReset);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMS1),ms1);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMS2),ms2);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMS3),ms3);
+                        m_DataLogger.LogData(PathTool.ToMetaPath(Constants.ParamMS4),ms4);
                      }                     
                   }
                   else if (pair.Key == Constants.DIA_BLOCK_ID_VERSION)

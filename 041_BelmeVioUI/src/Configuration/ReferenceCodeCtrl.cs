@@ -173,9 +173,8 @@ namespace BelmeVioUI.Configuration
 
 		private void InitializeToolBar()
 		{
-			LeToolStripButton leToolStripButton = null;
 			toolStripItems = new ToolStripItemList(10);
-			leToolStripButton = new LeToolStripButton();
+			LeToolStripButton leToolStripButton = new LeToolStripButton();
 			leToolStripButton.ToolTipText = dataService.GetString("reset_to_factory_defaults");
 			leToolStripButton.Image = Resources.ResetDevice32;
 			leToolStripButton.Click += OnResetToFactoryDefaultButtonClick;

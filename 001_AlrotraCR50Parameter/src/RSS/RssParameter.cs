@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Telnelin.Services;
 
-// Written for the build: ParameterTypeFactory creates these settings, and no file held them. The
+// ParameterTypeFactory creates these settings. The
 // item names are the resource names the enumeration items look up; the device command codes of
 // these settings are not known, so every value carries an empty command, which ProcessDownload
 // skips (as Ean8Enabled does for its enable value).

@@ -156,10 +156,8 @@ namespace Alrotra.CR50.Parameter
         private bool validate(long value)
         {
             // check if in boundaries
-            bool b = this.ValidationData.MinValue <= value
+            return this.ValidationData.MinValue <= value
                       && value <= this.ValidationData.MaxValue;
-           
-            return b;
 
         }
 
@@ -250,9 +248,7 @@ namespace Alrotra.CR50.Parameter
         private bool validate(string value)
         {
             // check if in boundaries
-            bool b = this.ValidationData.Length <= value.Length;
-
-            return b;
+            return this.ValidationData.Length <= value.Length;
         }
 
         public override void setValue(string valueString)

@@ -273,10 +273,10 @@ namespace Telnelin.RS6045.DeviceIdentityServiceImpl
             {
                 try
                 {
-                    IParameter ok = m_configService.GetParameterById(id);
-                    if (ok != null && ok.Data != null && ok.Active)
+                    IParameter param = m_configService.GetParameterById(id);
+                    if (param != null && param.Data != null && param.Active)
                     {
-                        return ok.Data.ToString();
+                        return param.Data.ToString();
                     }
                 }
                 catch (System.Exception ex)

@@ -213,7 +213,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
             // the first beam. For example, with StartAngle 225 a point on +Y (90°) gives 135°.
             double dAtan = ConvertAngle.Rad2Deg(Math.Atan2(p.Y, p.X));
             //Winkel zur Norm. 270 liegen oben/Norm. 0 rechts
-            double dDegree = (((double)m_fieldAccessProfile.StartAngle) - dAtan);
+            double dDegree = (m_fieldAccessProfile.StartAngle - dAtan);
             // Only one wrap is applied, so the result stays within 360 only when StartAngle -
             // dAtan is at most 720.
             if (dDegree > 360)

@@ -397,10 +397,10 @@ namespace Telnelin.RS6045.FieldEditorImpl
             int idx1 = Math.Min(index1, index2);
             int idx2 = Math.Max(index1, index2);
 
-            PointD coorIdx1 = Convert2XY(idx1, (ushort)changedBeams[idx1].Radius);
+            PointD coorIdx1 = Convert2XY(idx1, changedBeams[idx1].Radius);
             // Both end beams must already hold their new radii; their positions define the line
             // that is drawn between them.
-            PointD coorIdx2 = Convert2XY(idx2, (ushort)changedBeams[idx2].Radius);
+            PointD coorIdx2 = Convert2XY(idx2, changedBeams[idx2].Radius);
 
             // calculate sortedangles for indexes changed in a paint process
             changedBeams[idx1].SortedAngle = CalculateSortedAngleForPoint(coorIdx1);
@@ -1210,7 +1210,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
         public ushort LowestIntersectionLevel(int beamIndex)
         {
             // The distance of the beam from the middle index, plus 1 for beams in the second half.
-            return (ushort)(Math.Abs((int)m_beamClosestIntersection.Length / 2 - beamIndex) +
+            return (ushort)(Math.Abs(m_beamClosestIntersection.Length / 2 - beamIndex) +
                    (beamIndex / (m_beamClosestIntersection.Length / 2)));
         }
 

@@ -51,7 +51,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
                         polyLine = new PolyLineD(100);
                         if (index > 0)
                         {
-                            polyLine.Add(beamLayer.Convert2XY(index, (ushort)beamData[index].Radius));
+                            polyLine.Add(beamLayer.Convert2XY(index, beamData[index].Radius));
                         }
                         else
                         {
@@ -59,7 +59,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
                         }
                     }
 
-                    ushort length = (ushort)beamData[index].Radius;
+                    ushort length = beamData[index].Radius;
                     // The gap is added in ushort arithmetic, so a radius plus the gap above 65535
                     // wraps around.
                     length += m_fieldAccessProfile.RefContGap;
@@ -83,7 +83,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
                         polyLine.Add(
                             beamLayer.Convert2XY(
                                 indexBefore,
-                                (ushort)beamData[indexBefore].Radius
+                                beamData[indexBefore].Radius
                             )
                         );
                         m_polyLinesSI.Add(polyLine);

@@ -377,7 +377,7 @@ namespace Telnelin.AutoContourImpl
                 // create scanner
                 Scanner scanner = new Scanner("FullScan", BeamLayout);
                 // Every beam starts at scanRange, so beams that hit no wall stay at that range.
-                scanner.Init((double)scanRange);
+                scanner.Init(scanRange);
                 if (le == null)
                     le = scanner.CalculateContour("WallScan", Scanner.DistanceType.FULL, Scanner.EndPointType.NEXT, oulDp);
                 else

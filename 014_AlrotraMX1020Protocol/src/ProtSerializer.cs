@@ -164,9 +164,7 @@ namespace Alrotra.MX1020Protocol
             // Consumed bytes are dropped so the next call begins at the next frame.
             StreamLibrary.RemoveData(recvStream, (int)count);
 
-            TransactionResponse response = new TransactionResponse() { Data = respData };
-
-            return response;
+            return new TransactionResponse() { Data = respData };
         }
 
         private uint GetResponseLength(MemoryStream stream, bool startsWithLength)

@@ -62,16 +62,16 @@ namespace Alrotra.MX1020Protocol
             try
             {
                 // The tag carries this request's framing mode through to Deserialize.
-                MX1020Tag tag1 = new MX1020Tag();
-                tag = tag1;
+                MX1020Tag mx1020Tag = new MX1020Tag();
+                tag = mx1020Tag;
 
-                tag1.MessageTerminator = request.Details;
+                mx1020Tag.MessageTerminator = request.Details;
                 // Only requests whose first byte is the status prefix expect a reply that starts
                 // with a length byte.
                 if ((null != request.Data) && (request.Data.Length > 0) && (StatusPrefix == request.Data[0]))
                 {
                     // Length must be first byte of the MSG
-                    tag1.StartsWithLength = true;
+                    mx1020Tag.StartsWithLength = true;
                 }
 
                 return request.Data;
@@ -101,11 +101,11 @@ namespace Alrotra.MX1020Protocol
 
                 if (null != transRequest)
                 {                    
-                    MX1020Tag tag1 = tag as MX1020Tag;
-                    if (null != tag1)
+                    MX1020Tag mx1020Tag = tag as MX1020Tag;
+                    if (null != mx1020Tag)
                     {
-                        startsWithLength = tag1.StartsWithLength;
-                        string MessageTerminator = tag1.MessageTerminator;
+                        startsWithLength = mx1020Tag.StartsWithLength;
+                        string MessageTerminator = mx1020Tag.MessageTerminator;
                     }
 
                     msgLength = GetResponseLength(recvStream, startsWithLength);

@@ -310,7 +310,7 @@ namespace Alrotra.FramingProtocol
                     break; // end not found, get more data
 
                 // calculate real start and end values based on Prefix and Postfix
-                int count2 = Math.Max(0, (end - start));
+                int dataLength = Math.Max(0, (end - start));
                 // Drops the consumed frame, postfix included, from the front of the stream, so the
                 // next loop pass re-reads from position 0 and sees only the remaining bytes.
                 CollectMemoryStream.RemoveData(recvStream, end + this.Postfix.Length);
@@ -318,11 +318,11 @@ namespace Alrotra.FramingProtocol
                 {
                     // With a BCC enabled, the last byte before the postfix is the check character.
                     // It is cut off here and never verified against the payload.
-                    count2 -= 1;
+                    dataLength -= 1;
                 }
 
-                byte[] data = new byte[count2]; 
-				Array.Copy(messageArray, start, data, 0, count2);
+                byte[] data = new byte[dataLength]; 
+				Array.Copy(messageArray, start, data, 0, dataLength);
                 if (msgCnt > 0)
                 {
                     // Several complete frames in one buffer are merged into a single response,

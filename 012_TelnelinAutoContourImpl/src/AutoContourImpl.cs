@@ -251,12 +251,12 @@ namespace Telnelin.AutoContourImpl
             }
             // --------------------------------------------------------------
             // calculate intersection with danger zone outlines
-            PolyLine le = null;
+            PolyLine contour = null;
             // With no danger zones the scanned, possibly reduced, contour becomes the field as it
             // is.
             if (dp.Length == 0)
             {
-                le = polyLine;
+                contour = polyLine;
             }
             else
             {
@@ -316,10 +316,10 @@ namespace Telnelin.AutoContourImpl
 
                     // The first zone yields the contour; each later zone is merged into it with
                     // REPLACE, so its points overwrite the matching ones.
-                    if (le == null)
-                        le = scanner.CalculateContour("AutoContour", Scanner.DistanceType.LIMITED, Scanner.EndPointType.PREVIOUS, dangerShapes);
+                    if (contour == null)
+                        contour = scanner.CalculateContour("AutoContour", Scanner.DistanceType.LIMITED, Scanner.EndPointType.PREVIOUS, dangerShapes);
                     else
-                        le.MergePoints(PolyPoint.MergeType.REPLACE, scanner.CalculateContour("temp", Scanner.DistanceType.LIMITED, Scanner.EndPointType.PREVIOUS, dangerShapes).Points);
+                        contour.MergePoints(PolyPoint.MergeType.REPLACE, scanner.CalculateContour("temp", Scanner.DistanceType.LIMITED, Scanner.EndPointType.PREVIOUS, dangerShapes).Points);
                 }
                 // The side-gap box can put points beside the danger zones; when the box lies
                 // wholly left of x = 0 (both edges <= 0) the line is trimmed at its right edge,
@@ -327,14 +327,14 @@ namespace Telnelin.AutoContourImpl
                 if (m_DangerZoneSideGap > 0) // remove calculated points.
                 {
                     if (xL <= 0 && xR <= 0)
-                        le.TrimHorizontal(xR);
+                        contour.TrimHorizontal(xR);
                     else if (xL >= 0 && xR >= 0)
-                        le.TrimHorizontal(xL);
+                        contour.TrimHorizontal(xL);
                 }
             }
 
             // convert to beam data
-            IBeamData bd = le.PolyLineToBeamData(m_BeamLayout.BeamOffsets.Values, m_fieldStartPoint);
+            IBeamData bd = contour.PolyLineToBeamData(m_BeamLayout.BeamOffsets.Values, m_fieldStartPoint);
             // The clip runs when MaxRadius or MinRadius is non-zero; only positive values take
             // effect in the loop, so a negative MinRadius enters the loop but changes nothing. A
             // beam above MaxRadius is set to MaxRadius, and one below MinRadius is set to 0, which
@@ -366,7 +366,7 @@ namespace Telnelin.AutoContourImpl
             if (coast == null || coast.Length == 0)
                 throw new Exception("IStoerKontur == null");
 
-            PolyLine le = null;
+            PolyLine contour = null;
             foreach (PointD[] points in walls.PolyLinesSI)
             {
                 List<Outline> ouls = new List<Outline>();
@@ -378,13 +378,13 @@ namespace Telnelin.AutoContourImpl
                 Scanner scanner = new Scanner("FullScan", BeamLayout);
                 // Every beam starts at scanRange, so beams that hit no wall stay at that range.
                 scanner.Init(scanRange);
-                if (le == null)
-                    le = scanner.CalculateContour("WallScan", Scanner.DistanceType.FULL, Scanner.EndPointType.NEXT, oulDp);
+                if (contour == null)
+                    contour = scanner.CalculateContour("WallScan", Scanner.DistanceType.FULL, Scanner.EndPointType.NEXT, oulDp);
                 else
-                    le.MergePoints(PolyPoint.MergeType.STAY, scanner.CalculateContour("temp", Scanner.DistanceType.FULL, Scanner.EndPointType.NEXT, oulDp).Points);
+                    contour.MergePoints(PolyPoint.MergeType.STAY, scanner.CalculateContour("temp", Scanner.DistanceType.FULL, Scanner.EndPointType.NEXT, oulDp).Points);
             }
 
-            return le.PolyLineToBeamData(m_BeamLayout.BeamOffsets.Values, m_fieldStartPoint);
+            return contour.PolyLineToBeamData(m_BeamLayout.BeamOffsets.Values, m_fieldStartPoint);
         }
 
         #endregion

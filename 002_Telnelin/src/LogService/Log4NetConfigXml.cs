@@ -41,13 +41,13 @@ namespace Telnelin.LogService
             // Only direct child appenders of the root are searched, and the type must match
             // exactly. An appender with no type attribute, or a matching one with no file value,
             // throws NullReferenceException.
-            var rfas = (from appender in m_XElement.Elements("appender")
+            var fileValues = (from appender in m_XElement.Elements("appender")
                 where appender.Attribute("type").Value == "log4net.Appender.FileAppender" || appender.Attribute("type").Value == "log4net.Appender.RollingFileAppender"
                        select appender.Element("file").Attribute("value"));
 
-            foreach (var rfa in rfas)
+            foreach (var fileValue in fileValues)
             {
-                rfa.Value = filePath;
+                fileValue.Value = filePath;
             }
         }
     }

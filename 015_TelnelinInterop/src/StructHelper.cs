@@ -12,16 +12,16 @@ namespace Telnelin.Interop
 		/// <summary>
 		/// Gets a byte array from a structure
 		/// </summary>
-		/// <param name="str">The STR.</param>
-		public static byte[] GetBytes(object str)
+		/// <param name="structure">The structure.</param>
+		public static byte[] GetBytes(object structure)
 		{
 			// Marshal.SizeOf gives the unmanaged size, which can differ from the managed size when
 			// fields are marshalled.
-			int size = Marshal.SizeOf(str);
+			int size = Marshal.SizeOf(structure);
 			byte[] buf = new byte[size];
 			IntPtr ptr = Marshal.AllocHGlobal(size);
 			// false means the fresh buffer holds no old structure to free first.
-			Marshal.StructureToPtr(str, ptr, false);
+			Marshal.StructureToPtr(structure, ptr, false);
 			Marshal.Copy(ptr, buf, 0, size);
 			Marshal.FreeHGlobal(ptr);
 			return buf;
@@ -37,19 +37,19 @@ namespace Telnelin.Interop
 		/// <returns>object</returns>
 		public static T FromBytes<T>(byte[] arr, int offset, int len)
 		{
-			var obj = default(T);
+			var structure = default(T);
 			// Boxing default(T) lets SizeOf work on value types; a reference type T gives null
 			// here and SizeOf throws.
-			int structsize = Marshal.SizeOf((object)obj);
+			int structsize = Marshal.SizeOf((object)structure);
 			// Copying at most len bytes lets a short buffer fill only the leading fields, leaving
 			// the rest of the unmanaged block uninitialised.
 			int size = Math.Min(structsize, len);
 			IntPtr ptr = Marshal.AllocHGlobal(structsize);
 			Marshal.Copy(arr, offset, ptr, size);
-			obj = (T)Marshal.PtrToStructure(ptr,
-					obj.GetType());
+			structure = (T)Marshal.PtrToStructure(ptr,
+					structure.GetType());
 			Marshal.FreeHGlobal(ptr);
-			return obj;
+			return structure;
 		}
 
 		/// <summary>

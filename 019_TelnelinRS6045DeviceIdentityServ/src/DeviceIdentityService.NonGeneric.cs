@@ -73,7 +73,7 @@ namespace Telnelin.RS6045.DeviceIdentityServiceImpl
             return string.Empty;
         }
 
-        // REQ-2475: Anzeige der Identitätsdaten
+        // Anzeige der Identitätsdaten
         private DeviceIdentityData m_devIdentData = new DeviceIdentityData();
 
         // Services

@@ -59,7 +59,7 @@ namespace Alrotra.CR100UI.Configuration
                 // The device version string must have at least four dot-separated parts, or the
                 // indexing on the next line throws IndexOutOfRangeException.
                 string[] v = deviceDTM.GetDeviceType().GetVerInfo_Version().Split('.');
-                _versionInfo = new Version((int)Convert.ToInt16(v[0]), (int)Convert.ToInt16(v[1]), (int)Convert.ToInt16(v[3]), (int)Convert.ToInt16(v[2]));
+                _versionInfo = new Version(Convert.ToInt16(v[0]), Convert.ToInt16(v[1]), Convert.ToInt16(v[3]), Convert.ToInt16(v[2]));
 
                 _selectedVersionStorage = _lookup.LookFor<Alrotra.FDT.CR100DTM.VersionSelection.SelectedVersionStorage>();
             }

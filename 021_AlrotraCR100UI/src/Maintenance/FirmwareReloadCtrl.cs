@@ -366,7 +366,7 @@ namespace Alrotra.CR100UI.Maintenance
 			serialConfig.DeviceAddress = (byte)'\x00';
             serialConfig.ProtocolID = ESerialProtocol.IXMERIX_ASCII_PROTOCOL;
 			serialConfig.BccMode = EBccMode.NO_BCC;
-			serialConfig.DataBits = (byte)8;
+			serialConfig.DataBits = 8;
 			serialConfig.Parity = Parity.None;
 			serialConfig.StartStop = StopBits.One;
 			// The char literals are numeric values: 0x0400 is 1024 for both buffers, and 0x1388 is

@@ -152,8 +152,8 @@ namespace Wrapper.CodeUtil2
 				string rawXml = Marshal.PtrToStringAnsi(xmlString, (int)(uint)xmlStringLength);
 				SetXml(rawXml);
 				// Any status other than CODE_DEVICE_ADD is reported as DeviceRemoved.
-				var why = status == (int) DeviceNotificationEvent.CODE_DEVICE_ADD ? DeviceNotificationHandlerArgs.State.DeviceAdded : DeviceNotificationHandlerArgs.State.DeviceRemoved;
-				FireDeviceNotification(new DeviceNotificationHandlerArgs(why, _xml));
+				var state = status == (int) DeviceNotificationEvent.CODE_DEVICE_ADD ? DeviceNotificationHandlerArgs.State.DeviceAdded : DeviceNotificationHandlerArgs.State.DeviceRemoved;
+				FireDeviceNotification(new DeviceNotificationHandlerArgs(state, _xml));
 			}
 			catch{}
 		}

@@ -505,7 +505,7 @@ namespace Alrotra.FDT.CR50UI
             LeTreeNode treeNode = new LeTreeNode("Firmware Reload");
             treeNode.Content.AppContent = new ControlTag(typeof(FirmwareReloadCtrl), GetLookup());
             treeNode.Name = "Firmware-Reload";
-            treeNode.Content.HelpId = HelpID.CreateHtmlID((string)treeNode.Name);
+            treeNode.Content.HelpId = HelpID.CreateHtmlID(treeNode.Name);
             treeNode.Content.QuickHelpId = HelpID.CreateQuickHtmlID(treeNode.Name);
             tabReiter.TreeNodes.Add(treeNode);
         }

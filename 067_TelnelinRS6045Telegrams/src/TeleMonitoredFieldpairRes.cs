@@ -108,7 +108,7 @@ namespace Telnelin.RS6045.Telegrams
 				m_stopIdx = BitConverter.ToUInt16(data, idx);
 				idx += 2;
 
-				m_resolution = (ushort)BitConverter.ToUInt16(data, idx);
+				m_resolution = BitConverter.ToUInt16(data, idx);
 				idx += 2;
 
 

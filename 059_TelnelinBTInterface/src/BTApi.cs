@@ -71,13 +71,13 @@ namespace Telnelin.BTInterface
 
         public bool LoadAsync()
         {
-            bool tmp = true;
+            bool wasInactive = true;
 
             try
             {
                 // Returns true when the stack was inactive at the time of the call, so a later
                 // load is still pending; the load itself runs on the pool.
-                tmp = !m_wclAPI.Active;
+                wasInactive = !m_wclAPI.Active;
                 ThreadPool.QueueUserWorkItem(new WaitCallback(Load));
             }
             catch (Exception exp)
@@ -86,7 +86,7 @@ namespace Telnelin.BTInterface
                     Logger.Fatal("Execption in BTApi.LoadAsync()", exp);
             }
 
-            return tmp;
+            return wasInactive;
 
         }
 

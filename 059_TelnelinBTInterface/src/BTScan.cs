@@ -255,12 +255,12 @@ namespace Telnelin.BTInterface
                     BTDeviceItem item = null;
                     wclBluetoothDevice btDevice = null;
                     uint i;
-                    string tmpStr;
-                    uint tmpUint;
+                    string deviceName;
+                    uint classOfDevice;
                     for (i = 0; i < e.Devices.Count; i++)
                     {
-                        tmpStr = string.Empty;
-                        tmpUint = 0;
+                        deviceName = string.Empty;
+                        classOfDevice = 0;
                         if (m_bTerminate)
                             break;
 
@@ -273,14 +273,14 @@ namespace Telnelin.BTInterface
                         item.LocalAdapter = _btAdapter;
                         item.BtDevice = btDevice;
 
-                        btDevice.GetName(e.Radio, ref tmpStr);
+                        btDevice.GetName(e.Radio, ref deviceName);
                         // A second try, since the first name request may come back empty.
-                        if (tmpStr.Equals(string.Empty))
-                            btDevice.GetName(e.Radio, ref tmpStr);
-                        item.Name = tmpStr;
+                        if (deviceName.Equals(string.Empty))
+                            btDevice.GetName(e.Radio, ref deviceName);
+                        item.Name = deviceName;
 
-                        btDevice.GetClassOfDevice(e.Radio, ref tmpUint);
-                        item.Cod = tmpUint;
+                        btDevice.GetClassOfDevice(e.Radio, ref classOfDevice);
+                        item.Cod = classOfDevice;
 
                         //HINWEIS: BTSoftstack kennt dies nicht!
                         //Nur über Verarbeitungsketten TypeByCod bzw. m_wellKnownUAPS.Lookup realisierbar
@@ -373,15 +373,15 @@ namespace Telnelin.BTInterface
 
             try
             {
-                string strWK = null;
-                uint uintWK = 0;
+                string codText = null;
+                uint cod = 0;
 
                 foreach (SubDeviceType subDevType in m_btDeviceTypeDesc.SubDeviceTypes)
                 {
-                    if (subDevType.Entries.TryGetValue("COD", out strWK))
+                    if (subDevType.Entries.TryGetValue("COD", out codText))
                     { 
-                        uintWK = Convert.ToUInt32(strWK, 16);
-                        if (item.Cod == uintWK)
+                        cod = Convert.ToUInt32(codText, 16);
+                        if (item.Cod == cod)
                         {
                             item.DevFamily = subDevType.DevFamiliy;
                             item.OemId = subDevType.OemId;

@@ -832,24 +832,24 @@ namespace Alrotra.DCR80UI.Diagnosis
         /// </summary>
         private int IndexOfBytes(byte[] array, byte[] pattern, int startIndex, int count)
         {
-            int fidx = 0;
+            int matchedCount = 0;
 
-            int fr = Array.FindIndex(array, startIndex, count, b =>
+            int matchEnd = Array.FindIndex(array, startIndex, count, b =>
             {
-                if(b == pattern[fidx])
+                if(b == pattern[matchedCount])
                 {
-                    fidx++;
+                    matchedCount++;
                 }
                 else
                 {
-                    fidx = (b == pattern[0]) ? 1 : 0;
+                    matchedCount = (b == pattern[0]) ? 1 : 0;
                 }
-                return fidx == pattern.Length;
+                return matchedCount == pattern.Length;
             });
 
-            if(fr >= 0)
+            if(matchEnd >= 0)
             {
-                return fr - fidx + 1;
+                return matchEnd - matchedCount + 1;
             }
             return -1;
         }

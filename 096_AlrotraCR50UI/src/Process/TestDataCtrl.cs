@@ -199,9 +199,9 @@ namespace Alrotra.CR50UI.Process
 
         private void BACmd_Click(object sender, EventArgs e)
         {
-            var selectedmd = cmbBACmd.SelectedItem as string;
+            var selectedCmd = cmbBACmd.SelectedItem as string;
             // With nothing selected, an empty payload is sent.
-            byte [] cmd = System.Text.Encoding.ASCII.GetBytes(selectedmd ?? string.Empty);
+            byte [] cmd = System.Text.Encoding.ASCII.GetBytes(selectedCmd ?? string.Empty);
             m_telegramService.SetParameterRequest(cmd, m_lookup, OnTransactionCB);
         }
 

@@ -13,7 +13,7 @@ namespace Telnelin.RS6045.Telegrams
         /// 614 is the request identifier. The matching reply is decoded as telegram 615.
         /// </summary>
         public TeleDiagDataAbsWincheckLimitsReq()
-            : base(614)
+            : base((ushort)eTeleCmdCommon.DiagDataAbsWincheckLimitsReq)
         {
         }
     }

@@ -14,7 +14,7 @@ namespace Telnelin.RS6045.Telegrams
         /// 615 has to match the identifier the device uses for this reply.
         /// </summary>
         public TeleDiagDataAbsWincheckLimitsRes()
-            : base(615)
+            : base((ushort)eTeleCmdCommon.DiagDataAbsWincheckLimitsRes)
         {
         }
 

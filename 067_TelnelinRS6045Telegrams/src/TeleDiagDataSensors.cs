@@ -12,7 +12,7 @@ namespace Telnelin.RS6045.Telegrams
     /// </summary>
     public class TeleDiagDataSensorsReq : Alrotra.Telegrams.RS.Base.TeleRequest
     {
-        public TeleDiagDataSensorsReq() : base(620)
+        public TeleDiagDataSensorsReq() : base((ushort)Alrotra.Telegrams.RS.Common.eTeleCmdCommon.DiagDataSensorsReq)
         {
         }
     }
@@ -23,7 +23,7 @@ namespace Telnelin.RS6045.Telegrams
 
     public class TeleDiagDataSensorsRes : Alrotra.Telegrams.RS.Base.TeleResponse
     {
-        public TeleDiagDataSensorsRes() : base(621)
+        public TeleDiagDataSensorsRes() : base((ushort)Alrotra.Telegrams.RS.Common.eTeleCmdCommon.DiagDataSensorsRes)
         {
         }
 

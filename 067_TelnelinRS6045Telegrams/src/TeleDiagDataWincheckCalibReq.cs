@@ -10,7 +10,7 @@ namespace Telnelin.RS6045.Telegrams
     public class TeleDiagDataWincheckCalibReq : Alrotra.Telegrams.RS.Base.TeleRequest
     {
         public TeleDiagDataWincheckCalibReq()
-            : base(618)
+            : base((ushort)Alrotra.Telegrams.RS.Common.eTeleCmdCommon.DiagDataWincheckCalibReq)
         {
         }
     }

@@ -16,7 +16,7 @@ namespace Telnelin.RS6045.Telegrams
         /// the device sends for this reply.
         /// </summary>
         public TeleDiagDataWincheckCalibRes()
-            : base(619)
+            : base((ushort)eTeleCmdCommon.DiagDataWincheckCalibRes)
         {
         }
 

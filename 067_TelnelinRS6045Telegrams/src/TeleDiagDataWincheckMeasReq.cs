@@ -9,7 +9,7 @@ namespace Telnelin.RS6045.Telegrams
     public class TeleDiagDataWincheckMeasReq : TeleRequest
     {
         public TeleDiagDataWincheckMeasReq()
-            : base(628)
+            : base((ushort)eTeleCmdCommon.DiagDataWincheckMeasReq)
         {
         }
     }

@@ -11,7 +11,7 @@ namespace Telnelin.RS6045.Telegrams
 
 		//--------------------------------------------------------------------------
 		public TeleMonitoredFieldpairRes()
-			: base(37)
+			: base((ushort)eTeleCmd.MeaMonitoredFieldpairRes)
 		{
 			m_Content = new DataContent();
 		}

@@ -9,7 +9,7 @@ namespace Telnelin.RS6045.Telegrams
 	public class TeleSerialNumberReq : TeleRequest
 	{
 		public TeleSerialNumberReq()
-			: base(2)
+			: base((ushort)eTeleCmd.SerialNrReq)
 		{
 
 		}

@@ -312,15 +312,15 @@ namespace Telnelin.RS6045.ModelDesc
             // Only the start of the whole name is checked: "port-123" and "port-123abc" fail,
             // while "port-12" or "x.port-123" pass.
             string[] hyphenSplit = devName.Split('-');
-            int dummy;
+            int portNumber;
             // TryParse also accepts a sign or surrounding spaces in the three characters, but
             // those cannot survive the earlier character check.
             if ((hyphenSplit.Length >= 2)
                 && (hyphenSplit[0].Equals(DevNameStartsWithPort))
                 && (hyphenSplit[1].Length >= 3)
-                && (int.TryParse(hyphenSplit[1].Substring(0, 3), out dummy))
-                && (dummy >= 0)
-                && (dummy <= 999)
+                && (int.TryParse(hyphenSplit[1].Substring(0, 3), out portNumber))
+                && (portNumber >= 0)
+                && (portNumber <= 999)
                )
             {
                 return false;

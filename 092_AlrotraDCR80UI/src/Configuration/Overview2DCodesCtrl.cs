@@ -144,7 +144,7 @@ namespace Alrotra.DCR80UI.Configuration
         private void codeTypeSettingsBtn_Click(object sender, EventArgs e)
         {
             TreeNode selectedNode = null;
-            string keyN = String.Empty;
+            string nodeKey = String.Empty;
 
             var button = sender as Button;
             var tv = TreeView;
@@ -161,13 +161,13 @@ namespace Alrotra.DCR80UI.Configuration
                 return;
             }
 
-            keyN = button.Tag as string;
+            nodeKey = button.Tag as string;
 
-            if (keyN != String.Empty)
+            if (nodeKey != String.Empty)
             {
                 // The search covers the whole tree, including child nodes at any depth, and the
                 // first match is used.
-                var tn = tv.Nodes.Find(keyN, true);
+                var tn = tv.Nodes.Find(nodeKey, true);
                 if (tn.Length != 0)
                 {
                     selectedNode = tn[0];

@@ -11,7 +11,7 @@ namespace Telnelin.RS6045.Telegrams
 
 		//--------------------------------------------------------------------------
 		public TeleMonitoredFieldpairRes()
-			: base(37)
+			: base((ushort)eTeleCmd.MeaMonitoredFieldpairRes)
 		{
 			m_Content = new DataContent();
 		}
@@ -108,7 +108,7 @@ namespace Telnelin.RS6045.Telegrams
 				m_stopIdx = BitConverter.ToUInt16(data, idx);
 				idx += 2;
 
-				m_resolution = (ushort)BitConverter.ToUInt16(data, idx);
+				m_resolution = BitConverter.ToUInt16(data, idx);
 				idx += 2;
 
 

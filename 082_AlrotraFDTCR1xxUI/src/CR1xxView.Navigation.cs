@@ -1,5 +1,5 @@
-// The rest of CR1xxView that the first commit does not hold: the tool strip item list that
-// ConfigureToolBar fills, the selected tab and the tree refresh that the user-level change uses.
+// CR1xxView's tool strip item list that ConfigureToolBar fills, the selected tab and the tree
+// refresh that the user-level change uses; and the update reasons the view switches on.
 using System.Windows.Forms;
 using Ixmerix.UIControlLibrary;
 

@@ -309,7 +309,7 @@ namespace dtmMANAGERWrapper
             AppId_fdtAssetManagement = 0x00000002,
             AppId_fdtAdjustSetValue = 0x00000001,
             AppId_notSupported = 0,
-            // The DTMs' own names (issue 6): the configuration view, the main operation view, identification, observation, diagnosis, management, help (no FDT application: 0).
+            // The DTMs' own names: the configuration view, the main operation view, identification, observation, diagnosis, management, help (no FDT application: 0).
             fdtConfiguration = AppId_fdtConfiguration, Configuration = AppId_fdtConfiguration, ExtendedInterface = AppId_fdtConfiguration, dmApplicationId_UnsignedCommunicationTest = AppId_fdtConfiguration, PlutoDtm = AppId_fdtConfiguration, OEMSoftware = AppId_fdtConfiguration, APPLICATION_ID_FDT_CONFIGURE_DEV_PARAM_GRAPHICAL = AppId_fdtConfiguration, fdtMainOperation = AppId_fdtMainOperation, MainOperation = AppId_fdtMainOperation, ExternalUI = AppId_fdtMainOperation, dmApplicationId_Operate = AppId_fdtMainOperation, Service = AppId_fdtMainOperation, APPLICATION_ID_FDT_OPERATE_DEV_PARAM_GRAPHICAL = AppId_fdtMainOperation, APPLICATION_ID_FDT_ACTIVATE_REFERENCE_PARAM_GRAPHICAL = AppId_fdtOfflineParameterize, APPLICATION_ID_FDT_IDENT_MANAGER_DEVICE = AppId_fdtIdentify, BusMonitor = AppId_fdtObserve, BurntableMemory = AppId_fdtDiagnosis, LeApplet = AppId_fdtManagement, Info = AppId_notSupported, APPLICATION_ID_FDT_LOCAL_ONLINE_HELP = AppId_notSupported,
             compositeApplication_32 = AppId_fdtConfiguration, customComponent = AppId_fdtMainOperation, // 105's names
         }

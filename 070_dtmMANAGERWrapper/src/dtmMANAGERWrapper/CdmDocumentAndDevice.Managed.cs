@@ -3,9 +3,9 @@ using System.Collections.Generic;
 
 namespace dtmMANAGERWrapper
 {
-    // Members the DTMs call on the wrapper that it lacked (issue 6): the parameter document's tag and
-    // bus information, the device type's information and manufacturer, the system tags of child
-    // DTMs, the bus address by index, and the toolkit's custom logger.
+    // Members the DTMs call on the wrapper: the parameter document's tag and bus information, the
+    // device type's information and manufacturer, the system tags of child DTMs, the bus address by
+    // index, and the toolkit's custom logger.
 
     public partial class CdmGlobal
     {

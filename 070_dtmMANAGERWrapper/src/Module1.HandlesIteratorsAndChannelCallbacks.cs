@@ -149,13 +149,13 @@ internal partial class Module1
 		// Unsigned addition wraps, so a sum below either operand means overflow. For example,
 		// 0xFFFFFFFF + 2 = 1, which is less than 2, so -1 is returned. On failure *puResult is
 		// left untouched.
-		uint num = uAddend + uAugend;
-		if (num < uAddend)
+		uint sum = uAddend + uAugend;
+		if (sum < uAddend)
 		{
 			return -1;
 		}
 
-		*(int*)puResult = (int)num;
+		*(int*)puResult = (int)sum;
 		return 0;
 	}
 
@@ -164,10 +164,10 @@ internal partial class Module1
 		// The product is computed in 64 bits so it cannot wrap before the check. For example,
 		// 70000 * 70000 = 4,900,000,000, which exceeds uint.MaxValue, so -1 is returned and
 		// *puResult is not written.
-		ulong num = (ulong)uMultiplicand * (ulong)uMultiplier;
-		if (num <= uint.MaxValue)
+		ulong product = (ulong)uMultiplicand * (ulong)uMultiplier;
+		if (product <= uint.MaxValue)
 		{
-			*(int*)puResult = (int)num;
+			*(int*)puResult = (int)product;
 			return 0;
 		}
 
@@ -235,20 +235,20 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsIteratorLess(std.ContainerIterator* iterator, std.ContainerIterator* _Right)
 	{
-		uint num = *(uint*)iterator;
-		int num2;
-		if (num == 0)
+		uint container = *(uint*)iterator;
+		int hasContainer;
+		if (container == 0)
 		{
-			num2 = 0;
+			hasContainer = 0;
 		}
 		else
 		{
-			num2 = 1;
+			hasContainer = 1;
 		}
 
 		// Both iterators must be non-null and refer to the same container before their positions
 		// are compared.
-		if ((byte)num2 == 0 || (byte)((num == *(uint*)_Right) ? 1 : 0) == 0)
+		if ((byte)hasContainer == 0 || (byte)((container == *(uint*)_Right) ? 1 : 0) == 0)
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -263,18 +263,18 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GetVectorSize(std.VectorCore* vector)
 	{
-		uint num = *(uint*)((byte*)vector + 12);
-		int num2;
-		if (num == 0)
+		uint first = *(uint*)((byte*)vector + 12);
+		int size;
+		if (first == 0)
 		{
-			num2 = 0;
+			size = 0;
 		}
 		else
 		{
-			num2 = (*(int*)((byte*)vector + 20) - (int)num) >> 2;
+			size = (*(int*)((byte*)vector + 20) - (int)first) >> 2;
 		}
 
-		return (uint)num2;
+		return (uint)size;
 	}
 
 	internal static unsafe std.ContainerIterator* CreateIteratorFront(std.VectorCore* vector, std.ContainerIterator* iterator)
@@ -361,18 +361,18 @@ internal partial class Module1
 
 	internal static unsafe int IteratorDifference(std.ContainerIterator* iterator, std.ContainerIterator* _Right)
 	{
-		uint num = *(uint*)iterator;
-		int num2;
-		if (num == 0)
+		uint container = *(uint*)iterator;
+		int hasContainer;
+		if (container == 0)
 		{
-			num2 = 0;
+			hasContainer = 0;
 		}
 		else
 		{
-			num2 = 1;
+			hasContainer = 1;
 		}
 
-		if ((byte)num2 == 0 || (byte)((num == *(uint*)_Right) ? 1 : 0) == 0)
+		if ((byte)hasContainer == 0 || (byte)((container == *(uint*)_Right) ? 1 : 0) == 0)
 		{
 			_invalid_parameter_noinfo();
 		}
@@ -439,11 +439,11 @@ internal partial class Module1
 						*(int*)_First = 0;
 					}
 
-					uint num = *(uint*)_Val;
-					*(uint*)_First = num;
-					if (num != 0)
+					uint valueData = *(uint*)_Val;
+					*(uint*)_First = valueData;
+					if (valueData != 0)
 					{
-						InterlockedIncrement((int*)(num + 8));
+						InterlockedIncrement((int*)(valueData + 8));
 					}
 				}
 
@@ -468,11 +468,11 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			uint num = *(uint*)_Val;
-			*(uint*)_Ptr = num;
-			if (num != 0)
+			uint valueData = *(uint*)_Val;
+			*(uint*)_Ptr = valueData;
+			if (valueData != 0)
 			{
-				InterlockedIncrement((int*)(num + 8));
+				InterlockedIncrement((int*)(valueData + 8));
 			}
 		}
 	}
@@ -497,11 +497,11 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			uint num = *(uint*)_Val;
-			*(uint*)_Ptr = num;
-			if (num != 0)
+			uint valueData = *(uint*)_Val;
+			*(uint*)_Ptr = valueData;
+			if (valueData != 0)
 			{
-				InterlockedIncrement((int*)(num + 8));
+				InterlockedIncrement((int*)(valueData + 8));
 			}
 		}
 	}
@@ -552,11 +552,11 @@ internal partial class Module1
 						*(int*)_Dest = 0;
 					}
 
-					uint num = *(uint*)_Last;
-					*(uint*)_Dest = num;
-					if (num != 0)
+					uint valueData = *(uint*)_Last;
+					*(uint*)_Dest = valueData;
+					if (valueData != 0)
 					{
-						InterlockedIncrement((int*)(num + 8));
+						InterlockedIncrement((int*)(valueData + 8));
 					}
 				}
 			}
@@ -585,11 +585,11 @@ internal partial class Module1
 				*(int*)target = 0;
 			}
 
-			uint num = *(uint*)source;
-			*(uint*)target = num;
-			if (num != 0)
+			uint valueData = *(uint*)source;
+			*(uint*)target = valueData;
+			if (valueData != 0)
 			{
-				InterlockedIncrement((int*)(num + 8));
+				InterlockedIncrement((int*)(valueData + 8));
 			}
 		}
 
@@ -621,30 +621,30 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IteratorIsNonNull(std._Iterator_base_aux* iterator)
 	{
-		int num;
+		int isNonNull;
 		if (*(int*)iterator == 0)
 		{
-			num = 0;
+			isNonNull = 0;
 		}
 		else
 		{
-			num = 1;
+			isNonNull = 1;
 		}
 
-		return (byte)num != 0;
+		return (byte)isNonNull != 0;
 	}
 
 	internal static unsafe char* DuplicateBstr(ATL.CComBSTR* bstr)
 	{
-		uint num = *(uint*)bstr;
-		if ((byte)((num == 0) ? 1 : 0) != 0)
+		uint value = *(uint*)bstr;
+		if ((byte)((value == 0) ? 1 : 0) != 0)
 		{
 			return null;
 		}
 
 		// Copying by byte length keeps embedded nulls and odd byte counts intact. A null BSTR
 		// returns null and allocates nothing.
-		return SysAllocStringByteLen((sbyte*)(*(int*)bstr), SysStringByteLen((char*)num));
+		return SysAllocStringByteLen((sbyte*)(*(int*)bstr), SysStringByteLen((char*)value));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -657,14 +657,14 @@ internal partial class Module1
 	internal static unsafe ATL.CComBSTR* AssignBstr(ATL.CComBSTR* target, ATL.CComBSTR* src)
 	{
 		char* ptr;
-		uint num = *(uint*)src;
-		if ((byte)((num == 0) ? 1 : 0) != 0)
+		uint value = *(uint*)src;
+		if ((byte)((value == 0) ? 1 : 0) != 0)
 		{
 			ptr = null;
 		}
 		else
 		{
-			ptr = SysAllocStringByteLen((sbyte*)(*(int*)src), SysStringByteLen((char*)num));
+			ptr = SysAllocStringByteLen((sbyte*)(*(int*)src), SysStringByteLen((char*)value));
 		}
 
 		*(int*)target = (int)ptr;
@@ -702,14 +702,14 @@ internal partial class Module1
 		*(short*)variant = 0;
 		// The destination's type is cleared first so VariantCopy does not try to clear
 		// uninitialized contents.
-		int num = VariantCopy((tagVARIANT*)variant, (tagVARIANT*)varSrc);
+		int hr = VariantCopy((tagVARIANT*)variant, (tagVARIANT*)varSrc);
 		// On failure the variant is left holding the error code instead of partial data, then the
 		// HRESULT is thrown.
-		if (num < 0)
+		if (hr < 0)
 		{
 			*(short*)variant = 10;
-			*(int*)((byte*)variant + 8) = num;
-			ThrowHResult(num);
+			*(int*)((byte*)variant + 8) = hr;
+			ThrowHResult(hr);
 		}
 
 		return variant;
@@ -724,12 +724,12 @@ internal partial class Module1
 	{
 		// Unlike AssignVariant, the destination is not cleared first, so it must already hold a
 		// valid variant.
-		int num = VariantCopy((tagVARIANT*)variant, pSrc);
-		if (num < 0)
+		int hr = VariantCopy((tagVARIANT*)variant, pSrc);
+		if (hr < 0)
 		{
 			*(short*)variant = 10;
-			*(int*)((byte*)variant + 8) = num;
-			ThrowHResult(num);
+			*(int*)((byte*)variant + 8) = hr;
+			ThrowHResult(hr);
 		}
 	}
 
@@ -905,76 +905,70 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int ForwardConnectRequest(CumJobHandlerBase* jobHandler, IFdtCommunicationEvents* callBack, char* invokeId, char* protocolId, char* fieldbusFrame, short* result, void* pChannelAttachment)
 	{
-		object obj = null;
-		short num;
+		object channelAttachment = null;
 		if (pChannelAttachment != null)
 		{
 			IntPtr pointer2 = new IntPtr(pChannelAttachment);
 			GCHandle gCHandle = GCHandle.FromIntPtr(pointer2);
-			obj = gCHandle.Target;
+			channelAttachment = gCHandle.Target;
 		}
 
 		IntPtr pointer = (IntPtr)(void*)callBack;
 		IntPtr value = new IntPtr(*(int*)((byte*)jobHandler + 4));
 		GCHandle gCHandle2 = (GCHandle)value;
 		bool suppressTransactionProcessing = default(bool);
-		((IdmJobHandlerBase)gCHandle2.Target)._ConnectRequest((Jigfdt.Fdt100.IFdtCommunicationEvents)Marshal.GetTypedObjectForIUnknown(pointer, typeof(Jigfdt.Fdt100.IFdtCommunicationEvents)), MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(protocolId), MarshalHelper.ToManagedString(fieldbusFrame), ref suppressTransactionProcessing, obj);
+		((IdmJobHandlerBase)gCHandle2.Target)._ConnectRequest((Jigfdt.Fdt100.IFdtCommunicationEvents)Marshal.GetTypedObjectForIUnknown(pointer, typeof(Jigfdt.Fdt100.IFdtCommunicationEvents)), MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(protocolId), MarshalHelper.ToManagedString(fieldbusFrame), ref suppressTransactionProcessing, channelAttachment);
 		// -1 stays as the result when the handler suppressed processing, and 0 is written
 		// otherwise. This matches the connect and scan forwards.
-		int num2 = -1;
+		int resultCode = -1;
 		if (!suppressTransactionProcessing)
 		{
-			num2 = ~num2;
+			resultCode = ~resultCode;
 		}
 
-		num = (short)num2;
-		*result = num;
+		*result = (short)resultCode;
 		return 0;
 	}
 
 	internal static unsafe int ForwardTransactionRequest(CumJobHandlerBase* jobHandler, char* invokeId, char* fieldbusFrame, short* result, void* pChannelAttachment)
 	{
-		short num;
 		IntPtr value = new IntPtr(*(int*)((byte*)jobHandler + 4));
 		GCHandle gCHandle = (GCHandle)value;
 		bool suppressTransactionProcessing = default(bool);
 		((IdmJobHandlerBase)gCHandle.Target)._TransactionRequest(MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(fieldbusFrame), ref suppressTransactionProcessing);
-		int num2 = -1;
+		int resultCode = -1;
 		if (!suppressTransactionProcessing)
 		{
-			num2 = ~num2;
+			resultCode = ~resultCode;
 		}
 
-		num = (short)num2;
-		*result = num;
+		*result = (short)resultCode;
 		return 0;
 	}
 
 	internal static unsafe int ForwardScanRequest(CumJobHandlerBase* jobHandler, char* invokeId, char* scanRequest, short* result, void* pChannelAttachment)
 	{
-		object obj = null;
-		short num;
+		object channelAttachment = null;
 		if (pChannelAttachment != null)
 		{
 			IntPtr pointer2 = new IntPtr(pChannelAttachment);
 			GCHandle gCHandle = GCHandle.FromIntPtr(pointer2);
-			obj = gCHandle.Target;
+			channelAttachment = gCHandle.Target;
 		}
 
 		IntPtr value = new IntPtr(*(int*)((byte*)jobHandler + 4));
 		GCHandle gCHandle2 = (GCHandle)value;
 		bool suppressTransactionProcessing = default(bool);
-		((IdmJobHandlerBase)gCHandle2.Target)._ScanRequest(MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(scanRequest), ref suppressTransactionProcessing, obj);
+		((IdmJobHandlerBase)gCHandle2.Target)._ScanRequest(MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(scanRequest), ref suppressTransactionProcessing, channelAttachment);
 		// The result uses the same encoding as the connect request: -1 when suppressed, 0 when
 		// processing should continue.
-		int num2 = -1;
+		int resultCode = -1;
 		if (!suppressTransactionProcessing)
 		{
-			num2 = ~num2;
+			resultCode = ~resultCode;
 		}
 
-		num = (short)num2;
-		*result = num;
+		*result = (short)resultCode;
 		return 0;
 	}
 }

@@ -22,7 +22,7 @@ public partial class CdmDeviceType : IDisposable
 		// Allocates 20 bytes and initializes them; the raw memory is freed only if the initializer
 		// throws.
 		CDeviceType* ptr = (CDeviceType*)Module1.@new(20u);
-		bool flag = false;
+		bool constructed = false;
 		CDeviceType* pMyDeviceType;
 		try
 		{
@@ -34,11 +34,11 @@ public partial class CdmDeviceType : IDisposable
 			{
 				pMyDeviceType = null;
 			}
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.delete(ptr);
 			}
@@ -59,31 +59,31 @@ public partial class CdmDeviceType : IDisposable
 	public static int CompareVerInfo_Version(string lhs, string rhs)
 	{
 		// A null lhs or rhs throws here.
-		string[] array = lhs.Split(new char[1]
+		string[] lhsParts = lhs.Split(new char[1]
 		{
 			'.'
 		});
-		string[] array2 = rhs.Split(new char[1]
+		string[] rhsParts = rhs.Split(new char[1]
 		{
 			'.'
 		});
-		for (int i = 0; i < Math.Max(array.Length, array2.Length); i++)
+		for (int i = 0; i < Math.Max(lhsParts.Length, rhsParts.Length); i++)
 		{
-			int num = 0;
-			int num2 = 0;
-			if (i < array.Length)
+			int lhsPart = 0;
+			int rhsPart = 0;
+			if (i < lhsParts.Length)
 			{
-				int.TryParse(array[i], out num);
+				int.TryParse(lhsParts[i], out lhsPart);
 			}
-			if (i < array2.Length)
+			if (i < rhsParts.Length)
 			{
-				int.TryParse(array2[i], out num2);
+				int.TryParse(rhsParts[i], out rhsPart);
 			}
-			if (num > num2)
+			if (lhsPart > rhsPart)
 			{
 				return 1;
 			}
-			if (num < num2)
+			if (lhsPart < rhsPart)
 			{
 				return -1;
 			}

@@ -69,7 +69,7 @@ public class CdmPersistenceManager
 		// Allocates an 8-byte native adapter for poItem; the raw memory is freed only if its
 		// initializer throws.
 		CWrappedIdmPersistence* ptr = (CWrappedIdmPersistence*)Module1.@new(8u);
-		bool flag = false;
+		bool constructed = false;
 		CWrappedIdmPersistence* pPersistInterface;
 		try
 		{
@@ -81,11 +81,11 @@ public class CdmPersistenceManager
 			{
 				pPersistInterface = null;
 			}
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.delete(ptr);
 			}

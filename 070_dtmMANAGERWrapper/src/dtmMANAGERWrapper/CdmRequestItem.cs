@@ -25,7 +25,7 @@ public partial class CdmRequestItem : IDisposable
 	public unsafe CdmRequestItem()
 	{
 		RequestItem* ptr = (RequestItem*)Module1.@new(28u);
-		bool flag = false;
+		bool constructed = false;
 		RequestItem* pRequestItem;
 		try
 		{
@@ -40,11 +40,11 @@ public partial class CdmRequestItem : IDisposable
 				// A failed allocation leaves the wrapper holding null rather than throwing here.
 				pRequestItem = null;
 			}
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.delete(ptr);
 			}

@@ -28,7 +28,7 @@ public partial class CdmResponseBuffer : IDisposable
 	public unsafe CdmResponseBuffer()
 	{
 		CResponseBuffer* ptr = (CResponseBuffer*)Module1.@new(100u);
-		bool flag = false;
+		bool constructed = false;
 		CResponseBuffer* pMyResponseBuffer;
 		try
 		{
@@ -40,11 +40,11 @@ public partial class CdmResponseBuffer : IDisposable
 			{
 				pMyResponseBuffer = null;
 			}
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
 				Module1.delete(ptr);
 			}

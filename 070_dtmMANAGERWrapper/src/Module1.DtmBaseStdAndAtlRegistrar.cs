@@ -54,7 +54,7 @@ internal partial class Module1
     internal static unsafe GcHandleWrapper* AllocObserverHandle(GcHandleWrapper* self, dtmMANAGERWrapper.StateObserverWrapper target)
     {
         // Allocates a normal GCHandle, which keeps target alive until FreeObserverHandle runs.
-        System.IntPtr handle = (System.IntPtr)GCHandle.Alloc((object)target);
+        System.IntPtr handle = (System.IntPtr)GCHandle.Alloc(target);
         *(void**)self = handle.ToPointer();
         return self;
     }
@@ -81,7 +81,7 @@ internal partial class Module1
 
     internal static unsafe GcHandleCell* AllocDtmHandle(GcHandleCell* self, dtmMANAGERWrapper.CdmDTMBase target)
     {
-        System.IntPtr handle = (System.IntPtr)GCHandle.Alloc((object)target);
+        System.IntPtr handle = (System.IntPtr)GCHandle.Alloc(target);
         *(void**)self = handle.ToPointer();
         return self;
     }

@@ -5,25 +5,25 @@ internal partial class Module1
     {
         // The value (uint)-1 means no reason was recorded. Any other value, including 0 for
         // detach, counts as set.
-        return ((byte)(((__native_dllmain_reason == unchecked(((uint)(-1))))) ? (0) : (((int)1)))) != 0;
+        return ((byte)(((__native_dllmain_reason == unchecked(((uint)(-1))))) ? (0) : (1))) != 0;
     }
     
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsDllProcessAttach()
     {
-        return ((byte)(((__native_dllmain_reason == 1U)) ? (1) : (((int)0)))) != 0;
+        return ((byte)(((__native_dllmain_reason == 1U)) ? (1) : (0))) != 0;
     }
     
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsDllProcessDetach()
     {
-        return ((byte)(((__native_dllmain_reason == 0U)) ? (1) : (((int)0)))) != 0;
+        return ((byte)(((__native_dllmain_reason == 0U)) ? (1) : (0))) != 0;
     }
     
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsVcclrItReasonSet()
     {
-        return ((byte)(((__native_vcclrit_reason == unchecked(((uint)(-1))))) ? (0) : (((int)1)))) != 0;
+        return ((byte)(((__native_vcclrit_reason == unchecked(((uint)(-1))))) ? (0) : (1))) != 0;
     }
     
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -50,7 +50,7 @@ internal partial class Module1
     {
         // Startup counts as in progress in two cases: apt holds and so is not yet set, or apu
         // holds, sq is not yet set, and native startup is still uninitialized.
-        return ((byte)((((apt() && !so) || (apu() && !sq && (__native_startup_state == (__enative_startup_state.__uninitialized))))) ? (1) : (((int)0)))) != 0;
+        return ((byte)((((apt() && !so) || (apu() && !sq && (__native_startup_state == (__enative_startup_state.__uninitialized))))) ? (1) : (0))) != 0;
     }
     
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -292,7 +292,7 @@ internal partial class Module1
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool HasLockObject()
     {
-        return ((byte)((((arc() == null)) ? (0) : (((int)1))))) != 0;
+        return ((byte)((((arc() == null)) ? (0) : (1)))) != 0;
     }
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
@@ -385,7 +385,7 @@ internal partial class Module1
     internal static unsafe int _initatexit_m()
     {
         bool lockvalue = true;
-        int retval = ((int)0);
+        int retval = 0;
         // EnsureAndCheckLock also raises the lock depth by one, which the caller has to balance.
         if ((EnsureAndCheckLock() == lockvalue)) 
         {
@@ -398,7 +398,7 @@ internal partial class Module1
             te = 32U;
             // A return of 0 tells the caller the table was not set up because no lock object was
             // available.
-            retval = ((int)1);
+            retval = 1;
         }
         return retval;
     }
@@ -416,7 +416,7 @@ internal partial class Module1
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32U;
         }
-        return ((int)1);
+        return 1;
     } 
     
     [global::System.Runtime.CompilerServices.SpecialName]
@@ -458,7 +458,7 @@ internal partial class Module1
         global::std._Fac_node* this_;
         int _Lockit;
         __finallyCalled = false;
-        _Lockit = ((int)0);
+        _Lockit = 0;
         global::System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try 
         {

@@ -137,7 +137,7 @@ internal partial class Module1
         // Teardown runs only once per domain: Generation must be nonzero, and the exchange lets
         // only the first caller that swaps Counter from 0 to 1 go on, so a second unload event
         // does nothing.
-        if (((Generation != 0) && (0 == global::System.Threading.Interlocked.Exchange(ref Counter, ((int)(1)))))) 
+        if (((Generation != 0) && (0 == global::System.Threading.Interlocked.Exchange(ref Counter, 1)))) 
         {
             // The counter is decremented before the exit callback runs, and the result is kept, so
             // only the caller that brings sr to zero calls aqo after the callback.
@@ -592,7 +592,7 @@ internal partial class Module1
         uint __complaint_save_pparg_18_1 = ((uint)((*(int*)(((byte*)(this_)) + 0))));
         if ((__complaint_save_pparg_18_1 == 0U)) 
         {
-            _com_issue_error(((int)(-2147467261)));
+            _com_issue_error(-2147467261);
         }
         return ((MSXMLV3.IXMLDOMDocument2*)(__complaint_save_pparg_18_1));
     }
@@ -750,15 +750,15 @@ internal partial class Module1
     
     internal static unsafe global::_bstr_t.Data_t* InitBstrFromString(global::_bstr_t.Data_t* this_, char* s)
     {
-        (*(int*)(((byte*)(this_)) + 4)) = ((int)(0));
-        (*(int*)(((byte*)(this_)) + 8)) = ((int)(1));
+        (*(int*)(((byte*)(this_)) + 4)) = 0;
+        (*(int*)(((byte*)(this_)) + 8)) = 1;
         char* __complaint_save_pparg_7_1 = ((char*)(SysAllocString(s)));
         (*(int*)(((byte*)(this_)) + 0)) = ((int)(__complaint_save_pparg_7_1));
         // A null result is an allocation failure only when s was not null. Allocating from a null
         // s gives a null BSTR and is not an error.
         if (((__complaint_save_pparg_7_1 == null) && (s != null))) 
         {
-            _com_issue_error(((int)(-2147024882)));
+            _com_issue_error(-2147024882);
         }
         return this_;
     }
@@ -793,7 +793,7 @@ internal partial class Module1
         (*(int*)(((byte*)(this_)) + 0)) = ((int)(result));
         if ((result == null)) 
         {
-            _com_issue_error(((int)(-2147024882)));
+            _com_issue_error(-2147024882);
         }
         return this_;
     }
@@ -863,7 +863,7 @@ internal partial class Module1
         // A nonzero isNull raises a COM error before the node slot is read.
         if ((isNull != 0)) 
         {
-            _com_issue_error(((int)(-2147467261)));
+            _com_issue_error(-2147467261);
         }
         // Returns true when the node pointer at offset 0 is nonzero.
         return ((byte)((((byte)(((*(int*)(((byte*)(this_)) + 0)) == 0) ? 1 : 0)) == 0) ? 1 : 0)) != 0;
@@ -874,7 +874,7 @@ internal partial class Module1
     {
         if ((isNull != 0)) 
         {
-            _com_issue_error(((int)(-2147467261)));
+            _com_issue_error(-2147467261);
         }
         return ((byte)(((*(int*)(((byte*)(this_)) + 0)) == 0) ? 1 : 0)) != 0;
     }

@@ -325,8 +325,7 @@ internal partial class Module1
 
     internal static unsafe std._Nonscalar_ptr_iterator_tag MakeIteratorTag(_bstr_t** first, _bstr_t** last)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default;
-        return tag;
+        return default;
     }
 
     /// <summary>

@@ -460,8 +460,7 @@ internal partial class Module1
 
 	internal static unsafe std._Undefined_move_tag UndefinedMoveTag(_bstr_t** iterator)
 	{
-		std._Undefined_move_tag tag = default(std._Undefined_move_tag);
-		return tag;
+		return default(std._Undefined_move_tag);
 	}
 
 	internal static unsafe void ConstructBstrSlot(std.NativeCopyHolder* holder, _bstr_t* _Ptr, _bstr_t* _Val)
@@ -484,8 +483,7 @@ internal partial class Module1
 
 	internal static unsafe std._Nonscalar_ptr_iterator_tag NonscalarIteratorTag(std.ContainerIterator* iterator, _bstr_t** pointer)
 	{
-		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-		return tag;
+		return default(std._Nonscalar_ptr_iterator_tag);
 	}
 
 	internal static unsafe _bstr_t* DereferenceCheckedIterator(_bstr_t** _It, std._Unchanged_checked_iterator_base_type_tag tag)

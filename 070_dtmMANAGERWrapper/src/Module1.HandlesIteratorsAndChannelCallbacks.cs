@@ -21,10 +21,10 @@ internal partial class Module1
 	internal static unsafe void FreePersistenceHandle(PersistenceHandle* handle)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
+		GCHandle gcHandle = (GCHandle)value;
 		// The holder is zeroed after Free, so a released handle reads as 0 rather than as a
 		// dangling value.
-		gCHandle.Free();
+		gcHandle.Free();
 		*(int*)handle = 0;
 	}
 
@@ -32,18 +32,18 @@ internal partial class Module1
 	internal static unsafe PersistenceHandle* SetPersistence(PersistenceHandle* handle, IdmPersistence persistence)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
+		GCHandle gcHandle = (GCHandle)value;
 		// Replacing the Target keeps the same handle value, so native code holding the holder does
 		// not need updating.
-		gCHandle.Target = persistence;
+		gcHandle.Target = persistence;
 		return handle;
 	}
 
 	internal static unsafe IdmPersistence GetPersistence(PersistenceHandle* handle)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
-		return (IdmPersistence)gCHandle.Target;
+		GCHandle gcHandle = (GCHandle)value;
+		return (IdmPersistence)gcHandle.Target;
 	}
 
 	[DebuggerStepThrough]
@@ -58,8 +58,8 @@ internal partial class Module1
 	internal static unsafe void FreeDtmStatusHandle(DtmStatusHandle* handle)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Free();
+		GCHandle gcHandle = (GCHandle)value;
+		gcHandle.Free();
 		*(int*)handle = 0;
 	}
 
@@ -67,16 +67,16 @@ internal partial class Module1
 	internal static unsafe DtmStatusHandle* SetDtmStatus(DtmStatusHandle* handle, IdmDTMStatus status)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Target = status;
+		GCHandle gcHandle = (GCHandle)value;
+		gcHandle.Target = status;
 		return handle;
 	}
 
 	internal static unsafe IdmDTMStatus GetDtmStatus(DtmStatusHandle* handle)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
-		return (IdmDTMStatus)gCHandle.Target;
+		GCHandle gcHandle = (GCHandle)value;
+		return (IdmDTMStatus)gcHandle.Target;
 	}
 
 	[DebuggerStepThrough]
@@ -91,8 +91,8 @@ internal partial class Module1
 	internal static unsafe void FreeFdtAccessHandle(FdtAccessHandle* handle)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Free();
+		GCHandle gcHandle = (GCHandle)value;
+		gcHandle.Free();
 		*(int*)handle = 0;
 	}
 
@@ -100,16 +100,16 @@ internal partial class Module1
 	internal static unsafe FdtAccessHandle* SetFdtAccess(FdtAccessHandle* handle, IdmFdtInterfaceAccess access)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Target = access;
+		GCHandle gcHandle = (GCHandle)value;
+		gcHandle.Target = access;
 		return handle;
 	}
 
 	internal static unsafe IdmFdtInterfaceAccess GetFdtAccess(FdtAccessHandle* handle)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
-		return (IdmFdtInterfaceAccess)gCHandle.Target;
+		GCHandle gcHandle = (GCHandle)value;
+		return (IdmFdtInterfaceAccess)gcHandle.Target;
 	}
 
 	internal static unsafe GCHandleHolder* AllocLoggerHandle(GCHandleHolder* holder, IdmLogger logger)
@@ -125,23 +125,23 @@ internal partial class Module1
 	internal static unsafe void FreeLoggerHandle(GCHandleHolder* holder)
 	{
 		IntPtr value = new IntPtr(*(int*)holder);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Free();
+		GCHandle gcHandle = (GCHandle)value;
+		gcHandle.Free();
 		*(int*)holder = 0;
 	}
 
 	internal static unsafe IdmLogger GetLogger(GCHandleHolder* holder)
 	{
 		IntPtr value = new IntPtr(*(int*)holder);
-		GCHandle gCHandle = (GCHandle)value;
-		return (IdmLogger)gCHandle.Target;
+		GCHandle gcHandle = (GCHandle)value;
+		return (IdmLogger)gcHandle.Target;
 	}
 
 	internal static unsafe IdmLogger GetLoggerFromHandle(GCHandleHolder* holder)
 	{
 		IntPtr value = new IntPtr(*(int*)holder);
-		GCHandle gCHandle = (GCHandle)value;
-		return (IdmLogger)gCHandle.Target;
+		GCHandle gcHandle = (GCHandle)value;
+		return (IdmLogger)gcHandle.Target;
 	}
 
 	internal static unsafe int AddUInt32Checked(uint uAugend, uint uAddend, uint* puResult)
@@ -179,15 +179,15 @@ internal partial class Module1
 		// The native observer keeps its GCHandle at byte offset 4. Communication error text is
 		// converted to a managed string before forwarding.
 		IntPtr value = new IntPtr(*(int*)((byte*)observer + 4));
-		GCHandle gCHandle = (GCHandle)value;
-		((StateObserverWrapper)gCHandle.Target).GetStateObserver().OnStateTransition((CdmDTMStateMachine.DTMState)eFrom, (CdmDTMStateMachine.DTMState)eTo, MarshalHelper.ToManagedString(oCommunicationError));
+		GCHandle gcHandle = (GCHandle)value;
+		((StateObserverWrapper)gcHandle.Target).GetStateObserver().OnStateTransition((CdmDTMStateMachine.DTMState)eFrom, (CdmDTMStateMachine.DTMState)eTo, MarshalHelper.ToManagedString(oCommunicationError));
 	}
 
 	internal static unsafe StateObserverWrapper GetStateObserverWrapper(GcHandleWrapper* wrapper)
 	{
 		IntPtr value = new IntPtr(*(int*)wrapper);
-		GCHandle gCHandle = (GCHandle)value;
-		return (StateObserverWrapper)gCHandle.Target;
+		GCHandle gcHandle = (GCHandle)value;
+		return (StateObserverWrapper)gcHandle.Target;
 	}
 
 	internal static unsafe IDtmActiveXControl* GetActiveXControlPointer(ActiveXControlRef* control)
@@ -808,30 +808,30 @@ internal partial class Module1
 		// Each channel callback object stores the GCHandle of its managed handler at byte offset
 		// 4. All four forwards depend on that layout.
 		IntPtr value = new IntPtr(*(int*)((byte*)callback + 4));
-		GCHandle gCHandle = (GCHandle)value;
-		return ((IdmChannelCallbackBase)gCHandle.Target).Callback_SetChannelParameters(MarshalHelper.ToManagedString(oChannelId), MarshalHelper.ToManagedString(oProtocolId), MarshalHelper.ToManagedString(oChannelParameters));
+		GCHandle gcHandle = (GCHandle)value;
+		return ((IdmChannelCallbackBase)gcHandle.Target).Callback_SetChannelParameters(MarshalHelper.ToManagedString(oChannelId), MarshalHelper.ToManagedString(oProtocolId), MarshalHelper.ToManagedString(oChannelParameters));
 	}
 
 	internal static unsafe void ForwardTopologyChanged(CumChannelCallback* callback, _bstr_t* oChannelId, CDTMProxy* oChildDTM, [MarshalAs(UnmanagedType.U1)] bool bAddOrRemove)
 	{
 		IntPtr value = new IntPtr(*(int*)((byte*)callback + 4));
-		GCHandle gCHandle = (GCHandle)value;
-		((IdmChannelCallbackBase)gCHandle.Target).Callback_TopologyChanged(MarshalHelper.ToManagedString(oChannelId), new CdmDTMProxy(oChildDTM), bAddOrRemove);
+		GCHandle gcHandle = (GCHandle)value;
+		((IdmChannelCallbackBase)gcHandle.Target).Callback_TopologyChanged(MarshalHelper.ToManagedString(oChannelId), new CdmDTMProxy(oChildDTM), bAddOrRemove);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ForwardValidateChild(CumChannelCallback* callback, _bstr_t* oChannelId, CDTMProxy* oChildDTM, [MarshalAs(UnmanagedType.U1)] bool bAddOrRemove)
 	{
 		IntPtr value = new IntPtr(*(int*)((byte*)callback + 4));
-		GCHandle gCHandle = (GCHandle)value;
-		return ((IdmChannelCallbackBase)gCHandle.Target).Callback_ValidateChild(MarshalHelper.ToManagedString(oChannelId), new CdmDTMProxy(oChildDTM), bAddOrRemove);
+		GCHandle gcHandle = (GCHandle)value;
+		return ((IdmChannelCallbackBase)gcHandle.Target).Callback_ValidateChild(MarshalHelper.ToManagedString(oChannelId), new CdmDTMProxy(oChildDTM), bAddOrRemove);
 	}
 
 	internal static unsafe void ForwardSetChildrenAddresses(CumChannelCallback* callback, _bstr_t* oChannelId, CDtmDeviceList* oDtmDeviceList)
 	{
 		IntPtr value = new IntPtr(*(int*)((byte*)callback + 4));
-		GCHandle gCHandle = (GCHandle)value;
-		((IdmChannelCallbackBase)gCHandle.Target).Callback_SetChildrenAddresses(MarshalHelper.ToManagedString(oChannelId), new CdmDTMDeviceList(oDtmDeviceList));
+		GCHandle gcHandle = (GCHandle)value;
+		((IdmChannelCallbackBase)gcHandle.Target).Callback_SetChildrenAddresses(MarshalHelper.ToManagedString(oChannelId), new CdmDTMDeviceList(oDtmDeviceList));
 	}
 
 	[DebuggerStepThrough]
@@ -846,8 +846,8 @@ internal partial class Module1
 	internal static unsafe void FreeCallbackHandle(CallbackHandle* handle)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Free();
+		GCHandle gcHandle = (GCHandle)value;
+		gcHandle.Free();
 		*(int*)handle = 0;
 	}
 
@@ -855,16 +855,16 @@ internal partial class Module1
 	internal static unsafe CallbackHandle* SetCallbackObject(CallbackHandle* handle, IdmChannelCallbackBase callback)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
-		gCHandle.Target = callback;
+		GCHandle gcHandle = (GCHandle)value;
+		gcHandle.Target = callback;
 		return handle;
 	}
 
 	internal static unsafe IdmChannelCallbackBase GetCallbackObject(CallbackHandle* handle)
 	{
 		IntPtr value = new IntPtr(*(int*)handle);
-		GCHandle gCHandle = (GCHandle)value;
-		return (IdmChannelCallbackBase)gCHandle.Target;
+		GCHandle gcHandle = (GCHandle)value;
+		return (IdmChannelCallbackBase)gcHandle.Target;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -892,8 +892,8 @@ internal partial class Module1
 	internal static unsafe void AbortAllConnectionsForward(CumJobHandlerBase* jobHandler, [MarshalAs(UnmanagedType.U1)] bool bSendOnAbort)
 	{
 		IntPtr value = new IntPtr(*(int*)((byte*)jobHandler + 4));
-		GCHandle gCHandle = (GCHandle)value;
-		((IdmJobHandlerBase)gCHandle.Target).AbortAllConnections(bSendOnAbort);
+		GCHandle gcHandle = (GCHandle)value;
+		((IdmJobHandlerBase)gcHandle.Target).AbortAllConnections(bSendOnAbort);
 	}
 
 	/// <summary>
@@ -906,16 +906,16 @@ internal partial class Module1
 		object channelAttachment = null;
 		if (pChannelAttachment != null)
 		{
-			IntPtr pointer2 = new IntPtr(pChannelAttachment);
-			GCHandle gCHandle = GCHandle.FromIntPtr(pointer2);
-			channelAttachment = gCHandle.Target;
+			IntPtr attachmentPointer = new IntPtr(pChannelAttachment);
+			GCHandle attachmentHandle = GCHandle.FromIntPtr(attachmentPointer);
+			channelAttachment = attachmentHandle.Target;
 		}
 
 		IntPtr pointer = (IntPtr)(void*)callBack;
 		IntPtr value = new IntPtr(*(int*)((byte*)jobHandler + 4));
-		GCHandle gCHandle2 = (GCHandle)value;
+		GCHandle gcHandle = (GCHandle)value;
 		bool suppressTransactionProcessing = default(bool);
-		((IdmJobHandlerBase)gCHandle2.Target)._ConnectRequest((Jigfdt.Fdt100.IFdtCommunicationEvents)Marshal.GetTypedObjectForIUnknown(pointer, typeof(Jigfdt.Fdt100.IFdtCommunicationEvents)), MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(protocolId), MarshalHelper.ToManagedString(fieldbusFrame), ref suppressTransactionProcessing, channelAttachment);
+		((IdmJobHandlerBase)gcHandle.Target)._ConnectRequest((Jigfdt.Fdt100.IFdtCommunicationEvents)Marshal.GetTypedObjectForIUnknown(pointer, typeof(Jigfdt.Fdt100.IFdtCommunicationEvents)), MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(protocolId), MarshalHelper.ToManagedString(fieldbusFrame), ref suppressTransactionProcessing, channelAttachment);
 		// -1 stays as the result when the handler suppressed processing, and 0 is written
 		// otherwise. This matches the connect and scan forwards.
 		int resultCode = -1;
@@ -931,9 +931,9 @@ internal partial class Module1
 	internal static unsafe int ForwardTransactionRequest(CumJobHandlerBase* jobHandler, char* invokeId, char* fieldbusFrame, short* result, void* pChannelAttachment)
 	{
 		IntPtr value = new IntPtr(*(int*)((byte*)jobHandler + 4));
-		GCHandle gCHandle = (GCHandle)value;
+		GCHandle gcHandle = (GCHandle)value;
 		bool suppressTransactionProcessing = default(bool);
-		((IdmJobHandlerBase)gCHandle.Target)._TransactionRequest(MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(fieldbusFrame), ref suppressTransactionProcessing);
+		((IdmJobHandlerBase)gcHandle.Target)._TransactionRequest(MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(fieldbusFrame), ref suppressTransactionProcessing);
 		int resultCode = -1;
 		if (!suppressTransactionProcessing)
 		{
@@ -949,15 +949,15 @@ internal partial class Module1
 		object channelAttachment = null;
 		if (pChannelAttachment != null)
 		{
-			IntPtr pointer2 = new IntPtr(pChannelAttachment);
-			GCHandle gCHandle = GCHandle.FromIntPtr(pointer2);
-			channelAttachment = gCHandle.Target;
+			IntPtr attachmentPointer = new IntPtr(pChannelAttachment);
+			GCHandle attachmentHandle = GCHandle.FromIntPtr(attachmentPointer);
+			channelAttachment = attachmentHandle.Target;
 		}
 
 		IntPtr value = new IntPtr(*(int*)((byte*)jobHandler + 4));
-		GCHandle gCHandle2 = (GCHandle)value;
+		GCHandle gcHandle = (GCHandle)value;
 		bool suppressTransactionProcessing = default(bool);
-		((IdmJobHandlerBase)gCHandle2.Target)._ScanRequest(MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(scanRequest), ref suppressTransactionProcessing, channelAttachment);
+		((IdmJobHandlerBase)gcHandle.Target)._ScanRequest(MarshalHelper.ToManagedString(invokeId), MarshalHelper.ToManagedString(scanRequest), ref suppressTransactionProcessing, channelAttachment);
 		// The result uses the same encoding as the connect request: -1 when suppressed, 0 when
 		// processing should continue.
 		int resultCode = -1;

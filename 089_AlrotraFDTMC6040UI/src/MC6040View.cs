@@ -711,16 +711,16 @@ namespace Alrotra.FDT.MC6040UI
             SyncUpdateDeviceSummaryState();
         }
 
-        private void m_EventClient_ConnectionStateChanged(ConnectionStateChangedEventArgs obj)
+        private void m_EventClient_ConnectionStateChanged(ConnectionStateChangedEventArgs e)
         {
             // Losing the connection stops any running logging without a message box, because the
             // user did not ask for it to stop.
-            if (obj.ConnectionState == eConnectionState.Disconnected)
+            if (e.ConnectionState == eConnectionState.Disconnected)
             {
                 StopLogging(false);
                 m_DataLoggerButton.Enabled = false;
             }
-            else if (obj.ConnectionState == eConnectionState.Connected)
+            else if (e.ConnectionState == eConnectionState.Connected)
             {
                 m_DataLoggerButton.Enabled = true;
             }

@@ -67,10 +67,10 @@ internal partial class Module1 {
 
     internal static unsafe void AllocateHeap(ATL.AllocBuffer* buffer, uint nBytes) {
         byte* memory = (byte*)malloc(nBytes);
-        // On allocation failure bea is given E_OUTOFMEMORY; the buffer pointer is only written
+        // On allocation failure AtlThrow is given E_OUTOFMEMORY; the buffer pointer is only written
         // once the memory is non-null.
         if (memory == null)
-            bea(-2147024882);
+            AtlThrow(-2147024882);
         *(byte**)buffer = memory;
     }
 
@@ -99,7 +99,7 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Throwing counterpart of TryMultiply: overflow goes to bea with E_INVALIDARG instead of
+    /// Throwing counterpart of TryMultiply: overflow goes to AtlThrow with E_INVALIDARG instead of
     /// returning an HRESULT.
     /// </summary>
     internal static uint MultiplyOrThrow(uint tLeft, uint tRight) {
@@ -108,19 +108,19 @@ internal partial class Module1 {
         if (product <= uint.MaxValue)
             result = (uint)product;
         else
-            bea(-2147024809);
+            AtlThrow(-2147024809);
         return result;
     }
 
     internal static unsafe byte* AllocateElements(ATL.AllocBuffer* buffer, uint nElements) {
         uint bytes = 0;
         // Widening to 64 bits makes the overflow check below always pass for a 32-bit count, so
-        // bea is not reached here.
+        // AtlThrow is not reached here.
         ulong size = nElements;
         if (size <= uint.MaxValue)
             bytes = (uint)size;
         else
-            bea(-2147024809);
+            AtlThrow(-2147024809);
         // Same 256-byte inline threshold as AllocateBuffer; the element count is used directly as
         // a byte count.
         if (bytes > 256)
@@ -164,11 +164,11 @@ internal partial class Module1 {
         case 22:
         case 34:
             if (nError == 12)
-                bea(-2147024882);
-            bea(-2147024809);
+                AtlThrow(-2147024882);
+            AtlThrow(-2147024809);
             return nError;
         default:
-            bea(-2147467259);
+            AtlThrow(-2147467259);
             return 0;
         }
     }
@@ -272,7 +272,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int RegisterModuleResources(ATL.CComModule* module, char* lpszRes, int bRegister, ATL._ATL_REGMAP_ENTRY* pMapEntries) {
-        return baj((ATL.CAtlModule*)module, lpszRes, bRegister, pMapEntries);
+        return UpdateRegistryFromResource((ATL.CAtlModule*)module, lpszRes, bRegister, pMapEntries);
     }
 
     internal static unsafe void RaiseError(uint dwExceptionCode, uint dwExceptionFlags) {
@@ -285,17 +285,17 @@ internal partial class Module1 {
     }
 
     internal static unsafe int HandleProcessEvent(ATL.CComModule* module, HINSTANCE__* hInstance, uint dwReason, void* __unnamed002, ATL._ATL_OBJMAP_ENTRY30* pObjMap, _GUID* pLibID) {
-        // Reason 1 is process attach and 0 is process detach. A failed bfa cleans up with bff and
-        // returns 0, which fails the load.
+        // Reason 1 is process attach and 0 is process detach. A failed ComModuleInit cleans up with
+        // ComModuleTerm and returns 0, which fails the load.
         if (dwReason == 1) {
-            if (agi)
+            if (AtlInitFailed)
                 return 0;
-            if (bfa(module, pObjMap, hInstance, pLibID) < 0) {
-                bff(module);
+            if (ComModuleInit(module, pObjMap, hInstance, pLibID) < 0) {
+                ComModuleTerm(module);
                 return 0;
             }
         } else if (dwReason == 0) {
-            bff(module);
+            ComModuleTerm(module);
         }
         return 1;
     }
@@ -460,7 +460,7 @@ internal partial class Module1 {
         _bstr_t.Data_t* data;
         bool constructed = false;
         try {
-            data = memory != null ? ats(memory, str, s) : null;
+            data = memory != null ? InitBstrDataConcat(memory, str, s) : null;
             constructed = true;
         } finally {
             if (!constructed)

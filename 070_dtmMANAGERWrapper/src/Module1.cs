@@ -48,15 +48,16 @@ internal partial class Module1
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsStartupInProgress()
     {
-        // Startup counts as in progress in two cases: apt holds and so is not yet set, or apu
-        // holds, sq is not yet set, and native startup is still uninitialized.
-        return ((byte)((((apt() && !so) || (apu() && !sq && (__native_startup_state == (__enative_startup_state.__uninitialized))))) ? (1) : (0))) != 0;
+        // Startup counts as in progress in two cases: HasPerProcess holds and InitializedPerProcess
+        // is not yet set, or HasNative holds, InitializedNative is not yet set, and native startup is
+        // still uninitialized.
+        return ((byte)((((HasPerProcess() && !InitializedPerProcess) || (HasNative() && !InitializedNative && (__native_startup_state == (__enative_startup_state.__uninitialized))))) ? (1) : (0))) != 0;
     }
     
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsInitialized()
     {
-        return sp;
+        return ModuleInitialized;
     }
     
     internal static void ClearExitFlag()
@@ -99,14 +100,14 @@ internal partial class Module1
         // The handle target is set to a stage message before each step, so a failure can be
         // reported with the step that failed.
         SetGCHandleTarget(((j*)(args)), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        apx();
+        InitializeDefaultDomain();
     }
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
     internal static unsafe void RegisterUnloadEvents(global::c.LanguageSupport* args)
     {
         SetGCHandleTarget(((j*)(args)), "The C++ module failed to load during registration for the unload events.\n");
-        bpx(new global::System.EventHandler(OnDomainUnload));
+        AddDomainUnloadHandler(new global::System.EventHandler(OnDomainUnload));
     }
     
     internal static void InvokeAppExitCallback()
@@ -117,16 +118,17 @@ internal partial class Module1
     internal static unsafe int RunExitCleanup(void* cookie)
     {
         _exit_callback();
-        so = false;
-        // ta guards the C runtime exit, so _cexit runs at most once and the startup state is reset
-        // to uninitialized only when it ran. so and sq are cleared in every case.
-        if (ta)
+        InitializedPerProcess = false;
+        // InitializedNativeFromCctor guards the C runtime exit, so _cexit runs at most once and the
+        // startup state is reset to uninitialized only when it ran. InitializedPerProcess and
+        // InitializedNative are cleared in every case.
+        if (InitializedNativeFromCctor)
         {
             _cexit();
             __native_startup_state = (__enative_startup_state.__uninitialized);
-            ta = false;
+            InitializedNativeFromCctor = false;
         }
-        sq = false;
+        InitializedNative = false;
         return 0;
     }
     
@@ -140,12 +142,13 @@ internal partial class Module1
         if (((Generation != 0) && (0 == global::System.Threading.Interlocked.Exchange(ref Counter, 1)))) 
         {
             // The counter is decremented before the exit callback runs, and the result is kept, so
-            // only the caller that brings sr to zero calls aqo after the callback.
-            bool canTeardown = (0 == global::System.Threading.Interlocked.Decrement(ref sr));
+            // only the caller that brings LoadedDomainCount to zero calls UninitializeDefaultDomain
+            // after the callback.
+            bool canTeardown = (0 == global::System.Threading.Interlocked.Decrement(ref LoadedDomainCount));
             _app_exit_callback();
             if (canTeardown) 
             {
-                aqo();
+                UninitializeDefaultDomain();
             }
         }
     }
@@ -154,25 +157,27 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
     internal static unsafe void CleanupAfterFailure(global::c.LanguageSupport* this_, global::System.Exception innerException)
     {
-        // Exceptions thrown during cleanup are not allowed to escape. They are handed to bpw
-        // together with the load exception that started the cleanup.
+        // Exceptions thrown during cleanup are not allowed to escape. They are handed to
+        // ThrowNestedModuleLoadException together with the load exception that started the
+        // cleanup.
         try 
         {
-            // Same rule as OnDomainUnload: only the caller that brings sr to zero goes on to aqo.
-            bool canTeardown = (0 == global::System.Threading.Interlocked.Decrement(ref sr));
+            // Same rule as OnDomainUnload: only the caller that brings LoadedDomainCount to zero goes
+            // on to UninitializeDefaultDomain.
+            bool canTeardown = (0 == global::System.Threading.Interlocked.Decrement(ref LoadedDomainCount));
             InvokeAppExitCallback();
             if (canTeardown) 
             {
-                aqo();
+                UninitializeDefaultDomain();
             }
         }
         catch (global::System.Exception finallyException) 
         {
-            bpw(innerException, finallyException);
+            ThrowNestedModuleLoadException(innerException, finallyException);
         }
         catch 
         {
-            bpw(innerException, null);
+            ThrowNestedModuleLoadException(innerException, null);
         }
     }
     
@@ -194,22 +199,22 @@ internal partial class Module1
                 // The increment sits in an empty try with a finally so it cannot be cut off by a
                 // thread abort. __finallyCalled records that it happened, so the catch blocks undo
                 // it only when it took place.
-                global::System.Threading.Interlocked.Increment(ref sr);
+                global::System.Threading.Interlocked.Increment(ref LoadedDomainCount);
                 __finallyCalled = true;
             }
-            aql(this_);
+            InitializeLanguageSupport(this_);
         }
         catch (global::System.Exception __exception) 
         {
-            // Cleanup, which decrements sr again, runs only if the increment above completed.
-            // Otherwise the counter would drop below the number of successful loads.
+            // Cleanup, which decrements LoadedDomainCount again, runs only if the increment above
+            // completed. Otherwise the counter would drop below the number of successful loads.
             if (__finallyCalled) 
             {
                 CleanupAfterFailure(this_, __exception);
             }
             // The handle target holds the last stage message set by SetGCHandleTarget, so the
             // error reported here names the stage that was running when loading failed.
-            bpu(GetGCHandleTarget(((j*)(this_))), __exception);
+            ThrowModuleLoadException(GetGCHandleTarget(((j*)(this_))), __exception);
         }
         catch 
         {
@@ -217,7 +222,7 @@ internal partial class Module1
             {
                 CleanupAfterFailure(this_, null);
             }
-            bpu(GetGCHandleTarget(((j*)(this_))), default(global::System.Exception));
+            ThrowModuleLoadException(GetGCHandleTarget(((j*)(this_))), default(global::System.Exception));
         }
     }
 
@@ -283,16 +288,16 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
     internal static unsafe void SetThreadObject(object value)
     {
-        // The stored handle value is cleared before arb runs.
+        // The stored handle value is cleared before SetLockObject runs.
         FiberHandle = 0;
-        arb(value);
+        SetLockObject(value);
     }
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool HasLockObject()
     {
-        return ((byte)((((arc() == null)) ? (0) : (1)))) != 0;
+        return ((byte)((((GetLockObject() == null)) ? (0) : (1)))) != 0;
     }
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
@@ -305,7 +310,7 @@ internal partial class Module1
         {
             object value = (new object());
             FiberHandle = 0;
-            arb(value);
+            SetLockObject(value);
             ThreadIndex = 0;
         }
         ThreadIndex = (ThreadIndex + 1);
@@ -315,24 +320,24 @@ internal partial class Module1
     internal static void ExitLockScope()
     {
         ThreadIndex = (ThreadIndex - 1);
-        // When the last nesting level is left, ard is called. A further exit without a matching
-        // enter drives the depth below zero.
+        // When the last nesting level is left, ClearLockObject is called. A further exit without a
+        // matching enter drives the depth below zero.
         if ((ThreadIndex == 0)) 
         {
-            ard();
+            ClearLockObject();
         }
     }
 
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
     internal static void EnterLock()
     {
-        global::System.Threading.Monitor.Enter(arc());
+        global::System.Threading.Monitor.Enter(GetLockObject());
     }
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
     internal static void ExitLock()
     {
-        global::System.Threading.Monitor.Exit(arc());
+        global::System.Threading.Monitor.Exit(GetLockObject());
     }
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
@@ -344,7 +349,7 @@ internal partial class Module1
         // must call TryExitLock only when this returned true.
         if (HasLockObject()) 
         {
-            global::System.Threading.Monitor.Enter(arc());
+            global::System.Threading.Monitor.Enter(GetLockObject());
             valuelocked = true;
         }
         return valuelocked;
@@ -357,7 +362,7 @@ internal partial class Module1
         bool valuelocked = false;
         if (HasLockObject()) 
         {
-            global::System.Threading.Monitor.Exit(arc());
+            global::System.Threading.Monitor.Exit(GetLockObject());
             valuelocked = true;
         }
         return valuelocked;
@@ -377,7 +382,7 @@ internal partial class Module1
         ThreadIndex = (ThreadIndex - 1);
         if ((ThreadIndex == 0)) 
         {
-            ard();
+            ClearLockObject();
         }
     }
     
@@ -392,10 +397,10 @@ internal partial class Module1
             // 128 bytes hold 32 entries of 4 bytes each on this 32-bit layout, which is why the
             // capacity is set to 32. The table pointer is stored encoded, and the end pointer
             // starts equal to the begin pointer, meaning the table is empty.
-            tf = (((delegate*<void>*)(global::System.Runtime.InteropServices.Marshal.AllocHGlobal(128).ToPointer())));
-            tf = ((delegate*<void>*)(_encode_pointer(((void*)(tf)))));
-            tg = tf;
-            te = 32U;
+            __onexitbegin_m = (((delegate*<void>*)(global::System.Runtime.InteropServices.Marshal.AllocHGlobal(128).ToPointer())));
+            __onexitbegin_m = ((delegate*<void>*)(_encode_pointer(((void*)(__onexitbegin_m)))));
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32U;
             // A return of 0 tells the caller the table was not set up because no lock object was
             // available.
             retval = 1;
@@ -427,12 +432,12 @@ internal partial class Module1
     
     internal static unsafe sbyte* GetLogicErrorMessage(global::std.logic_error* this_)
     {
-        return bqc(((global::std.ak*)(((byte*)(this_)) + 12)));
+        return StringCStr(((global::std.ak*)(((byte*)(this_)) + 12)));
     }
     
     internal static unsafe sbyte* GetRuntimeErrorMessage(global::std.runtime_error* this_)
     {
-        return bqc(((global::std.ak*)(((byte*)(this_)) + 12)));
+        return StringCStr(((global::std.ak*)(((byte*)(this_)) + 12)));
     }
 
     internal static unsafe void _AtModuleExit_m(delegate*<void> pf)
@@ -470,15 +475,15 @@ internal partial class Module1
             {
                 // The lock is taken inside a finally so it cannot be skipped by an abort. The
                 // outer finally releases it only when it was actually taken.
-                bqe(_Lockit);
+                EnterLockit(_Lockit);
                 __finallyCalled = true;
             }
             // The head is advanced before the node is destroyed, because the next link is read
             // from the node's first 4 bytes, and those are gone once the node is freed.
-            while (((void*)(vc) != null)) 
+            while (((void*)(_Fac_head) != null)) 
             {
-                this_ = ((global::std._Fac_node*)(vc));
-                vc = ((global::std._Fac_node*)((*(int*)(((byte*)(vc)) + 0))));
+                this_ = ((global::std._Fac_node*)(_Fac_head));
+                _Fac_head = ((global::std._Fac_node*)((*(int*)(((byte*)(_Fac_head)) + 0))));
                 DestroyFacetNode(this_, 1U);
             }
         }
@@ -486,14 +491,14 @@ internal partial class Module1
         {
             if (__finallyCalled) 
             {
-                bqf(_Lockit);
+                ExitLockit(_Lockit);
             }
         }
     }
     
     internal static unsafe void* DestroyFacetNode(global::std._Fac_node* this_, uint __flags)
     {
-        asf(this_);
+        DestructFacetNode(this_);
         // Bit 0 of __flags selects whether the memory is freed as well as destroyed.
         // DestroyFacetNode(node, 1) destroys the node and frees it.
         if ((((__flags & 1U)) != 0)) 
@@ -507,7 +512,7 @@ internal partial class Module1
     {
         // The tidy function is registered only when the list is empty, that is, once per fill of
         // the list. Without this check every facet would add another exit entry.
-        if (((void*)(vc) == null)) 
+        if (((void*)(_Fac_head) == null)) 
         {
             _AtModuleExit_m(((delegate*<void>)(&_Fac_tidy_m)));
         }
@@ -520,7 +525,7 @@ internal partial class Module1
         {
             if ((_Newnode != null)) 
             {
-                result = InitFacetNode(_Newnode, vc, _Facptr);
+                result = InitFacetNode(_Newnode, _Fac_head, _Facptr);
             }
             else 
             {
@@ -537,7 +542,7 @@ internal partial class Module1
                 delete(((void*)(_Newnode)));
             }
         }
-        vc = result;
+        _Fac_head = result;
     }
     
     [global::System.Runtime.CompilerServices.SpecialName]
@@ -640,8 +645,9 @@ internal partial class Module1
     internal static unsafe void FreeBstrData(global::_bstr_t.Data_t* this_)
     {
         uint _OldExcSrc;
-        // Data_t layout: offset 0 is the BSTR, offset 4 is a second buffer released with bqd, and
-        // offset 8 is the reference count. Each part is released only when it is nonzero.
+        // Data_t layout: offset 0 is the BSTR, offset 4 is a second buffer released with
+        // DeleteNarrowCopy, and offset 8 is the reference count. Each part is released only when it
+        // is nonzero.
         uint __complaint_save_this_46_1 = ((uint)((*(int*)(((byte*)(this_)) + 0))));
         if ((__complaint_save_this_46_1 != 0U)) 
         {
@@ -650,7 +656,7 @@ internal partial class Module1
         _OldExcSrc = ((uint)((*(int*)(((byte*)(this_)) + 4))));
         if ((_OldExcSrc != 0U)) 
         {
-            bqd(_OldExcSrc);
+            DeleteNarrowCopy(_OldExcSrc);
         }
     }
     
@@ -665,7 +671,7 @@ internal partial class Module1
         _OldExcSrc = ((uint)((*(int*)(((byte*)(this_)) + 4))));
         if ((_OldExcSrc != 0U)) 
         {
-            bqd(_OldExcSrc);
+            DeleteNarrowCopy(_OldExcSrc);
         }
     }
     
@@ -679,7 +685,7 @@ internal partial class Module1
         uint _OldExcSrc = ((uint)((*(int*)(((byte*)(this_)) + 4))));
         if ((_OldExcSrc != 0U)) 
         {
-            bqd(_OldExcSrc);
+            DeleteNarrowCopy(_OldExcSrc);
         }
         // Bit 0 of __flags also frees the Data_t block itself.
         if ((((__flags & 1U)) != 0)) 
@@ -704,7 +710,7 @@ internal partial class Module1
             uint __complaint_save_this_18_1 = ((uint)((*(int*)(((byte*)(this_)) + 4))));
             if ((__complaint_save_this_18_1 != 0U)) 
             {
-                bqd(__complaint_save_this_18_1);
+                DeleteNarrowCopy(__complaint_save_this_18_1);
             }
             delete(((void*)(this_)));
         }
@@ -801,14 +807,14 @@ internal partial class Module1
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsCommunicationReady(global::dtmMANAGERWrapper._CCommunicationProvider* this_)
     {
-        return bra(((global::CCommunicationProvider*)(this_)));
+        return CommunicationProviderIsInitialized(((global::CCommunicationProvider*)(this_)));
     }
     
     internal static unsafe void AbortCommunication(global::dtmMANAGERWrapper._CCommunicationProvider* this_, global::_bstr_t* oCommunicationReference)
     {
         // The communication provider is updated before the managed OnAbort callback runs. The
         // managed provider's handle sits at offset 284.
-        bqz(((global::CCommunicationProvider*)(this_)));
+        CommunicationProviderTerminate(((global::CCommunicationProvider*)(this_)));
         brp(((global::CCommunicationProvider*)(((byte*)(this_)) + 12)));
         // The managed provider's handle is read from offset 284, so the native layout has to keep
         // that handle at this offset.

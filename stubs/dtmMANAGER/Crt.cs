@@ -65,10 +65,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The narrow copy that a _bstr_t keeps at offset 4 of its data block.</summary>
-    internal static void bqd(uint narrow) { LowMemory.Free((void*)narrow); }
+    internal static void DeleteNarrowCopy(uint narrow) { LowMemory.Free((void*)narrow); }
 
     /// <summary>Builds a _bstr_t data block holding the concatenation of two _bstr_t values.</summary>
-    internal static _bstr_t.Data_t* ats(_bstr_t.Data_t* self, _bstr_t* left, _bstr_t* right)
+    internal static _bstr_t.Data_t* InitBstrDataConcat(_bstr_t.Data_t* self, _bstr_t* left, _bstr_t* right)
     {
         string text = BstrText(left) + BstrText(right);
         *(int*)((byte*)self + 4) = 0;
@@ -137,7 +137,7 @@ internal unsafe partial class Module1
     // ---- errors -----------------------------------------------------------------------------
     internal static void _com_issue_error(int hr) { throw new COMException("COM error", hr); }
     internal static void ThrowHResult(int hr) { throw new COMException("COM error", hr); }
-    internal static void bea(int hr) { throw new COMException("ATL error", hr); }
+    internal static void AtlThrow(int hr) { throw new COMException("ATL error", hr); }
     internal static void ThrowVectorTooLong() { throw new OverflowException("vector<T> too long"); }
     internal static void _invalid_parameter_noinfo() { throw new ArgumentException("invalid parameter"); }
     internal static void RaiseException(uint code, uint flags, uint argc, uint* args) { throw new SEHException("native exception 0x" + code.ToString("X8")); }
@@ -183,15 +183,15 @@ internal unsafe partial class Module1
     internal static int RegDeleteValueW(HKEY__* key, char* name) { return 120; }
     internal static int RegSetValueExW(HKEY__* key, char* name, uint reserved, uint type, byte* data, uint size) { return 120; }
     internal static int UpdateRegistryFromResource(ATL.CAtlModule* module, uint resId, int register, ATL._ATL_REGMAP_ENTRY* entries) { return 0; }
-    internal static int baj(ATL.CAtlModule* module, char* res, int register, ATL._ATL_REGMAP_ENTRY* entries) { return 0; }
+    internal static int UpdateRegistryFromResource(ATL.CAtlModule* module, char* res, int register, ATL._ATL_REGMAP_ENTRY* entries) { return 0; }
 
     // ---- ATL module and critical sections ---------------------------------------------------
-    internal static bool agi;
+    internal static bool AtlInitFailed;
     internal static bool EnabledFlag;
     internal static void ConstructAtlModule(ATL.CAtlModule* module) { *(int*)((byte*)module + 8) = 0; }
     internal static void DestroyAtlModule(ATL.CAtlModule* module) { }
-    internal static int bfa(ATL.CComModule* module, ATL._ATL_OBJMAP_ENTRY30* map, HINSTANCE__* instance, _GUID* libId) { return 0; }
-    internal static void bff(ATL.CComModule* module) { }
+    internal static int ComModuleInit(ATL.CComModule* module, ATL._ATL_OBJMAP_ENTRY30* map, HINSTANCE__* instance, _GUID* libId) { return 0; }
+    internal static void ComModuleTerm(ATL.CComModule* module) { }
     internal static int GetExpansionVectorCount(ATL.CExpansionVector* v) { return *(int*)((byte*)v + 8); }
     internal static void InitializeCriticalSection(_RTL_CRITICAL_SECTION* cs) { }
     internal static void DeleteCriticalSection(_RTL_CRITICAL_SECTION* cs) { }
@@ -202,13 +202,13 @@ internal unsafe partial class Module1
     internal static __enative_startup_state __native_startup_state;
     internal static uint __native_dllmain_reason = uint.MaxValue;
     internal static uint __native_vcclrit_reason = uint.MaxValue;
-    internal static bool so, sq, sp, ta, IsActive;
-    internal static int sr, Generation, Counter, ThreadIndex;
+    internal static bool InitializedPerProcess, InitializedNative, ModuleInitialized, InitializedNativeFromCctor, IsActive;
+    internal static int LoadedDomainCount, Generation, Counter, ThreadIndex;
     internal static c.Progress.State LastState, StateBackup, PendingState, ProgressState;
     internal static FiberSlot FiberHandle;
-    internal static delegate*<void>* tf, tg, __onexitbegin_app_domain, __onexitend_app_domain;
-    internal static uint te, __exit_list_size_app_domain;
-    internal static std._Fac_node* vc;
+    internal static delegate*<void>* __onexitbegin_m, __onexitend_m, __onexitbegin_app_domain, __onexitend_app_domain;
+    internal static uint __exit_list_size, __exit_list_size_app_domain;
+    internal static std._Fac_node* _Fac_head;
     private static object s_lockObject;
     private static readonly object s_facetLock = new object();
     private static readonly List<IntPtr> s_exitFunctions = new List<IntPtr>();
@@ -221,17 +221,17 @@ internal unsafe partial class Module1
         public static implicit operator int(FiberSlot slot) { return slot.m_value; }
     }
 
-    internal static object arc() { return s_lockObject; }
-    internal static void arb(object value) { s_lockObject = value; }
-    internal static void ard() { s_lockObject = null; }
-    internal static bool apt() { return false; }
-    internal static bool apu() { return false; }
-    internal static void apx() { sp = true; }
-    internal static void aql(c.LanguageSupport* support) { sp = true; }
-    internal static void aqo() { }
-    internal static void bpx(EventHandler handler) { AppDomain.CurrentDomain.DomainUnload += handler; }
-    internal static void bpu(string message, Exception inner) { throw new TypeInitializationException(message, inner); }
-    internal static void bpw(Exception inner, Exception cleanup) { throw new AggregateException(inner ?? cleanup, cleanup ?? inner); }
+    internal static object GetLockObject() { return s_lockObject; }
+    internal static void SetLockObject(object value) { s_lockObject = value; }
+    internal static void ClearLockObject() { s_lockObject = null; }
+    internal static bool HasPerProcess() { return false; }
+    internal static bool HasNative() { return false; }
+    internal static void InitializeDefaultDomain() { ModuleInitialized = true; }
+    internal static void InitializeLanguageSupport(c.LanguageSupport* support) { ModuleInitialized = true; }
+    internal static void UninitializeDefaultDomain() { }
+    internal static void AddDomainUnloadHandler(EventHandler handler) { AppDomain.CurrentDomain.DomainUnload += handler; }
+    internal static void ThrowModuleLoadException(string message, Exception inner) { throw new TypeInitializationException(message, inner); }
+    internal static void ThrowNestedModuleLoadException(Exception inner, Exception cleanup) { throw new AggregateException(inner ?? cleanup, cleanup ?? inner); }
     internal static void* _encode_pointer(void* p) { return p; }
     internal static int _atexit_m_appdomain(delegate*<void> pf) { lock (s_exitFunctions) s_exitFunctions.Add((IntPtr)pf); return 0; }
     internal static int _atexit_m(delegate*<void> pf) { return _atexit_m_appdomain(pf); }
@@ -244,10 +244,10 @@ internal unsafe partial class Module1
     }
     internal static void _cexit() { }
     internal static void CleanupAtExit() { }
-    internal static sbyte* bqc(std.ak* s) { return (sbyte*)*(uint*)s; }
-    internal static void bqe(int lockId) { Monitor.Enter(s_facetLock); }
-    internal static void bqf(int lockId) { Monitor.Exit(s_facetLock); }
-    internal static void asf(std._Fac_node* node) { }
+    internal static sbyte* StringCStr(std.ak* s) { return (sbyte*)*(uint*)s; }
+    internal static void EnterLockit(int lockId) { Monitor.Enter(s_facetLock); }
+    internal static void ExitLockit(int lockId) { Monitor.Exit(s_facetLock); }
+    internal static void DestructFacetNode(std._Fac_node* node) { }
 }
 
 namespace dtmMANAGER

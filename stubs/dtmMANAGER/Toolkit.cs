@@ -1,5 +1,5 @@
 // Stand-in for the native dtmMANAGER toolkit entry points that 070's Cdm* wrappers call
-// (Module1.bra..cbl and the named helpers) and for the CDTMBase/CIdGenerator member functions.
+// (Module1.<Class><Member> and helpers) and for the CDTMBase/CIdGenerator member functions.
 // Each native object is a zeroed block from Module1.NewNative carrying a GCHandle to its managed
 // state (below); where the toolkit calls back into the DTM, the wrapper's own thunks are used
 // (InitializeDtm, VerifyDeviceType, SetDtmLanguage, the state observer thunk ...).
@@ -468,8 +468,8 @@ internal unsafe partial class Module1
     }
     internal static bool StateMachineIsCommunicationSetOrHigher(CDTMStateMachine* p) { return StateMachineIsCommunicationSetOrHigher(StateMachineGetState(p)); }
 
-    internal static uint cao(CStateTracker* tracker, CDTMStateMachine.DTMState to, IStateObserver* observer) { return AddTrigger(tracker, -1, (int)to, observer); }
-    internal static uint cao(CStateTracker* tracker, CDTMStateMachine.DTMState from, CDTMStateMachine.DTMState to, IStateObserver* observer) { return AddTrigger(tracker, (int)from, (int)to, observer); }
+    internal static uint StateTrackerAddTrigger(CStateTracker* tracker, CDTMStateMachine.DTMState to, IStateObserver* observer) { return AddTrigger(tracker, -1, (int)to, observer); }
+    internal static uint StateTrackerAddTrigger(CStateTracker* tracker, CDTMStateMachine.DTMState from, CDTMStateMachine.DTMState to, IStateObserver* observer) { return AddTrigger(tracker, (int)from, (int)to, observer); }
     private static uint AddTrigger(CStateTracker* tracker, int from, int to, IStateObserver* observer)
     {
         var m = Machine((CDTMStateMachine*)tracker);
@@ -477,41 +477,41 @@ internal unsafe partial class Module1
         m.Triggers.Add(new StateMachineState.Trigger { Cookie = cookie, From = from, To = to, Observer = (IntPtr)observer });
         return cookie;
     }
-    internal static void can(CStateTracker* tracker, uint cookie) { Machine((CDTMStateMachine*)tracker).Triggers.RemoveAll(t => t.Cookie == cookie); }
-    internal static void cam(CStateTracker* tracker) { Machine((CDTMStateMachine*)tracker).Triggers.Clear(); }
+    internal static void StateTrackerRemoveTrigger(CStateTracker* tracker, uint cookie) { Machine((CDTMStateMachine*)tracker).Triggers.RemoveAll(t => t.Cookie == cookie); }
+    internal static void StateTrackerClear(CStateTracker* tracker) { Machine((CDTMStateMachine*)tracker).Triggers.Clear(); }
 
     // ---- functions --------------------------------------------------------------------------
     private static ToolkitFunction Function(CFunctionBase* p) { return (ToolkitFunction)NativeState(p); }
-    internal static void byq(CFunctionBase* p, bool enabled) { Function(p).Enabled = enabled; }
-    internal static void byp(CFunctionBase* p, bool isChecked) { Function(p).Checked = isChecked; }
-    internal static void byo(CFunctionBase* p, bool visible) { Function(p).Visible = visible; }
+    internal static void FunctionSetEnabled(CFunctionBase* p, bool enabled) { Function(p).Enabled = enabled; }
+    internal static void FunctionSetChecked(CFunctionBase* p, bool isChecked) { Function(p).Checked = isChecked; }
+    internal static void FunctionSetVisible(CFunctionBase* p, bool visible) { Function(p).Visible = visible; }
 
     // ---- persistence manager ---------------------------------------------------------------------
     private static PersistenceState Persistence(CPersistenceManager* p) { return (PersistenceState)NativeState(p); }
-    internal static dtmMANAGERWrapper.CWrappedIdmPersistence* bgi(dtmMANAGERWrapper.CWrappedIdmPersistence* p, dtmMANAGERWrapper.IdmPersistence item)
+    internal static dtmMANAGERWrapper.CWrappedIdmPersistence* WrappedIdmPersistenceConstruct(dtmMANAGERWrapper.CWrappedIdmPersistence* p, dtmMANAGERWrapper.IdmPersistence item)
     {
         *(long*)((byte*)p + 4) = GCHandle.ToIntPtr(GCHandle.Alloc(item)).ToInt64();
         return p;
     }
-    internal static void bzg(CPersistenceManager* p, IPersistence* item) { if (item != null) Persistence(p).Items.Add((IntPtr)item); }
-    internal static bool bzm(CPersistenceManager* p) { return Persistence(p).Lock || Persistence(p).ExternalLock; }
-    internal static int bzl(CPersistenceManager* p) { return Persistence(p).Transient ? 1 : (bzm(p) ? 2 : 0); }
-    internal static bool bzk(CPersistenceManager* p) { Persistence(p).Lock = true; return true; }
-    internal static void bzj(CPersistenceManager* p) { Persistence(p).Lock = false; }
-    internal static void bzi(CPersistenceManager* p, bool locked) { Persistence(p).ExternalLock = locked; }
-    internal static uint bzh(CPersistenceManager* p) { return (uint)Encoding.UTF8.GetByteCount(Persistence(p).Cache ?? string.Empty); }
-    internal static void bzf(CPersistenceManager* p) { Persistence(p).Transient = true; }
-    internal static void bze(CPersistenceManager* p, bool sendSaveRequest, bool force)
+    internal static void PersistenceManagerRegisterPersistentItem(CPersistenceManager* p, IPersistence* item) { if (item != null) Persistence(p).Items.Add((IntPtr)item); }
+    internal static bool PersistenceManagerHasLock(CPersistenceManager* p) { return Persistence(p).Lock || Persistence(p).ExternalLock; }
+    internal static int PersistenceManagerGetStorageState(CPersistenceManager* p) { return Persistence(p).Transient ? 1 : (PersistenceManagerHasLock(p) ? 2 : 0); }
+    internal static bool PersistenceManagerLockDataSet(CPersistenceManager* p) { Persistence(p).Lock = true; return true; }
+    internal static void PersistenceManagerUnlockDataSet(CPersistenceManager* p) { Persistence(p).Lock = false; }
+    internal static void PersistenceManagerSetExternalLock(CPersistenceManager* p, bool locked) { Persistence(p).ExternalLock = locked; }
+    internal static uint PersistenceManagerGetPersistSizeInBytes(CPersistenceManager* p) { return (uint)Encoding.UTF8.GetByteCount(Persistence(p).Cache ?? string.Empty); }
+    internal static void PersistenceManagerForceTransient(CPersistenceManager* p) { Persistence(p).Transient = true; }
+    internal static void PersistenceManagerPublish(CPersistenceManager* p, bool sendSaveRequest, bool force)
     {
         var owner = PersistenceOwner(p);
         if (owner != null) Publish(owner, sendSaveRequest);
     }
-    internal static void bzd(CPersistenceManager* p)
+    internal static void PersistenceManagerCopyDataSetToCache(CPersistenceManager* p)
     {
         var owner = PersistenceOwner(p);
         if (owner != null) Persistence(p).Cache = BuildDataSet(owner, false);
     }
-    internal static void bzc(CPersistenceManager* p, uint size) { Persistence(p).CacheSize = size; }
+    internal static void PersistenceManagerSetCacheSize(CPersistenceManager* p, uint size) { Persistence(p).CacheSize = size; }
     private static CDTMBase* PersistenceOwner(CPersistenceManager* p)
     {
         var st = Persistence(p);
@@ -521,16 +521,16 @@ internal unsafe partial class Module1
 
     // ---- request items, response buffers, communication provider ---------------------------------
     private static RequestItemState Item(RequestItem* p) { return (RequestItemState)NativeState(p); }
-    internal static RequestItem* cab(RequestItem* p) { SetState(p, new RequestItemState()); return p; }
-    internal static bool caa(RequestItem* p) { return Item(p).KeepAlive; }
-    internal static void bzz(RequestItem* p) { var i = Item(p); i.Response = null; i.Request = null; i.InvokeId = null; i.Valid = false; }
-    internal static void bzy(RequestItem* p) { var i = Item(p); i.KeepAlive = false; i.Terminated = false; }
-    internal static int bzx(RequestItem* p) { return Item(p).Type; }
-    internal static bool bzw(RequestItem* p) { return Item(p).Terminated; }
-    internal static bool bzs(RequestItem* p) { return Item(p).Valid; }
-    internal static void bzr(RequestItem* p) { Item(p).Terminated = true; }
-    internal static void bzo(RequestItem* p, RequestItem.RequestType type) { Item(p).Type = (int)type; }
-    internal static bool bzn(RequestItem* p, RequestItem* criteria)
+    internal static RequestItem* RequestItemConstruct(RequestItem* p) { SetState(p, new RequestItemState()); return p; }
+    internal static bool RequestItemIsKeepAlive(RequestItem* p) { return Item(p).KeepAlive; }
+    internal static void RequestItemClear(RequestItem* p) { var i = Item(p); i.Response = null; i.Request = null; i.InvokeId = null; i.Valid = false; }
+    internal static void RequestItemResetFlags(RequestItem* p) { var i = Item(p); i.KeepAlive = false; i.Terminated = false; }
+    internal static int RequestItemGetRequestType(RequestItem* p) { return Item(p).Type; }
+    internal static bool RequestItemIsTerminated(RequestItem* p) { return Item(p).Terminated; }
+    internal static bool RequestItemIsValid(RequestItem* p) { return Item(p).Valid; }
+    internal static void RequestItemTerminate(RequestItem* p) { Item(p).Terminated = true; }
+    internal static void RequestItemSetRequestType(RequestItem* p, RequestItem.RequestType type) { Item(p).Type = (int)type; }
+    internal static bool RequestItemIsMatch(RequestItem* p, RequestItem* criteria)
     {
         var a = Item(p); var b = Item(criteria);
         return (b.InvokeId == null || b.InvokeId == a.InvokeId) && (b.Type == 3 || b.Type == a.Type);
@@ -538,13 +538,13 @@ internal unsafe partial class Module1
     internal static RequestItemState RequestState(RequestItem* p) { return Item(p); }
 
     private static ResponseBufferState RespBuffer(CResponseBuffer* p) { return (ResponseBufferState)NativeState(p); }
-    internal static CResponseBuffer* cal(CResponseBuffer* p) { SetState(p, new ResponseBufferState()); return p; }
-    internal static bool cak(CResponseBuffer* p, RequestItem* item) { if (!RespBuffer(p).Enabled) return false; RespBuffer(p).Items.Add(Item(item)); return true; }
-    internal static uint caj(CResponseBuffer* p) { return (uint)RespBuffer(p).Items.Count; }
-    internal static void cai(CResponseBuffer* p) { RespBuffer(p).Items.Clear(); }
-    internal static void cah(CResponseBuffer* p, bool enable) { RespBuffer(p).Enabled = enable; }
-    internal static void cag(CResponseBuffer* p, bool dispatch) { RespBuffer(p).Dispatch = dispatch; }
-    internal static int caf(CResponseBuffer* p, RequestItem* item, uint timeout)
+    internal static CResponseBuffer* ResponseBufferConstruct(CResponseBuffer* p) { SetState(p, new ResponseBufferState()); return p; }
+    internal static bool ResponseBufferAddItem(CResponseBuffer* p, RequestItem* item) { if (!RespBuffer(p).Enabled) return false; RespBuffer(p).Items.Add(Item(item)); return true; }
+    internal static uint ResponseBufferGetCount(CResponseBuffer* p) { return (uint)RespBuffer(p).Items.Count; }
+    internal static void ResponseBufferFlush(CResponseBuffer* p) { RespBuffer(p).Items.Clear(); }
+    internal static void ResponseBufferEnable(CResponseBuffer* p, bool enable) { RespBuffer(p).Enabled = enable; }
+    internal static void ResponseBufferDispatchMessagesOnWait(CResponseBuffer* p, bool dispatch) { RespBuffer(p).Dispatch = dispatch; }
+    internal static int ResponseBufferWaitOnResponse(CResponseBuffer* p, RequestItem* item, uint timeout)
     {
         var buffer = RespBuffer(p);
         var into = Item(item);
@@ -569,7 +569,7 @@ internal unsafe partial class Module1
             Thread.Sleep(10);
         }
     }
-    internal static void cad(CResponseBuffer* p) { var b = RespBuffer(p); lock (b.Items) { b.Signals.Clear(); b.Closed = true; } }
+    internal static void ResponseBufferClearSignalOnResponse(CResponseBuffer* p) { var b = RespBuffer(p); lock (b.Items) { b.Signals.Clear(); b.Closed = true; } }
     internal static void SignalOnResponse(CResponseBuffer* p, string invokeId, EventWaitHandle signal) { var b = RespBuffer(p); lock (b.Items) { b.Signals[invokeId] = signal; b.Closed = false; } }
     /// <summary>A response buffer of the provider: the responses of the invokeIds it is signalled for are queued into it.</summary>
     internal static CResponseBuffer* ProviderResponseBuffer(CCommunicationProvider* p)
@@ -581,39 +581,39 @@ internal unsafe partial class Module1
     }
 
     internal static ProviderState Provider(CCommunicationProvider* p) { return (ProviderState)NativeState(p); }
-    internal static bool bra(CCommunicationProvider* p) { var s = Provider(p); return s.Dtm != null && s.Communication != null; }
-    internal static void* brq(CCommunicationProvider* p) { return p; }
-    internal static void bro(CCommunicationProvider* p) { Provider(p).OnAbort(Provider(p).CommunicationReference); }
-    internal static void brh(CCommunicationProvider* p, IJobHandlerBase* jobHandler) { }
-    internal static uint brf(CCommunicationProvider* p) { lock (Provider(p).Requests) return (uint)Provider(p).Requests.Count; }
-    internal static void bqz(CCommunicationProvider* p) { var s = Provider(p); s.Connected = false; lock (s.Requests) { foreach (var r in s.Requests.Values) r.Terminated = true; } }
+    internal static bool CommunicationProviderIsInitialized(CCommunicationProvider* p) { var s = Provider(p); return s.Dtm != null && s.Communication != null; }
+    internal static void* CommunicationProviderGetOwnershipHandle(CCommunicationProvider* p) { return p; }
+    internal static void CommunicationProviderForceAbort(CCommunicationProvider* p) { Provider(p).OnAbort(Provider(p).CommunicationReference); }
+    internal static void CommunicationProviderInformJobHandlerOnAbort(CCommunicationProvider* p, IJobHandlerBase* jobHandler) { }
+    internal static uint CommunicationProviderGetActiveRequestCount(CCommunicationProvider* p) { lock (Provider(p).Requests) return (uint)Provider(p).Requests.Count; }
+    internal static void CommunicationProviderTerminate(CCommunicationProvider* p) { var s = Provider(p); s.Connected = false; lock (s.Requests) { foreach (var r in s.Requests.Values) r.Terminated = true; } }
     internal static void brp(CCommunicationProvider* p) { }
 
     // ---- UI manager -----------------------------------------------------------------------------
     private static UiState Ui(CUIManager* p) { return (UiState)NativeState(p); }
-    internal static void cbd(CUIManager* p, IContainerServices* services, IDTMNotification* notification) { }
-    internal static void cbc(CUIManager* p) { cax(p); }
-    internal static bool caz(CUIManager* p, IFunction* function)
+    internal static void UIManagerInitialize(CUIManager* p, IContainerServices* services, IDTMNotification* notification) { }
+    internal static void UIManagerTerminate(CUIManager* p) { UIManagerCloseAll(p); }
+    internal static bool UIManagerOpenActiveX(CUIManager* p, IFunction* function)
     {
         var dtm = Ui(p).Dtm;
         var f = Function((CFunctionBase*)function);
         string call = dtmMANAGERWrapper.CdmFunctionManager.FunctionCallXml(f);
         return dtm.Container != null && dtm.Container.OpenActiveXRequest(dtm.SystemTag, call);
     }
-    internal static void cax(CUIManager* p)
+    internal static void UIManagerCloseAll(CUIManager* p)
     {
         var dtm = Ui(p).Dtm;
         foreach (var invokeId in new List<string>(dtm.Views.Keys))
             if (dtm.Container != null) dtm.Container.CloseActiveXRequest(dtm.SystemTag, invokeId);
     }
-    internal static bool cav(CUIManager* p) { return Ui(p).Dtm.Views.Count > 0; }
-    internal static void car(CUIManager* p, bool waitAndDispatch) { Ui(p).Suspended = true; }
-    internal static void caq(CUIManager* p) { Ui(p).Suspended = false; }
+    internal static bool UIManagerHasOpenViews(CUIManager* p) { return Ui(p).Dtm.Views.Count > 0; }
+    internal static void UIManagerSuspend(CUIManager* p, bool waitAndDispatch) { Ui(p).Suspended = true; }
+    internal static void UIManagerResume(CUIManager* p) { Ui(p).Suspended = false; }
     internal static UiState UiOf(CUIManager* p) { return Ui(p); }
 
     // ---- user info, device type ---------------------------------------------------------------------
     private static DtmToolkitState UserDtm(CUserInfo* p) { return (DtmToolkitState)NativeState(p); }
-    internal static UserLevel cbl(CUserInfo* p)
+    internal static UserLevel UserInfoGetUserLevel(CUserInfo* p)
     {
         string level = UserDtm(p).UserLevel ?? string.Empty;
         if (level.IndexOf("Administrator", StringComparison.OrdinalIgnoreCase) >= 0) return UserLevel.Administrator;
@@ -621,12 +621,12 @@ internal unsafe partial class Module1
         if (level.IndexOf("Operator", StringComparison.OrdinalIgnoreCase) >= 0) return UserLevel.Operator;
         return UserLevel.Maintenance;
     }
-    internal static bool cbj(CUserInfo* p) { return cbl(p) == UserLevel.Administrator; }
-    internal static bool cbi(CUserInfo* p) { return UserDtm(p).OemService; }
+    internal static bool UserInfoIsAdministrator(CUserInfo* p) { return UserInfoGetUserLevel(p) == UserLevel.Administrator; }
+    internal static bool UserInfoIsOemService(CUserInfo* p) { return UserDtm(p).OemService; }
 
     internal static DeviceTypeState DeviceTypeOf(CDeviceType* p) { return (DeviceTypeState)NativeState(p); }
-    internal static CDeviceType* bsm(CDeviceType* p) { SetState(p, new DeviceTypeState()); return p; }
-    internal static void bsg(CDeviceType* p) { var d = DeviceTypeOf(p); d.Xml = null; d.BusCategories.Clear(); d.DataSetFormats.Clear(); d.DeviceTypeId = string.Empty; }
+    internal static CDeviceType* DeviceTypeConstruct(CDeviceType* p) { SetState(p, new DeviceTypeState()); return p; }
+    internal static void DeviceTypeClear(CDeviceType* p) { var d = DeviceTypeOf(p); d.Xml = null; d.BusCategories.Clear(); d.DataSetFormats.Clear(); d.DeviceTypeId = string.Empty; }
 
     // ---- proxies, bus addresses, device lists (a device list comes from the frame's SetChildrenAddresses:
     //      each device block's state is its system tag, its addresses are kept beside it) ---------

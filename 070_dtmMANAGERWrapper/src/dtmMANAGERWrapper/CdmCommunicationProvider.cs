@@ -68,7 +68,7 @@ public partial class CdmCommunicationProvider : IDisposable
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool Initialized()
 	{
-		return Module1.bra((CCommunicationProvider*)this.m_pCommunicationProvider);
+		return Module1.CommunicationProviderIsInitialized((CCommunicationProvider*)this.m_pCommunicationProvider);
 	}
 
 	public virtual void OnAbort(string oCommunicationReference)
@@ -92,22 +92,22 @@ public partial class CdmCommunicationProvider : IDisposable
 	public unsafe IntPtr GetOwnershipHandle()
 	{
 		// Wraps the native return value as an IntPtr; this wrapper does not own or free it.
-		return new IntPtr((void*)Module1.brq((CCommunicationProvider*)this.m_pCommunicationProvider));
+		return new IntPtr((void*)Module1.CommunicationProviderGetOwnershipHandle((CCommunicationProvider*)this.m_pCommunicationProvider));
 	}
 
 	public unsafe void ForceAbort()
 	{
-		Module1.bro((CCommunicationProvider*)this.m_pCommunicationProvider);
+		Module1.CommunicationProviderForceAbort((CCommunicationProvider*)this.m_pCommunicationProvider);
 	}
 
 	public unsafe void InformJobHandlerOnAbort(IJobHandlerBase* poJobHandlerBase)
 	{
-		Module1.brh((CCommunicationProvider*)this.m_pCommunicationProvider, poJobHandlerBase);
+		Module1.CommunicationProviderInformJobHandlerOnAbort((CCommunicationProvider*)this.m_pCommunicationProvider, poJobHandlerBase);
 	}
 
 	public unsafe uint GetActiveRequestCount()
 	{
-		return Module1.brf((CCommunicationProvider*)this.m_pCommunicationProvider);
+		return Module1.CommunicationProviderGetActiveRequestCount((CCommunicationProvider*)this.m_pCommunicationProvider);
 	}
 
 	public CdmResponseBuffer.WaitResult WaitOnResponse(string oInvokeId, CdmRequestItem oItem)

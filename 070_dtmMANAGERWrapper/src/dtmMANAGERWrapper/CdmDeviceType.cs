@@ -28,7 +28,7 @@ public partial class CdmDeviceType : IDisposable
 		{
 			if (ptr != null)
 			{
-				pMyDeviceType = Module1.bsm(ptr);
+				pMyDeviceType = Module1.DeviceTypeConstruct(ptr);
 			}
 			else
 			{
@@ -132,7 +132,7 @@ public partial class CdmDeviceType : IDisposable
 
 	public unsafe void Clear()
 	{
-		Module1.bsg(this.m_pDeviceType);
+		Module1.DeviceTypeClear(this.m_pDeviceType);
 	}
 
 	public void Dispose()

@@ -18,17 +18,17 @@ public partial class CdmFunctionBase : IdmFunction, IDisposable
 
 	public virtual unsafe void SetEnabled([MarshalAs(UnmanagedType.U1)] bool enabled)
 	{
-		Module1.byq(this.m_pFunctionBase, enabled);
+		Module1.FunctionSetEnabled(this.m_pFunctionBase, enabled);
 	}
 
 	public virtual unsafe void SetChecked([MarshalAs(UnmanagedType.U1)] bool @checked)
 	{
-		Module1.byp(this.m_pFunctionBase, @checked);
+		Module1.FunctionSetChecked(this.m_pFunctionBase, @checked);
 	}
 
 	public virtual unsafe void SetVisible([MarshalAs(UnmanagedType.U1)] bool visible)
 	{
-		Module1.byo(this.m_pFunctionBase, visible);
+		Module1.FunctionSetVisible(this.m_pFunctionBase, visible);
 	}
 
 	/// <summary>

@@ -30,33 +30,33 @@ public class CdmPersistenceManager
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool HasLock()
 	{
-		return Module1.bzm(this.m_pPersistenceManager);
+		return Module1.PersistenceManagerHasLock(this.m_pPersistenceManager);
 	}
 
 	public unsafe dmLibConst.StorageState GetStorageState()
 	{
-		return (dmLibConst.StorageState)Module1.bzl(this.m_pPersistenceManager);
+		return (dmLibConst.StorageState)Module1.PersistenceManagerGetStorageState(this.m_pPersistenceManager);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool LockDataSet()
 	{
-		return Module1.bzk(this.m_pPersistenceManager);
+		return Module1.PersistenceManagerLockDataSet(this.m_pPersistenceManager);
 	}
 
 	public unsafe void UnlockDataSet()
 	{
-		Module1.bzj(this.m_pPersistenceManager);
+		Module1.PersistenceManagerUnlockDataSet(this.m_pPersistenceManager);
 	}
 
 	public unsafe void SetExternalLock([MarshalAs(UnmanagedType.U1)] bool bLocked)
 	{
-		Module1.bzi(this.m_pPersistenceManager, bLocked);
+		Module1.PersistenceManagerSetExternalLock(this.m_pPersistenceManager, bLocked);
 	}
 
 	public unsafe uint GetPersistSizeInBytes()
 	{
-		return Module1.bzh(this.m_pPersistenceManager);
+		return Module1.PersistenceManagerGetPersistSizeInBytes(this.m_pPersistenceManager);
 	}
 
 	/// <summary>
@@ -75,7 +75,7 @@ public class CdmPersistenceManager
 		{
 			if (ptr != null)
 			{
-				pPersistInterface = Module1.bgi(ptr, poItem);
+				pPersistInterface = Module1.WrappedIdmPersistenceConstruct(ptr, poItem);
 			}
 			else
 			{
@@ -91,7 +91,7 @@ public class CdmPersistenceManager
 			}
 		}
 		// A null adapter is still passed to the native manager.
-		Module1.bzg(this.m_pPersistenceManager, (IPersistence*)pPersistInterface);
+		Module1.PersistenceManagerRegisterPersistentItem(this.m_pPersistenceManager, (IPersistence*)pPersistInterface);
 	}
 
 	/// <summary>
@@ -104,7 +104,7 @@ public class CdmPersistenceManager
 
 	public unsafe void ForceTransient()
 	{
-		Module1.bzf(this.m_pPersistenceManager);
+		Module1.PersistenceManagerForceTransient(this.m_pPersistenceManager);
 	}
 
 	/// <summary>
@@ -112,22 +112,22 @@ public class CdmPersistenceManager
 	/// </summary>
 	public unsafe void Publish([MarshalAs(UnmanagedType.U1)] bool sendSaveRequest, [MarshalAs(UnmanagedType.U1)] bool force)
 	{
-		Module1.bze(this.m_pPersistenceManager, sendSaveRequest, force);
+		Module1.PersistenceManagerPublish(this.m_pPersistenceManager, sendSaveRequest, force);
 	}
 
 	public unsafe void Publish([MarshalAs(UnmanagedType.U1)] bool sendSaveRequest)
 	{
-		Module1.bze(this.m_pPersistenceManager, sendSaveRequest, false);
+		Module1.PersistenceManagerPublish(this.m_pPersistenceManager, sendSaveRequest, false);
 	}
 
 	public unsafe void Publish()
 	{
-		Module1.bze(this.m_pPersistenceManager, true, false);
+		Module1.PersistenceManagerPublish(this.m_pPersistenceManager, true, false);
 	}
 
 	public unsafe void CopyDataSetToCache()
 	{
-		Module1.bzd(this.m_pPersistenceManager);
+		Module1.PersistenceManagerCopyDataSetToCache(this.m_pPersistenceManager);
 	}
 
 	/// <summary>
@@ -135,7 +135,7 @@ public class CdmPersistenceManager
 	/// </summary>
 	public unsafe void SetCacheSize(uint nCacheSizeInBytes)
 	{
-		Module1.bzc(this.m_pPersistenceManager, nCacheSizeInBytes);
+		Module1.PersistenceManagerSetCacheSize(this.m_pPersistenceManager, nCacheSizeInBytes);
 	}
 }
 

@@ -33,7 +33,7 @@ public partial class CdmRequestItem : IDisposable
 			{
 				// The initializer's return value, not the raw allocation, becomes the stored
 				// pointer.
-				pRequestItem = Module1.cab(ptr);
+				pRequestItem = Module1.RequestItemConstruct(ptr);
 			}
 			else
 			{
@@ -60,46 +60,46 @@ public partial class CdmRequestItem : IDisposable
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool IsKeepAlive()
 	{
-		return Module1.caa(m_pRequestItem);
+		return Module1.RequestItemIsKeepAlive(m_pRequestItem);
 	}
 
 	public unsafe void Clear()
 	{
-		Module1.bzz(m_pRequestItem);
+		Module1.RequestItemClear(m_pRequestItem);
 	}
 
 	public unsafe void ResetFlags()
 	{
-		Module1.bzy(m_pRequestItem);
+		Module1.RequestItemResetFlags(m_pRequestItem);
 	}
 
 	public unsafe CdmRequestItem.RequestType GetRequestType()
 	{
-		return (CdmRequestItem.RequestType)Module1.bzx(m_pRequestItem);
+		return (CdmRequestItem.RequestType)Module1.RequestItemGetRequestType(m_pRequestItem);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool IsTerminated()
 	{
-		return Module1.bzw(m_pRequestItem);
+		return Module1.RequestItemIsTerminated(m_pRequestItem);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool IsValid()
 	{
-		return Module1.bzs(m_pRequestItem);
+		return Module1.RequestItemIsValid(m_pRequestItem);
 	}
 
 	public unsafe void Terminate()
 	{
-		Module1.bzr(m_pRequestItem);
+		Module1.RequestItemTerminate(m_pRequestItem);
 	}
 
 	public unsafe void SetRequestType(CdmRequestItem.RequestType eType)
 	{
 		// The managed enum is converted to its integer value before it is cast to the native enum,
 		// so the two enums must keep matching numeric values.
-		Module1.bzo(m_pRequestItem, (RequestItem.RequestType)MarshalHelper.EnumToInt(typeof(CdmRequestItem.RequestType), eType));
+		Module1.RequestItemSetRequestType(m_pRequestItem, (RequestItem.RequestType)MarshalHelper.EnumToInt(typeof(CdmRequestItem.RequestType), eType));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -107,7 +107,7 @@ public partial class CdmRequestItem : IDisposable
 	{
 		// Reads the other wrapper's pointer directly, so oSearchCriteria must not be null.
 		RequestItem* pOtherRequestItem = oSearchCriteria.m_pRequestItem;
-		return Module1.bzn(m_pRequestItem, pOtherRequestItem);
+		return Module1.RequestItemIsMatch(m_pRequestItem, pOtherRequestItem);
 	}
 
 	public void Dispose()

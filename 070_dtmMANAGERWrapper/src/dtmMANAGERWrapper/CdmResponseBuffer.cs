@@ -34,7 +34,7 @@ public partial class CdmResponseBuffer : IDisposable
 		{
 			if (ptr != null)
 			{
-				pMyResponseBuffer = Module1.cal(ptr);
+				pMyResponseBuffer = Module1.ResponseBufferConstruct(ptr);
 			}
 			else
 			{
@@ -62,40 +62,40 @@ public partial class CdmResponseBuffer : IDisposable
 	public unsafe bool AddItem(CdmRequestItem poItem)
 	{
 		// Passes the request item's native pointer; the item must wrap a valid pointer.
-		return Module1.cak(m_pResponseBuffer, poItem.GetUnmanagedObject());
+		return Module1.ResponseBufferAddItem(m_pResponseBuffer, poItem.GetUnmanagedObject());
 	}
 
 	public unsafe uint GetCount()
 	{
-		return Module1.caj(m_pResponseBuffer);
+		return Module1.ResponseBufferGetCount(m_pResponseBuffer);
 	}
 
 	public unsafe void Flush()
 	{
-		Module1.cai(m_pResponseBuffer);
+		Module1.ResponseBufferFlush(m_pResponseBuffer);
 	}
 
 	public unsafe void Enable([MarshalAs(UnmanagedType.U1)] bool bEnable)
 	{
-		Module1.cah(m_pResponseBuffer, bEnable);
+		Module1.ResponseBufferEnable(m_pResponseBuffer, bEnable);
 	}
 
 	public unsafe void DispatchMessagesOnWait([MarshalAs(UnmanagedType.U1)] bool bDispatchMessages)
 	{
-		Module1.cag(m_pResponseBuffer, bDispatchMessages);
+		Module1.ResponseBufferDispatchMessagesOnWait(m_pResponseBuffer, bDispatchMessages);
 	}
 
 	public unsafe CdmResponseBuffer.WaitResult WaitOnResponse(CdmRequestItem oItem, uint dwTimeout)
 	{
 		// dwTimeout is passed straight to the native wait; the overload below uses uint.MaxValue
 		// for an unbounded wait.
-		return (CdmResponseBuffer.WaitResult)Module1.caf(m_pResponseBuffer, oItem.GetUnmanagedObject(), dwTimeout);
+		return (CdmResponseBuffer.WaitResult)Module1.ResponseBufferWaitOnResponse(m_pResponseBuffer, oItem.GetUnmanagedObject(), dwTimeout);
 	}
 
 	public unsafe CdmResponseBuffer.WaitResult WaitOnResponse(CdmRequestItem oItem)
 	{
 		// uint.MaxValue is the same value as the Win32 INFINITE constant.
-		return (CdmResponseBuffer.WaitResult)Module1.caf(m_pResponseBuffer, oItem.GetUnmanagedObject(), uint.MaxValue);
+		return (CdmResponseBuffer.WaitResult)Module1.ResponseBufferWaitOnResponse(m_pResponseBuffer, oItem.GetUnmanagedObject(), uint.MaxValue);
 	}
 
 	public void SignalOnResponseTEST(EventHandler hEvent, string oInvokeId)
@@ -104,7 +104,7 @@ public partial class CdmResponseBuffer : IDisposable
 
 	public unsafe void ClearSignalOnResponse()
 	{
-		Module1.cad(m_pResponseBuffer);
+		Module1.ResponseBufferClearSignalOnResponse(m_pResponseBuffer);
 	}
 
 	public void Dispose()

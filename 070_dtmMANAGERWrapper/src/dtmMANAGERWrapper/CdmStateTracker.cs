@@ -20,7 +20,7 @@ public class CdmStateTracker : IDisposable
 		// The local wrapper is not stored on this object; the native tracker keeps only its
 		// unmanaged pointer.
 		StateObserverWrapper stateObserverWrapper = new StateObserverWrapper(poObserver);
-		return Module1.cao(this._pStateTracker, (CDTMStateMachine.DTMState)eTo, (IStateObserver*)stateObserverWrapper.GetUnmanagedStateObserver());
+		return Module1.StateTrackerAddTrigger(this._pStateTracker, (CDTMStateMachine.DTMState)eTo, (IStateObserver*)stateObserverWrapper.GetUnmanagedStateObserver());
 	}
 
 	public unsafe uint AddTrigger(CdmDTMStateMachine.DTMState eFrom, CdmDTMStateMachine.DTMState eTo, IdmStateObserver poObserver)
@@ -28,17 +28,17 @@ public class CdmStateTracker : IDisposable
 		StateObserverWrapper stateObserverWrapper = new StateObserverWrapper(poObserver);
 		// Overload with both a source state and a target state. Casting between the state enums
 		// requires their numeric values to match.
-		return Module1.cao(this._pStateTracker, (CDTMStateMachine.DTMState)eFrom, (CDTMStateMachine.DTMState)eTo, (IStateObserver*)stateObserverWrapper.GetUnmanagedStateObserver());
+		return Module1.StateTrackerAddTrigger(this._pStateTracker, (CDTMStateMachine.DTMState)eFrom, (CDTMStateMachine.DTMState)eTo, (IStateObserver*)stateObserverWrapper.GetUnmanagedStateObserver());
 	}
 
 	public unsafe void RemoveTrigger(uint dwCookie)
 	{
-		Module1.can(this._pStateTracker, dwCookie);
+		Module1.StateTrackerRemoveTrigger(this._pStateTracker, dwCookie);
 	}
 
 	public unsafe void Clear()
 	{
-		Module1.cam(this._pStateTracker);
+		Module1.StateTrackerClear(this._pStateTracker);
 	}
 
 	/// <summary>

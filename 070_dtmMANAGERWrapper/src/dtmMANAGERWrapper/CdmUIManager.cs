@@ -27,23 +27,23 @@ public partial class CdmUIManager
 		{
 			ptr = null;
 		}
-		Module1.cbd(this.m_pUIManager, (IContainerServices*)ptr, (IDTMNotification*)poDTMBase);
+		Module1.UIManagerInitialize(this.m_pUIManager, (IContainerServices*)ptr, (IDTMNotification*)poDTMBase);
 	}
 
 	public unsafe void Terminate()
 	{
-		Module1.cbc(this.m_pUIManager);
+		Module1.UIManagerTerminate(this.m_pUIManager);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool OpenActiveX(CdmFunctionBase oFunction)
 	{
-		return Module1.caz(this.m_pUIManager, oFunction.GetUnmanagedObject());
+		return Module1.UIManagerOpenActiveX(this.m_pUIManager, oFunction.GetUnmanagedObject());
 	}
 
 	public unsafe void CloseAll()
 	{
-		Module1.cax(this.m_pUIManager);
+		Module1.UIManagerCloseAll(this.m_pUIManager);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -56,7 +56,7 @@ public partial class CdmUIManager
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool HasOpenViews()
 	{
-		return Module1.cav(this.m_pUIManager);
+		return Module1.UIManagerHasOpenViews(this.m_pUIManager);
 	}
 
 	/// <summary>
@@ -64,12 +64,12 @@ public partial class CdmUIManager
 	/// </summary>
 	public unsafe void Suspend([MarshalAs(UnmanagedType.U1)] bool waitAndDispatch)
 	{
-		Module1.car(this.m_pUIManager, waitAndDispatch);
+		Module1.UIManagerSuspend(this.m_pUIManager, waitAndDispatch);
 	}
 
 	public unsafe void Resume()
 	{
-		Module1.caq(this.m_pUIManager);
+		Module1.UIManagerResume(this.m_pUIManager);
 	}
 }
 

@@ -18,7 +18,7 @@ public class CdmUserInfo
 	public unsafe string GetUserLevel()
 	{
 		dmLibConst.UserLevel userLevel;
-		switch (Module1.cbl(this.m_pUserInfo))
+		switch (Module1.UserInfoGetUserLevel(this.m_pUserInfo))
 		{
 		case UserLevel.Operator:
 			userLevel = dmLibConst.UserLevel.Operator;
@@ -40,7 +40,7 @@ public class CdmUserInfo
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool IsAdministrator()
 	{
-		return Module1.cbj(this.m_pUserInfo);
+		return Module1.UserInfoIsAdministrator(this.m_pUserInfo);
 	}
 
 	/// <summary>
@@ -55,7 +55,7 @@ public class CdmUserInfo
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool IsOEMService()
 	{
-		return Module1.cbi(this.m_pUserInfo);
+		return Module1.UserInfoIsOemService(this.m_pUserInfo);
 	}
 }
 

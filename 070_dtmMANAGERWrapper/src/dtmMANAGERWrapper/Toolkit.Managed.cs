@@ -84,7 +84,7 @@ namespace dtmMANAGERWrapper
         /// <summary>Ends every pending request and forgets the connection.</summary>
         public unsafe void Terminate()
         {
-            Module1.bqz((CCommunicationProvider*)m_pCommunicationProvider);
+            Module1.CommunicationProviderTerminate((CCommunicationProvider*)m_pCommunicationProvider);
             State.CommunicationReference = string.Empty;
         }
 

@@ -251,7 +251,7 @@ namespace Telnelin.RS6045UI.Diagnosis
                     }
 
                     String noChange = "x";
-                    bool yesyesyes = false;
+                    bool firstImageTaken = false;
                     // siPrevious is taken from the first image and never moved on. Every later
                     // image is therefore compared with the first image of its block, and an "x"
                     // means the signal differed from that first image at least once.
@@ -261,11 +261,11 @@ namespace Telnelin.RS6045UI.Diagnosis
                     {
                         // On the first pass siPrevious is the same object as si, so nothing is
                         // marked for the first image itself.
-                        if( yesyesyes == false )
+                        if( firstImageTaken == false )
                         {
                             // move to the first state image
                             siPrevious = si;
-                            yesyesyes = true;
+                            firstImageTaken = true;
                         }
 
                         // This is reached only when the list's first element is null. In that case

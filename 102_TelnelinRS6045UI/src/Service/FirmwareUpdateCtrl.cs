@@ -354,15 +354,15 @@ namespace Telnelin.RS6045UI.Service
                         // The firmware timeout is multiplied by the slow-connection factor on
                         // every interface except EIP. For example, a base of 60 with factor 3
                         // gives 180.
-                        uint timout = m_dataStorage.Get<uint>("Comm.Timeout.Firmware");
+                        uint timeout = m_dataStorage.Get<uint>("Comm.Timeout.Firmware");
                         if (m_transService.ConnectedInterface != eConnectedInterface.EIP)
                         {
-                            timout *= m_dataStorage.Get<uint>("Comm.Timeout.FactorSlowConn");
+                            timeout *= m_dataStorage.Get<uint>("Comm.Timeout.FactorSlowConn");
                         }
 
                         // The request is started before ShowDialog because the modal dialog blocks
                         // this thread until OnTransactionCB closes it.
-                        m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), req.Serialize(), m_lookup, OnTransactionCB, req.Header2Type, req.Header2Dest, timout);
+                        m_transService.TransactionRequest(Guid.NewGuid().ToString("D"), req.Serialize(), m_lookup, OnTransactionCB, req.Header2Type, req.Header2Dest, timeout);
                         ProgressDlg.ShowDialog(this);                        
                     }
                     else

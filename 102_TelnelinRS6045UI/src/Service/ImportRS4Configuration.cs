@@ -345,10 +345,10 @@ namespace Telnelin.RS6045UI.Service
                 // stored checksum of 0. It is rejected here instead.
                 if (data.Length > 0)
                 {
-                    CheckSomething checksomething = new CheckSomething();
+                    Crc16 crc16 = new Crc16();
                     // The checksum is taken over the bytes before the XOR decoding below, so it
                     // has to run first.
-                    currCrc = checksomething.calculate(data, (uint)data.Length, 0);
+                    currCrc = crc16.calculate(data, (uint)data.Length, 0);
                 }
                 else
                 {
@@ -798,13 +798,13 @@ namespace Telnelin.RS6045UI.Service
         }
 
 
-        #region CheckSomething class
+        #region Crc16 class
         /// <summary>
         /// This is an MSB-first CRC-16 with polynomial 0x1021, no reflection and no final XOR. With
         /// start value 0 it matches CRC-16/XMODEM: the single byte 0x80 from 0 gives 0x9188. It
         /// returns 0 for null or zero size, which cannot be told apart from a real result of 0.
         /// </summary>
-        public sealed class CheckSomething
+        public sealed class Crc16
         {
             private UInt16 polynom = 0x1021;
 

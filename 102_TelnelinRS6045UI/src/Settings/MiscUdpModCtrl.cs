@@ -460,12 +460,12 @@ namespace Telnelin.RS6045UI.Settings
                             return;
                         }
 
-                        bool valueFounded = false;
+                        bool valueFound = false;
                         foreach (EnumItem item in combo.Items)
                         {
                             if (item.StringValue.Equals(param.Data.StringValue))
                             {
-                                valueFounded = true;
+                                valueFound = true;
                                 // Assigning a different item raises SelectedValueChanged, which
                                 // writes back to the numeric control. The values then already
                                 // match, so nothing more changes.
@@ -478,7 +478,7 @@ namespace Telnelin.RS6045UI.Settings
 
                         // A numeric value with no matching combo entry marks the enum control
                         // invalid and leaves its selection unchanged.
-                        if (!valueFounded)
+                        if (!valueFound)
                         {
                             string msg = Telnelin.RS6045.Properties.Resources.ResourceManager.GetString("MsgInvalidUDPBeamValueType", m_cultureSwitcher.Language);
                             m_selectBeamValueTypeEnum.ParamStatus.SetInvalidModified(msg, m_cultureSwitcher.Language);

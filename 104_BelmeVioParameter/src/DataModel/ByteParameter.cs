@@ -70,9 +70,9 @@ namespace BelmeVio.Parameter.DataModel {
                default: {
                      // Read-modify-write that keeps the bits outside the mask. With mask 0x0F,
                      // stored 0xA5 and value 0x03, the result is 0xA0 | 0x03 = 0xA3.
-                     byte preffox = (byte)(~Bitmask & DataService.TempData.GetByteValue((int)Address));
-                     preffox |= (byte)(Bitmask & value);
-                     DataService.TempData.SetByteValue((int)Address, preffox);
+                     byte mergedValue = (byte)(~Bitmask & DataService.TempData.GetByteValue((int)Address));
+                     mergedValue |= (byte)(Bitmask & value);
+                     DataService.TempData.SetByteValue((int)Address, mergedValue);
                      break;
                   }
             }
@@ -98,9 +98,9 @@ namespace BelmeVio.Parameter.DataModel {
                   DataService.DefaultData.SetByteValue((int)Address, value);
                   break;
                default: {
-                     byte preffox = (byte)(~Bitmask & DataService.DefaultData.GetByteValue((int)Address));
-                     preffox |= (byte)(bitMask & value);
-                     DataService.DefaultData.SetByteValue((int)Address, preffox);
+                     byte mergedValue = (byte)(~Bitmask & DataService.DefaultData.GetByteValue((int)Address));
+                     mergedValue |= (byte)(bitMask & value);
+                     DataService.DefaultData.SetByteValue((int)Address, mergedValue);
                      break;
                   }
             }
@@ -123,9 +123,9 @@ namespace BelmeVio.Parameter.DataModel {
                   DataService.CurrentData.SetByteValue((int)Address, value);
                   break;
                default: {
-                     byte preffox = (byte)(~Bitmask & DataService.CurrentData.GetByteValue((int)Address));
-                     preffox |= (byte)(Bitmask & value);
-                     DataService.CurrentData.SetByteValue((int)Address, preffox);
+                     byte mergedValue = (byte)(~Bitmask & DataService.CurrentData.GetByteValue((int)Address));
+                     mergedValue |= (byte)(Bitmask & value);
+                     DataService.CurrentData.SetByteValue((int)Address, mergedValue);
                      break;
                   }
             }

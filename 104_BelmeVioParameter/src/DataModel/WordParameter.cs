@@ -79,9 +79,9 @@ namespace BelmeVio.Parameter.DataModel {
                default: {
                      // Read-modify-write that keeps the bits outside the mask. With mask 0x00F0,
                      // stored 0x1234 and value 0x0050, the result is 0x1204 | 0x0050 = 0x1254.
-                     ushort preffox = (ushort)(~bitMask & DataService.TempData.GetWordValue((int)Address));
-                     preffox |= (ushort)(bitMask & value);
-                     DataService.TempData.SetWordValue((int)Address, (short)preffox);
+                     ushort mergedValue = (ushort)(~bitMask & DataService.TempData.GetWordValue((int)Address));
+                     mergedValue |= (ushort)(bitMask & value);
+                     DataService.TempData.SetWordValue((int)Address, (short)mergedValue);
                      break;
                   }
             }
@@ -108,9 +108,9 @@ namespace BelmeVio.Parameter.DataModel {
                   DataService.DefaultData.SetWordValue((int)Address, (short)value);
                   break;
                default: {
-                     ushort preffox = (ushort)(~bitMask & DataService.DefaultData.GetWordValue((int)Address));
-                     preffox |= (ushort)(bitMask & value);
-                     DataService.DefaultData.SetWordValue((int)Address, (short)preffox);
+                     ushort mergedValue = (ushort)(~bitMask & DataService.DefaultData.GetWordValue((int)Address));
+                     mergedValue |= (ushort)(bitMask & value);
+                     DataService.DefaultData.SetWordValue((int)Address, (short)mergedValue);
                      break;
                   }
             }
@@ -136,9 +136,9 @@ namespace BelmeVio.Parameter.DataModel {
                   DataService.CurrentData.SetWordValue((int)Address, (short)value);
                   break;
                default: {
-                     ushort preffox = (ushort)(~bitMask & DataService.CurrentData.GetWordValue((int)Address));
-                     preffox |= (ushort)(bitMask & value);
-                     DataService.CurrentData.SetWordValue((int)Address, (short)preffox);
+                     ushort mergedValue = (ushort)(~bitMask & DataService.CurrentData.GetWordValue((int)Address));
+                     mergedValue |= (ushort)(bitMask & value);
+                     DataService.CurrentData.SetWordValue((int)Address, (short)mergedValue);
                      break;
                   }
             }

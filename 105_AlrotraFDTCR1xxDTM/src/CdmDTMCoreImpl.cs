@@ -1318,15 +1318,15 @@ namespace Alrotra.FDT.CR1xxDTM
                 associatable.AssociateLookup(this.GetLookup());
 
             // ActiveXControl registriert -> update UI
-            var pap = activeXControl as Lookup.IProvider;
+            var provider = activeXControl as Lookup.IProvider;
 
-            if (pap != null)
+            if (provider != null)
             {
-                Lookup lk = pap.GetLookup();
+                Lookup lk = provider.GetLookup();
 
                 if (lk != null)
                 {
-                    m_uiLookupHandler.RegisterUILookup(progId, invokeId, pap, lk);
+                    m_uiLookupHandler.RegisterUILookup(progId, invokeId, provider, lk);
                 }
             }
 

@@ -45,8 +45,8 @@ namespace Alrotra.FDT.CR1xxDTM.Authentication
 				{
 					// The result and the caller's callback travel together, so the host can
 					// complete the request.
-					var foul = new FinishedULChangeObject(result, m_ulChangeFinishedCB);
-					uiUpdater.UpdateUI((int) eUIRequest.uirULChangedFinished, foul);
+					var finishedChange = new FinishedULChangeObject(result, m_ulChangeFinishedCB);
+					uiUpdater.UpdateUI((int) eUIRequest.uirULChangedFinished, finishedChange);
 				}
 				// m_uiLookup is cleared after one use, so only the first finished change goes to
 				// the host; later calls fall through to the base handling.

@@ -668,14 +668,14 @@ namespace Alrotra.FDT.MC6040DTM
             string label = this.m_oTag.GetString();
             if (string.IsNullOrEmpty(label))
             {
-                var dtmr = base.GetSystemGuiLabel();
-                if (!string.IsNullOrEmpty(dtmr))
+                var guiLabel = base.GetSystemGuiLabel();
+                if (!string.IsNullOrEmpty(guiLabel))
                 {
                     // The greedy match removes everything from the first '<' to the last '>' plus
                     // one following whitespace. For example, "<a> Tag" becomes "Tag" and "X<a>Y<b>
                     // Z" becomes "XZ".
                     var regex = new Regex(@"<.*>\s?");
-                    label = regex.Replace(dtmr, string.Empty);
+                    label = regex.Replace(guiLabel, string.Empty);
                 }
             }
             return label;
@@ -886,8 +886,8 @@ namespace Alrotra.FDT.MC6040DTM
                 topoDTM = this.GetIFdtContainer() as IFdtTopology;
                 if (topoDTM == null) return;
 
-                var alpp = topoDTM.GetParentNodes(this.GetSystemTag());
-                systemTagList = XmlSerialization.DeserializeFromString<Telnelin.FDT.Xml.DTMSystemTagList.FDT>(alpp);
+                var parentNodes = topoDTM.GetParentNodes(this.GetSystemTag());
+                systemTagList = XmlSerialization.DeserializeFromString<Telnelin.FDT.Xml.DTMSystemTagList.FDT>(parentNodes);
 
                 if (systemTagList == null || systemTagList.DtmParentList == null ||
                     systemTagList.DtmParentList.DtmPrimaryParentSystemTag == null ||

@@ -1945,8 +1945,8 @@ namespace Alrotra.FDT.PlutoUI
                                     }
 
                                     // Prüfung auf Existenz
-                                    string readin = PathTool.JoinPath("R:1[1]", "DevType");
-                                    IParameter param = m_configService.GetParameterById(readin);
+                                    string devTypePath = PathTool.JoinPath("R:1[1]", "DevType");
+                                    IParameter param = m_configService.GetParameterById(devTypePath);
                                     // The device type from type identification is written only
                                     // when the parameter exists, has data and is active.
                                     if (param != null && param.Data != null && param.Active)

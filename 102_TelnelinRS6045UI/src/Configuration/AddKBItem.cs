@@ -123,7 +123,7 @@ namespace Telnelin.RS6045UI.Configuration
             {
                 return 0;
             }
-            long protSetInstance = (long)idBankPath.GetInstance("ProtSet");
+            long protSetInstance = idBankPath.GetInstance("ProtSet");
             return protSetInstance == 1 ? 2 : 1;
         }
     }

@@ -63,7 +63,7 @@ namespace Telnelin.RS6045UI.Configuration
             PathTool.ConvertPath (idBankSet, out path);
             if (null != path)
             {
-                long bank = (long) path.GetInstance ("Bank");
+                long bank = path.GetInstance ("Bank");
                 if (1 < bank)
                 {
                     isRemovable = true;

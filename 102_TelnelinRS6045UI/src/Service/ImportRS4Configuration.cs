@@ -877,9 +877,7 @@ namespace Telnelin.RS6045UI.Service
             public UInt32 getSizeValue()
             {
                 // Size is written in hex, so "1A" gives 26 payload bytes.
-                UInt32 unsignedint = Convert.ToUInt32(Size.Trim(), 16);
-
-                return unsignedint;
+                return Convert.ToUInt32(Size.Trim(), 16);
             }
 
             /// <summary>
@@ -889,9 +887,7 @@ namespace Telnelin.RS6045UI.Service
             public UInt16 getChecksumValue()
             {
                 // The checksum is hex as well; a value above FFFF throws OverflowException.
-                UInt16 unsignedshrt = Convert.ToUInt16(Checksum.Trim(), 16);
-
-                return unsignedshrt;
+                return Convert.ToUInt16(Checksum.Trim(), 16);
             }
         }
         #endregion

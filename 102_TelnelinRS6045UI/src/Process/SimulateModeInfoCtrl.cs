@@ -255,7 +255,7 @@ namespace Telnelin.RS6045UI.Process
                 }
 
                 // USER_SERVICE = 20, USER_MAINTENANCE = 10, USER_USER = 5, USER_UNDEFINED = 0
-                if ((uint)userLevel >= 20)
+                if (userLevel >= eUserLevel.Service)
                 {
                     // Only service level (20) and above may choose the simulated field pair.
                     // Maintenance (10) and user (5) only see it.

@@ -506,19 +506,19 @@ namespace BelmeVio.Parameter {
 
         private void SelectParamCtrl_ItemChangedCB(SelectParamCtrl paramCtrl) {
             BaseParameter bp = GetParameterById(paramCtrl.Id);
-            bool b = false;
+            bool valueWritten = false;
 
             if(null != bp) {
                 if(bp is IParameterSelection) {
                     ByteSelection selection = bp as ByteSelection;
                     if(null != selection) {
                         selection.TempValue = (byte)((SelectionItem)paramCtrl.EditCtrl.SelectedItem).Value;
-                        b = true;
+                        valueWritten = true;
                     } else {
                         var wordSelection = bp as WordSelection;
                         if(null != wordSelection) {
                             wordSelection.TempValue = (ushort) ((SelectionItem) paramCtrl.EditCtrl.SelectedItem).Value;
-                            b = true;
+                            valueWritten = true;
                         }
                     }
 
@@ -527,18 +527,18 @@ namespace BelmeVio.Parameter {
 
                     if(null != byteParameter) {
                         byteParameter.TempValue = (byte)((SelectionItem)paramCtrl.EditCtrl.SelectedItem).Value;
-                        b = true;
+                        valueWritten = true;
                     } else {
                         CharacterParameter characterParameter = bp as CharacterParameter;
                         if(null != characterParameter) {
                             characterParameter.TempValue = (char)((SelectionItem)paramCtrl.EditCtrl.SelectedItem).Value;
-                            b = true;
+                            valueWritten = true;
                         }
                     }
                 }
                 // The dirty flag takes the result of this change, so a control that matches no
                 // branch sets IsDirty to false and can clear an earlier dirty state.
-                IsDirty = b;
+                IsDirty = valueWritten;
                 UpdateParamCtrl(paramCtrl, bp);
             }
         }

@@ -744,7 +744,7 @@ namespace BelmeVio.Parameter {
             // Codes 0 to 32 are shown by their ASCII control names, with 32 shown as "SP". Every
             // other code is shown quoted, so 65 gives "'A'".
             if(c < charValues.Length) {
-                toReturn = charValues[(int)c];
+                toReturn = charValues[c];
             } else {
                 toReturn = string.Format("'{0}'", c);
             }

@@ -474,10 +474,10 @@ namespace BelmeVio.FirmwareReload.Reload
         private void InterfaceSwitchToBinary()
         {
             // Build binary command.
-            var temp = "bin" + MaximumSendSize.ToString("x4");
+            var command = "bin" + MaximumSendSize.ToString("x4");
             // The device is told the packet size as at least 4 lowercase hex digits. For example,
             // a MaximumSendSize of 1024 gives "bin0400". It is sent with binary set to false.
-            var data = System.Text.Encoding.ASCII.GetBytes(temp);
+            var data = System.Text.Encoding.ASCII.GetBytes(command);
 
             //Interface specific.
             Send(data, false);

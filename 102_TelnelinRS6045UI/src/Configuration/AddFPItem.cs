@@ -12,7 +12,7 @@ namespace Telnelin.RS6045UI.Configuration
 {
     /// <summary>
     /// Toolbar button of a bank node that opens AddFPDlg to switch an inactive field pair on.
-    /// Written from its caller KBParamCtrl; enabled while the bank has an inactive field pair.
+    /// Used by KBParamCtrl; enabled while the bank has an inactive field pair.
     /// </summary>
     public class AddFPItem : LeToolStripButton
     {

@@ -15,8 +15,8 @@ namespace Telnelin.RS6045UI.Configuration
 {
     /// <summary>
     /// Toolbar button of a protective function node (ProtSet) that switches the next inactive bank
-    /// on (BankMod "active"); the counterpart of RemoveKBItem. Written from its callers
-    /// (ProtFuncParamCtrl, ProtFuncContextMenu, AddFPDlg). In a common protective mode
+    /// on (BankMod "active"); the counterpart of RemoveKBItem. Used by
+    /// ProtFuncParamCtrl, ProtFuncContextMenu and AddFPDlg. In a common protective mode
     /// (ConfigModelValidator.IsCommonProtMod) the same bank of the related ProtSet is switched on
     /// too, so both ProtSets keep the same number of active banks.
     /// </summary>

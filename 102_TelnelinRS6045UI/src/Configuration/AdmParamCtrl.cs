@@ -11,8 +11,8 @@ using Telnelin.UIControlLibrary;
 namespace Telnelin.RS6045UI.Configuration
 {
     /// <summary>
-    /// The administration parameters page, the first node of the configuration tab (written from
-    /// its callers: RS6045View creates it with the project name, OSSDParamCtrl names it as its
+    /// The administration parameters page, the first node of the configuration tab
+    /// (RS6045View creates it with the project name, OSSDParamCtrl names it as its
     /// predecessor, and PrintConfiguration prints the same content): configuration name and
     /// description, responsible person and machine id of the configuration root, and, read only,
     /// the project, the configuration time and the configuration signature.

@@ -11,7 +11,7 @@ using Telnelin.UIControlLibrary;
 namespace Telnelin.RS6045UI.Configuration
 {
     /// <summary>
-    /// Follower selection of one field pair (written from its callers FieldPairSwitchCtrl and
+    /// Follower selection of one field pair (used by FieldPairSwitchCtrl and
     /// PrintConfiguration): the field pair's sequence mode (DivInspectionSelect, ParameterFRSeqMod
     /// in its ParameterFRModA set) above the switching matrix (Switch2Matrix). Clicking a cell of
     /// the matrix writes the followers parameter (ParameterFRFollowers in ParameterFRSeqModAset:1,

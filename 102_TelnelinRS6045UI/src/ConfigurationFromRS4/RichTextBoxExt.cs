@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace Telnelin.RS6045UI.ConfigurationFromRS4
 {
     /// <summary>
-    /// AppendTaggedText as SummaryForm calls it for a message that starts with "&lt;html&gt;"
-    /// (written from that caller): the text between the tags is appended; &lt;br&gt;, &lt;/p&gt;
+    /// AppendTaggedText as SummaryForm calls it for a message that starts with "&lt;html&gt;":
+    /// the text between the tags is appended; &lt;br&gt;, &lt;/p&gt;
     /// and &lt;/li&gt; end a line, text inside &lt;b&gt;...&lt;/b&gt; is bold, other tags are dropped.
     /// </summary>
     public static class RichTextBoxExt

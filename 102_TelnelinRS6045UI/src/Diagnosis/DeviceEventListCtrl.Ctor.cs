@@ -5,7 +5,7 @@ namespace Telnelin.RS6045UI.Diagnosis
     public partial class DeviceEventListCtrl
     {
         /// <summary>
-        /// Constructs the DTM content (written from the one-argument constructor that calls it).
+        /// Constructs the DTM content; the one-argument constructor calls it.
         /// With data (an event log response read earlier, e.g. from a service file) the list shows
         /// that data at once. The DTM's settings give the event log request its timeout.
         /// </summary>

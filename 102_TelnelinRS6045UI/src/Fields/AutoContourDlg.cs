@@ -7,8 +7,8 @@ using Telnelin.Services;
 namespace Telnelin.RS6045UI.Fields
 {
     /// <summary>
-    /// Automatic contour dialog (written from its caller FieldControl, in the plain form of 108's
-    /// AutoContourDlg): the options page (AutoContOptions) first; Start shows AutoContProgress,
+    /// Automatic contour dialog that FieldControl opens: the options page (AutoContOptions) first;
+    /// Start shows AutoContProgress,
     /// which waits for a measured contour of the device; when one arrives the dialog closes with
     /// OK. Turning the measured contour into a field is not written (see README).
     /// </summary>

@@ -19,8 +19,7 @@ namespace Telnelin.RS6045UI.Fields
     using ParameterAccessProfile = Telnelin.FieldEditor.ParameterAccessProfile;
 
     /// <summary>
-    /// FieldControl's constructor and tool strip (written from the members FieldControl.cs uses;
-    /// in the shape of 108's FieldControl, the same page for the Pluto): the RS6045 editor with its
+    /// FieldControl's constructor and tool strip: the RS6045 editor with its
     /// info control and cyclic measure contour request, and the tool strip items the handlers in
     /// FieldControl.cs switch (mouse-mode items carry their eMouseModes in Tag, zoom items an
     /// Action, whole-field items the EventHandler that the split button calls).

@@ -5,7 +5,7 @@ using Telnelin.RS6045.FieldEditorImpl;
 namespace Telnelin.RS6045UI.Fields
 {
     /// <summary>
-    /// One imported field point (written from its caller FieldImportFunctionalities): the point as
+    /// One imported field point of FieldImportFunctionalities: the point as
     /// the user gave it (UserXPos/UserYPos), the point on the beam it was snapped to (XPos/YPos),
     /// that beam with its radius, and the distance between both points (Diff, set by CalculateDiff).
     /// </summary>

@@ -17,8 +17,8 @@ namespace Telnelin.RS6045UI.Process
     using EventClient = Alrotra.RS.Common.EventClient;
 
     /// <summary>
-    /// MeasureContourCtrl's constructor and tool strip (written from the members and handlers of
-    /// MeasureContourCtrl.cs, which has neither): an RS6045 editor that shows the measured contour
+    /// MeasureContourCtrl's constructor and tool strip (MeasureContourCtrl.cs holds the members and
+    /// handlers they use): an RS6045 editor that shows the measured contour
     /// of the selected protective function, fed by a cyclic measure contour request; the tool
     /// strip holds viewport move/zoom, zoom actions, the protective function A/B choice and the CSV
     /// export.

@@ -9,8 +9,7 @@ using Telnelin.RS6045UI.Properties;
 
 namespace Telnelin.RS6045UI.Process
 {
-    // Pages RS6045View opens by type (ControlTag) whose files the first commit lacks, written in
-    // plain form from their callers and the classes beside them.
+    // Pages RS6045View opens by type (ControlTag), in a plain layout.
 
     /// <summary>
     /// The measured contour (MeasureContourCtrl) with a table below it that shows the signals of

@@ -1,6 +1,6 @@
-// InitializeBinding, which the constructor calls and the first commit lacks: written from the
-// parameter controls of this page and the parameter names of 047's model descriptions
-// (Telnelin.RS6045.ModelDesc); each control gets its parameter id, then is bound.
+// InitializeBinding, which the constructor calls: each parameter control of this page gets its
+// parameter id from the parameter names of 047's model descriptions (Telnelin.RS6045.ModelDesc),
+// then is bound.
 using Telnelin.Parameter;
 using Telnelin.RS6045.ModelDesc;
 

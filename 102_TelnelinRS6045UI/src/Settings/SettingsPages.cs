@@ -19,8 +19,7 @@ using TeleChangePwdRes = Alrotra.Telegrams.RS.Common.TeleChangePwdRes;
 
 namespace Telnelin.RS6045UI.Settings
 {
-    // Pages the views open by type (ControlTag) whose files the first commit lacks, written in plain
-    // form from their callers and the classes beside them.
+    // Pages the views open by type (ControlTag), in a plain layout.
 
     /// <summary>
     /// Password handling: the password of a user level (the levels up to the one logged in, below

@@ -6,7 +6,7 @@ namespace Telnelin.RS6045UI.Settings
 {
     /// <summary>
     /// The contents a UDP measurement telegram can carry, one bit each of the UDPDataConfig
-    /// parameter (M:1.UDPModASet:1), as MiscUdpModCtrl lists them (written from that caller; the
+    /// parameter (M:1.UDPModASet:1), as MiscUdpModCtrl lists them (the
     /// parts follow 119's telegram layout: state image, beam description, beams). No source gives
     /// the device's bit numbers: PLACEHOLDER bits 0-2.
     /// </summary>

@@ -5,7 +5,7 @@ using Telnelin.RS6045UI.ConfigurationFromRS4;
 namespace Telnelin.RS6045UI.Fields.ImportExportFields
 {
     /// <summary>
-    /// Preview of a field pair import (written from its caller FieldPairsImporter): shows the
+    /// Preview of a field pair import for FieldPairsImporter: shows the
     /// HTML summary it built and asks whether to import; Yes continues, No ends the import.
     /// </summary>
     public class ImportPreview : Form

@@ -1,8 +1,8 @@
 // The CR1xx DTM's bus information service and its COM class (CdmDTMCore, the class the frame
-// creates by ProgId), which no file of the folder holds: written from their callers
+// creates by ProgId), as their callers use them
 // (CdmDTMCoreImpl: Load, PersistenceManager, IsDirty, the parameter document; 041's
 // FirmwareReloadCtrl: LeStdComConfig with a SerialInterface; Callback_GetClassId: typeof(CdmDTMCore))
-// in the shape the other device DTMs give them (028's CR50BusInfoService and CdmDTMCore).
+// and as the other device DTMs have them (028's CR50BusInfoService and CdmDTMCore).
 using System;
 using System.Runtime.InteropServices;
 

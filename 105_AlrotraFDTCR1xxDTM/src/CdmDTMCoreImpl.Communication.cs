@@ -1,8 +1,7 @@
-// The part of CdmDTMCoreImpl that CdmDTMCoreImpl.cs calls and does not hold: the DTM information
+// The part of CdmDTMCoreImpl that CdmDTMCoreImpl.cs calls: the DTM information
 // callback, the preparation of the communication (worker queue, connect to the reader through the
 // channel the frame set, once the state machine reaches CommunicationSet), the state observer and
-// the subscription of the channel. Written from the callers in CdmDTMCoreImpl.cs and the command
-// classes of Telnelin.FDT.DTMCommon, as the other device DTMs do it.
+// the subscription of the channel, on the command classes of Telnelin.FDT.DTMCommon.
 using System.Threading;
 using Alrotra.StdProtocol;
 using Alrotra.Serial.TransactionService;

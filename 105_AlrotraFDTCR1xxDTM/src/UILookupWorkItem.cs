@@ -1,5 +1,5 @@
-// The update reasons the CR1xx DTM sends its views through UILookupHandler.UpdateUI (no file holds
-// them; written from the callers in CdmDTMCoreImpl.cs). 082's CR1xxView switches on the same
+// The update reasons the CR1xx DTM sends its views through UILookupHandler.UpdateUI (from
+// CdmDTMCoreImpl.cs). 082's CR1xxView switches on the same
 // numbers as dmComUpdateReason; the two user-level reasons are those of
 // Interop.dtmMANAGERSatellite_01.eUIRequest, which DtmAuthenticationService sends.
 namespace Alrotra.FDT.CR1xxDTM

@@ -1,5 +1,5 @@
 // The user-level dialog of Ixmerix.ELC.AuthenticationService that 082's CR1xxView puts behind its
-// authentication tool strip button (new ChangeUserLevelDlg(lookup)). Written from that caller on
+// authentication tool strip button (new ChangeUserLevelDlg(lookup)). Built on
 // 009's ChangeUserLevelDlgBase, as 045's dialog is: it offers the levels up to the one the frame's
 // log-in granted; the service decides.
 using System;

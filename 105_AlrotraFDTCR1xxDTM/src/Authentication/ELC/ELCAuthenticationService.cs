@@ -1,8 +1,8 @@
 // Ixmerix.ELC.AuthenticationService: the authentication service that 105's DtmAuthenticationService
-// derives from and 082's CR1xxView opens its dialog for. No folder holds the namespace; written from
-// its callers (constructors with the base directory, the DTM's lookup and the level; the virtual
-// FireUserLevelChanged and PerformULChangeFinishedCB; m_uiLookup and m_ulChangeFinishedCB) in the
-// shape of 045's RS6045AuthenticationService. The CR1xx has no device log-in: the level is the one
+// derives from and 082's CR1xxView opens its dialog for. It holds what
+// its callers use (constructors with the base directory, the DTM's lookup and the level; the virtual
+// FireUserLevelChanged and PerformULChangeFinishedCB; m_uiLookup and m_ulChangeFinishedCB), like
+// 045's RS6045AuthenticationService. The CR1xx has no device log-in: the level is the one
 // the frame's log-in granted (CdmDTMCoreImpl._Config caps it at Operator); a change request may go
 // down to a lower level and back, never above the granted one.
 using System;

@@ -1,6 +1,6 @@
 // The DTM coclass that the frame creates by its ProgId (CdmDTMCoreImpl.Callback_GetClassId names
-// it; the MC6040 folder holds no copy): every interface call is handed to CdmDTMCoreImpl, in the
-// shape of the other device DTMs' CdmDTMCore (the shared body is 070's CdmDTMCoClass).
+// it): every interface call is handed to CdmDTMCoreImpl, as in
+// the other device DTMs' CdmDTMCore (the shared body is 070's CdmDTMCoClass).
 using System.Runtime.InteropServices;
 
 using dtmMANAGERWrapper;

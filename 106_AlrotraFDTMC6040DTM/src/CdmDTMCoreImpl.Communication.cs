@@ -1,8 +1,7 @@
-// The part of CdmDTMCoreImpl that CDMDTMCoreImpl.cs calls and does not hold: the DTM information
+// The part of CdmDTMCoreImpl that CDMDTMCoreImpl.cs calls: the DTM information
 // callback, the preparation of the communication (worker queue, connection to the device through
 // the channel the frame set), the state observer and the subscription of the cyclic channel
-// (SubscribeChannel). Written from the callers in CDMDTMCoreImpl.cs and the command classes of
-// Telnelin.FDT.DTMCommon, in the shape of the other device DTMs.
+// (SubscribeChannel), on the command classes of Telnelin.FDT.DTMCommon.
 using Alrotra.Serial.TransactionService;
 using Alrotra.StdProtocol;
 using Telnelin.FDT.DTMCommon.Commands;

@@ -1,6 +1,6 @@
 // The MC6040's bus information service, which CdmDTMCoreImpl creates with its lookup, loads
-// from Xml\ComConfig.MC6040.Templ.xml and registers with the persistence manager. Written from
-// those callers, in the shape of the other device DTMs' services (DCR80BusInfoService).
+// from Xml\ComConfig.MC6040.Templ.xml and registers with the persistence manager, like
+// the other device DTMs' services (DCR80BusInfoService).
 using Telnelin.FDT.DTMCommon;
 using Telnelin.Services;
 using dtmMANAGERWrapper;

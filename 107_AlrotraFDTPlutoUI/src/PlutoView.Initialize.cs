@@ -1,6 +1,6 @@
-// The part of PlutoView that the first commit lacks (the file holds no OnInitialize, no tabs, no
-// tool strip list, no configuration tree): written from the members PlutoView.cs uses, in the shape
-// of the other device views (CR50View.OnInitialize/ConfigureHeadArea) and RS6045View's configuration
+// The part of PlutoView that sets it up (OnInitialize, the tabs, the tool strip list, the
+// configuration tree) with the members PlutoView.cs uses, like
+// the other device views (CR50View.OnInitialize/ConfigureHeadArea) and RS6045View's configuration
 // tree (CreateProtSetNode, InitializeSubNavConfig).
 using System;
 using System.Windows.Forms;

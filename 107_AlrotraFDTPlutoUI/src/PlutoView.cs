@@ -53,7 +53,7 @@ using Alrotra.PlutoUI;
 using Telnelin.Xml;
 using Alrotra.StdProtocol.BusInformation;
 using System.ComponentModel;
-// Pages the RS6045 view's folders hold in the first commit (102, 036), which the Pluto view opens too.
+// Pages of the RS6045 view (102, 036) that the Pluto view opens too.
 using DeviceCommunicationCtrl = Telnelin.RS6045UI.Settings.DeviceCommunicationCtrl;
 using DeviceCommunicationLanCtrl = Telnelin.RS6045UI.Settings.DeviceCommunicationLanCtrl;
 using DeviceCommunicationUsbCtrl = Telnelin.RS6045UI.Settings.DeviceCommunicationUsbCtrl;

@@ -9,7 +9,7 @@ namespace Alrotra.FDT.PlutoUI.File
 {
     /// <summary>
     /// Export of one of the DTM's models (Config, Misc, Comm, PnComm, PnIm) to an XML file, as the
-    /// development tab's export buttons call it (written from PlutoView; 040's RS6045 exports have
+    /// development tab's export buttons call it (040's RS6045 exports have
     /// the same shape). A model that is not loaded is reported and nothing is written.
     /// </summary>
     public abstract class ExportModelConfig2File : Export2File

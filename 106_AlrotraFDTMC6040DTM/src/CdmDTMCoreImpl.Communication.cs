@@ -1,4 +1,4 @@
-// The part of CdmDTMCoreImpl that CDMDTMCoreImpl.cs calls: the DTM information
+// The part of CdmDTMCoreImpl that CdmDTMCoreImpl.cs calls: the DTM information
 // callback, the preparation of the communication (worker queue, connection to the device through
 // the channel the frame set), the state observer and the subscription of the cyclic channel
 // (SubscribeChannel), on the command classes of Telnelin.FDT.DTMCommon.

@@ -94,7 +94,7 @@ namespace Alrotra.FDT.MC6040DTM
                     // UI handlers are updated before event subscribers run. One subscriber is
                     // OnConnectionStateChanged, which subscribes or unsubscribes the cyclic
                     // channel to match the new state.
-                    this.m_uiLookupHandler.UpdateUI(21 /* ConnectionStateChanged */, args);
+                    this.m_uiLookupHandler.UpdateUI(Telnelin.FDT.DTMCommon.UILookupHandler.InvokeId.ConnectionStateChanged, args);
                     if (this.ConnectionStateChanged != null)
                         this.ConnectionStateChanged(args);
                 }
@@ -222,7 +222,7 @@ namespace Alrotra.FDT.MC6040DTM
 
             if (command.CBLookup != null)
             {
-                this.m_uiLookupHandler.UpdateUI(command.CBLookup, 20 /* TransactionCB */, command);
+                this.m_uiLookupHandler.UpdateUI(command.CBLookup, Telnelin.FDT.DTMCommon.UILookupHandler.InvokeId.TransactionComplete, command);
             }
             else if (command.OnTransactionCB != null)
             {
@@ -529,7 +529,7 @@ namespace Alrotra.FDT.MC6040DTM
 
         public override void OnAfterSave()
         {
-            this.m_uiLookupHandler.UpdateUI(28 /* AfterSave */, null);
+            this.m_uiLookupHandler.UpdateUI(Telnelin.FDT.DTMCommon.UILookupHandler.InvokeId.Saved, null);
         }
 
         public bool _RegisterActiveXControl(string progId, string invokeId, Jigfdt.Fdt100.IDtmActiveXControl activeXControl, bool LockDataSet)

@@ -566,9 +566,7 @@ namespace Telnelin.RS6045UI.ConfigurationFromRS4
     private int ConvertRS4ToRSL400RespTime(int respTimeValue)
     {
       //--convert respone time
-      int respTimeRe = (respTimeValue * 40);
-
-      return respTimeRe;
+      return respTimeValue * 40;
     }
 
 

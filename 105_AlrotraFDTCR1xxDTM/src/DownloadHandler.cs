@@ -196,7 +196,7 @@ namespace Alrotra.FDT.CR1xxDTM
                 return;
             }
                 
-            int starstAddressBytes = 0;
+            int startAddress = 0;
 
             byte headerParameterId = Convert.ToByte('1');  //Meaning: this is not the last TransactionRequest
             eRequestType requestType = eRequestType.Queued;
@@ -216,10 +216,10 @@ namespace Alrotra.FDT.CR1xxDTM
             {
                 if (i == parameterIndexToProcess)
                 { //begin of package mus be first address
-                    starstAddressBytes = infos[i].Address;
+                    startAddress = infos[i].Address;
                 }
 
-                var packageSize = infos[i].Address + infos[i].Length - starstAddressBytes;
+                var packageSize = infos[i].Address + infos[i].Length - startAddress;
 
                 if (packageSize > messageLength)
                 {
@@ -232,7 +232,7 @@ namespace Alrotra.FDT.CR1xxDTM
 
             // The final telegram is the one that reaches the end address. Only it gets header '2',
             // the caller's invoke id instead of a fresh GUID, and the 60 s timeout.
-            if (starstAddressBytes + dataLength >= endAddressBytes)
+            if (startAddress + dataLength >= endAddressBytes)
             {
                 state = DownloadState.Finishing;
                 headerParameterId = Convert.ToByte('2'); //Meaning: this is the last TransactionRequest
@@ -249,9 +249,9 @@ namespace Alrotra.FDT.CR1xxDTM
             dataEntry.AddRange(Encoding.ASCII.GetBytes(parameterSetType));
             dataEntry.Add(headerParameterId);
             // PadLeft only pads, so an address above 999 would take four digits.
-            dataEntry.AddRange(Encoding.ASCII.GetBytes(string.Format("{0}", starstAddressBytes).PadLeft(3, '0')));
+            dataEntry.AddRange(Encoding.ASCII.GetBytes(string.Format("{0}", startAddress).PadLeft(3, '0')));
 
-            for (int i = starstAddressBytes; i < starstAddressBytes + dataLength; i++)
+            for (int i = startAddress; i < startAddress + dataLength; i++)
             {
                 // The lowercase hex is padded to two characters, so 0x0A becomes "0a".
                 string dataByteHex = string.Format("{0:x}", parameterData[i]).PadLeft(2, '0');

@@ -196,7 +196,7 @@ namespace Alrotra.FDT.CR1xxDTM
                 
             string localInvokeId = Guid.NewGuid().ToString("D");
                               
-            int starstAddressBytes = 0;
+            int startAddress = 0;
 
             List<ParameterInfo> infos = parameterService.ParametersInformation;
 
@@ -206,10 +206,10 @@ namespace Alrotra.FDT.CR1xxDTM
             {
                 if (i == parameterIndexToProcess)
                 { //begin of package must be first address
-                    starstAddressBytes = infos[i].Address;
+                    startAddress = infos[i].Address;
                 }
 
-                var packageSize = infos[i].Address + infos[i].Length - starstAddressBytes;
+                var packageSize = infos[i].Address + infos[i].Length - startAddress;
 
                 if (packageSize > messageLength)
                 {
@@ -222,7 +222,7 @@ namespace Alrotra.FDT.CR1xxDTM
 
             // Only the final request carries the caller's invoke id, and every earlier one uses a
             // fresh GUID.
-            if (starstAddressBytes + dataLength >= endAddressBytes)
+            if (startAddress + dataLength >= endAddressBytes)
             {
                 state = UploadState.Finishing;
                 localInvokeId = invokeId;
@@ -232,7 +232,7 @@ namespace Alrotra.FDT.CR1xxDTM
             dataEntry.AddRange(Encoding.ASCII.GetBytes(cmdPrefix));
             dataEntry.AddRange(Encoding.ASCII.GetBytes(bccType));
             dataEntry.AddRange(Encoding.ASCII.GetBytes(parameterSetType));
-            dataEntry.AddRange(Encoding.ASCII.GetBytes(String.Format("{0}", starstAddressBytes).PadLeft(3, '0')));
+            dataEntry.AddRange(Encoding.ASCII.GetBytes(String.Format("{0}", startAddress).PadLeft(3, '0')));
             dataEntry.AddRange(Encoding.ASCII.GetBytes(String.Format("{0}", dataLength).PadLeft(3, '0')));
             transactionService.TransactionRequest(localInvokeId, dataEntry.ToArray(), null, responseHandler);
         }

@@ -53,7 +53,7 @@ using Alrotra.PlutoUI;
 using Telnelin.Xml;
 using Alrotra.StdProtocol.BusInformation;
 using System.ComponentModel;
-// Pages the RS6045 view's folders hold in the first commit (102, 036), which the Pluto view opens too.
+// Pages of the RS6045 view (102, 036) that the Pluto view opens too.
 using DeviceCommunicationCtrl = Telnelin.RS6045UI.Settings.DeviceCommunicationCtrl;
 using DeviceCommunicationLanCtrl = Telnelin.RS6045UI.Settings.DeviceCommunicationLanCtrl;
 using DeviceCommunicationUsbCtrl = Telnelin.RS6045UI.Settings.DeviceCommunicationUsbCtrl;
@@ -1945,8 +1945,8 @@ namespace Alrotra.FDT.PlutoUI
                                     }
 
                                     // Prüfung auf Existenz
-                                    string readin = PathTool.JoinPath("R:1[1]", "DevType");
-                                    IParameter param = m_configService.GetParameterById(readin);
+                                    string devTypePath = PathTool.JoinPath("R:1[1]", "DevType");
+                                    IParameter param = m_configService.GetParameterById(devTypePath);
                                     // The device type from type identification is written only
                                     // when the parameter exists, has data and is active.
                                     if (param != null && param.Data != null && param.Active)

@@ -94,7 +94,7 @@ namespace Alrotra.FDT.MC6040DTM
                     // UI handlers are updated before event subscribers run. One subscriber is
                     // OnConnectionStateChanged, which subscribes or unsubscribes the cyclic
                     // channel to match the new state.
-                    this.m_uiLookupHandler.UpdateUI(21 /* ConnectionStateChanged */, args);
+                    this.m_uiLookupHandler.UpdateUI(Telnelin.FDT.DTMCommon.UILookupHandler.InvokeId.ConnectionStateChanged, args);
                     if (this.ConnectionStateChanged != null)
                         this.ConnectionStateChanged(args);
                 }
@@ -222,7 +222,7 @@ namespace Alrotra.FDT.MC6040DTM
 
             if (command.CBLookup != null)
             {
-                this.m_uiLookupHandler.UpdateUI(command.CBLookup, 20 /* TransactionCB */, command);
+                this.m_uiLookupHandler.UpdateUI(command.CBLookup, Telnelin.FDT.DTMCommon.UILookupHandler.InvokeId.TransactionComplete, command);
             }
             else if (command.OnTransactionCB != null)
             {
@@ -529,7 +529,7 @@ namespace Alrotra.FDT.MC6040DTM
 
         public override void OnAfterSave()
         {
-            this.m_uiLookupHandler.UpdateUI(28 /* AfterSave */, null);
+            this.m_uiLookupHandler.UpdateUI(Telnelin.FDT.DTMCommon.UILookupHandler.InvokeId.Saved, null);
         }
 
         public bool _RegisterActiveXControl(string progId, string invokeId, Jigfdt.Fdt100.IDtmActiveXControl activeXControl, bool LockDataSet)
@@ -668,14 +668,14 @@ namespace Alrotra.FDT.MC6040DTM
             string label = this.m_oTag.GetString();
             if (string.IsNullOrEmpty(label))
             {
-                var dtmr = base.GetSystemGuiLabel();
-                if (!string.IsNullOrEmpty(dtmr))
+                var guiLabel = base.GetSystemGuiLabel();
+                if (!string.IsNullOrEmpty(guiLabel))
                 {
                     // The greedy match removes everything from the first '<' to the last '>' plus
                     // one following whitespace. For example, "<a> Tag" becomes "Tag" and "X<a>Y<b>
                     // Z" becomes "XZ".
                     var regex = new Regex(@"<.*>\s?");
-                    label = regex.Replace(dtmr, string.Empty);
+                    label = regex.Replace(guiLabel, string.Empty);
                 }
             }
             return label;
@@ -886,8 +886,8 @@ namespace Alrotra.FDT.MC6040DTM
                 topoDTM = this.GetIFdtContainer() as IFdtTopology;
                 if (topoDTM == null) return;
 
-                var alpp = topoDTM.GetParentNodes(this.GetSystemTag());
-                systemTagList = XmlSerialization.DeserializeFromString<Telnelin.FDT.Xml.DTMSystemTagList.FDT>(alpp);
+                var parentNodes = topoDTM.GetParentNodes(this.GetSystemTag());
+                systemTagList = XmlSerialization.DeserializeFromString<Telnelin.FDT.Xml.DTMSystemTagList.FDT>(parentNodes);
 
                 if (systemTagList == null || systemTagList.DtmParentList == null ||
                     systemTagList.DtmParentList.DtmPrimaryParentSystemTag == null ||

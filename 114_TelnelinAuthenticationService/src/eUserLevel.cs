@@ -36,7 +36,7 @@ namespace Telnelin.AuthenticationService
 
         /// <summary>RS6045 device code USER_SERVICE; the level without file authorization.</summary>
         Service = 20,
-        /// <summary>Pluto's name of the service level (twin of 102's "&gt;= 20" check).</summary>
+        /// <summary>Pluto's name of the service level (the level that 102's simulate-mode check names Service).</summary>
         service = Service,
 
         /// <summary>Pluto: above Service (a missing authentication service leaves Service, which is refused).</summary>

@@ -1,7 +1,7 @@
 // The part of CdmDTMCoreImpl that the other file calls and does not hold: the DTM information
 // callback, the preparation of the communication (worker queue, connection to the device through
-// the channel the frame set) and the state observer. Written from the callers in
-// CdmDTMCoreImpl.cs and the command classes of Telnelin.FDT.DTMCommon.
+// the channel the frame set) and the state observer. Its callers are CdmDTMCoreImpl.cs and the
+// command classes of Telnelin.FDT.DTMCommon.
 using System;
 using System.Globalization;
 using Alrotra.StdProtocol;

@@ -8,8 +8,8 @@ namespace Alrotra.FDT.DCR80DTM
     /// This is the CdmDTMBase COM-class of the DCR80 DTM; the shared body is CdmDTMCoClass (070).
     /// </summary>
     /// <remarks>
-    /// The first commit holds no CdmDTMCore for the DCR80 (CdmDTMCoreImpl.Callback_GetClassId asks for it):
-    /// written as the CR50 (028) and BCL148 (100) DTMs carry it; ProgId after theirs, Guid new.
+    /// CdmDTMCoreImpl.Callback_GetClassId asks for this class; it is the same as the CR50 (028) and BCL148
+    /// (100) DTMs carry; ProgId after theirs, Guid new.
     /// </remarks>
     [
    Guid("695017C0-4F5B-4A5A-B6EC-089627B5D6A2"),

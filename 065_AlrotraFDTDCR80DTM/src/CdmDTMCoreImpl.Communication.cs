@@ -1,7 +1,7 @@
 // The part of CdmDTMCoreImpl that the other file calls and does not hold: the DTM information
 // callback, the preparation of the communication (worker queue, connection to the device through
-// the channel the frame set) and the subscription of the channel. Written from the callers in
-// CdmDTMCoreImpl.cs and the command classes of Telnelin.FDT.DTMCommon, as the CR50 DTM holds it.
+// the channel the frame set) and the subscription of the channel. Its callers are CdmDTMCoreImpl.cs
+// and the command classes of Telnelin.FDT.DTMCommon; the CR50 DTM holds the same part.
 using System;
 using System.Threading;
 using Alrotra.Serial.TransactionService;

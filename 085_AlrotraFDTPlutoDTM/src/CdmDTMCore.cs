@@ -1,9 +1,8 @@
 // The Pluto DTM's coclass, the class the frame creates by its ProgId (CdmDTMCoreImpl.Callback_GetClassId
-// names it; the first commit holds none for 085): CdmDTMCore written in 028's shape, every interface
-// call is handed to CdmDTMCoreImpl (the shared body is 070's CdmDTMCoClass). No file of 085 names the
-// DTM's ProgId; it follows the original device DTMs' pattern (028 Ixmerix.FDT.CR50DTM with
-// Le.FDT.CR50DTM.Config and Le.FDT.CR50UI.CR50View, as 085 has Le.FDT.PlutoDTM.Config and
-// Le.FDT.PlutoUI.PlutoView); the Guid is new.
+// names it): CdmDTMCore as 028 holds it, every interface call is handed to CdmDTMCoreImpl (the shared
+// body is 070's CdmDTMCoClass). No file of 085 names the DTM's ProgId; it follows the original device
+// DTMs' pattern (028 Ixmerix.FDT.CR50DTM with Le.FDT.CR50DTM.Config and Le.FDT.CR50UI.CR50View, as 085
+// has Le.FDT.PlutoDTM.Config and Le.FDT.PlutoUI.PlutoView); the Guid is new.
 using System.Runtime.InteropServices;
 
 namespace Alrotra.FDT.PlutoDTM

@@ -1,7 +1,6 @@
-// The DTM's COM class, which CdmDTMCoreImpl.Callback_GetClassId names and no file of 097 holds.
-// Written in the shape of the other device DTMs' CdmDTMCore (100, 028): every interface member
-// forwards to CdmDTMCoreImpl (the shared body is 070's CdmDTMCoClass). The ProgId follows theirs
-// (Ixmerix.FDT.<Device>DTM); the Guid is new.
+// The DTM's COM class, which CdmDTMCoreImpl.Callback_GetClassId names. As in the other device DTMs'
+// CdmDTMCore (100, 028), every interface member forwards to CdmDTMCoreImpl (the shared body is
+// 070's CdmDTMCoClass). The ProgId follows theirs (Ixmerix.FDT.<Device>DTM); the Guid is new.
 using System.Runtime.InteropServices;
 using dtmMANAGERWrapper;
 using Telnelin.Interop;

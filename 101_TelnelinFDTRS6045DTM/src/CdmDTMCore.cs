@@ -1,6 +1,6 @@
-// The RS6045 DTM's coclass: the class the frame creates by its ProgId. The first commit holds no
-// CdmDTMCore for this DTM; it is written in the shape of the other device DTMs' coclasses (every
-// interface member forwards to CdmDTMCoreImpl; the shared body is 070's CdmDTMCoClass).
+// The RS6045 DTM's coclass: the class the frame creates by its ProgId. As in the other device
+// DTMs' coclasses, every interface member forwards to CdmDTMCoreImpl (the shared body is 070's
+// CdmDTMCoClass).
 using System.Runtime.InteropServices;
 using dtmMANAGERWrapper;
 using Telnelin.Interop;

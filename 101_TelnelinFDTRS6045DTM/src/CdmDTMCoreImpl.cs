@@ -1,8 +1,8 @@
-// The RS6045 DTM's implementation class, which the first commit does not hold. Written from its
-// callers: the coclass (CdmDTMCore), the services this folder's files look up (DtmOnlineParameter,
-// DtmDownloadParameter, DtmUploadParameter, RS6045BusInfoService, DtmAuthenticationService), the
-// view RS6045View (040: its update reasons, ProgId and lookups) and the strings of this folder's
-// Properties.Resources; in the shape of the other device DTMs over dtmMANAGERWrapper.
+// The RS6045 DTM's implementation class. It works with the coclass (CdmDTMCore), the services this
+// folder's files look up (DtmOnlineParameter, DtmDownloadParameter, DtmUploadParameter,
+// RS6045BusInfoService, DtmAuthenticationService), the view RS6045View (040: its update reasons,
+// ProgId and lookups) and the strings of this folder's Properties.Resources; it is built like the
+// other device DTMs over dtmMANAGERWrapper.
 using System;
 using System.Globalization;
 using System.IO;

@@ -3,8 +3,8 @@ using Telnelin.Services;
 
 namespace Telnelin.DevelopmentElsw.PlutoUI
 {
-    // Pages PlutoView opens by type (ControlTag) whose files the first commit lacks: written in plain
-    // form from that caller only (the constructor ControlTag calls); they show an empty page.
+    // Pages PlutoView opens by type (ControlTag), with only the constructor ControlTag calls; they
+    // show an empty page.
     public class TestCommunicationCtrl1 : UserControl
     {
         public TestCommunicationCtrl1(Lookup lookup)

@@ -3,9 +3,8 @@ using Telnelin.Services;
 
 namespace Telnelin.DevelopmentElsw.RS6045UI
 {
-    // Development pages RS6045View opens by type (ControlTag) whose files the first commit lacks:
-    // written in plain form from that caller only (the constructor ControlTag calls); they show an
-    // empty page.
+    // Development pages RS6045View opens by type (ControlTag), with only the constructor ControlTag
+    // calls; they show an empty page.
     public class TestCommunicationCtrl1 : UserControl
     {
         public TestCommunicationCtrl1(Lookup lookup)

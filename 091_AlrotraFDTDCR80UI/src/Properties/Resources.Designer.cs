@@ -1,8 +1,8 @@
 namespace Alrotra.FDT.DCR80UI.Properties
 {
     /// <summary>
-    /// The view's pictures (DCR80View asks for DCR80 and DCR85; the first commit holds no
-    /// resources for 091): blank placeholders in Resources.resx.
+    /// The view's pictures (DCR80View asks for DCR80 and DCR85): blank placeholders in
+    /// Resources.resx.
     /// </summary>
     internal class Resources
     {

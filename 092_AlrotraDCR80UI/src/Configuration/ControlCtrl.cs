@@ -5,8 +5,8 @@ using Telnelin.Services;
 namespace Alrotra.DCR80UI.Configuration
 {
     /// <summary>
-    /// The "Control" page (091 asks for it, the first commit holds none): the reading regions of
-    /// the high-density and the wide-angle field, each in a <see cref="ROISettingsCtrl"/>.
+    /// The "Control" page (091 asks for it): the reading regions of the high-density and the
+    /// wide-angle field, each in a <see cref="ROISettingsCtrl"/>.
     /// </summary>
     public class ControlCtrl : ConfigBaseCtrl
     {

@@ -5,8 +5,8 @@ using Telnelin.Services;
 namespace Alrotra.DCR80UI.Configuration
 {
     /// <summary>
-    /// The "Stacked Codes" page (091 asks for it, the first commit holds none): the stacked code
-    /// symbologies of the DCR80, which is the PDF417 page (<see cref="Pdf417Ctrl"/>).
+    /// The "Stacked Codes" page (091 asks for it): the stacked code symbologies of the DCR80,
+    /// which is the PDF417 page (<see cref="Pdf417Ctrl"/>).
     /// </summary>
     public class OverviewStackedCodesCtrl : UserControl
     {

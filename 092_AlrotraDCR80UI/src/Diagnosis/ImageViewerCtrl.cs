@@ -9,9 +9,9 @@ using Telnelin.TransactionService;
 namespace Alrotra.DCR80UI.Diagnosis
 {
     /// <summary>
-    /// The "Image Viewer" page of the Diagnosis tab (091 asks for it, the first commit holds none):
-    /// a capture button that runs the <see cref="ImageLoader"/> over the DTM's transaction service,
-    /// its progress, and the image it received.
+    /// The "Image Viewer" page of the Diagnosis tab (091 asks for it): a capture button that runs
+    /// the <see cref="ImageLoader"/> over the DTM's transaction service, its progress, and the
+    /// image it received.
     /// </summary>
     public class ImageViewerCtrl : UserControl
     {

@@ -10,9 +10,9 @@ using Telnelin.Services;
 namespace Alrotra.DCR80UI.Identification
 {
     /// <summary>
-    /// The "Device Image" page of the Identification tab (091 asks for it, the first commit holds
-    /// none): the device's name and tag and the introduction the device type names
-    /// ("IntroductionHtml", set by the DTM), shown by 113's HtmlPageView.
+    /// The "Device Image" page of the Identification tab (091 asks for it): the device's name and
+    /// tag and the introduction the device type names ("IntroductionHtml", set by the DTM), shown
+    /// by 113's HtmlPageView.
     /// </summary>
     public class IntroductionCtrl : UserControl
     {

@@ -5,7 +5,7 @@ namespace Alrotra.PlutoUI.Configuration
 {
     /// <summary>
     /// The user pins of the device's connector and the signals kept for them in the DTM's user
-    /// configuration (written from PlutoView, which fills them from the device's IO use answer).
+    /// configuration (PlutoView fills them from the device's IO use answer).
     /// Variant 'A' has 8 user pins with IOs 1-4 on pins 1-4, the other variants 12 user pins with
     /// IOs 1-8 on pins 1-8 (IOManager.GetDeviceVariant); the remaining pins carry no IO.
     /// </summary>

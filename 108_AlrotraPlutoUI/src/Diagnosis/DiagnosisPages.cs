@@ -7,8 +7,7 @@ using Alrotra.PlutoUI.Service;
 
 namespace Alrotra.PlutoUI.Diagnosis
 {
-    // Pages the views open by type (ControlTag) whose files the first commit lacks, written in plain
-    // form from their callers and the classes beside them.
+    // Pages the views open by type (ControlTag), made like the classes beside them.
 
     /// <summary>
     /// The access list of the connected device (Diagnosis tab): ServiceAccessListCtrl without data

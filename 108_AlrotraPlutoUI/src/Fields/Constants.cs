@@ -7,9 +7,9 @@ namespace Alrotra.PlutoUI.Fields
 {
     /// <summary>
     /// Field geometry constants of the Pluto (RSL 200) scanner that the Pluto DTM hands its
-    /// FieldAccessProfile (written from that caller; 102's Telnelin.RS6045UI.Fields.Constants is
-    /// the RS6045 counterpart). 1400 beams, every beam starting at the scanner origin as in 086's
-    /// RSL200 beam layout; one protective and one warning field per field pair.
+    /// FieldAccessProfile (102's Telnelin.RS6045UI.Fields.Constants is the RS6045 counterpart).
+    /// 1400 beams, every beam starting at the scanner origin as in 086's RSL200 beam layout; one
+    /// protective and one warning field per field pair.
     /// </summary>
     public class Constants
     {

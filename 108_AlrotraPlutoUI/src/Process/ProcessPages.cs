@@ -16,8 +16,7 @@ using Beam = Telnelin.RS6045.Telegrams.Beam;
 
 namespace Alrotra.PlutoUI.Process
 {
-    // Pages the views open by type (ControlTag) whose files the first commit lacks, written in plain
-    // form from their callers and the classes beside them.
+    // Pages the views open by type (ControlTag), made like the classes beside them.
 
     /// <summary>
     /// The state of the front window (optics cover) as the device reports it in its operating

@@ -13,8 +13,7 @@ using Resources = Alrotra.PlutoUI.Properties.Resources;
 
 namespace Alrotra.PlutoUI.Service
 {
-    // Pages the views open by type (ControlTag) whose files the first commit lacks, written in plain
-    // form from their callers and the classes beside them.
+    // Pages the views open by type (ControlTag), made like the classes beside them.
 
     /// <summary>
     /// Evaluates a service file: Open reads a file that DeviceServiceFileItem wrote (*.sev, the

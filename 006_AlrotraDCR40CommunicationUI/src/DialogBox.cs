@@ -8,7 +8,6 @@ namespace Alrotra.DCR40.Communication.UI
     /// The message dialog of the DCR40 transfers (097's DeviceDownload and DeviceUpload): a caption,
     /// a text and the icon of its type; a question is answered with Yes or No, every other type is
     /// closed with OK. ShowDialog returns the button pressed.
-    /// Written from its callers.
     /// </summary>
     public class DialogBox : Ixmerix.UIControlLibrary.ExtendedForm
     {

@@ -1,6 +1,6 @@
-// The part of RS6045View that the first commit lacks (the file holds no OnInitialize and never
-// creates its tabs): written from the members RS6045View.cs uses, in the shape of the other device
-// views (PlutoView.OnInitialize/ConfigureHeadArea, CR50View).
+// The part of RS6045View that RS6045View.cs does not hold (OnInitialize, which creates the tabs):
+// it uses the members RS6045View.cs holds and follows the other device views
+// (PlutoView.OnInitialize/ConfigureHeadArea, CR50View).
 using System;
 using System.Xml.Linq;
 using Ixmerix.UIControlLibrary;

@@ -6,9 +6,9 @@ using Ixmerix.UIControlLibrary;
 namespace Telnelin.FDT.RS6045UI
 {
     /// <summary>
-    /// Members RS6045View.cs uses and does not hold (written from its callers, after 043's
-    /// DtmArea, whose tab handling they repeat): the view's own tool strip items, the tab shown
-    /// now, rebuilding the navigation tree of a tab, and showing a node's content again.
+    /// Members RS6045View.cs uses and does not hold (they repeat the tab handling of 043's
+    /// DtmArea): the view's own tool strip items, the tab shown now, rebuilding the navigation tree
+    /// of a tab, and showing a node's content again.
     /// </summary>
     public partial class RS6045View
     {

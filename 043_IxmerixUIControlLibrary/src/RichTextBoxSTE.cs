@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace Ixmerix.UIControlLibrary
 {
     /// <summary>
-    /// A RichTextBox that tells when it has been scrolled to its end (written from its caller,
-    /// 102's SummaryForm, which enables its close button only once the text has been read).
+    /// A RichTextBox that tells when it has been scrolled to its end (used by 102's SummaryForm,
+    /// which enables its close button only once the text has been read).
     /// </summary>
     public class RichTextBoxSTE : RichTextBox
     {

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace Ixmerix.UIControlLibrary
 {
     /// <summary>
-    /// A label for a TableLayoutPanel cell (written from its callers in 102): with AutoSize it
-    /// keeps the width it is given and wraps its text, growing only in height.
+    /// A label for a TableLayoutPanel cell (used in 102): with AutoSize it keeps the width it is
+    /// given and wraps its text, growing only in height.
     /// </summary>
     public class TableLayoutLabel : Label
     {

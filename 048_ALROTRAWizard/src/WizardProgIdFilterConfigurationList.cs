@@ -1,7 +1,6 @@
 // The wizard's ProgId filter configuration (DtmCatalogSupport.getProgIdFilters reads an array of
 // them under "LEWizard.ProgIdFilterConfigurationList"): one wildcard pattern ('*', '?') per entry
-// that a DTM's ProgId must match to be offered. Written from that caller, in the shape of
-// VariousWizardConfiguration.
+// that a DTM's ProgId must match to be offered. Laid out like VariousWizardConfiguration.
 using System.ComponentModel;
 using System.Xml.Serialization;
 using Ade.Components;

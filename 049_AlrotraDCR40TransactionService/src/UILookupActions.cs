@@ -4,7 +4,6 @@ namespace Alrotra.DCR40.TransactionService
     /// The update reasons the DCR40 DTM (097) sends its views through the UI lookup handler, and
     /// that the DCR40 view (017) switches on under its own names (XXfdtDTMBaseWrapper.updateReason_*).
     /// The numbers stay clear of the reasons 1, 22 and 23 that the model data service sends.
-    /// Written from the callers.
     /// </summary>
     public static class UILookupActions
     {

@@ -1,6 +1,6 @@
 // The communication DTM's hidden function 9 (application id "Ixmerix.FDT.WizardView") registers this
 // view: 090 describes it as DTMBaseView's functionality in a different, larger layout, shown by a
-// frame's wizard. Written from that description: DTMBaseView under its own ProgId, in a larger size.
+// frame's wizard. This class is that: DTMBaseView under its own ProgId, in a larger size.
 using System.Drawing;
 using System.Runtime.InteropServices;
 

@@ -32,7 +32,7 @@ namespace Alrotra.FDT.BCL148UI
     /// <summary>
     /// Provides the FDT object for the BCL148 device: the view the BCL148 DTM (100) opens for its
     /// functions 1 (Configuration) and 6 (main operation), hosting the pages of Alrotra.BCL148UI
-    /// (066). Written in the shape of the DCR80 view (091).
+    /// (066). Built like the DCR80 view (091).
     /// </summary>
     [ComVisible(true)]
     [ProgId("Alrotra.FDT.BCL148UI.BCL148View")]

@@ -91,9 +91,9 @@ namespace Pluto.Tests
         }
 
         /// <summary>
-        /// Settings tab: the password and optics cover pages are 102's first-commit pages (the Pluto
-        /// view had empty placeholders): the single password page holds its groups to create and to
-        /// set a single password.
+        /// Settings tab: the password and optics cover pages are 102's pages (not empty
+        /// placeholders): the single password page holds its groups to create and to set a single
+        /// password.
         /// </summary>
         [Fact]
         public void The_settings_tab_opens_the_password_and_optics_cover_pages()

@@ -1,5 +1,5 @@
-// The serial terminal helpers that TerminalCtrl calls under Unassigned.toolSerialTerm, which no
-// folder holds: written from that caller (and 066's and 092's terminals, which do the same inline).
+// The serial terminal helpers that TerminalCtrl calls under Unassigned.toolSerialTerm (066's and
+// 092's terminals do the same inline).
 using System;
 using System.Collections.Generic;
 using System.Data;

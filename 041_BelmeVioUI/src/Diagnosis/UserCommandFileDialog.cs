@@ -1,5 +1,5 @@
-// The user command file dialog that TerminalCtrl opens under Unassigned.toolSerialTerm, which no
-// folder holds: written from that caller and the dialog texts in Properties/Resources.
+// The user command file dialog that TerminalCtrl opens under Unassigned.toolSerialTerm; it shows
+// the dialog texts in Properties/Resources.
 using System;
 using System.Data;
 using System.Drawing;

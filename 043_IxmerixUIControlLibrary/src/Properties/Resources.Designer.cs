@@ -1,5 +1,5 @@
 //------------------------------------------------------------------------------
-// Strongly typed access to Resources.resx (written in the shape of the designer output).
+// Strongly typed access to Resources.resx (laid out as the designer output).
 //------------------------------------------------------------------------------
 
 namespace Ixmerix.UIControlLibrary.Properties

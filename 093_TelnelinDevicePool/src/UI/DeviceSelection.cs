@@ -6,9 +6,9 @@ namespace Telnelin.DevicePool.UI
 {
     /// <summary>
     /// Dialog in which the user picks the device type by hand while none is identified (the RS6045
-    /// and Pluto views and the RS4 import open it). Written from its callers: it lists the devices of
-    /// the AliasSelector (tags name the alias values shown beside the type, e.g. "Sel"); on OK,
-    /// Result holds the chosen device and the latest version the lookup's device manager knows.
+    /// and Pluto views and the RS4 import open it). It lists the devices of the AliasSelector (tags
+    /// name the alias values shown beside the type, e.g. "Sel"); on OK, Result holds the chosen
+    /// device and the latest version the lookup's device manager knows.
     /// </summary>
     public class DeviceSelection : Form
     {

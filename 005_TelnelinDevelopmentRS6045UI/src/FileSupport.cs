@@ -13,7 +13,7 @@ namespace Telnelin.Development.RS6045UI
             try
             {
                 // One lock serves both overloads, so the header, body and line break of one entry
-                // are not interleaved with an entry that another thread of this process writes.
+                // are not interleaved with an entry written from another thread in this process.
                 lock (m_lockObject)
                 {
                     DateTime d = DateTime.Now;

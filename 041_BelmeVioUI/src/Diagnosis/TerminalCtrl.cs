@@ -242,7 +242,7 @@ namespace BelmeVioUI.Diagnosis
 
         /// <summary>
         /// Options are replaced only on OK. Background and word wrap apply at once. The font
-        /// applies on the next write, and colours only to text written after that.
+        /// applies on the next write, and colours only to text written from then on.
         /// </summary>
         private void OnShowOptionsDialog(object sender, EventArgs e)
         {

@@ -83,7 +83,7 @@ namespace Telnelin.RS6045UI.Configuration
             var param = m_configService.GetParameterById(paramCtrl.Id);
             if (param != null)
             {
-                // The combo box never writes an inactive parameter.
+                // An inactive parameter is never written from the combo box.
                 if (param.Active)
                 {
                     long ln = 0;

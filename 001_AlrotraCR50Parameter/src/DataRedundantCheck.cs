@@ -15,7 +15,7 @@ namespace Alrotra.CR50.Parameter
         /// The parameterless constructor uses an all-zero register, and under it the switch sees 0
         /// and always reads "off".
         /// </summary>
-        public DataRedundantCheck() : this((Lookup) null, string.Empty, new ParameterRegisterInfo(0, 0, 0))
+        public DataRedundantCheck() : this(null, string.Empty, new ParameterRegisterInfo(0, 0, 0))
         {
         }
 

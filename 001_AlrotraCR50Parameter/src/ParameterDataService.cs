@@ -377,7 +377,7 @@ namespace Alrotra.CR50.Parameter
                 {
                     // The step size is only set for numeric parameter types. Other parameter types
                     // keep the control's existing increment.
-                    paramCtrl.EditCtrl.Increment = (Decimal)numWIthIncr.Increment;
+                    paramCtrl.EditCtrl.Increment = numWIthIncr.Increment;
                 }
                 // The limits and the increment are set before the first update, so the initial
                 // value is checked against this parameter's range.

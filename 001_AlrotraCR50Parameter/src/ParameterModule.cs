@@ -78,7 +78,7 @@ namespace Alrotra.CR50.Parameter
                 {
                     // This cast never fails for a non-null item, so every non-module child is
                     // added; a null child throws at the Name access.
-                    ParameterComponent parameter = item as ParameterComponent;
+                    ParameterComponent parameter = item;
                     if (parameter != null)
                     {
                         // Dictionary.Add throws on a repeated Name, so parameter names must be

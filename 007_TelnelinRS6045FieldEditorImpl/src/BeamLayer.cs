@@ -749,7 +749,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
         /// <returns></returns>
         public double CalculateSortedAngleForPoint(PointD p)
         {
-            return ((PolarPoint)new PolarPointTelnelin(p)).Angle;
+            return new PolarPointTelnelin(p).Angle;
         }
 
         ///RSL-PMG-Gerätemodell hat alle Einträgen sortiert

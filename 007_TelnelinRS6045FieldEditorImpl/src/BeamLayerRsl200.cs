@@ -581,10 +581,10 @@ namespace Telnelin.RS6045.FieldEditorImpl
                 Point p1Conv, p2Conv;
 
                 // switch use p1/p2 relative to orientation of the device
-                if (((IVPSettings)transformVP).Orientation == eDeviceOrientation.Up
-                    || ((IVPSettings)transformVP).Orientation == eDeviceOrientation.Down
-                    || ((IVPSettings)transformVP).Orientation == eDeviceOrientation.Left
-                    || ((IVPSettings)transformVP).Orientation == eDeviceOrientation.Right)
+                if (transformVP.Orientation == eDeviceOrientation.Up
+                    || transformVP.Orientation == eDeviceOrientation.Down
+                    || transformVP.Orientation == eDeviceOrientation.Left
+                    || transformVP.Orientation == eDeviceOrientation.Right)
                 {
                     p1Conv = transformVP.TransformE2VP(pSP1).ToPoint();
                     p2Conv = transformVP.TransformE2VP(pSP2).ToPoint();
@@ -611,10 +611,10 @@ namespace Telnelin.RS6045.FieldEditorImpl
                 Point p1Conv, p2Conv;
 
                 // switch use p1/p2 relative to orientation of the device
-                if (((IVPSettings)transformVP).Orientation == eDeviceOrientation.Up
-                    || ((IVPSettings)transformVP).Orientation == eDeviceOrientation.Down
-                    || ((IVPSettings)transformVP).Orientation == eDeviceOrientation.Left
-                    || ((IVPSettings)transformVP).Orientation == eDeviceOrientation.Right)
+                if (transformVP.Orientation == eDeviceOrientation.Up
+                    || transformVP.Orientation == eDeviceOrientation.Down
+                    || transformVP.Orientation == eDeviceOrientation.Left
+                    || transformVP.Orientation == eDeviceOrientation.Right)
                 {
                     p1Conv = transformVP.TransformE2VP(pMP1).ToPoint();
                     p2Conv = transformVP.TransformE2VP(pMP2).ToPoint();
@@ -752,9 +752,9 @@ namespace Telnelin.RS6045.FieldEditorImpl
         /// <summary>Calc the x-point with the given tangent on the x or y-axis.</summary>
         public PointD CalcXYForX( ITransformVP transformVP, double tanAngle, double limitVal, PointD pSI)
         {
-            if (((IVPSettings)transformVP).MountingOrientation == eMountingOrientation.Standard)
+            if (transformVP.MountingOrientation == eMountingOrientation.Standard)
             {
-                switch( ((IVPSettings)transformVP).Orientation )
+                switch(transformVP.Orientation )
                 {
                     case eDeviceOrientation.Rotated0:
                         pSI = CalcSingleXYForX( tanAngle,  limitVal, pSI );
@@ -775,7 +775,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
             }
             else // Mirrored
             {
-                switch( ((IVPSettings)transformVP).Orientation )
+                switch(transformVP.Orientation )
                 {
                     case eDeviceOrientation.Rotated0:
                         pSI = CalcSingleXYForY( tanAngle,  limitVal, pSI );
@@ -801,9 +801,9 @@ namespace Telnelin.RS6045.FieldEditorImpl
         /// <summary>Calc the y-point with the given tangent on the x or y-axis.</summary>
         public PointD CalcXYForY(ITransformVP transformVP, double tanAngle, double limitVal, PointD pSI)
         {
-            if (((IVPSettings)transformVP).MountingOrientation == eMountingOrientation.Standard)
+            if (transformVP.MountingOrientation == eMountingOrientation.Standard)
             {
-                switch( ((IVPSettings)transformVP).Orientation)
+                switch(transformVP.Orientation)
                 {
                     case eDeviceOrientation.Rotated0:
                         pSI = CalcSingleXYForY( tanAngle,  limitVal, pSI );
@@ -824,7 +824,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
             }
             else // Mirrored
             {
-                switch( ((IVPSettings)transformVP).Orientation)
+                switch(transformVP.Orientation)
                 {
                     case eDeviceOrientation.Rotated0:
                         pSI = CalcSingleXYForX( tanAngle,  limitVal, pSI );

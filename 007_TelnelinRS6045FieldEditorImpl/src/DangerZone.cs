@@ -523,7 +523,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
 
                 foreach (PointD pointD in cur)
                 {
-                    ((List<Point>)currentPolyLine).Add(transformVP.TransformE2VP(pointD).ToPoint());
+                    currentPolyLine.Add(transformVP.TransformE2VP(pointD).ToPoint());
                 }
                             
                 m_polyLinesVP.Add(currentPolyLine);

@@ -319,7 +319,7 @@ namespace Telnelin.RS6045.FieldEditorImpl
 
             m_canvas.BackColor = m_colorTable.GetColor("CanvasBack");
             m_canvas.GridColor = m_colorTable.GetColor("CanvasGrid");
-			m_canvas.DrawHandler = (IDrawHandler)this;
+			m_canvas.DrawHandler = this;
             m_canvas.MouseMove += new MouseEventHandler(Canvas_MouseMove);
             m_canvas.VPSettingsChanged += new Action<ITransformVP>(VPSettingsChanged);
             m_canvas.MouseLeave += new EventHandler(Canvas_MouseLeave);
@@ -671,15 +671,15 @@ namespace Telnelin.RS6045.FieldEditorImpl
                     // For example, at 20 relSize is 0.9 - 0.1 = 0.8. The loop repeats until every
                     // proposed point lies inside the canvas. If the zoom never brings the points
                     // inside, it does not end.
-                    relSize = 0.9 - ((IVPSettings)Canvas).ZoomFactors.Horizontal.Value / 200.0;
-                    ((IZoomVP)Canvas).Zoom(relSize);
+                    relSize = 0.9 - Canvas.ZoomFactors.Horizontal.Value / 200.0;
+                    Canvas.Zoom(relSize);
                     isOut = true;
                 }
                 foreach (var prop in ProposedFields)
                 {
                     foreach (var item in prop.PointsSI)
                     {
-                        PointD vpLocation = ((ITransformVP)Canvas).TransformGeneralE2VP(item);
+                        PointD vpLocation = Canvas.TransformGeneralE2VP(item);
                         if (vpLocation.X < 0 || vpLocation.X > ((IVPSettings)Canvas).Width ||
                             vpLocation.Y < 0 || vpLocation.Y > ((IVPSettings)Canvas).Height)
                         {

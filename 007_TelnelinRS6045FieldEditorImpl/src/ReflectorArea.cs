@@ -125,8 +125,8 @@ namespace Telnelin.RS6045.FieldEditorImpl
             {
                 // These are the corners of the square that bounds the circle of radius m_maxDistSI
                 // around the sensor origin. DrawArc takes this square as its ellipse rectangle.
-                m_pTopLeftMaxVP = transformVP.TransformE2VP(new PointD(-(long)m_maxDistSI, (long)m_maxDistSI));
-                m_pBottomRightMaxVP = transformVP.TransformE2VP(new PointD((long)m_maxDistSI, -(long)m_maxDistSI));
+                m_pTopLeftMaxVP = transformVP.TransformE2VP(new PointD(-m_maxDistSI, m_maxDistSI));
+                m_pBottomRightMaxVP = transformVP.TransformE2VP(new PointD(m_maxDistSI, -m_maxDistSI));
             }
             else
             {
@@ -136,8 +136,8 @@ namespace Telnelin.RS6045.FieldEditorImpl
 
             if (m_minDistSI > 0)
             {
-                m_pTopLeftMinVP = transformVP.TransformE2VP(new PointD(-(long)m_minDistSI, (long)m_minDistSI));
-                m_pBottomRightMinVP = transformVP.TransformE2VP(new PointD((long)m_minDistSI, -(long)m_minDistSI));
+                m_pTopLeftMinVP = transformVP.TransformE2VP(new PointD(-m_minDistSI, m_minDistSI));
+                m_pBottomRightMinVP = transformVP.TransformE2VP(new PointD(m_minDistSI, -m_minDistSI));
             }
             else
             {

@@ -294,7 +294,7 @@ namespace Telnelin.RS6045.FieldEditorImpl.MouseActions
         private bool CheckBoundary(int index)
         {
             Point vp = m_selectedField.VPData[index];
-            IVPSettings vpSettings = (IVPSettings)m_transformVP;
+            IVPSettings vpSettings = m_transformVP;
             if (vp.X >= 0 && vp.X < vpSettings.Width && vp.Y >= 0 && vp.Y < vpSettings.Height)
                 return true;
 

@@ -236,7 +236,7 @@ namespace Telnelin.RS6045.FieldEditorImpl.MouseActions
       PointD p = m_transformVP.TransformVP2GeneralE(mousePos);
 
       // The max radius is truncated to whole units before it is used as the circle radius r.
-      double r = System.Math.Abs((int)m_selectedField.MaxRadius);
+      double r = System.Math.Abs(m_selectedField.MaxRadius);
       PointD point1 = PointD.Empty;
       PointD point2 = PointD.Empty;
       PointD lowestLeftPoint = PointD.Empty;

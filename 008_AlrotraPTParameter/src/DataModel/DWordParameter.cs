@@ -63,7 +63,7 @@ namespace Alrotra.PT.Parameter.DataModel
         {
 			get { return (int) this.bitMask; }
 			// The mask keeps all 32 bits, so any value is stored unchanged.
-			set { this.bitMask = (uint)(0xFFFFFFFF & (uint)value); }
+			set { this.bitMask = 0xFFFFFFFF & (uint)value; }
 		}
 
         [System.Xml.Serialization.XmlIgnore]

@@ -87,7 +87,7 @@ namespace Alrotra.PT.Parameter.DataModel
 			{
                 // The full 32-bit value is compared, so values that differ only in the upper 16
                 // bits match different items.
-                if ((int)item.Value == value)
+                if (item.Value == value)
 					return item;
 			}
 			return null;

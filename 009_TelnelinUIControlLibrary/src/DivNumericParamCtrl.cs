@@ -183,17 +183,17 @@ namespace Telnelin.UIControlLibrary
       {
         if (InvalidValueAndValidRanges != null)
         {
-          decimal currentValue = (EditCtrl as NumericUpDownExt).Value;
+          decimal currentValue = EditCtrl.Value;
           // An out-of-range value is clamped to the nearest bound, and this pass stops without
           // reporting a change. With a range of 10..50, an entry of 5 becomes 10.
           if (currentValue < InvalidValueAndValidRanges.ValidRangeMin)
           {
-            (EditCtrl as NumericUpDownExt).Value = InvalidValueAndValidRanges.ValidRangeMin;
+            EditCtrl.Value = InvalidValueAndValidRanges.ValidRangeMin;
             return;
           }
           if (currentValue > InvalidValueAndValidRanges.ValidRangeMax)
           {
-            (EditCtrl as NumericUpDownExt).Value = InvalidValueAndValidRanges.ValidRangeMax;
+            EditCtrl.Value = InvalidValueAndValidRanges.ValidRangeMax;
             return;
           }
           // Once a value is in range, the range becomes the editor's own limits and the stored

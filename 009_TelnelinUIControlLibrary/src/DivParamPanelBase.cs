@@ -248,7 +248,7 @@ namespace Telnelin.UIControlLibrary
             if (ContainsFocus && m_parentAppPanel != null && m_parentAppPanel.ActionArea != null &&
                 !(ActiveControl is TextParamCtrl))
             {
-                ((Control)m_parentAppPanel.ActionArea).Focus();
+                m_parentAppPanel.ActionArea.Focus();
             }
         }
 
@@ -295,8 +295,8 @@ namespace Telnelin.UIControlLibrary
             {
                 return;
             }
-            ((Control)m_parentAppPanel.ActionArea).Controls.Add(m_btnConfirm);
-            ((Control)m_parentAppPanel.ActionArea).Show();
+            m_parentAppPanel.ActionArea.Controls.Add(m_btnConfirm);
+            m_parentAppPanel.ActionArea.Show();
         }
 
         protected override void OnParentChanged(EventArgs e)
@@ -319,7 +319,7 @@ namespace Telnelin.UIControlLibrary
                     if (m_parentAppPanel.TipPanel.Visible)
                     {
                         m_parentAppPanel.HideTipPanel();
-                        ((Control)m_parentAppPanel.TipPanel).Click -= BtnConfirm_Click;
+                        m_parentAppPanel.TipPanel.Click -= BtnConfirm_Click;
                     }
                 }
             }
@@ -515,8 +515,8 @@ namespace Telnelin.UIControlLibrary
             if (m_parentAppPanel != null)
             {
                 m_parentAppPanel.ShowTipPanel(text);
-                ((Control)m_parentAppPanel.TipPanel).Click -= BtnConfirm_Click;
-                ((Control)m_parentAppPanel.TipPanel).Click += BtnConfirm_Click;
+                m_parentAppPanel.TipPanel.Click -= BtnConfirm_Click;
+                m_parentAppPanel.TipPanel.Click += BtnConfirm_Click;
             }
         }
 
@@ -525,7 +525,7 @@ namespace Telnelin.UIControlLibrary
             if (m_parentAppPanel != null)
             {
                 m_parentAppPanel.HideTipPanel();
-                ((Control)m_parentAppPanel.TipPanel).Click -= BtnConfirm_Click;
+                m_parentAppPanel.TipPanel.Click -= BtnConfirm_Click;
             }
         }
 

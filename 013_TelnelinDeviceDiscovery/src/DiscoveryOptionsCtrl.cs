@@ -73,7 +73,7 @@ namespace Telnelin.DeviceDiscovery
 
             private set
             {
-                this.m_numTimeout.Value = (decimal)value;
+                this.m_numTimeout.Value = value;
             }
         }
 

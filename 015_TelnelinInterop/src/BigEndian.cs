@@ -18,10 +18,10 @@ namespace Telnelin.Interop
 		public static uint Convert(uint v)
 		{
 			// Reverses all four bytes, e.g. 0x12345678 becomes 0x78563412.
-			return (uint)((0x000000ff & v) << 24) |
-				   (uint)((0x0000ff00 & v) << 8) |
-				   (uint)((0x00ff0000 & v) >> 8) |
-				   (uint)((0xff000000 & v) >> 24);
+			return (0x000000ff & v) << 24 |
+				   (0x0000ff00 & v) << 8 |
+				   (0x00ff0000 & v) >> 8 |
+				   (0xff000000 & v) >> 24;
 		}
 
 		public static uint ToUInt(byte[] data, int offset)

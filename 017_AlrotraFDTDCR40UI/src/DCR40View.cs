@@ -928,7 +928,7 @@ namespace Alrotra.FDT.DCR40UI
                 try
                 {
                     // The return value of the registration is kept in _dataSetLocked.
-                    _dataSetLocked = dtmBase.RegisterActiveXControl(ProgId, InvokeId, (IDtmActiveXControl)this, true);
+                    _dataSetLocked = dtmBase.RegisterActiveXControl(ProgId, InvokeId, this, true);
                 }
                 catch (Exception ex)
                 {

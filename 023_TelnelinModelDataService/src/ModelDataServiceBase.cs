@@ -302,7 +302,7 @@ namespace Telnelin.ModelDataService {
             paramCtrl.StoreDivValueCB = StoreDivSelectValue;
             // Explicit cast to the Telnelin DivParamCtrlBase picks the private overload; without it the
             // call could bind to the ParamCtrlBase compatibility overload.
-            return BindParamCtrlBase((Telnelin.UIControlLibrary.DivParamCtrlBase)paramCtrl);
+            return BindParamCtrlBase(paramCtrl);
         }
         /// <inheritdoc/>
         public IParameter BindParamCtrl( DivNumericParamCtrl paramCtrl ) {
@@ -365,7 +365,7 @@ namespace Telnelin.ModelDataService {
                 paramCtrl.DisplayCtrl.Text = string.Empty;
                 // The encoded text is cleared as well as the plain text, so a disabled control
                 // keeps no stale value in either form.
-                paramCtrl.DisplayCtrl.EncText = (byte[])null;
+                paramCtrl.DisplayCtrl.EncText = null;
                 paramCtrl.ConfirmRequired = false;
             }
         }

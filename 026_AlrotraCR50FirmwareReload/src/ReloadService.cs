@@ -673,12 +673,12 @@ namespace Alrotra.CR50.FirmwareReload
                             // holding 904 bytes.
                             if (this.fileLength % this.blockSize != 0)
                             {
-                                this.totalBlock = (int)(this.fileLength / this.blockSize) + 1;
+                                this.totalBlock = this.fileLength / this.blockSize + 1;
                                 this.fileOffset = this.fileLength % this.blockSize;
                             }
                             else
                             {
-                                this.totalBlock = (int)(this.fileLength / this.blockSize);
+                                this.totalBlock = this.fileLength / this.blockSize;
                                 this.fileOffset = 0;
                             }
 

@@ -472,7 +472,7 @@ namespace Alrotra.CR100.FirmwareReload
             {
                 ucSum += (byte)StringUtils.HexStringToInt(record, (Int32)(uiReadAddress + i), 2);
             }
-            if (((byte)(~ucSum) & 0xFF) != StringUtils.HexStringToInt(record, (Int32)(iRecordLen + 2), 2))
+            if (((byte)(~ucSum) & 0xFF) != StringUtils.HexStringToInt(record, iRecordLen + 2, 2))
             {
                 // A mismatch throws a plain Exception, which the caller turns into
                 // CAN_NOT_OPEN_FILE_DECODER.
@@ -486,7 +486,7 @@ namespace Alrotra.CR100.FirmwareReload
         /// </summary>
         private UInt32 GetRecordStringCount(string record)
         {
-            return ((UInt32)StringUtils.HexStringToInt(record, 2, 2)) * 2;
+            return StringUtils.HexStringToInt(record, 2, 2) * 2;
         }
 
         private S_RECORD_TYPE GetRecordStringType(string record)
@@ -561,21 +561,21 @@ namespace Alrotra.CR100.FirmwareReload
                 {
                     dataSet.ApplicationControlBlockStartAddress = ApplicationControlBlockStartAddressV2;
                 }
-                dataSet.ApplicationStartAddress = (UInt32)0xFF & (UInt32)dataSet.DynamicBuffer[32];
+                dataSet.ApplicationStartAddress = 0xFF & (UInt32)dataSet.DynamicBuffer[32];
                 dataSet.ApplicationStartAddress <<= 8;
-                dataSet.ApplicationStartAddress += (UInt32)0xFF & (UInt32)dataSet.DynamicBuffer[33];
+                dataSet.ApplicationStartAddress += 0xFF & (UInt32)dataSet.DynamicBuffer[33];
                 dataSet.ApplicationStartAddress <<= 8;
-                dataSet.ApplicationStartAddress += (UInt32)0xFF & (UInt32)dataSet.DynamicBuffer[34];
+                dataSet.ApplicationStartAddress += 0xFF & (UInt32)dataSet.DynamicBuffer[34];
                 dataSet.ApplicationStartAddress <<= 8;
-                dataSet.ApplicationStartAddress += (UInt32)0xFF & (UInt32)dataSet.DynamicBuffer[35];
+                dataSet.ApplicationStartAddress += 0xFF & (UInt32)dataSet.DynamicBuffer[35];
 
-                dataSet.ApplicationStopAddress = (UInt32)0xFF & (UInt32)dataSet.DynamicBuffer[36];
+                dataSet.ApplicationStopAddress = 0xFF & (UInt32)dataSet.DynamicBuffer[36];
                 dataSet.ApplicationStopAddress <<= 8;
-                dataSet.ApplicationStopAddress += (UInt32)0xFF & (UInt32)dataSet.DynamicBuffer[37];
+                dataSet.ApplicationStopAddress += 0xFF & (UInt32)dataSet.DynamicBuffer[37];
                 dataSet.ApplicationStopAddress <<= 8;
-                dataSet.ApplicationStopAddress += (UInt32)0xFF & (UInt32)dataSet.DynamicBuffer[38];
+                dataSet.ApplicationStopAddress += 0xFF & (UInt32)dataSet.DynamicBuffer[38];
                 dataSet.ApplicationStopAddress <<= 8;
-                dataSet.ApplicationStopAddress += (UInt32)0xFF & (UInt32)dataSet.DynamicBuffer[39];
+                dataSet.ApplicationStopAddress += 0xFF & (UInt32)dataSet.DynamicBuffer[39];
             }
             catch
             {

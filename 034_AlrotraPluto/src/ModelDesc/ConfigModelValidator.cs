@@ -329,7 +329,7 @@ namespace Alrotra.Pluto.ModelDesc
 
             // Three parents up from the followers' set is the set containing the field pair
             // instances, so follower numbers are resolved relative to it.
-            IParameterSet execParentSet = (IParameterSet)parentSet.Parent.Parent.Parent;
+            IParameterSet execParentSet = parentSet.Parent.Parent.Parent;
 
             IParameter paramFR = null;
             foreach (long followerFieldPair in followers)

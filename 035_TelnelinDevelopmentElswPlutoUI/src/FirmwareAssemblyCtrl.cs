@@ -401,7 +401,7 @@ namespace Telnelin.DevelopmentElsw.PlutoUI
                             int xmlComCpuLength = 0;
                             foreach (byte c in fileArray)
                             {
-                                if (c.Equals((byte)0))
+                                if (c.Equals(0))
                                     break;
                                 else
                                   xmlComCpuLength++;

@@ -322,7 +322,7 @@ namespace Telnelin.DevelopmentElsw.RS6045UI {
 
                   int length = 0;
                   foreach ( byte temp in tempHeaderBuffer ) {
-                     if (temp.Equals((byte)0x00)) {
+                     if (temp.Equals(0x00)) {
                         // Found \0 character ?
                         break;
                      }

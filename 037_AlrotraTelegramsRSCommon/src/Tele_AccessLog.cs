@@ -16,7 +16,7 @@ namespace Alrotra.Telegrams.RS.Common
     public class TeleAccessLogReq : TeleRequest
     {
         public TeleAccessLogReq()
-            : base((ushort)(TeleCmdFwInfo.FwInfoBase + (ushort)eTeleCmdFwInfo.AccessLogReq))
+            : base(TeleCmdFwInfo.FwInfoBase + (ushort)eTeleCmdFwInfo.AccessLogReq)
         {
         }
     }
@@ -28,7 +28,7 @@ namespace Alrotra.Telegrams.RS.Common
         private List<DataEntry> m_dataList = new List<DataEntry>();
         
         public TeleAccessLogRes()
-            : base((ushort)(TeleCmdFwInfo.FwInfoBase + (ushort)eTeleCmdFwInfo.AccessLogRes))
+            : base(TeleCmdFwInfo.FwInfoBase + (ushort)eTeleCmdFwInfo.AccessLogRes)
         {
         }
 
@@ -58,7 +58,7 @@ namespace Alrotra.Telegrams.RS.Common
                     break;
                 }
                 byte[] accessLogData = new byte[dataLen];
-                Array.Copy(data, (Int64)offset, accessLogData, (Int64)0, (Int64)dataLen);
+                Array.Copy(data, offset, accessLogData, 0, dataLen);
                 offset += (int)dataLen;
                 DataList.Add(new DataEntry(accessLogData));
             }

@@ -13,7 +13,7 @@ namespace Alrotra.Telegrams.RS.Common
     public class TeleErrorLogReq : TeleRequest
     {
         public TeleErrorLogReq()
-            : base((ushort)(TeleCmdFwInfo.FwInfoBase + (ushort)eTeleCmdFwInfo.ErrorLogReq))
+            : base(TeleCmdFwInfo.FwInfoBase + (ushort)eTeleCmdFwInfo.ErrorLogReq)
         {
         }
     }
@@ -25,7 +25,7 @@ namespace Alrotra.Telegrams.RS.Common
         private List<DataEntry> m_dataList = new List<DataEntry>();
 
         public TeleErrorLogRes()
-            : base((ushort)(TeleCmdFwInfo.FwInfoBase + (ushort)eTeleCmdFwInfo.ErrorLogRes))
+            : base(TeleCmdFwInfo.FwInfoBase + (ushort)eTeleCmdFwInfo.ErrorLogRes)
         {
         }
 
@@ -53,7 +53,7 @@ namespace Alrotra.Telegrams.RS.Common
                     break;
                 }
                 byte[] errorData = new byte[dataLen];
-                Array.Copy(data, (Int64)offset, errorData, (Int64)0, (Int64)dataLen);
+                Array.Copy(data, offset, errorData, 0, dataLen);
                 offset += (int)dataLen;
                 DataList.Add(new DataEntry(errorData));
             }
@@ -182,7 +182,7 @@ namespace Alrotra.Telegrams.RS.Common
                 if (data.Length >= offset + errorDataLen)
                 {
                     m_developerData = new byte[errorDataLen];
-                    Array.Copy(data, (Int64)offset, m_developerData, (Int64)0, (Int64)errorDataLen);
+                    Array.Copy(data, offset, m_developerData, 0, errorDataLen);
                 }
             }
 

@@ -58,7 +58,7 @@ namespace Telnelin.FieldEditorImpl.CoordinateLayer
 				}
 
 				// The second pass tests the right edge.
-				x = (int)m_transformVP.OffsetVP.X + m_transformVP.Width;
+				x = m_transformVP.OffsetVP.X + m_transformVP.Width;
 			}
 		}
 
@@ -149,7 +149,7 @@ namespace Telnelin.FieldEditorImpl.CoordinateLayer
 						if (xORy >= m_transformVP.OffsetVP.Y)
 							if (xORy <= m_transformVP.OffsetVP.Y + m_transformVP.Height) 
 							{
-								schnittpunkte[schnittpunktzaehler] = new PointD((double)m_transformVP.OffsetVP.X, xORy);
+								schnittpunkte[schnittpunktzaehler] = new PointD(m_transformVP.OffsetVP.X, xORy);
 								schnittpunktzaehler++;
 							}
 
@@ -160,27 +160,27 @@ namespace Telnelin.FieldEditorImpl.CoordinateLayer
 								// A line can touch more than two edges at a corner; only the first
 								// two points are kept, but the counter still rises.
 								if(schnittpunktzaehler < schnittpunkte.Length)
-									schnittpunkte[schnittpunktzaehler] = new PointD((double)(m_transformVP.OffsetVP.X + m_transformVP.Width), xORy);
+									schnittpunkte[schnittpunktzaehler] = new PointD(m_transformVP.OffsetVP.X + m_transformVP.Width, xORy);
 								schnittpunktzaehler++;
 							}
 
-						xORy = ((double)m_transformVP.OffsetVP.Y - b) / m;
+						xORy = (m_transformVP.OffsetVP.Y - b) / m;
 						// Top and bottom hits use strict bounds, so a corner already found on the
 						// left or right edge is not counted again.
 						if (xORy > m_transformVP.OffsetVP.X)
 							if (xORy < m_transformVP.OffsetVP.X + m_transformVP.Width)
 							{
 								if(schnittpunktzaehler < schnittpunkte.Length)
-									schnittpunkte[schnittpunktzaehler] = new PointD(xORy, (double)m_transformVP.OffsetVP.Y);
+									schnittpunkte[schnittpunktzaehler] = new PointD(xORy, m_transformVP.OffsetVP.Y);
 								schnittpunktzaehler++;
 							}
 
-						xORy = ((double)(m_transformVP.OffsetVP.Y + m_transformVP.Height) - b) / m;
+						xORy = (m_transformVP.OffsetVP.Y + m_transformVP.Height - b) / m;
 						if (xORy > m_transformVP.OffsetVP.X)
 							if (xORy < m_transformVP.OffsetVP.X + m_transformVP.Width)
 							{
 								if(schnittpunktzaehler < schnittpunkte.Length)
-									schnittpunkte[schnittpunktzaehler] = new PointD(xORy, (double)(m_transformVP.OffsetVP.Y + m_transformVP.Height));
+									schnittpunkte[schnittpunktzaehler] = new PointD(xORy, m_transformVP.OffsetVP.Y + m_transformVP.Height);
 								schnittpunktzaehler++;
 							}
 					}

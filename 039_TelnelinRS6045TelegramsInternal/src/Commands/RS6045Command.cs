@@ -10,11 +10,11 @@ namespace Telnelin.RS6045.Telegrams.Internal.Commands
     {
         GET_CONTROLER_IRQ_RELAY = 504,  // 036's test list: 504 IGetDiagMeasController
         GET_CONTROLER_IRQ_RELAY_RES = GET_CONTROLER_IRQ_RELAY + 1,
-        GET_RECEIVER_ABS_LIMITS = (ushort)eTeleCmdCommon.DiagDataAbsReceiverLimitsReq,
+        GET_RECEIVER_ABS_LIMITS = eTeleCmdCommon.DiagDataAbsReceiverLimitsReq,
         GET_RECEIVER_ABS_LIMITS_RES = GET_RECEIVER_ABS_LIMITS + 1,
-        GET_RECEIVER_CALIB_DATA = (ushort)eTeleCmdCommon.DiagDataReceiverCalibReq,
+        GET_RECEIVER_CALIB_DATA = eTeleCmdCommon.DiagDataReceiverCalibReq,
         GET_RECEIVER_CALIB_DATA_RES = GET_RECEIVER_CALIB_DATA + 1,
-        GET_RECEIVER_REL_LIMITS = (ushort)eTeleCmdCommon.DiagDataRelReceiverLimitsReq,
+        GET_RECEIVER_REL_LIMITS = eTeleCmdCommon.DiagDataRelReceiverLimitsReq,
         GET_RECEIVER_REL_LIMITS_RES = GET_RECEIVER_REL_LIMITS + 1,
 
         // No source names the codes below: placeholders, one even/odd pair each.

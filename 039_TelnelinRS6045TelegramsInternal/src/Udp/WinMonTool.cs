@@ -96,18 +96,18 @@ namespace Telnelin.RS6045.Telegrams.Internal.Udp {
             // The timestamp column is parsed with invariant culture to match how it is written.
             systemImage.Timestamp = DateTime.Parse(line[i++], CultureInfo.InvariantCulture);
 
-            ((UdpTelegramType)systemImage.ExtStateImage).ScanNo = Convert.ToUInt32(line[i++], 16);
+            systemImage.ExtStateImage.ScanNo = Convert.ToUInt32(line[i++], 16);
 
             // Only type 1 carries an operation mode and 18 state bytes; other types go straight to
             // the beam description.
             byte typeId = Convert.ToByte(line[i++], 16);
 
             if (typeId == 1) {
-                UdpStateImageType1 udpStateImage = (UdpStateImageType1)systemImage.ExtStateImage;
+                UdpStateImageType1 udpStateImage = systemImage.ExtStateImage;
                 udpStateImage.StateImage1 = new StateImageType1();
                 // Exactly 18 columns are read below, one per byte.
                 udpStateImage.StateImage1._Bits = new byte[18];
-                ((StateImageType)udpStateImage.StateImage1).TypeID = typeId;
+                udpStateImage.StateImage1.TypeID = typeId;
                 udpStateImage.StateImage1.OperationMode = Convert.ToByte(line[i++], 16);
 
                 for (int j = 0; j < udpStateImage.StateImage1._Bits.Length; j++) {
@@ -127,8 +127,8 @@ namespace Telnelin.RS6045.Telegrams.Internal.Udp {
             for (int j = 0; j < systemImage.Beams.Length; j++) {
                 systemImage.Beams[j] = new Beam();
 
-                ((Beam6)systemImage.Beams[j]).Index = Convert.ToUInt16(line[i++], 16);
-                ((Beam6)systemImage.Beams[j]).Distance = Convert.ToUInt16(line[i++], 16);
+                systemImage.Beams[j].Index = Convert.ToUInt16(line[i++], 16);
+                systemImage.Beams[j].Distance = Convert.ToUInt16(line[i++], 16);
                 systemImage.Beams[j].Attribute = Convert.ToUInt16(line[i++], 16);
             }
 

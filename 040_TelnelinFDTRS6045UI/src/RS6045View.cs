@@ -1108,7 +1108,7 @@ namespace Telnelin.FDT.RS6045UI
 
             #region Simulate Mode
             // Simulate mode appears only when the device ident reports the feature.
-            if ((m_deviceIdentityService.DeviceIdentData.IdentParams as CIdentParams).Features.SimMod)
+            if (m_deviceIdentityService.DeviceIdentData.IdentParams.Features.SimMod)
             {
                 node = new LeTreeNode(rm.GetString("NodeSimulateMode", m_cultureSwitcher.Language));
                 node.Content.AppContent = new ControlTag(typeof(SimulateModeCtrl), GetLookup());
@@ -2591,8 +2591,8 @@ namespace Telnelin.FDT.RS6045UI
 
         private void SetDeviceType()
         {
-            m_deviceType = (m_deviceIdentityService
-                .DeviceIdentData.IdentParams as CIdentParams).DevType;
+            m_deviceType = m_deviceIdentityService
+                .DeviceIdentData.IdentParams.DevType;
         }
 
         private void SetHeadAreaPicture()

@@ -85,7 +85,7 @@ namespace BelmeVioUI.Configuration
                 {
                     // The toolbar buttons are added to the shared tool strip each time the page is
                     // parented.
-                    this.toolStripService.Items.AddRange(((List<ToolStripItem>)this.toolStripItems).ToArray());
+                    this.toolStripService.Items.AddRange(toolStripItems.ToArray());
                 }
 
                 this.eventClient.OnAfterSave += OnAfterSave;

@@ -267,7 +267,7 @@ namespace BelmeVioUI.Configuration
         // "decode.code3.length3".
         lengthCtrl.Id = "decode." + codeId + ".length" + index.ToString();
         dataService.BindParamCtrl(lengthCtrl);
-        ((NumericUpDown)lengthCtrl.EditCtrl).ValueChanged += this.LengthValueChanged;
+        lengthCtrl.EditCtrl.ValueChanged += this.LengthValueChanged;
       }
     }
 

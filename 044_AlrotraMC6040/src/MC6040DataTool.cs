@@ -171,7 +171,7 @@ namespace Alrotra.MC6040
     public static double RecalculateVoltage(uint rawVoltage)
     {
       // Example: a raw value of 24000 gives about 25.12 V.
-      return (double)rawVoltage * 0.0010468;
+      return rawVoltage * 0.0010468;
     }
 
     /// <summary>

@@ -43,7 +43,7 @@ namespace Telnelin.RS6045.ModelDesc
                     {
                         result = string.Format(m_cultureSwitcher.Language
                             , Properties.Resources.ResourceManager.GetString("MsgFieldToLarge", m_cultureSwitcher.Language)
-                            , pfCont.Name, (double)maxRadius / 1000.0d);
+                            , pfCont.Name, maxRadius / 1000.0d);
                         break;
                     }
                     else if (fb.CheckState(BeamStates.BS_REFERENCE) && (fb.Radius + 200 > maxRadius))
@@ -51,14 +51,14 @@ namespace Telnelin.RS6045.ModelDesc
                         //Reference contour between max([Length] - 200, 0) and max([Length], [Protfield Radile])
                         result = string.Format(m_cultureSwitcher.Language
                             , Properties.Resources.ResourceManager.GetString("MsgFieldWithRefContToLarge", m_cultureSwitcher.Language)
-                            , pfCont.Name, (double)maxRadius / 1000.0d);
+                            , pfCont.Name, maxRadius / 1000.0d);
                         break;
                     }
                     else if ((fb.Radius > 0) && (fb.Radius < minRadius))
                     {
                         result = string.Format(m_cultureSwitcher.Language
                             , Properties.Resources.ResourceManager.GetString("MsgFieldToSmall", m_cultureSwitcher.Language)
-                            , pfCont.Name, (double)minRadius / 1000.0d);
+                            , pfCont.Name, minRadius / 1000.0d);
                         break;
                     }
                 }

@@ -487,7 +487,7 @@ namespace Telnelin.BTInterface
             {
                 // An unmatched name leaves ServiceName and SppChannel unset even when rc reports
                 // success.
-                if (tmpBtServ.Count > 0 && tmpBtServ[(uint)0].Name.StartsWith(m_btDeviceTypeDesc.ServiceName))
+                if (tmpBtServ.Count > 0 && tmpBtServ[0].Name.StartsWith(m_btDeviceTypeDesc.ServiceName))
                 {
                     item.ServiceName = tmpBtServ[0].Name;
                     item.SppChannel = Convert.ToUInt32(tmpBtServ[0].Channel);

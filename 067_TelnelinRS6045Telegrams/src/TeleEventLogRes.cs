@@ -109,13 +109,13 @@ namespace Telnelin.RS6045.Telegrams
                              StateImageType2 stateImage = Interop.BufferSerialization.Deserialize(data, pos, StateImageType2.SizeOf, typeof(StateImageType2)) as StateImageType2;
                              // Types 2 and 3 are stored through the type 1 list by cast, so
                              // callers must check TypeID to recover the real type.
-                             StateImageList.Add((StateImageType1)(stateImage));
+                             StateImageList.Add(stateImage);
                              pos += StateImageType2.SizeOf;
                          }
                          else if (stateImageType == 3)
                          {
                              StateImageType3 stateImage = Interop.BufferSerialization.Deserialize(data, pos, StateImageType3.SizeOf, typeof(StateImageType3)) as StateImageType3;
-                             StateImageList.Add((StateImageType1)(stateImage));
+                             StateImageList.Add(stateImage);
                              pos += StateImageType3.SizeOf;
                          }
                      }

@@ -194,7 +194,7 @@ public class TeleMeaStd1Res : TeleResponse
 				// resolution 3 gives 1 + 4 = 5 values, which is 20 bytes.
 				calcExpectedContentLength = 4 *
 					(1 + (int)
-						Math.Ceiling ((double)(m_stopIdx - m_startIdx) / (double)m_resolution));
+						Math.Ceiling ((m_stopIdx - m_startIdx) / (double)m_resolution));
 			}
 			catch (Exception)
 			{

@@ -132,7 +132,7 @@ namespace Telnelin.RS6045.Telegrams
 					// start 0, stop 10 and resolution 3 give 1 + ceil(10/3) = 5 records, which is
 					// 30 bytes. A resolution of 0 with a non-empty range makes the ceiling
 					// infinite, and the later comparison then fails.
-					totalBytesDeclared = 6 * (1 + (int)Math.Ceiling((double)(m_stopIdx-m_startIdx) / (double)m_resolution));
+					totalBytesDeclared = 6 * (1 + (int)Math.Ceiling((m_stopIdx - m_startIdx) / (double)m_resolution));
 				}
 				catch (Exception)
 				{
@@ -153,7 +153,7 @@ namespace Telnelin.RS6045.Telegrams
 				{
 					// With a non-divisible step the last computed index can pass stopIdx, so it is
 					// clamped to stopIdx.
-					ushort beamIdx = (ushort)Math.Min(m_startIdx + i * m_resolution, (int)m_stopIdx);
+					ushort beamIdx = (ushort)Math.Min(m_startIdx + i * m_resolution, m_stopIdx);
 					
 					if (beamIdx > TeleMeasurementDefs.BEAM_INDEX_MAX)
 						beamIdx = TeleMeasurementDefs.BEAM_INDEX_MAX;

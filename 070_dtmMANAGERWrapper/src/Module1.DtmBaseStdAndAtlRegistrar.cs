@@ -264,7 +264,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateBstr(std.NativeCopyHolder* self, _bstr_t* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe uint GetMaxSize(std.VectorCore* self)
@@ -356,7 +356,7 @@ internal partial class Module1
                         {
                             DeleteArray(narrowString);
                         }
-                        delete((void*)data);
+                        delete(data);
                     }
                     *(int*)_First = 0;
                 }
@@ -398,9 +398,9 @@ internal partial class Module1
         }
         if ((flags & 1u) != 0u)
         {
-            delete((void*)self);
+            delete(self);
         }
-        return (void*)self;
+        return self;
     }
 
     internal static unsafe std._Aux_cont* SetContainerBase(std._Aux_cont* self, std._Container_base_aux* _Pcont)
@@ -425,7 +425,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateAuxCont(std.AuxContAllocator* self, std._Aux_cont* _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe void ReleaseContainerBase(std._Container_base_aux* self)
@@ -468,7 +468,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)memory);
+                delete(memory);
             }
         }
         *(_bstr_t.Data_t**)self = data;
@@ -789,7 +789,7 @@ internal partial class Module1
         int length = lstrlenW(src);
         // maxSize counts characters and is shifted to bytes. The copy includes the terminator, so
         // "abc" needs room for 4 characters.
-        return 0 == memcpy_s((void*)dest, maxSize << 1, (void*)src, (uint)(length * 2 + 2));
+        return 0 == memcpy_s(dest, maxSize << 1, src, (uint)(length * 2 + 2));
     }
 
     internal static unsafe int ocslen(char* x)
@@ -822,7 +822,7 @@ internal partial class Module1
 
     internal static unsafe void* AllocFromPointer(uint size, char** p)
     {
-        return (void*)p;
+        return p;
     }
 
     internal static unsafe void NoOpDestroyItem(void* memory, char** item)
@@ -855,7 +855,7 @@ internal partial class Module1
         {
             if (!keyStored)
             {
-                NoOpDestroyItem((void*)keySlot, (char**)(*(nint*)self + nIndex * 4));
+                NoOpDestroyItem(keySlot, (char**)(*(nint*)self + nIndex * 4));
             }
         }
 
@@ -873,7 +873,7 @@ internal partial class Module1
         {
             if (!valueStored)
             {
-                NoOpDestroyItem((void*)valueSlot, (char**)(*(nint*)((nint)self + 4) + nIndex * 4));
+                NoOpDestroyItem(valueSlot, (char**)(*(nint*)((nint)self + 4) + nIndex * 4));
             }
         }
     }
@@ -1029,7 +1029,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* CoAllocArray(uint nCount, uint nSize)
     {
-        ulong product = (ulong)nCount * (ulong)nSize;
+        ulong product = nCount * (ulong)nSize;
         uint bytes;
         if (product <= 4294967295ul)
         {
@@ -1138,7 +1138,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int MultiplyUintChecked(uint* piResult, uint iLeft, uint iRight)
     {
-        ulong product = (ulong)iLeft * (ulong)iRight;
+        ulong product = iLeft * (ulong)iRight;
         if (product > 4294967295ul)
         {
             return -2147024809;
@@ -1153,7 +1153,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* ReallocArray(void* pvMemory, uint nCount, uint nSize)
     {
-        ulong product = (ulong)nCount * (ulong)nSize;
+        ulong product = nCount * (ulong)nSize;
         uint bytes;
         if (product <= 4294967295ul)
         {

@@ -164,7 +164,7 @@ internal partial class Module1
 		// The product is computed in 64 bits so it cannot wrap before the check. For example,
 		// 70000 * 70000 = 4,900,000,000, which exceeds uint.MaxValue, so -1 is returned and
 		// *puResult is not written.
-		ulong product = (ulong)uMultiplicand * (ulong)uMultiplier;
+		ulong product = uMultiplicand * (ulong)uMultiplier;
 		if (product <= uint.MaxValue)
 		{
 			*(int*)puResult = (int)product;
@@ -433,7 +433,7 @@ internal partial class Module1
 								DeleteCharArray(narrowString);
 							}
 
-							delete((void*)data);
+							delete(data);
 						}
 
 						*(int*)_First = 0;
@@ -544,7 +544,7 @@ internal partial class Module1
 								DeleteCharArray(narrowString);
 							}
 
-							delete((void*)data);
+							delete(data);
 						}
 
 						*(int*)_Dest = 0;

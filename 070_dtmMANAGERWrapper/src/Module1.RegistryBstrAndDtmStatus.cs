@@ -91,7 +91,7 @@ internal partial class Module1 {
         // The product is formed in 64 bits so overflow shows as a value above uint.MaxValue rather
         // than wrapping. E.g. 65536 * 65536 = 4294967296 fails with E_INVALIDARG and leaves
         // *piResult unchanged.
-        ulong product = (ulong)iLeft * (ulong)iRight;
+        ulong product = iLeft * (ulong)iRight;
         if (product > uint.MaxValue)
             return -2147024809;
         *piResult = (uint)product;
@@ -103,7 +103,7 @@ internal partial class Module1 {
     /// returning an HRESULT.
     /// </summary>
     internal static uint MultiplyOrThrow(uint tLeft, uint tRight) {
-        ulong product = (ulong)tLeft * (ulong)tRight;
+        ulong product = tLeft * (ulong)tRight;
         uint result = 0;
         if (product <= uint.MaxValue)
             result = (uint)product;
@@ -328,7 +328,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed)
-                delete((void*)memory);
+                delete(memory);
         }
         *(_bstr_t.Data_t**)str = data;
         // A failed allocation is reported after str has already been set to null.
@@ -447,7 +447,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int TryMultiplyUInt(uint uMultiplicand, uint uMultiplier, uint* puResult) {
-        ulong product = (ulong)uMultiplicand * (ulong)uMultiplier;
+        ulong product = uMultiplicand * (ulong)uMultiplier;
         if (product <= uint.MaxValue) {
             *puResult = (uint)product;
             return 0;
@@ -464,7 +464,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed)
-                delete((void*)memory);
+                delete(memory);
         }
         // The new data is fully built before the old reference is released, so a failure leaves
         // str unchanged.
@@ -600,7 +600,7 @@ internal partial class Module1 {
             constructed = true;
         } finally {
             if (!constructed)
-                delete((void*)memory);
+                delete(memory);
         }
         *(GCHandleHolder**)((byte*)wrapper + 4) = holder;
         *(sbyte*)((byte*)wrapper + 8) = 0;
@@ -613,7 +613,7 @@ internal partial class Module1 {
         handle.Free();
         *(IntPtr*)holder = IntPtr.Zero;
         if ((flags & 1) != 0)
-            delete((void*)holder);
-        return (void*)holder;
+            delete(holder);
+        return holder;
     }
 }

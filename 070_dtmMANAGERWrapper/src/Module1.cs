@@ -280,7 +280,7 @@ internal partial class Module1
             global::System.IntPtr intPtr = new global::System.IntPtr(FiberHandle);
             // The stored value is returned as a boxed GCHandle, and null is returned when no
             // handle is stored.
-            return ((global::System.ValueType)(global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr)));
+            return global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
         }
         return null;
     }
@@ -398,7 +398,7 @@ internal partial class Module1
             // capacity is set to 32. The table pointer is stored encoded, and the end pointer
             // starts equal to the begin pointer, meaning the table is empty.
             __onexitbegin_m = (((delegate*<void>*)(global::System.Runtime.InteropServices.Marshal.AllocHGlobal(128).ToPointer())));
-            __onexitbegin_m = ((delegate*<void>*)(_encode_pointer(((void*)(__onexitbegin_m)))));
+            __onexitbegin_m = ((delegate*<void>*)(_encode_pointer(__onexitbegin_m)));
             __onexitend_m = __onexitbegin_m;
             __exit_list_size = 32U;
             // A return of 0 tells the caller the table was not set up because no lock object was
@@ -417,7 +417,7 @@ internal partial class Module1
             // The app-domain exit table uses the same 32-entry layout. Unlike _initatexit_m, this
             // method reports success even when the table was not allocated.
             __onexitbegin_app_domain = (((delegate*<void>*)(global::System.Runtime.InteropServices.Marshal.AllocHGlobal(128).ToPointer())));
-            __onexitbegin_app_domain = ((delegate*<void>*)(_encode_pointer(((void*)(__onexitbegin_app_domain)))));
+            __onexitbegin_app_domain = ((delegate*<void>*)(_encode_pointer(__onexitbegin_app_domain)));
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32U;
         }
@@ -480,9 +480,9 @@ internal partial class Module1
             }
             // The head is advanced before the node is destroyed, because the next link is read
             // from the node's first 4 bytes, and those are gone once the node is freed.
-            while (((void*)(_Fac_head) != null)) 
+            while ((_Fac_head != null)) 
             {
-                this_ = ((global::std._Fac_node*)(_Fac_head));
+                this_ = _Fac_head;
                 _Fac_head = ((global::std._Fac_node*)((*(int*)(((byte*)(_Fac_head)) + 0))));
                 DestroyFacetNode(this_, 1U);
             }
@@ -503,7 +503,7 @@ internal partial class Module1
         // DestroyFacetNode(node, 1) destroys the node and frees it.
         if ((((__flags & 1U)) != 0)) 
         {
-            delete(((void*)(this_)));
+            delete(this_);
         }
         return this_;
     }
@@ -512,13 +512,13 @@ internal partial class Module1
     {
         // The tidy function is registered only when the list is empty, that is, once per fill of
         // the list. Without this check every facet would add another exit entry.
-        if (((void*)(_Fac_head) == null)) 
+        if ((_Fac_head == null)) 
         {
             _AtModuleExit_m(((delegate*<void>)(&_Fac_tidy_m)));
         }
         // A node is 8 bytes: the next pointer at offset 0 and the facet pointer at offset 4. New
         // nodes are pushed onto the head of the list.
-        global::std._Fac_node* _Newnode = ((global::std._Fac_node*)(@new(((uint)(8)))));
+        global::std._Fac_node* _Newnode = ((global::std._Fac_node*)(@new(8)));
         bool __objectInvariant = false;
         global::std._Fac_node* result;
         try 
@@ -539,7 +539,7 @@ internal partial class Module1
             // result null, and that null becomes the new head.
             if ((__objectInvariant == false)) 
             {
-                delete(((void*)(_Newnode)));
+                delete(_Newnode);
             }
         }
         _Fac_head = result;
@@ -690,7 +690,7 @@ internal partial class Module1
         // Bit 0 of __flags also frees the Data_t block itself.
         if ((((__flags & 1U)) != 0)) 
         {
-            delete(((void*)(this_)));
+            delete(this_);
         }
         return this_;
     }
@@ -712,7 +712,7 @@ internal partial class Module1
             {
                 DeleteNarrowCopy(__complaint_save_this_18_1);
             }
-            delete(((void*)(this_)));
+            delete(this_);
         }
         return __return_3_4_1;
     }
@@ -758,7 +758,7 @@ internal partial class Module1
     {
         (*(int*)(((byte*)(this_)) + 4)) = 0;
         (*(int*)(((byte*)(this_)) + 8)) = 1;
-        char* __complaint_save_pparg_7_1 = ((char*)(SysAllocString(s)));
+        char* __complaint_save_pparg_7_1 = SysAllocString(s);
         (*(int*)(((byte*)(this_)) + 0)) = ((int)(__complaint_save_pparg_7_1));
         // A null result is an allocation failure only when s was not null. Allocating from a null
         // s gives a null BSTR and is not an error.
@@ -774,7 +774,7 @@ internal partial class Module1
         // The 12 bytes cover the three 4-byte Data_t fields. If initialization throws, the finally
         // frees the block, and a failed allocation is raised as a COM error only after the null
         // has been stored.
-        global::_bstr_t.Data_t* data = ((global::_bstr_t.Data_t*)(@new(((uint)(12)))));
+        global::_bstr_t.Data_t* data = ((global::_bstr_t.Data_t*)(@new(12)));
         bool __objectInvariant = false;
         global::_bstr_t.Data_t* result;
         try 
@@ -793,7 +793,7 @@ internal partial class Module1
         {
             if ((__objectInvariant == false)) 
             {
-                delete(((void*)(data)));
+                delete(data);
             }
         }
         (*(int*)(((byte*)(this_)) + 0)) = ((int)(result));
@@ -1036,7 +1036,7 @@ internal partial class Module1
     {
         global::System.IntPtr intPtr1;
         // The native VARIANT is converted into a new managed object before the call.
-        global::System.IntPtr value = new global::System.IntPtr(((void*)(oItemValue)));
+        global::System.IntPtr value = new global::System.IntPtr(oItemValue);
         intPtr1 = new global::System.IntPtr((*(int*)(((byte*)(this_)) + 36)));
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr1));
         return ((global::dtmMANAGERWrapper.CdmDTMBase)(handle.Target)).Callback_SetItem((global::Telnelin.Interop.MarshalHelper.ToManagedString(oItemName)), (global::System.Runtime.InteropServices.Marshal.GetObjectForNativeVariant(value)));
@@ -1047,7 +1047,7 @@ internal partial class Module1
     {
         global::System.IntPtr intPtr1;
         // The managed callback receives a converted copy of the VARIANT.
-        global::System.IntPtr value = new global::System.IntPtr(((void*)(oItemValue)));
+        global::System.IntPtr value = new global::System.IntPtr(oItemValue);
         intPtr1 = new global::System.IntPtr((*(int*)(((byte*)(this_)) + 36)));
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr1));
         ((global::dtmMANAGERWrapper.CdmDTMBase)(handle.Target)).Callback_GetItem((global::Telnelin.Interop.MarshalHelper.ToManagedString(oItemName)), (global::System.Runtime.InteropServices.Marshal.GetObjectForNativeVariant(value)));

@@ -92,7 +92,7 @@ public partial class CdmCommunicationProvider : IDisposable
 	public unsafe IntPtr GetOwnershipHandle()
 	{
 		// Wraps the native return value as an IntPtr; this wrapper does not own or free it.
-		return new IntPtr((void*)Module1.CommunicationProviderGetOwnershipHandle((CCommunicationProvider*)this.m_pCommunicationProvider));
+		return new IntPtr(Module1.CommunicationProviderGetOwnershipHandle((CCommunicationProvider*)this.m_pCommunicationProvider));
 	}
 
 	public unsafe void ForceAbort()

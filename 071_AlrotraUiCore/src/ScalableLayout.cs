@@ -85,8 +85,8 @@ namespace Alrotra.Ui.Core
          foreach (var de in m_Controls)
          {
             // Scales stored size by the ratio of current to snapshot image rectangle.
-            var scScaleX = ((float)scPos.Width * (float)de.Value.Width) / (float)m_Init.Width;
-            var scScaleY = ((float)scPos.Height * (float)de.Value.Height) / (float)m_Init.Height;
+            var scScaleX = (scPos.Width * (float)de.Value.Width) / m_Init.Width;
+            var scScaleY = (scPos.Height * (float)de.Value.Height) / m_Init.Height;
 
             // Scales the stored centre, then subtracts half the new size to get the top-left
             // corner.

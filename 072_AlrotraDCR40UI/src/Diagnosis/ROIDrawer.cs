@@ -68,8 +68,8 @@ namespace Alrotra.DCR40UI.Diagnosis
                 // Insets by half the pen width and shrinks by the full width to keep the stroke
                 // inside the ROI. For example, a 100x50 ROI at (10,20) with pen 4 is drawn at
                 // (12,22), size 96x46.
-                firstPoint = new Point(offsetX + (int)(size / 2), offsetY + (int)(size / 2));
-                firstSize = new Size(width - (int)(size), heigth - (int)(size));
+                firstPoint = new Point(offsetX + size / 2, offsetY + size / 2);
+                firstSize = new Size(width - size, heigth - size);
             }
 
             Pen pen = new Pen(_color, size);

@@ -213,7 +213,7 @@ namespace Telnelin.FDT.CommunicationHandler
       // to short gives an undefined value.
       if (ddea.CntTotal > 0 || ddea.CntCurr > 0)
       {
-        progValue = (short)((float)ddea.CntCurr / (float)ddea.CntTotal * 100);
+        progValue = (short)(ddea.CntCurr / (float)ddea.CntTotal * 100);
       }
       m_dtmNotification.SignalProgress(Resources.ResourceManager.GetString("ResolveServices", m_cultureSwitcher.Language), progValue, true);
     }

@@ -68,7 +68,7 @@ namespace Telnelin.FDT.StdCommUI
                 _logger = _lookup.LookFor<ILogService>().GetLogger(GetType().Name);
                 _codeService = _lookup.LookFor<CodeService>();
                 if (_codeService != null) // absent when the native CodeUtil2 library failed to load
-                    ((CodeDeviceFactory)_codeService).OnDeviceNotification += _codeService_OnDeviceNotification;
+                    _codeService.OnDeviceNotification += _codeService_OnDeviceNotification;
             }
         }
 
@@ -79,7 +79,7 @@ namespace Telnelin.FDT.StdCommUI
         private void _codeService_OnDeviceNotification(object sender, DeviceNotificationHandlerArgs args)
         {
             if (InvokeRequired)
-                this.Invoke((Action)UpdateAdapterControl);
+                this.Invoke(UpdateAdapterControl);
             else
                 UpdateAdapterControl();
         }
@@ -109,7 +109,7 @@ namespace Telnelin.FDT.StdCommUI
             ui.ScanDeviceCtrl.DeviceSelected += (sender, args) =>
             {
                 if (InvokeRequired)
-                    this.Invoke((Action)UpdateChildDtmDataByCurrentRow);
+                    this.Invoke(UpdateChildDtmDataByCurrentRow);
                 else
                     UpdateChildDtmDataByCurrentRow();
             };
@@ -474,7 +474,7 @@ namespace Telnelin.FDT.StdCommUI
             if (disposing && components != null)
                 components.Dispose();
             if (disposing && _codeService != null)
-                ((CodeDeviceFactory)_codeService).OnDeviceNotification -= _codeService_OnDeviceNotification;
+                _codeService.OnDeviceNotification -= _codeService_OnDeviceNotification;
             base.Dispose(disposing);
         }
 

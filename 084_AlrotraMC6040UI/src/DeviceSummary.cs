@@ -133,7 +133,7 @@ namespace Alrotra.MC6040UI
             pdfTable.HeaderRows = 1;
 
             // Get data, use view if not null
-            DataTable dataRows = (dataView == null) ? (DataTable)dataTable : dataView.ToTable();
+            DataTable dataRows = (dataView == null) ? dataTable : dataView.ToTable();
 
             // insert the rows.
             foreach (DataRow row in dataRows.Rows)

@@ -122,7 +122,7 @@ namespace Alrotra.FDT.PlutoDTM
                     }
 
                     //on connect, visually identify the selected device
-                    IRS6045TransactionService rs6045Service = this as IRS6045TransactionService;
+                    IRS6045TransactionService rs6045Service = this;
                     // The cast never fails because this class implements the interface itself; the
                     // real gate is Connected, so Closed and WantClose send nothing.
                     if ( rs6045Service != null && rs6045Service.Connected )

@@ -360,7 +360,7 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
         private bool PerformTransactionRequest(string modelTag)
         {
             if (m_transService == null ||
-                (!((IConnectionState)m_transService).Connected) ||
+                (!m_transService.Connected) ||
                 (m_lookup == null))
             {
                 return false;
@@ -805,9 +805,9 @@ namespace Alrotra.FDT.PlutoDTM.OnlineParameter
         {
             // Disconnect is requested only while still connected. A link that has already dropped
             // produces no second notice.
-            if (m_transService != null && ((IConnectionState)m_transService).Connected)
+            if (m_transService != null && m_transService.Connected)
             {
-                ((ITransactionService)m_transService).DisconnectRequest(OnDisconnectCB);
+                m_transService.DisconnectRequest(OnDisconnectCB);
             }
         }
 

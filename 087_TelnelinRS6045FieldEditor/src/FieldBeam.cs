@@ -169,7 +169,7 @@ namespace Telnelin.RS6045.FieldEditor
         {
             Crc8 crc = Telnelin.Common.Checksum.Crc8.CreateCumulativ();
 
-            crc.ComputeHash(BitConverter.GetBytes((ushort)beamIndex));
+            crc.ComputeHash(BitConverter.GetBytes(beamIndex));
             crc.ComputeHash(BitConverter.GetBytes(m_radius));
             hash = crc.ComputeHash(m_status);
 

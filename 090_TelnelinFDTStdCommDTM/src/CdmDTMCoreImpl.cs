@@ -377,8 +377,8 @@ namespace Telnelin.FDT.StdCommDTM
             GetFunctionManager().CreateFunction(
                     4, 
                     dmLibConst.ApplicationId.APPLICATION_ID_FDT_IDENT_MANAGER_DEVICE, 
-                    "Telnelin.FDT.StdCommUI.DTMBaseView", 
-                    (IdmFunction.AcceptedState)0,
+                    "Telnelin.FDT.StdCommUI.DTMBaseView",
+                    0,
                     false);
 
             GetFunctionManager().CreateFunction(

@@ -191,7 +191,7 @@ namespace Alrotra.FDT.BCL148DTM
                 request.AddRange(System.Text.Encoding.ASCII.GetBytes(string.Format("{0}", next).PadLeft(3, '0')));
                 request.AddRange(System.Text.Encoding.ASCII.GetBytes(string.Format("{0}", range).PadLeft(3, '0')));
 
-                ((ITransactionService)transactionService).TransactionRequest(tId, request.ToArray(), null, responseHandler);
+                transactionService.TransactionRequest(tId, request.ToArray(), null, responseHandler);
               
                 // The position advances when the request is sent. The reply writes to its own
                 // reported address, so the data lands in the right place even if replies are

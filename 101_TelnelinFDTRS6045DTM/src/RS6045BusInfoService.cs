@@ -306,7 +306,7 @@ namespace Telnelin.FDT.RS6045DTM
             // only download Comm configuration when parameter model available
             if (m_commService != null && m_commService.ParamContainer.HasModel())
             {
-                rval = (LeStdComConfig)m_leStdComConfig.ShallowClone();
+                rval = m_leStdComConfig.ShallowClone();
 
                 string path = PathTool.JoinPath("C:1", "DevName");
                 IParameter parameter = m_commService.GetParameterById(path);
@@ -378,7 +378,7 @@ namespace Telnelin.FDT.RS6045DTM
             // only download Comm configuration when parameter model available
             if (m_commService != null && m_commService.ParamContainer.HasModel())
             {
-                rval = (LeStdComConfig)m_leStdComConfig.ShallowClone();
+                rval = m_leStdComConfig.ShallowClone();
 
                 string path = PathTool.JoinPath("C:1", "DevName");
                 IParameter parameter = m_commService.GetParameterById(path);

@@ -321,7 +321,7 @@ namespace Telnelin.RS6045UI.Configuration
 					// The predecessor is searched in the whole tree. The successor is searched
 					// only among the predecessor's direct children, and it stays null when no
 					// predecessor is found.
-					m_predecessor.Node = (from n in ((TreeNode)AssignedNode).TreeView.Nodes.Find(m_predecessor.Name, true) select n).FirstOrDefault();
+					m_predecessor.Node = (from n in AssignedNode.TreeView.Nodes.Find(m_predecessor.Name, true) select n).FirstOrDefault();
 					m_successor.Node = null;
 					if (m_predecessor.Node != null)
 					{

@@ -497,9 +497,9 @@ namespace Telnelin.RS6045UI.Configuration
             /// <summary>
             /// Each value is the character shown in the cell.
             /// </summary>
-            Empty = (int)' ',
-            Locked = (int)'-',
-            Active = (int)'X'
+            Empty = ' ',
+            Locked = '-',
+            Active = 'X'
         };
 
         private eContentState m_ContentState = eContentState.Empty;

@@ -119,10 +119,10 @@ namespace Telnelin.RS6045UI.Configuration
                     // The predecessor is looked up once and kept. Only top-level tree nodes are
                     // searched, and a miss leaves Node null, which disables the button.
                     if (m_predecessor.Node == null)
-                        m_predecessor.Node = ((System.Windows.Forms.TreeNode)this.AssignedNode).TreeView.Nodes.Find(m_predecessor.Name, false).FirstOrDefault();
+                        m_predecessor.Node = AssignedNode.TreeView.Nodes.Find(m_predecessor.Name, false).FirstOrDefault();
                     // The successor is looked up on every attach because the node for this path
                     // may come and go with the protection mode.
-                    m_successor.Node = ((System.Windows.Forms.TreeNode)this.AssignedNode).TreeView.Nodes.Find(m_successor.Name, false).FirstOrDefault();
+                    m_successor.Node = AssignedNode.TreeView.Nodes.Find(m_successor.Name, false).FirstOrDefault();
                 }
 
                 if (m_parentAppPanel != null && m_parentAppPanel.ActionArea != null)
@@ -179,7 +179,7 @@ namespace Telnelin.RS6045UI.Configuration
                 m_configService.SetParamCtrlEnabled(m_divNumStopDelay);
 
                 if (this.AssignedNode != null)
-                    m_successor.Node = ((System.Windows.Forms.TreeNode)this.AssignedNode).TreeView.Nodes.Find(m_successor.Name, false).FirstOrDefault();
+                    m_successor.Node = AssignedNode.TreeView.Nodes.Find(m_successor.Name, false).FirstOrDefault();
 
                 this.SetBtnAssistenceEnabled(m_successor);
             }

@@ -511,7 +511,7 @@ namespace Telnelin.RS6045UI.Configuration
                 // The editor's height follows the axis limits scaled to the page width. With
                 // limits 3000 wide and 1500 high the ratio is 0.5, so a page width of 523.7 gives
                 // a 523 x 261 editor.
-                float aspectRatio = (float)sfEditor.AxisLimits.Height / (float)sfEditor.AxisLimits.Width;
+                float aspectRatio = sfEditor.AxisLimits.Height / (float)sfEditor.AxisLimits.Width;
                 sfEditor.Width = (int)Math.Floor(pdfDoc.DocumentWidth);
                 sfEditor.Height = (int)(sfEditor.Width * aspectRatio);
 

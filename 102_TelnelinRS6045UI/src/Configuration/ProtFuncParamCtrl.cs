@@ -167,7 +167,7 @@ namespace Telnelin.RS6045UI.Configuration {
         EnumParameterClass enumParamClassBasic = null;
         var protModParam = ConfigModelValidator.ReadProtMod(m_configService, ref enumParamClassBasic);
         var protMod = protModParam.Data.StringValue;
-        var enumParamClassFPSwitchMode = (EnumParameterClass)fpSwitchModParam.ParameterClass.GetLookup().LookFor<EnumParameterClass>();
+        var enumParamClassFPSwitchMode = fpSwitchModParam.ParameterClass.GetLookup().LookFor<EnumParameterClass>();
         // Placeholders: {0} is the switching mode name, {1} the protection mode name, {2} the
         // permitted list for that protection mode, or empty if none is known.
         var msg = String.Format(Telnelin.RS6045.Properties.Resources.ResourceManager.GetString(m_switchModFP5SelErrorMessage, m_cultureSwitcher.Language),

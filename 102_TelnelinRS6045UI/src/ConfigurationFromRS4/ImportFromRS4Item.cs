@@ -425,16 +425,16 @@ namespace Telnelin.RS6045UI.ConfigurationFromRS4
         respTimParam.Data.StringValue = ConvertRS4ToRSL400RespTime(respTimeValue).ToString();
 
         // The unit is appended to the summary only when the parameter has a range class.
-        Telnelin.Parameter.RangeParameterClass respTimPC = ((respTimParam as IBaseParameter).ParameterClass as Telnelin.Parameter.RangeParameterClass);
+        Telnelin.Parameter.RangeParameterClass respTimPC = (respTimParam.ParameterClass as Telnelin.Parameter.RangeParameterClass);
         if (respTimPC != null)
         {
           summary = summary + string.Format(Telnelin.RS6045UI.Properties.Resources.ResourceManager.GetString("ImportRS4ConfigNoteParameter", m_cultureSwitcher.Language),
-                                                            (respTimParam as IBaseParameter).Name, respTimParam.Data.ToString() + " " + respTimPC.Unit) + System.Environment.NewLine;
+                                                            respTimParam.Name, respTimParam.Data.ToString() + " " + respTimPC.Unit) + System.Environment.NewLine;
         }
         else
         {
           summary = summary + string.Format(Telnelin.RS6045UI.Properties.Resources.ResourceManager.GetString("ImportRS4ConfigNoteParameter", m_cultureSwitcher.Language),
-                                            (respTimParam as IBaseParameter).Name, respTimParam.Data.ToString()) + System.Environment.NewLine;
+                                            respTimParam.Name, respTimParam.Data.ToString()) + System.Environment.NewLine;
         }
 
         //--set resolution
@@ -442,7 +442,7 @@ namespace Telnelin.RS6045UI.ConfigurationFromRS4
         IParameter resolParam = m_configService.GetParameterById(resolPath);
         resolParam.Data.StringValue = ConvertRS4ToRSL400Resolution(appValue);
         summary = summary + string.Format(Telnelin.RS6045UI.Properties.Resources.ResourceManager.GetString("ImportRS4ConfigNoteParameter", m_cultureSwitcher.Language),
-                                                           (resolParam as IBaseParameter).Name, resolParam.Data.ToString()) + System.Environment.NewLine;
+                                                           resolParam.Name, resolParam.Data.ToString()) + System.Environment.NewLine;
         summary = summary + System.Environment.NewLine;
       }
 
@@ -457,7 +457,7 @@ namespace Telnelin.RS6045UI.ConfigurationFromRS4
       if ((fieldpairMod != null) && (fieldpairMod.Active))
       {
         summary = summary + string.Format(Telnelin.RS6045UI.Properties.Resources.ResourceManager.GetString("ImportRS4ConfigNoteFieldpair", m_cultureSwitcher.Language),
-                          (fpCountIdx + 1).ToString(), (fieldpairMod as IBaseParameter).Name) + System.Environment.NewLine;
+                          (fpCountIdx + 1).ToString(), fieldpairMod.Name) + System.Environment.NewLine;
 
         // Both fields are stored through this editor, with fpIdent as the selected record; the
         // editor is disposed afterwards.

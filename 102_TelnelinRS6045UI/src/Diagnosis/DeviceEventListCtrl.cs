@@ -440,7 +440,7 @@ namespace Telnelin.RS6045UI.Diagnosis
                             // The modulus is 0xffff (65535), not 0x10000, so the shown number runs
                             // from 0 to 65534. For example, 65535 shows as 0 and 70000 shows as
                             // 4465.
-                            uint sn = si.ScanNo % (uint)0xffff;   //to be on the safe side
+                            uint sn = si.ScanNo % 0xffff;   //to be on the safe side
                             
                             StateImageNode node = new StateImageNode(sn.ToString(), si);
                             triggerBlockNode.Nodes.Add(node);

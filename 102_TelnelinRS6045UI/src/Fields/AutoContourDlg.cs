@@ -64,11 +64,11 @@ namespace Telnelin.RS6045UI.Fields
         {
             if (IsDisposed)
                 return;
-            BeginInvoke((Action)(() =>
+            BeginInvoke(() =>
             {
                 DialogResult = DialogResult.OK;
                 Close();
-            }));
+            });
         }
     }
 }

@@ -150,8 +150,8 @@ namespace Telnelin.RS6045UI.Fields
 
       // All field nodes share this control's tool strip items.
       fieldNode.Content.ToolStripItems  = m_toolStripItems;
-      fieldNode.Content.HelpId			= ((Telnelin.Parameter.IHelpAccess) fPSet).HelpID;
-      fieldNode.Content.QuickHelpId		= ((Telnelin.Parameter.IHelpAccess) fPSet).QuickHelpID;
+      fieldNode.Content.HelpId			= fPSet.HelpID;
+      fieldNode.Content.QuickHelpId		= fPSet.QuickHelpID;
       fieldNode.Content.AppArea			= new ControlTag(m_sFEditor);
       fieldNode.Content.InformContent	= new ControlTag(m_sFEditorInfoCtrl);
       return fieldNode;

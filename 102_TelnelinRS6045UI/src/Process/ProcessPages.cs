@@ -35,7 +35,7 @@ namespace Telnelin.RS6045UI.Process
             m_grid.AutoGenerateColumns = false;
             foreach (string name in new[] { "colPort", "colDirection", "colFunction", "colIOValue" })
             {
-                DataGridViewColumn column = name == "colDirection" ? (DataGridViewColumn)new DataGridViewImageColumn() : new DataGridViewTextBoxColumn();
+                DataGridViewColumn column = name == "colDirection" ? new DataGridViewImageColumn() : new DataGridViewTextBoxColumn();
                 column.Name = column.DataPropertyName = name;
                 column.HeaderText = Resources.ResourceManager.GetString(name, cultureSwitcher != null ? cultureSwitcher.Language : null) ?? name;
                 column.DefaultCellStyle.NullValue = null;

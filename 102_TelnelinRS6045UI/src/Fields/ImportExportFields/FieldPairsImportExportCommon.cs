@@ -47,7 +47,7 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
         /// <summary>
         /// Column separator for every exported line, including the padding on header lines.
         /// </summary>
-        public const Char Delimiter = (char)';';
+        public const Char Delimiter = ';';
         public const string EmptyLine = "EmptyLine";
         public const string ProtMode = "ProtMode:";
         public const string Location = "Location:";

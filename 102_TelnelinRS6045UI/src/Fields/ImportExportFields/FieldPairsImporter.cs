@@ -569,7 +569,7 @@ namespace Telnelin.RS6045UI.Fields.ImportExportFields
 
                 // Keeps the axis aspect ratio at a fixed width of 250. Example: limits 400 wide
                 // and 300 high give 0.75, so the height is 187, truncated from 187.5.
-                float multiplyWidth = (float)previewEditor.AxisLimits.Height / (float)previewEditor.AxisLimits.Width;
+                float multiplyWidth = previewEditor.AxisLimits.Height / (float)previewEditor.AxisLimits.Width;
                 previewEditor.Width = 250;
                 previewEditor.Height = (int)(previewEditor.Width * multiplyWidth);
 

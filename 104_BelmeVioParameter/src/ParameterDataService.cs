@@ -259,7 +259,7 @@ namespace BelmeVio.Parameter {
                     {
                         // A bit parameter gets a single placeholder item, and UpdateParamCtrl
                         // always selects index 0 for it.
-                        comboBox.Items.Add(new SelectionItem("Missing enumeration items.",(short) 0));
+                        comboBox.Items.Add(new SelectionItem("Missing enumeration items.", 0));
                     }
 
                     // The handler is subscribed here, and UpdateParamCtrl then unsubscribes and
@@ -290,8 +290,8 @@ namespace BelmeVio.Parameter {
             BaseParameter bp = GetParameterById(paramCtrl.Id);
 
             if((null != bp) && AreCompatible(paramCtrl, bp)) {
-                ((NumericUpDown)paramCtrl.EditCtrl).Minimum = Convert.ToDecimal(bp.Minimum);
-                ((NumericUpDown)paramCtrl.EditCtrl).Maximum = Convert.ToDecimal(bp.Maximum);
+                paramCtrl.EditCtrl.Minimum = Convert.ToDecimal(bp.Minimum);
+                paramCtrl.EditCtrl.Maximum = Convert.ToDecimal(bp.Maximum);
                 paramCtrl.ValueChangedCB += NumericParamCtrl_ValueChanged;
 
                 UpdateParamCtrl(paramCtrl, bp);
@@ -446,7 +446,7 @@ namespace BelmeVio.Parameter {
             if(string.IsNullOrEmpty(paramCtrl.Id))
             {
                 paramCtrl.ValueChangedCB -= NumericParamCtrl_ValueChanged;
-                ((NumericUpDown)paramCtrl.EditCtrl).Value = 0;
+                paramCtrl.EditCtrl.Value = 0;
                 paramCtrl.ParamStatus.DifferntFromDefault = false;
                 paramCtrl.ParamStatus.Modified = false;
                 return parameter;
@@ -460,13 +460,13 @@ namespace BelmeVio.Parameter {
             if((null != parameter) && AreCompatible(paramCtrl, parameter)) {
                 var bp = parameter as ByteParameter;
                 if(bp != null) {
-                    ((NumericUpDown)paramCtrl.EditCtrl).Value = bp.TempValue;
+                    paramCtrl.EditCtrl.Value = bp.TempValue;
                     paramCtrl.ParamStatus.DifferntFromDefault = !bp.IsDefault;
                     paramCtrl.ParamStatus.Modified = bp.IsModified;
                 } else {
                     var parameter1 = parameter as WordParameter;
                     if(null != parameter1) {
-                        ((NumericUpDown)paramCtrl.EditCtrl).Value = parameter1.TempValue;
+                        paramCtrl.EditCtrl.Value = parameter1.TempValue;
                         paramCtrl.ParamStatus.DifferntFromDefault = !parameter1.IsDefault;
                         paramCtrl.ParamStatus.Modified = parameter1.IsModified;
                     }
@@ -550,11 +550,11 @@ namespace BelmeVio.Parameter {
                 if(null != ubp) {
                     // The decimal-to-byte cast is safe in range only because Bind limited the
                     // control to the parameter's Minimum and Maximum.
-                    ubp.TempValue = (byte)((NumericUpDown)paramCtrl.EditCtrl).Value;
+                    ubp.TempValue = (byte)paramCtrl.EditCtrl.Value;
                 } else {
                     WordParameter wp = bp as WordParameter;
                     if(null != wp) {
-                        wp.TempValue = (ushort)((NumericUpDown)paramCtrl.EditCtrl).Value;
+                        wp.TempValue = (ushort)paramCtrl.EditCtrl.Value;
                     }
                 }
 

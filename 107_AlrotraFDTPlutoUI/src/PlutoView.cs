@@ -1720,7 +1720,7 @@ namespace Alrotra.FDT.PlutoUI
                 switch (updateUiArgs.Reason)
                 {
                     case (int)eUpdateReason.LevelChange:
-                        ((Form)m_changeUserLevelDlg).ShowDialog(this);
+                        m_changeUserLevelDlg.ShowDialog(this);
                         break;
                     case (int)eUpdateReason.ModelLoadingFinished:
                         break;
@@ -2229,7 +2229,7 @@ namespace Alrotra.FDT.PlutoUI
                 {
                     // The return value of the registration is kept in _dataSetLocked.
                     _dataSetLocked = dtmManager.RegisterActiveXControl(this.ProgId,
-                        this.InvokeId, (IDtmActiveXControl)this, true);
+                        this.InvokeId, this, true);
                 }
                 catch (Exception ex)
                 {

@@ -84,7 +84,7 @@ namespace Alrotra.PlutoUI.Configuration
                 for (int i = 1; i < row.Cells.Count; i++)
                 {
                     DataGridViewCell cell = row.Cells[i];
-                    bool follower = followers != null && followers.Contains((long)i);
+                    bool follower = followers != null && followers.Contains(i);
                     cell.Value = follower ? "X" : string.Empty;
                     if (follower && !(cell.Style is FRMSelectableCellStyle))
                     {

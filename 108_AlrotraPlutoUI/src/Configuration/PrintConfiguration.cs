@@ -472,7 +472,7 @@ namespace Alrotra.PlutoUI.Configuration
                 fieldEditor.VScrollBar.Visible = false;
 
                 /* FR Height is independent from the given aspect ratio in AxisLimits and depends on the seleced MountingOrientation. */
-                float aspectRatio = (float)fieldEditor.AxisLimits.Height / (float)fieldEditor.AxisLimits.Width;
+                float aspectRatio = fieldEditor.AxisLimits.Height / (float)fieldEditor.AxisLimits.Width;
                 fieldEditor.Width = (int)Math.Floor(pdfDoc.DocumentWidth);
                 fieldEditor.Height = (int)(fieldEditor.Width * aspectRatio);
 

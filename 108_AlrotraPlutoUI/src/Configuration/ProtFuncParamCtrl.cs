@@ -167,12 +167,12 @@ namespace Alrotra.PlutoUI.Configuration
                     // successor is a child of this node and is looked up again each time.
                     if (m_predecessor != null && m_predecessor.Node == null)
                     {
-                        m_predecessor.Node = ((TreeNode) AssignedNode).TreeView.Nodes.Find(m_predecessor.Name, false).FirstOrDefault();
+                        m_predecessor.Node = AssignedNode.TreeView.Nodes.Find(m_predecessor.Name, false).FirstOrDefault();
                     }
 
                     if (m_successor != null)
                     {
-                        m_successor.Node = ((TreeNode)AssignedNode).Nodes.Find(m_successor.Name, false).FirstOrDefault();
+                        m_successor.Node = AssignedNode.Nodes.Find(m_successor.Name, false).FirstOrDefault();
                     }
                 }
 

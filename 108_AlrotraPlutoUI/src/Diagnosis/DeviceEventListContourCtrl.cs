@@ -266,9 +266,9 @@ namespace Alrotra.PlutoUI.Diagnosis
                             {
                                 // Each beam/distance pair goes through BeamLayer to give the
                                 // first, minimum and last points in editor coordinates.
-                                EventLogViolation eventLogViolation = new EventLogViolation(m_sFEditor.BeamLayer.Convert2XY((int)lastImage.FieldViolations[fieldType].FirstBeam, lastImage.FieldViolations[fieldType].FirstDist),
-                                                                                            m_sFEditor.BeamLayer.Convert2XY((int)lastImage.FieldViolations[fieldType].MinBeam, lastImage.FieldViolations[fieldType].MinDist),
-                                                                                            m_sFEditor.BeamLayer.Convert2XY((int)lastImage.FieldViolations[fieldType].LastBeam, lastImage.FieldViolations[fieldType].LastDist));
+                                EventLogViolation eventLogViolation = new EventLogViolation(m_sFEditor.BeamLayer.Convert2XY(lastImage.FieldViolations[fieldType].FirstBeam, lastImage.FieldViolations[fieldType].FirstDist),
+                                                                                            m_sFEditor.BeamLayer.Convert2XY(lastImage.FieldViolations[fieldType].MinBeam, lastImage.FieldViolations[fieldType].MinDist),
+                                                                                            m_sFEditor.BeamLayer.Convert2XY(lastImage.FieldViolations[fieldType].LastBeam, lastImage.FieldViolations[fieldType].LastDist));
 
                                 m_violationItems.Add(new ViolationItem(eventLogEntry.Timestamp,
                                                                         lastImage.StateImageType21.ScanNo, 

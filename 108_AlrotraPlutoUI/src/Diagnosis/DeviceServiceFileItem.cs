@@ -90,7 +90,7 @@ namespace Alrotra.PlutoUI.Diagnosis
             {
                 if(Parent == null)
                     return StandaloneParentControl;
-                return (IWin32Window)Parent;
+                return Parent;
             }
         }
 
@@ -128,14 +128,14 @@ namespace Alrotra.PlutoUI.Diagnosis
             }
 			// Each block pairs a request number with the response number one above it, for example
 			// 600 with 601. Entries are requested, and their replies matched, in this list order.
-			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq((UInt16)600), new TeleDiagDataRes((UInt16)601)));
-			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq((UInt16)602), new TeleDiagDataRes((UInt16)603)));
-			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq((UInt16)616), new TeleDiagDataRes((UInt16)617)));
-			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq((UInt16)628), new TeleDiagDataRes((UInt16)629)));
-			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq((UInt16)680), new TeleDiagDataRes((UInt16)681)));
-			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq((UInt16)682), new TeleDiagDataRes((UInt16)683)));
-			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq((UInt16)620), new TeleDiagDataRes((UInt16)621)));
-			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq((UInt16)678), new TeleDiagDataRes((UInt16)679)));
+			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq(600), new TeleDiagDataRes(601)));
+			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq(602), new TeleDiagDataRes(603)));
+			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq(616), new TeleDiagDataRes(617)));
+			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq(628), new TeleDiagDataRes(629)));
+			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq(680), new TeleDiagDataRes(681)));
+			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq(682), new TeleDiagDataRes(683)));
+			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq(620), new TeleDiagDataRes(621)));
+			m_diagDataList.Add(new DiagDataBlock(new TeleDiagDataReq(678), new TeleDiagDataRes(679)));
         }
 
         /// <summary>

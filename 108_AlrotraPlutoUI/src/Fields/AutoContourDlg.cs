@@ -58,11 +58,11 @@ namespace Alrotra.PlutoUI.Fields
         {
             if (IsDisposed)
                 return;
-            BeginInvoke((Action)(() =>
+            BeginInvoke(() =>
             {
                 m_progress.Visible = false;
                 m_accept.Visible = true;
-            }));
+            });
         }
     }
 }

@@ -85,7 +85,7 @@ namespace Alrotra.PlutoUI.Fields
             // Only reached when the other node has an ident, so an ident-less node is always
             // ordered before one that has an ident.
             if (m_fieldRecordIdent == null) return -1;
-            return ((FieldRecordIdentBase)m_fieldRecordIdent).CompareTo(other.FieldRecordIdent);        
+            return m_fieldRecordIdent.CompareTo(other.FieldRecordIdent);        
         }
         #endregion
 

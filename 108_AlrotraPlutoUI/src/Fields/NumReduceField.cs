@@ -360,10 +360,10 @@ namespace Alrotra.PlutoUI.Fields
       // so that limit and any later ones keep their previous values.
       try
       {
-        m_numLimitFront.Value = (decimal)front;
-        m_numLimitBack.Value = (decimal)back;
-        m_numLimitLeft.Value = (decimal)left;
-        m_numLimitRight.Value = (decimal)right;
+        m_numLimitFront.Value = front;
+        m_numLimitBack.Value = back;
+        m_numLimitLeft.Value = left;
+        m_numLimitRight.Value = right;
       }
       catch (System.Exception){}
     }

@@ -118,7 +118,7 @@ namespace Alrotra.PlutoUI.Fields
             {
                 if (e.FieldIdent != null)
                 {
-                    dtmColumn.Header.Text = ((FieldRecordIdentBase)e.FieldIdent).Name;
+                    dtmColumn.Header.Text = e.FieldIdent.Name;
                 }
                 else
                 {

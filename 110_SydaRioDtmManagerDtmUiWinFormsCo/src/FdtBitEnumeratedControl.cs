@@ -194,7 +194,7 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
             this.UnitControl.Visible = false;
 
             // adjust this
-            Control refControl = (_bitEnumeratedCheckBoxes.Length == 0) ? (Control)stateIcon : _bitEnumeratedCheckBoxes[0];
+            Control refControl = (_bitEnumeratedCheckBoxes.Length == 0) ? stateIcon : _bitEnumeratedCheckBoxes[0];
             this.Size = new Size(refControl.Right, maxHeight);
         }
 

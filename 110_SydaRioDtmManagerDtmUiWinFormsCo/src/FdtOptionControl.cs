@@ -197,7 +197,7 @@ namespace SydaRio.DtmManager.DtmUi.WinFormsControls
             this.UnitControl.Visible = false;
 
             // adjust this
-            Control refControl = (_buttons == null || _buttons.Length == 0) ? (Control)stateIcon : _buttons[0];
+            Control refControl = (_buttons == null || _buttons.Length == 0) ? stateIcon : _buttons[0];
             this.Size = new Size(refControl.Right, maxHeight);
         }
 

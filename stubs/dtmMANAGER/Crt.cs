@@ -14,7 +14,7 @@ using dtmMANAGER;
 internal unsafe partial class Module1
 {
     // ---- heap -------------------------------------------------------------------------------
-    internal static void* @new(uint size) { return LowMemory.Alloc(Math.Max(size, (uint)NativeBlockSize)); }
+    internal static void* @new(uint size) { return LowMemory.Alloc(Math.Max(size, NativeBlockSize)); }
     internal static void delete(void* p) { LowMemory.Free(p); }
     internal static void* malloc(uint size) { return LowMemory.Alloc(size); }
     internal static void free(void* p) { LowMemory.Free(p); }

@@ -288,7 +288,7 @@ namespace BCL148.Tests
             public void OnFunctionChanged(string systemTag) { }
             public string UserDialog(string systemTag, string userMessage) { return string.Empty; }
             public string GetParentNodes(string systemTag) { return string.Empty; }
-            public object GetDtmForSystemTag(string systemTag) { return systemTag == "dtm" ? (object)Dtm : systemTag == "comm" ? Comm : null; }
+            public object GetDtmForSystemTag(string systemTag) { return systemTag == "dtm" ? Dtm : systemTag == "comm" ? Comm : null; }
             public bool ReleaseDtmForSystemTag(string systemTag) { return true; }
             public string GetDtmInfoList() { return string.Empty; }
         }

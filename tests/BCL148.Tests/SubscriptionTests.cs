@@ -52,9 +52,9 @@ namespace BCL148.Tests
                 var channel = new Channel();
                 Assert.True(dtm.SetCommunication(channel));
                 var watch = Stopwatch.StartNew();
-                while (!((IConnectionState)service).Connected && watch.Elapsed < TimeSpan.FromSeconds(20))
+                while (!service.Connected && watch.Elapsed < TimeSpan.FromSeconds(20))
                     Application.DoEvents();
-                Assert.True(((IConnectionState)service).Connected);
+                Assert.True(service.Connected);
 
                 var received = new BlockingCollection<string>();
                 service.TransactionRequest(Guid.NewGuid().ToString("D"), new byte[0], null,

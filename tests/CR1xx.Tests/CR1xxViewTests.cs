@@ -41,7 +41,7 @@ namespace CR1xx.Tests
                 {
                     var view = (Control)Activator.CreateInstance(viewType);
                     form.Controls.Add(view);
-                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), call, (IDtm)dtm);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), call, dtm);
                     tabs = Descendants(view).OfType<Ixmerix.UIControlLibrary.TabReiter>().Select(t => t.Text.Trim()).ToArray();
                     Assert.Contains(Descendants(view), c => c.Text == "CR110");
                     ((IDtmActiveXControl)view).PrepareToRelease();
@@ -128,7 +128,7 @@ namespace CR1xx.Tests
                 {
                     var view = new Alrotra.FDT.CR1xxUI.CR1xxView { Dock = DockStyle.Fill };
                     form.Controls.Add(view);
-                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), call, (IDtm)dtm);
+                    ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), call, dtm);
                     form.Show();
                     TreeView tree = Descendants(view).OfType<TreeView>().Single(t => t.Visible && t.Nodes.Find(node, true).Length == 1);
                     tree.SelectedNode = tree.Nodes.Find(node, true)[0];

@@ -119,7 +119,7 @@ namespace DCR40.Tests
                 Assert.Equal(new Size(320, 240), viewer.Image.Size);
                 // the stand-in's ground is 96 at the top left corner, its bar code black or white
                 Assert.Equal(Color.FromArgb(96, 96, 96), viewer.Image.GetPixel(0, 0));
-                Assert.Contains((int)viewer.Image.GetPixel(160, 120).R, new[] { 16, 240 });
+                Assert.Contains(viewer.Image.GetPixel(160, 120).R, new[] { 16, 240 });
             }
         }
 

@@ -160,7 +160,7 @@ namespace DCR80.Tests
 
         // IFdtTopology
         public string GetParentNodes(string systemTag) { return string.Empty; }
-        public object GetDtmForSystemTag(string systemTag) { return systemTag == "dtm" ? (object)Dtm : systemTag == "comm" ? Comm : null; }
+        public object GetDtmForSystemTag(string systemTag) { return systemTag == "dtm" ? Dtm : systemTag == "comm" ? Comm : null; }
         public bool ReleaseDtmForSystemTag(string systemTag) { return true; }
         public string GetDtmInfoList() { return string.Empty; }
     }

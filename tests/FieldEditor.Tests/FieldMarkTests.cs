@@ -77,7 +77,7 @@ namespace FieldEditor.Tests
                 handler.FieldCollection.SelRecordIdent = record;
 
                 new MouseMoveMark(handler);     // subscribes itself to the canvas, as the editor's MarkMove mode does
-                Control canvas = (Control)editor.Canvas;
+                Control canvas = editor.Canvas;
                 BeamValue target = new BeamValue();
                 int markIndex = 270;
                 foreach (double y in new[] { 2000.0, 4800.0 })  // a move, then one beyond the field's maximum radius

@@ -206,7 +206,7 @@ namespace MC6040.Tests
                 Attribute.GetCustomAttribute(t, typeof(ProgIdAttribute), false) is ProgIdAttribute a && a.Value == progId);
             var view = (Control)Activator.CreateInstance(viewType);
             form.Controls.Add(view);
-            Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), FunctionCall, (IDtm)chain.Dtm));
+            Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), FunctionCall, chain.Dtm));
             return view;
         }
 

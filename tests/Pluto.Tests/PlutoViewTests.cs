@@ -37,7 +37,7 @@ namespace Pluto.Tests
                 dtm.InitNew(DeviceType);
                 dtm.Config("<FDT><UserInfo userLevel=\"Operator\"/></FDT>");
                 ((IDtm)dtm).SetLanguage(1033);
-                ShowView<Alrotra.FDT.PlutoUI.PlutoView>((IDtm)dtm, test);
+                ShowView<Alrotra.FDT.PlutoUI.PlutoView>(dtm, test);
             });
         }
 

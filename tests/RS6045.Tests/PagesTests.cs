@@ -46,7 +46,7 @@ namespace RS6045.Tests
                     ((IDtm)dtm).InitNew("RSL 400");
                     ((IDtm)dtm).Config("<FDT/>");
                     ((IDtm)dtm).SetLanguage(1033);
-                    ShowView<Telnelin.FDT.RS6045UI.RS6045View>((IDtm)dtm, (view, form) => test((IDtm)dtm, view, form));
+                    ShowView<Telnelin.FDT.RS6045UI.RS6045View>(dtm, (view, form) => test(dtm, view, form));
                 }
                 catch (Exception ex) { error = ex; }
                 finally { done.Set(); }

@@ -44,7 +44,7 @@ namespace RS6045.Tests
                     {
                         var view = (Control)Activator.CreateInstance(viewType);
                         form.Controls.Add(view);
-                        ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), call, (IDtm)dtm);
+                        ((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"), call, dtm);
                         var found = Descendants(view).OfType<Ixmerix.UIControlLibrary.TabReiter>().ToArray();
                         tabs = found.Select(t => t.Text).ToArray();
                         checkedTab = found.Where(t => t.Checked).Select(t => t.Text).FirstOrDefault();

@@ -99,14 +99,14 @@ internal partial class Module1
     {
         // The handle target is set to a stage message before each step, so a failure can be
         // reported with the step that failed.
-        SetGCHandleTarget(((j*)(args)), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetGCHandleTarget(((GcRootString*)(args)), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeDefaultDomain();
     }
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
     internal static unsafe void RegisterUnloadEvents(global::c.LanguageSupport* args)
     {
-        SetGCHandleTarget(((j*)(args)), "The C++ module failed to load during registration for the unload events.\n");
+        SetGCHandleTarget(((GcRootString*)(args)), "The C++ module failed to load during registration for the unload events.\n");
         AddDomainUnloadHandler(new global::System.EventHandler(OnDomainUnload));
     }
     
@@ -189,7 +189,7 @@ internal partial class Module1
         global::System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try 
         {
-            SetGCHandleTarget(((j*)(this_)), "The C++ module failed to load.\n");
+            SetGCHandleTarget(((GcRootString*)(this_)), "The C++ module failed to load.\n");
             global::System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
             try 
             {
@@ -214,7 +214,7 @@ internal partial class Module1
             }
             // The handle target holds the last stage message set by SetGCHandleTarget, so the
             // error reported here names the stage that was running when loading failed.
-            ThrowModuleLoadException(GetGCHandleTarget(((j*)(this_))), __exception);
+            ThrowModuleLoadException(GetGCHandleTarget(((GcRootString*)(this_))), __exception);
         }
         catch 
         {
@@ -222,23 +222,23 @@ internal partial class Module1
             {
                 CleanupAfterFailure(this_, null);
             }
-            ThrowModuleLoadException(GetGCHandleTarget(((j*)(this_))), default(global::System.Exception));
+            ThrowModuleLoadException(GetGCHandleTarget(((GcRootString*)(this_))), default(global::System.Exception));
         }
     }
 
     internal static unsafe global::c.LanguageSupport* CreateHandleRef(global::c.LanguageSupport* this_)
     {
-        AllocGCHandle(((j*)(this_)));
+        AllocGCHandle(((GcRootString*)(this_)));
         return this_;
     }
     
     internal static unsafe void FreeHandleRef(global::c.LanguageSupport* this_)
     {
-        FreeGCHandle(((j*)(this_)));
+        FreeGCHandle(((GcRootString*)(this_)));
     }
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
-    internal static unsafe j* AllocGCHandle(j* this_)
+    internal static unsafe GcRootString* AllocGCHandle(GcRootString* this_)
     {
         // The handle starts with no target and is later filled by SetGCHandleTarget. The handle
         // value is stored as 32 bits at offset 0, which assumes 32-bit pointers.
@@ -248,7 +248,7 @@ internal partial class Module1
     }
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
-    internal static unsafe void FreeGCHandle(j* this_)
+    internal static unsafe void FreeGCHandle(GcRootString* this_)
     {
         global::System.IntPtr intPtr = new global::System.IntPtr((*(int*)((byte*)(this_) + 0)));
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr));
@@ -257,7 +257,7 @@ internal partial class Module1
     }
     
     [global::System.Diagnostics.DebuggerStepThroughAttribute]
-    internal static unsafe j* SetGCHandleTarget(j* this_, string value)
+    internal static unsafe GcRootString* SetGCHandleTarget(GcRootString* this_, string value)
     {
         global::System.IntPtr intPtr = new global::System.IntPtr((*(int*)((byte*)(this_) + 0)));
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr));
@@ -265,7 +265,7 @@ internal partial class Module1
         return this_;
     }
     
-    internal static unsafe string GetGCHandleTarget(j* this_)
+    internal static unsafe string GetGCHandleTarget(GcRootString* this_)
     {
         global::System.IntPtr intPtr = new global::System.IntPtr((*(int*)((byte*)(this_) + 0)));
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr));
@@ -432,12 +432,12 @@ internal partial class Module1
     
     internal static unsafe sbyte* GetLogicErrorMessage(global::std.logic_error* this_)
     {
-        return StringCStr(((global::std.ak*)(((byte*)(this_)) + 12)));
+        return StringCStr(((global::std.basic_string*)(((byte*)(this_)) + 12)));
     }
     
     internal static unsafe sbyte* GetRuntimeErrorMessage(global::std.runtime_error* this_)
     {
-        return StringCStr(((global::std.ak*)(((byte*)(this_)) + 12)));
+        return StringCStr(((global::std.basic_string*)(((byte*)(this_)) + 12)));
     }
 
     internal static unsafe void _AtModuleExit_m(delegate*<void> pf)

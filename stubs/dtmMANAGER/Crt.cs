@@ -244,7 +244,7 @@ internal unsafe partial class Module1
     }
     internal static void _cexit() { }
     internal static void CleanupAtExit() { }
-    internal static sbyte* StringCStr(std.ak* s) { return (sbyte*)*(uint*)s; }
+    internal static sbyte* StringCStr(std.basic_string* s) { return (sbyte*)*(uint*)s; }
     internal static void EnterLockit(int lockId) { Monitor.Enter(s_facetLock); }
     internal static void ExitLockit(int lockId) { Monitor.Exit(s_facetLock); }
     internal static void DestructFacetNode(std._Fac_node* node) { }

@@ -63,7 +63,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct _Range_checked_iterator_tag { }
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct _Unchanged_checked_iterator_base_type_tag { }
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct _Undefined_move_tag { }
-    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct ak { }
+    [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct basic_string { }
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct forward_iterator_tag { }
     [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct locale
     {
@@ -163,7 +163,7 @@ public static class MSXMLV3
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct _StateObserver { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct _com_error { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct _variant_t { }
-[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct j { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct GcRootString { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] public unsafe partial struct tagVARIANT { }
 internal partial class Module1
 {

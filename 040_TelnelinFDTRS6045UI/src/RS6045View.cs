@@ -2525,7 +2525,7 @@ namespace Telnelin.FDT.RS6045UI
                     // Runs after the device ident changed. The device type must be set before the
                     // picture, the replace dictionary and the intro node text are updated, because
                     // all three read it.
-                    case 50: // device information changed
+                    case (int)eRS6045UpdateReason.DeviceIdentDataChanged: // device information changed
                         // device identificatin parameters are changed
 
                         // PROCESSING AREA - "ProcessFeature Nodes" are created or not

@@ -124,10 +124,10 @@ namespace Alrotra.MC6040
       if (translate)
       {
         // The SW7/8 labels are read from the unmasked modeSlave value.
-        var value1 = (modeSlave & 0x40) == 0x40;//Bit6
-        var value2 = (modeSlave & 0x80) == 0x80;//Bit7
-        var condition1 = value1 ? "On" : "Off";
-        var condition2 = value2 ? "On" : "Off";
+        var sw7On = (modeSlave & 0x40) == 0x40;//Bit6
+        var sw8On = (modeSlave & 0x80) == 0x80;//Bit7
+        var condition1 = sw7On ? "On" : "Off";
+        var condition2 = sw8On ? "On" : "Off";
         output += String.Format("SW7/8 - {0}/{1}:\t", condition1, condition2);
       }
 

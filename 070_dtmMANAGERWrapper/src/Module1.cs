@@ -1046,10 +1046,13 @@ internal partial class Module1
         , global::_bstr_t* oItemName, global::_variant_t* oItemValue)
     {
         global::System.IntPtr intPtr1;
-        // The managed callback receives a converted copy of the VARIANT.
+        // The managed callback fills in the value, which is then written back into the native
+        // VARIANT.
         global::System.IntPtr value = new global::System.IntPtr(oItemValue);
         intPtr1 = new global::System.IntPtr((*(int*)(((byte*)(this_)) + 36)));
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr1));
-        ((global::dtmMANAGERWrapper.CdmDTMBase)(handle.Target)).Callback_GetItem((global::Telnelin.Interop.MarshalHelper.ToManagedString(oItemName)), (global::System.Runtime.InteropServices.Marshal.GetObjectForNativeVariant(value)));
+        object itemValue = global::System.Runtime.InteropServices.Marshal.GetObjectForNativeVariant(value);
+        ((global::dtmMANAGERWrapper.CdmDTMBase)(handle.Target)).Callback_GetItem((global::Telnelin.Interop.MarshalHelper.ToManagedString(oItemName)), ref itemValue);
+        global::System.Runtime.InteropServices.Marshal.GetNativeVariantForObject(itemValue, value);
     }    
 }

@@ -274,7 +274,7 @@ namespace dtmMANAGERWrapper
         public virtual string _GetVersionInfo() { return Callback_GetVersionInfo(); }
         /// <summary>The DTM's status as the views read it (031 Telnelin.FDT.Xml.DtmInfo): name and state.</summary>
         public virtual string _GetDTMInfo() { return "<DTMInfo name=\"" + System.Security.SecurityElement.Escape(GetSystemTag() ?? string.Empty) + "\" state=\"" + GetState() + "\"/>"; }
-        public virtual object _GetItem(string name) { object value = null; Callback_GetItem(name, value); return value; }
+        public virtual object _GetItem(string name) { object value = null; Callback_GetItem(name, ref value); return value; }
         public virtual bool _SetItem(string name, object value) { return Callback_SetItem(name, value); }
 
         /// <summary>Registers a view under its invokeId so that updates and closing reach it.</summary>

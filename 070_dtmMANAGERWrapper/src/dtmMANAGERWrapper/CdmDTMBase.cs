@@ -119,7 +119,7 @@ namespace dtmMANAGERWrapper
             return;
         }
 
-        public virtual void Callback_GetItem(String oItemName, Object oItemValue)
+        public virtual void Callback_GetItem(String oItemName, ref Object oItemValue)
         {
             return;
         }

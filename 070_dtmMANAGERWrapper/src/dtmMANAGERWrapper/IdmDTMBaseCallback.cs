@@ -42,7 +42,7 @@ internal interface IdmDTMBaseCallback
   /// phase.
   /// </summary>
   unsafe void Callback_AdjustFunctions(NullableHandle* oPtrFunctions, OperationPhase eOperationPhase);
-  void Callback_GetItem(String oItemName, Object oItemValue);
+  void Callback_GetItem(String oItemName, ref Object oItemValue);
   bool Callback_SetItem(String oItemName, Object oItemValue);
   void Callback_OnChildParameterChanged(String oSystemTag);
   unsafe bool Callback_ImportPrivateData(IStream* pStream);

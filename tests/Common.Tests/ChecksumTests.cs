@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using Telnelin.Common.Checksum;
+using Telnelin.Common.Tci;
 using Xunit;
 
 namespace Common.Tests
@@ -25,6 +26,14 @@ namespace Common.Tests
             crc.ComputeHash(Check, 0, 4);
             crc.ComputeHash(Check, 4, 5);
             Assert.Equal(0xCBF43926u, BitConverter.ToUInt32(crc.Hash, 0));
+        }
+
+        [Fact]
+        public void RangeDescription_UInt32BoundAboveInt32Max_ShowsTheBound()
+        {
+            var range = new Range<uint>(5, "r");
+            range.Max.UInt32Value = 3000000000;
+            Assert.Equal("Range [Min: 0, Max: 3000000000]", range.Description);
         }
     }
 }

@@ -22,8 +22,8 @@ namespace Telnelin.Common.Tci
 
         public override string Description
         {
-            // Bounds are shown as Int32, for example "Range [Min: 0, Max: 100]".
-            get { return string.Format("Range [Min: {0}, Max: {1}]", Min.Int32Value, Max.Int32Value); }
+            // Bounds are shown as their invariant text, for example "Range [Min: 0, Max: 100]".
+            get { return string.Format("Range [Min: {0}, Max: {1}]", Min, Max); }
         }
     }
 }

@@ -485,10 +485,8 @@ namespace Telnelin.UIControlLibrary
                 factor * m_lblRangeMinHourCounterInit.Font.Size);
 
 
-                // This reads the Init label after it was rescaled above, so both labels end with
-                // the same size. Moving it before that line would scale it from the unscaled size.
-                m_lblRangeMinHourCounter.Font = new Font(m_lblRangeMinHourCounterInit.Font.FontFamily,
-                factor * m_lblRangeMinHourCounterInit.Font.Size);
+                m_lblRangeMinHourCounter.Font = new Font(m_lblRangeMinHourCounter.Font.FontFamily,
+                factor * m_lblRangeMinHourCounter.Font.Size);
 
                 m_pickerRangeMinRealTime.Font = new Font(m_pickerRangeMinRealTime.Font.FontFamily,
                 factor * m_pickerRangeMinRealTime.Font.Size, FontStyle.Regular);
@@ -500,13 +498,11 @@ namespace Telnelin.UIControlLibrary
                 factor * m_lblRangeMaxHourCounterInit.Font.Size, FontStyle.Regular);
 
 
-                // This depends on the Max Init label being rescaled first, the same as the min
-                // labels.
-                m_lblRangeMaxHourCounter.Font = new Font(m_lblRangeMaxHourCounterInit.Font.FontFamily,
-                factor * m_lblRangeMaxHourCounterInit.Font.Size, FontStyle.Regular);
+                m_lblRangeMaxHourCounter.Font = new Font(m_lblRangeMaxHourCounter.Font.FontFamily,
+                factor * m_lblRangeMaxHourCounter.Font.Size, FontStyle.Regular);
 
-                m_pickerRangeMaxRealTime.Font = new Font(m_pickerRangeMinRealTime.Font.FontFamily,
-               factor * m_pickerRangeMinRealTime.Font.Size, FontStyle.Regular);
+                m_pickerRangeMaxRealTime.Font = new Font(m_pickerRangeMaxRealTime.Font.FontFamily,
+               factor * m_pickerRangeMaxRealTime.Font.Size, FontStyle.Regular);
 
                 m_lblRangeMaxRealTimeInit.Font = new Font(m_lblRangeMaxRealTimeInit.Font.FontFamily,
                 factor * m_lblRangeMaxRealTimeInit.Font.Size, FontStyle.Regular);

@@ -99,6 +99,24 @@ namespace CR1xx.Tests
             });
         }
 
+        /// <summary>
+        /// Switch: the palette's Good Label Quality tile dropped on the activation list (as its drag
+        /// hands a clone of it) sets the switch's activation bit for a good auto control result.
+        /// </summary>
+        [Fact]
+        public void The_good_label_quality_tile_dropped_on_the_activation_list_sets_its_bit()
+        {
+            WithConfigPage<BelmeVioUI.Configuration.IOSwitchCtrl>("Config-Switch", (page, data) =>
+            {
+                ListView palette = (ListView)page.Controls.Find("functionsListView", true).Single();
+                ListViewItem tile = palette.Items.Cast<ListViewItem>().Single(i => i.Text == "Good Label Quality");
+                var drop = new DragEventArgs(new DataObject("ListViewItemData", new[] { (ListViewItem)tile.Clone() }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
+                typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(page.Controls.Find("activationGroupBox", true).Single(), new object[] { drop });
+                Assert.True(((BelmeVio.Parameter.DataModel.BitParameter)data.GetParameterById("io_switch.switch0.activation.good_auto_control")).TempValue);
+            });
+        }
+
         private const int WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_MOUSEMOVE = 0x0200, WM_CHAR = 0x0102;
 
         /// <summary>Hands the control a window message as the window system delivers it.</summary>

@@ -1300,8 +1300,8 @@ namespace BelmeVioUI.Configuration
             listViewItem6.Tag = "bad_read";
             listViewItem7.Tag = "reflector_on_recognition";
             listViewItem8.Tag = "reflector_off_recognition";
-            listViewItem9.Tag = "bad_auto_control";
-            listViewItem10.Tag = "good_auto_control";
+            listViewItem9.Tag = "good_auto_control";
+            listViewItem10.Tag = "bad_auto_control";
             listViewItem11.Tag = "label_detected";
             listViewItem12.Tag = "no_label_detected";
             this.functionsListView.Items.AddRange(new System.Windows.Forms.ListViewItem[] {

@@ -143,6 +143,25 @@ namespace DCR40.Tests
         }
 
         [Fact]
+        public void Code32Page_TheSwitchSetsTheCode32SymbologyParameter()
+        {
+            using (FrameChain frame = new FrameChain(null))
+            using (DCR40View view = new DCR40View())
+            {
+                Assert.True(((IDtmActiveXControl)view).Init(Guid.NewGuid().ToString("D"),
+                    "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:fn=\"x-schema:DTMFunctionsSchema.xml\"><FDTFunctionCall fn:functionId=\"1\"/></FDT>", frame.Dtm));
+                Alrotra.DCR40UI.Configuration.Code32Ctrl page = new Alrotra.DCR40UI.Configuration.Code32Ctrl(view.GetLookup());
+                page.Parent = new Panel();
+                CheckParamCtrl code32 = (CheckParamCtrl)page.Controls.Find("code32EnabedCtrl", true)[0];
+
+                // the one the Code 39 / Code 32 page and the 1D overview switch (default on)
+                code32.CheckBox.Checked = false;
+
+                Assert.False(((BitParameter)view.GetLookup().LookFor<ParameterDataService>().GetParameterById("symbology.code_32.code_32_symbology_enable")).TempValue);
+            }
+        }
+
+        [Fact]
         public void VersionSelection_Dcr55_LoadsItsLayout_AndTheSavedChoiceComesBack()
         {
             byte[] dataSet;

@@ -47,7 +47,7 @@ namespace Alrotra.DCR40UI.Configuration
     {
       code32GroupBox.Text = Resources.code32Settings;
 
-      ParameterControlService.InitParameterControl(code32EnabedCtrl, "decode.group1DCodes.code_32.code_32_symbology_enable");
+      ParameterControlService.InitParameterControl(code32EnabedCtrl, "symbology.code_32.code_32_symbology_enable");
     }
 
     protected override void Dispose(bool disposing)

@@ -710,6 +710,24 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Settings tab, event log page made without a lookup (its constructor allows it): placing it on a
+        /// parent and removing it again throws nothing.
+        /// </summary>
+        [Fact]
+        public void The_event_log_page_without_a_lookup_is_placed_and_removed()
+        {
+            OnUiThread(() =>
+            {
+                using (var form = new Form())
+                {
+                    var page = new Telnelin.RS6045UI.Settings.MiscTraceModCtrl(null);
+                    form.Controls.Add(page);
+                    form.Controls.Remove(page);
+                }
+            });
+        }
+
+        /// <summary>
         /// Configuration > Bank 1 > Signal modification: the field pair choice names each field pair (Field pair 1.1..),
         /// so its entries differ.
         /// </summary>

@@ -91,6 +91,13 @@ namespace Telnelin.RS6045UI.Settings
                     m_parentAppPanel.ActionArea.Hide();
                 }
 
+                // Without the service or the event client (a null lookup) there is nothing to
+                // show or to subscribe to.
+                if (m_miscService == null || m_eventClient == null)
+                {
+                    return;
+                }
+
                 // The boxes show the model's values, also those an upload or import read in
                 // while the page was not shown.
                 Misc_ConfigurationChanged(null);
@@ -103,7 +110,7 @@ namespace Telnelin.RS6045UI.Settings
                 m_eventClient.OnAfterSave += new Action(ResetAllParamStates);
                 m_miscService.ParamContainer.ConfigurationChanged += Misc_ConfigurationChanged;
             }
-            else
+            else if (m_miscService != null && m_eventClient != null)
             {
                 m_eventClient.Misc_ParameterValueChanged -= new Action<IParameter>(Parameter_ValueChanged);
                 m_eventClient.OnAfterSave -= new Action(ResetAllParamStates);

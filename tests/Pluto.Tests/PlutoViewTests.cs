@@ -129,7 +129,8 @@ namespace Pluto.Tests
 
         /// <summary>
         /// Service tab, "Firmware update": each of the page's value boxes stands on the row of the label
-        /// of its name (their places come from the layout .resx), so every value reads beside its label.
+        /// of its name (their places come from the layout .resx), so every value reads beside its label;
+        /// a path partly typed into the file box (naming no file yet) shows no error box.
         /// </summary>
         [Fact]
         public void The_firmware_update_page_puts_each_value_beside_its_label()
@@ -145,6 +146,16 @@ namespace Pluto.Tests
                     Control label = Descendants(page).Single(c => c.Name == "m_lbl" + box.Name.Substring(4));
                     Assert.True(Math.Abs(label.Top - box.Top) < label.Height, box.Name + " is not beside its label");
                 });
+                // a partly typed path names no file and shows no error box
+                bool boxShown = false;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => { boxShown = true; f.Close(); });
+                    timer.Start();
+                    boxes.Single(b => b.Name == "m_tbFwFile").Text = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fw" + Guid.NewGuid().ToString("N"));
+                    boxes.Single(b => b.Name == "m_tbFwFile").Text = "";
+                }
+                Assert.False(boxShown);
             });
         }
 

@@ -728,6 +728,24 @@ namespace RS6045.Tests
         }
 
         /// <summary>
+        /// Service tab, firmware update page: a path typed into the file box names no file while it is
+        /// partly typed; the page shows no error box for it.
+        /// </summary>
+        [Fact]
+        public void The_firmware_update_page_shows_no_error_for_a_partly_typed_path()
+        {
+            WithView((view, form) =>
+            {
+                var page = Page<Telnelin.RS6045UI.Service.FirmwareUpdateCtrl>(view, "Service");
+                form.Controls.Add(page);
+                var file = Descendants(page).OfType<TextBox>().Single(t => t.Name == "m_tbFwFile");
+                string text = BoxText(() => file.Text = Path.Combine(Path.GetTempPath(), "fw" + Guid.NewGuid().ToString("N")));
+                file.Text = "";
+                Assert.Null(text);
+            });
+        }
+
+        /// <summary>
         /// Configuration > Bank 1 > Signal modification: the field pair choice names each field pair (Field pair 1.1..),
         /// so its entries differ.
         /// </summary>

@@ -444,8 +444,8 @@ namespace Telnelin.RS6045UI.Service
             // The path is saved on every change, including partly typed paths. The constructor
             // restores it from here.
             setDataStorageValue(KEY_FW_UPDATE_FILE, m_tbFwFile.Text);
-            // All file fields are cleared before parsing. A blank path or an archive that fails to
-            // parse then never leaves values from the previously chosen file.
+            // All file fields are cleared before parsing. A blank path, a path that names no file or
+            // an archive that fails to parse then never leaves values from the previously chosen file.
             m_tbFileFirmwareVersion.Text        = String.Empty;
             m_tbFileComCpuVersion.Text          = String.Empty;
             m_tbFileProduct.Text                = String.Empty;
@@ -455,8 +455,9 @@ namespace Telnelin.RS6045UI.Service
 
             try
             {
-                // A blank or whitespace-only path only clears the fields. It shows no error.
-                if (String.IsNullOrEmpty(m_tbFwFile.Text.Trim()))
+                // A blank or whitespace-only path, or one that names no file (such as a path still
+                // being typed), only clears the fields. It shows no error.
+                if (String.IsNullOrEmpty(m_tbFwFile.Text.Trim()) || !File.Exists(m_tbFwFile.Text))
                 {
                     return;
                 }

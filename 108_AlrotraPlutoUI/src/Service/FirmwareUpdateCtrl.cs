@@ -414,8 +414,8 @@ namespace Alrotra.PlutoUI.Service
         }
 
         /// <summary>
-        /// Also raised from the constructor when a stored path is restored, so an unreadable stored
-        /// archive shows its error while the panel is being built.
+        /// Also raised from the constructor when a stored path is restored, so a stored file that
+        /// is no readable archive shows its error while the panel is being built.
         /// </summary>
         private void m_tbFwFile_TextChanged(object sender, EventArgs e)
         {
@@ -432,8 +432,9 @@ namespace Alrotra.PlutoUI.Service
             // Evaluate fwFile
             try
             {
-                // A blank path leaves the file fields cleared without an error.
-                if (String.IsNullOrEmpty(m_tbFwFile.Text.Trim()))
+                // A blank path, or one that names no file (such as a path still being typed),
+                // leaves the file fields cleared without an error.
+                if (String.IsNullOrEmpty(m_tbFwFile.Text.Trim()) || !File.Exists(m_tbFwFile.Text))
                 {
                     return;
                 }

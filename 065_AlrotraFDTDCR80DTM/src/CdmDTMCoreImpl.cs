@@ -537,15 +537,14 @@ namespace Alrotra.FDT.DCR80DTM
                     if (_send == DialogResult.Yes)
                     {
                         #region Unsubscribe
-                        // Success is set before the channel is unsubscribed and the download
-                        // starts, so the finally block keeps the storage lock and the
-                        // communicating state even if a later step throws; FinishDownload releases
-                        // both.
-                        _success = true;
                         UnsubscribeChannel();
                         #endregion
 
                         this.downloadHandler.InitializeDownload(invokeId);
+                        // Success is set only once the download has started, so the finally block
+                        // releases the storage lock and the communicating state if a step above
+                        // throws; after a start FinishDownload releases both.
+                        _success = true;
                     }
                 }
             }
@@ -649,14 +648,13 @@ namespace Alrotra.FDT.DCR80DTM
                     if (_answer == DialogResult.Yes)
                     {
                         #region Unsubscribe
-                        // Success is set before the channel is unsubscribed and the upload starts,
-                        // so the finally block keeps the storage lock and the communicating state
-                        // even if a later step throws; FinishUpload releases both.
-                        _result = true;
                         UnsubscribeChannel();
                         #endregion
 
                         this.uploadHandler.InitializeUpload(invokeId);
+                        // Set only once the upload has started, as in DownloadRequest; after a
+                        // start FinishUpload releases the lock and the communicating state.
+                        _result = true;
                     }
                 }
             }

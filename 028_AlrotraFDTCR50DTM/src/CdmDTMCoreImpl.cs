@@ -1013,15 +1013,15 @@ namespace Alrotra.FDT.CR50DTM
 
                if (result == DialogResult.Yes)
                {
-                  // This is set before the request is queued, so the finally block does not
-                  // release the lock while the upload is running.
-                  uploadInitated = true;
-
                   m_telegramService.GetStatusRequest(
                      invokeId,
                      new byte[] { 0xFF },
                      null,
                      UploadResponse);
+
+                  // Set once the request is queued, as in DownloadRequest, so the finally block
+                  // releases the lock if queuing throws and keeps it while the upload runs.
+                  uploadInitated = true;
                }
             }
          }

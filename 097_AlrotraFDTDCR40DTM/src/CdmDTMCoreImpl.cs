@@ -544,10 +544,9 @@ namespace Alrotra.FDT.DCR40DTM
 
                 if (diaResult == DialogResult.Yes)
                 {
-                    doDownload = true;
-
                     _deviceDownload.InitializeDownload(invokeId);
 
+                    doDownload = true;
                 }
             }
             catch (Exception ex)
@@ -630,9 +629,9 @@ namespace Alrotra.FDT.DCR40DTM
 
                     if (diaResult == DialogResult.Yes)
                     {
-                        doUpload = true;
-
                         _deviceUpload.InitializeUpload(invokeId);
+
+                        doUpload = true;
                     }
                 }
             }

@@ -536,8 +536,8 @@ namespace Alrotra.FDT.BCL148DTM
 
 				if (result == DialogResult.Yes)
 				{
-					success = true;
 					downloadHandler.InitializeDownload(invokeId);
+					success = true;
 				}
 			}
 			catch (Exception ex)
@@ -631,8 +631,8 @@ namespace Alrotra.FDT.BCL148DTM
 
 					if (result == DialogResult.Yes)
 					{
-						success = true;
 						uploadHandler.InitializeUpload(invokeId);
+						success = true;
 					}
 				}
 			}

@@ -783,9 +783,9 @@ namespace Alrotra.FDT.CR1xxDTM
 
                     if (result == DialogResult.Yes)
                     {
-                        accepted = true;
-
                         downloadHandler.InitializeDownload(invokeId);
+
+                        accepted = true;
                     }
                 }
             }
@@ -890,9 +890,9 @@ namespace Alrotra.FDT.CR1xxDTM
 
                     if (result == DialogResult.Yes)
                     {
-                        accepted = true;
-
                         uploadHandler.InitializeUpload(invokeId);
+
+                        accepted = true;
                     }
                 }
             }

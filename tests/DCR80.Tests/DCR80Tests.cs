@@ -97,5 +97,20 @@ namespace DCR80.Tests
                 Assert.True(device.WaitFor("sending picture1.pgm"));
             }
         }
+
+        [Fact]
+        public void ImageLoader_AnswerInTheTimeoutsGrace_IsNotFollowedByAResend()
+        {
+            var sent = new System.Collections.Generic.List<string>();
+            var loader = new ImageLoader(d => { lock (sent) sent.Add(System.Text.Encoding.ASCII.GetString(d)); }, null, null);
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            loader.CaptureImage();
+            // the image mode's answer comes 50 ms after its 1000 ms timeout, while the timer handler waits 100 ms for it
+            System.Threading.Thread.Sleep((int)(1050 - watch.ElapsedMilliseconds));
+            loader.ProcessResponseData(new byte[] { (byte)'d' });
+            System.Threading.Thread.Sleep((int)(2000 - watch.ElapsedMilliseconds));
+            loader.Reset();
+            lock (sent) Assert.Equal(new[] { "P(43)#20", "N" }, sent);
+        }
     }
 }

@@ -4,6 +4,7 @@ namespace Alrotra.DCR80UI.Diagnosis
     using System.Drawing;
     using System.Drawing.Imaging;
     using System.IO;
+    using System.Runtime.CompilerServices;
     using System.Text.RegularExpressions;
     using System.Threading;
     using System.Timers;
@@ -121,6 +122,7 @@ namespace Alrotra.DCR80UI.Diagnosis
 
             this._responseTimeout = ResponseTimeout;
             this._responseTimeoutTimer = new Timer(this._responseTimeout);
+            this._responseTimeoutTimer.AutoReset = false;
             this._responseTimeoutTimer.Elapsed += this.ResponseTimeoutElapsed;
         }
 
@@ -227,6 +229,7 @@ namespace Alrotra.DCR80UI.Diagnosis
         /// Store received device response
         /// </summary>
         /// <param name="recvData">received data</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void ProcessResponseData(byte[] recvData)
         {
             switch(this._state)
@@ -468,12 +471,20 @@ namespace Alrotra.DCR80UI.Diagnosis
 
         /// <summary>
         /// Runs on a thread-pool thread from System.Timers.Timer, so the resend and all callbacks
-        /// fired from here run off the caller's thread.
+        /// fired from here run off the caller's thread. It holds the loader's lock, as
+        /// ProcessResponseData does, except while it waits for a late answer: a reply handled
+        /// meanwhile (or before the lock was taken) has started the timer again, and then this
+        /// timeout is stale and sends nothing.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void ResponseTimeoutElapsed(object sender, ElapsedEventArgs e)
         {
+            Monitor.Wait(this, 100); // keep - give slow device a chance to answer ;
+            if(this._responseTimeoutTimer.Enabled)
+            {
+                return;
+            }
             this._responseTimeoutTimer.Stop();
-            Thread.Sleep(100); // keep - give slow device a chance to answer ;
 
             // One counter covers the whole run, not each step. It is cleared only by Reset and
             // ReportResult, so the sixth timeout of a run ends it with CommunicationError.

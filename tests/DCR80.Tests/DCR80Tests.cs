@@ -106,9 +106,9 @@ namespace DCR80.Tests
             var watch = System.Diagnostics.Stopwatch.StartNew();
             loader.CaptureImage();
             // the image mode's answer comes 50 ms after its 1000 ms timeout, while the timer handler waits 100 ms for it
-            System.Threading.Thread.Sleep((int)(1050 - watch.ElapsedMilliseconds));
+            System.Threading.Thread.Sleep((int)Math.Max(0, 1050 - watch.ElapsedMilliseconds));
             loader.ProcessResponseData(new byte[] { (byte)'d' });
-            System.Threading.Thread.Sleep((int)(2000 - watch.ElapsedMilliseconds));
+            System.Threading.Thread.Sleep((int)Math.Max(0, 2000 - watch.ElapsedMilliseconds));
             loader.Reset();
             lock (sent) Assert.Equal(new[] { "P(43)#20", "N" }, sent);
         }
